@@ -13,10 +13,10 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // J116, 022 and 016: each settings page of the Small Setup Configurator edits one controller-data object of the
+    // 022 and 016: each settings page of the Small Setup Configurator edits one controller-data object of the
     // configuration that the Logic loaded from the database (LoadDbInformation, the controller's ConnectDatabase);
     // Apply hands SmallConfig.To() to the Logic (SaveDbInformation, the controller's thExecuteApplyCommand), which
-    // writes it to the database through 094's Configuration (J101: its users, targets, nearlines and XML units). The configuration's collections are not filled here: under Mono their
+    // writes it to the database through 094's Configuration (its users, targets, nearlines and XML units). The configuration's collections are not filled here: under Mono their
     // InsertItem/ClearItems need WPF's Application (InfraLibrary.ObservableCollection.InvokeIfRequired), so each test
     // loads its item with the item's own From and puts its To() in the Logic's list, as the collection's To does.
     // Needs the SQL Server stand-in (127.0.0.1, database IPDirector, login sa).
@@ -70,7 +70,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J96/J101, Apply's last step (094 UpdateXMLFileHistoryParameter, 026 ParameterManagement): the XML history folder of
+        // Apply's last step (094 UpdateXMLFileHistoryParameter, 026 ParameterManagement): the XML history folder of
         // the primary server that the configurator's config file names (127.0.0.1) replaces the database's parameter.
         [Fact]
         public void ApplySavesTheXmlHistoryFolderOfThePrimaryServer()
@@ -182,7 +182,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J94/J116, users page: AddUserCommand makes an easy-setup user of the dialog's login and password; Apply
+        // Users page: AddUserCommand makes an easy-setup user of the dialog's login and password; Apply
         // (094 SaveUsers, 031 CreateNewUser) creates its Users row. The same login added again is refused by the
         // DataAccess's check (UsersStatic.GetIDByLoginForUser), and the database keeps one row.
         [Fact]
@@ -212,7 +212,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J94/J116, users page: two new users in one Apply, the second of a login the database holds (admin), which
+        // Users page: two new users in one Apply, the second of a login the database holds (admin), which
         // CreateNewUser refuses; the first keeps the default layout it was given (094 SaveUsers, UserParams.LatestLayout).
         [Fact]
         public void RefusedNewUserLeavesTheDefaultLayoutOfTheUserCreatedBeforeIt()
@@ -239,7 +239,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J91/J92/J101, users page (UserLayoutCommand): a layout of the database given to a user is linked to the user by
+        // Users page (UserLayoutCommand): a layout of the database given to a user is linked to the user by
         // Apply (094 LinkUsersLayouts, 025 LayoutStatic: its LayoutAccess row) and is the user's at the next login
         // (GetUsersLayouts). The page's collection cannot take items under Mono: the layout goes in the Logic user's list.
         [Fact]
@@ -260,10 +260,10 @@ namespace IPDirector.Tests
             }
         }
 
-        // J116/J108, machines pages (ports, IPDrive, workgroup): the login starts the Logic's Remote Installer server with
+        // Machines pages (ports, IPDrive, workgroup): the login starts the Logic's Remote Installer server with
         // the database's Net_* ports, and the machines whose agents join it are listed; this machine's agent (124, a
         // process of its own) is the current machine. An agent reports the applications installed in the folders of its
-        // Paths.ini (112's MonitoringServer, J46), here an IP Director; Apply sends the page's change of that IP Director's
+        // Paths.ini (112's MonitoringServer), here an IP Director; Apply sends the page's change of that IP Director's
         // configuration (an Auto Start) to the agent, which writes it into the installed IP Director's configuration file.
         [Fact]
         public void MachinesPagesApplyToTheIPDirectorInstalledOnThisMachine()
@@ -304,7 +304,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J116, backup devices page: AddXMLUnitCommand makes a unit "new XMLUnit" with a negative ID (the first new
+        // Backup devices page: AddXMLUnitCommand makes a unit "new XMLUnit" with a negative ID (the first new
         // one -2, GetNextNewXMLUnitID); the user names it, gives its backup path and file prefix and makes it the default; Apply
         // (094 SaveXMLUnits) creates its XMLUnit row, and a nearline whose page chose the new unit is saved with the
         // unit's new ID.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 022 and 147 (J01, J116): the Small Setup Configurator controller derives from the WPF module controller
+    // 022 and 147: the Small Setup Configurator controller derives from the WPF module controller
     // (PresentationCore/PresentationFramework, absent under Mono), so its database login is followed from the Logic
     // object that its constructor creates, with the arguments that its ConnectDatabase passes.
     public class ControlerViewTests

@@ -16,7 +16,7 @@ namespace IPDirector.Tests
     // 026, 027, 028: the DB parameter set, and the EF4 model of IPDEntities; no database needed.
     public class DataAccessContractsTests
     {
-        // J96, 026: a value read from the Parameter table is parsed to its parameter's type; text that does not parse keeps the value
+        // 026: a value read from the Parameter table is parsed to its parameter's type; text that does not parse keeps the value
         [Fact]
         public void DbParameterTextIsParsedToItsTypeAndBadTextIsRefused()
         {
@@ -38,7 +38,7 @@ namespace IPDirector.Tests
             Assert.Equal(4, list.GetValue<int>("MaxNLToManaged"));
         }
 
-        // J91, 027: the embedded conceptual model holds every entity class member by member and every relationship the classes
+        // 027: the embedded conceptual model holds every entity class member by member and every relationship the classes
         // navigate with the same ends, as the EF object-to-conceptual mapping requires when IPDEntities runs a query
         [Fact]
         public void EmbeddedModelMatchesTheEntityClasses()

@@ -22,7 +22,7 @@ namespace IPDirector.Tests
             return rights;
         }
 
-        // J95, 031: a user's rights are the OR of his groups' rights (LoadGroups -> AddGroup); CanDo lets a right
+        // 031: a user's rights are the OR of his groups' rights (LoadGroups -> AddGroup); CanDo lets a right
         // granted at a wider level (All) serve a narrower one (User), HasRight does not, and removing a group
         // takes its rights away again.
         [Fact]
@@ -44,7 +44,7 @@ namespace IPDirector.Tests
             Assert.True(user.Rights.CanDo(DAElements.eBins, 2, DARightLevel.eUser));
         }
 
-        // J95, 031: the level a user stands at towards another user's elements: his own (or a profile's) are at
+        // 031: the level a user stands at towards another user's elements: his own (or a profile's) are at
         // User level, anyone else's at All level when he has no group.
         [Fact]
         public void AccessLevelFromOwnerIsUserForOwnElementsAndAllForOthers()
@@ -56,7 +56,7 @@ namespace IPDirector.Tests
             Assert.Equal(DARightLevel.All, user.GetAccessTypeFromUser(8));
         }
 
-        // J95, 031 User.AuthentifyWithID: an ID that no enabled user has signs nobody in.
+        // 031 User.AuthentifyWithID: an ID that no enabled user has signs nobody in.
         [Fact]
         public void SignInWithAnIdNoUserHasIsRefused()
         {
@@ -68,7 +68,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J95, 031 UserManager: a user who signs in after another does not get the other's default playlist.
+        // 031 UserManager: a user who signs in after another does not get the other's default playlist.
         [Fact]
         public void NextUserDoesNotGetThePreviousUsersDefaultPlaylist()
         {
@@ -97,7 +97,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J95, 031 UserSettingStatic: applying a setting's default to every user, and making the setting per-user again, give
+        // 031 UserSettingStatic: applying a setting's default to every user, and making the setting per-user again, give
         // a user's own value of that setting the default back.
         [Fact]
         public void DefaultOfASettingReplacesTheUsersOwnValue()
@@ -125,7 +125,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029's grid data per view, here the assets' (the plugin DAFactory makes for the view; the Logic's filter
+        // 029's grid data per view, here the assets' (the plugin DAFactory makes for the view; the Logic's filter
         // manager that would make it has no class): with the administrator logged in, the view's index holds an asset of
         // the database (its item in mode ALL, which the view's default show mode lists), its row gives the asset's name under
         // the asset data class's own name column (which the catalogue makes as its asset name column), and a quick text
@@ -164,7 +164,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029 PluginGrid.FilterTextSearch: a column filter "<name> AND <date>" on the asset name column (a text column, which a
+        // 029 PluginGrid.FilterTextSearch: a column filter "<name> AND <date>" on the asset name column (a text column, which a
         // date does not apply to) keeps the name term alone, and the asset view still finds the asset. Needs the SQL Server stand-in.
         [Fact]
         public void NameColumnFilterWithADateTermStillFindsTheAsset()
@@ -198,7 +198,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029's playlists view (the plugin DAFactory makes): with the administrator logged in, its index holds a playlist
+        // 029's playlists view (the plugin DAFactory makes): with the administrator logged in, its index holds a playlist
         // of the database (a parent item, which the view lists), and its row gives the playlist's name under the playlist data class's own name column
         // (PlaylistName, which the catalogue makes as its playlist name column). Needs the SQL Server stand-in.
         [Fact]
@@ -229,7 +229,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029's playlists view: two user fields of the same displayed name (two profiles' "Notes") in the column list
+        // 029's playlists view: two user fields of the same displayed name (two profiles' "Notes") in the column list
         // keep the row, which still gives the playlist's name. Needs the SQL Server stand-in.
         [Fact]
         public void PlaylistRowKeepsItsNameWithTwoUserFieldsOfOneDisplayedName()
@@ -267,7 +267,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029 PluginTransfertMonitoring.FilterComboSearch: the user filter "XT Generic User" keeps the transfers of no user
+        // 029 PluginTransfertMonitoring.FilterComboSearch: the user filter "XT Generic User" keeps the transfers of no user
         // and leaves out those of the administrator. Needs the SQL Server stand-in.
         [Fact]
         public void TransferUserFilterOnTheGenericUserKeepsOnlyJobsWithoutUser()
@@ -298,7 +298,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029 PluginAssetItem.FilterComboSearch: the owner filter on a group keeps the clips a user of the group owns and
+        // 029 PluginAssetItem.FilterComboSearch: the owner filter on a group keeps the clips a user of the group owns and
         // leaves out a clip that user may only reach. Needs the SQL Server stand-in.
         [Fact]
         public void ClipOwnerFilterOnAGroupKeepsOnlyOwnedClips()
@@ -333,7 +333,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J93, 029: a number filter as the Logic hands it (operator and value tokens on a factory column) is turned
+        // 029: a number filter as the Logic hands it (operator and value tokens on a factory column) is turned
         // into SQL by Token2SQL through IDAColumn.GenerateRequestFromColumn: comparison kept, OR joins, default "=".
         [Fact]
         public void NumberColumnFilterBecomesSqlThroughToken2Sql()
@@ -352,7 +352,7 @@ namespace IPDirector.Tests
                 column.FilterData.SQLRequest);
         }
 
-        // J93, 029 Token2SQL: a date range "from 01/02/2010 to 03/02/2010" on a date column closes at the end of its last day,
+        // 029 Token2SQL: a date range "from 01/02/2010 to 03/02/2010" on a date column closes at the end of its last day,
         // so the items of 3 February are kept.
         [Fact]
         public void DateRangeFilterKeepsTheWholeLastDay()
@@ -371,7 +371,7 @@ namespace IPDirector.Tests
                 System.Text.RegularExpressions.Regex.Replace(column.FilterData.SQLRequest, @"\s+", " "));
         }
 
-        // J93, 029: the joins from a playlist to its items and from a directory to its media items name the joined table,
+        // 029: the joins from a playlist to its items and from a directory to its media items name the joined table,
         // so a query over them runs. Needs the SQL Server stand-in.
         [Fact]
         public void JoinsFromPlaylistAndDirectoryNameTheJoinedTable()
@@ -385,7 +385,7 @@ namespace IPDirector.Tests
             DataAccessServicesTests.Sql("SELECT COUNT(MediaItem.ID) FROM Directory " + string.Join(" ", directoryJoin));
         }
 
-        // J93, 029's search on a user-defined time code field: equality is one row's range from the time code up to the next
+        // 029's search on a user-defined time code field: equality is one row's range from the time code up to the next
         // step, both bounds inside one EXISTS, so two rows on either side of it do not make a match.
         [Fact]
         public void TimeCodeEqualityOnAComposedColumnIsOneRowsRange()
@@ -400,7 +400,7 @@ namespace IPDirector.Tests
             Assert.Contains("[>UFEdit_0<].UF1 /16 % 51788160000 <", sql);
         }
 
-        // J93, 029: quick text search: DetectFormat splits the text on "|", a leading '*' or '=' becomes the token's
+        // 029: quick text search: DetectFormat splits the text on "|", a leading '*' or '=' becomes the token's
         // prefix, and Token2SQL.FilterText turns '*' into a LIKE with a leading % (LIKE wildcards escaped with
         // '&') and '=' into an exact match.
         [Fact]
@@ -420,7 +420,7 @@ namespace IPDirector.Tests
             Assert.Equal("(RTRIM(AssetItem.ClipMaterialID) = N'tape')", exact.SQL);
         }
 
-        // J93, 029 DetectFormat.Parse: "not" with the Not operator allowed is the negation, not a word to search.
+        // 029 DetectFormat.Parse: "not" with the Not operator allowed is the negation, not a word to search.
         [Fact]
         public void QuickSearchNotWordIsTheNegation()
         {
@@ -431,7 +431,7 @@ namespace IPDirector.Tests
             Assert.Equal(DATokenOperator.Not, search.Sons[0].Value);
         }
 
-        // J93, 029 DetectFormat.Parse: a date that matches the pattern but does not exist (31 February) is searched as text,
+        // 029 DetectFormat.Parse: a date that matches the pattern but does not exist (31 February) is searched as text,
         // not kept as a date token without a value.
         [Fact]
         public void QuickSearchImpossibleDateIsSearchedAsText()

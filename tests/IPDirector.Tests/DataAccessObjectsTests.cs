@@ -6,7 +6,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // J92, 025: the data objects over DataObjectBase (change tracking, byte form, SQL text with parameters); no database needed.
+    // 025: the data objects over DataObjectBase (change tracking, byte form, SQL text with parameters); no database needed.
     public class DataAccessObjectsTests
     {
         private static AVHTemplate Template(int? _id)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // J92, 025 services: the nested-set trees in memory and in byte form, the recorder status
+    // 025 services: the nested-set trees in memory and in byte form, the recorder status
     // of the IPDP frames, and the floating licence refusing without a database.
     public class DataAccessServicesTests
     {
@@ -172,7 +172,7 @@ namespace IPDirector.Tests
             Assert.Equal(1, decoded.AnalogLtc.Value);
         }
 
-        // J92/J106 LicenceStatic: the licence server (the database's IsUseKey2OK, which the stand-in's licence
+        // LicenceStatic: the licence server (the database's IsUseKey2OK, which the stand-in's licence
         // procedures answer with a refusal) grants no floating seat, though the database itself is valid. (Without
         // a database at all the answer depended on what the tests before had connected.)
         // Needs the SQL Server stand-in.
@@ -210,7 +210,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J94, 030 RessourceStringManagement as the Initializer installs it (AddMultiLingueConfig): with the database
+        // 030 RessourceStringManagement as the Initializer installs it (AddMultiLingueConfig): with the database
         // connected it loads the strings of every language of Ressources; GetString gives the English text with its
         // %n placeholders filled, and the key itself for a key the database lacks. Needs the SQL Server stand-in.
         [Fact]
@@ -236,7 +236,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J97, 024 DatabaseManagement as its factory (027 DAFactory.CreateIDADatabaseManagement, which nothing in the
+        // 024 DatabaseManagement as its factory (027 DAFactory.CreateIDADatabaseManagement, which nothing in the
         // program calls) opens it on a server that answers its ping: its statements run with positional parameters.
         // Needs the SQL Server stand-in.
         [Fact]
@@ -255,7 +255,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J97: the stand-alone database disposed as a using block does closes its connection.
+        // The stand-alone database disposed as a using block does closes its connection.
         [Fact]
         public void DisposedStandAloneDatabaseClosesItsConnection()
         {

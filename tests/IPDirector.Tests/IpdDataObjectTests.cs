@@ -75,7 +75,7 @@ namespace IPDirector.Tests
             Assert.Equal("Replay", received.Param.Value);
         }
 
-        // J14: a removal of two element ranges of a playlist on the XT reads the second range from its own bytes.
+        // A removal of two element ranges of a playlist on the XT reads the second range from its own bytes.
         [Fact]
         public void TwoRemovedRangesOfAPlaylistAreReadBack()
         {
@@ -94,7 +94,7 @@ namespace IPDirector.Tests
             Assert.Equal(25u, received.RemoveElemsLsmList[1].Value.elemPLIDLast.Value);
         }
 
-        // J24: a timeline element written with ToByte is read back with its status, tag size and freeze mode.
+        // A timeline element written with ToByte is read back with its status, tag size and freeze mode.
         [Fact]
         public void TimelineElementKeepsStatusTagSizeAndFreezeMode()
         {
@@ -111,7 +111,7 @@ namespace IPDirector.Tests
             Assert.Equal((byte)1, received.FreezeMode.Value);
         }
 
-        // J75: a recorder's conversion events follow each other in one frame; a tag-1 event (14 bytes) returns the offset
+        // A recorder's conversion events follow each other in one frame; a tag-1 event (14 bytes) returns the offset
         // just past it, and an object that decoded a failure decodes the next success as a success.
         [Fact]
         public void RecorderEventsFollowEachOtherInOneBuffer()
@@ -135,7 +135,7 @@ namespace IPDirector.Tests
             Assert.Equal(2000, received.Field.Value);
         }
 
-        // J18: the recorder's audio levels of all eight selectable channels travel; channels 8 to 11 have no selector bit.
+        // The recorder's audio levels of all eight selectable channels travel; channels 8 to 11 have no selector bit.
         [Fact]
         public void RecorderLevelsOfEveryChannelTravel()
         {
@@ -153,7 +153,7 @@ namespace IPDirector.Tests
             Assert.Equal(17, copy.RecorderAudioOutputLevelList[7].Value.AudioOutputLevelList[0].Value);
         }
 
-        // J76: an XT setup with its index file name selected reads the logging mode after it from its own byte.
+        // An XT setup with its index file name selected reads the logging mode after it from its own byte.
         [Fact]
         public void XtSetupKeepsTheFieldAfterTheIndexFileName()
         {
@@ -191,7 +191,7 @@ namespace IPDirector.Tests
             Assert.Equal(0, copy.TOD.Value.CompareTo(info.TOD.Value));
         }
 
-        // J22: with a PAL primary timecode, one minute of fields moves an NTSC user timecode by one minute too.
+        // With a PAL primary timecode, one minute of fields moves an NTSC user timecode by one minute too.
         [Fact]
         public void TimeCodesOfTwoFormatsMoveByTheSameTime()
         {

@@ -136,7 +136,7 @@ namespace IPDirector.Tests
             Assert.Equal(new uint[] { 3u }, System.Array.ConvertAll(second, _Buffer => ((IInfraDataBufferOut)_Buffer).MachineID));
         }
 
-        // J86, 061 and 068 as the DataAccess opens them (025 RemoteDB.Connect, as the Initializer's DatabaseConfig calls it),
+        // 061 and 068 as the DataAccess opens them (025 RemoteDB.Connect, as the Initializer's DatabaseConfig calls it),
         // each in a program's domain (the connection state is the process's): with the database's version and no licence
         // check (as the setup configurator connects) a session of 061's factory reads with positional parameters, writes in
         // transactions that a rollback undoes and a commit keeps, runs a procedure whose return value is the next ID and
@@ -192,7 +192,7 @@ namespace IPDirector.Tests
             InfraFactoryDataAccess.Instance.Destroy(db);
         }
 
-        // J86, 068: a UInt64 parameter is taken as a bigint by a scalar query, as it is by a select (in a program's
+        // 068: a UInt64 parameter is taken as a bigint by a scalar query, as it is by a select (in a program's
         // domain, connected as the test above connects).
         [Fact]
         public void RemoteDbScalarTakesUnsignedLongParameters()
@@ -216,7 +216,7 @@ namespace IPDirector.Tests
             InfraFactoryDataAccess.Instance.Destroy(db);
         }
 
-        // J86, 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
+        // 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
         // In a program's domain: 068 keeps the licence check of its first database object in the process, and the setup
         // configurator's tests in this one connect without it (as that program does).
         [Fact]

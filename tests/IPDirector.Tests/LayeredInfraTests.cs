@@ -120,7 +120,7 @@ namespace IPDirector.Tests
             Assert.Equal(40, version.Revision);
         }
 
-        // J85: RemoteCom (067) creates its link to the routing service by its interface (IInfraComm, which
+        // RemoteCom (067) creates its link to the routing service by its interface (IInfraComm, which
         // the legacy IpdComm2 implements), takes the machine ID the service gives, and carries frames both ways.
         [Fact]
         public void RemoteComLinksThroughTheRoutingServiceBothWays()

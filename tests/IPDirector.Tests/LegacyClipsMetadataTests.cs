@@ -114,7 +114,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J35: two media files of a nearline managed as local files (Master), in a folder of the test's own: the Files
+        // Two media files of a nearline managed as local files (Master), in a folder of the test's own: the Files
         // grid's menu (045's FilesGridView, which 054's grid makes) asks 136 to generate their XML sidecars and to rescan
         // them, which queues one pending operation of each per file for the sidecar service (absent here, README).
         [Fact]
@@ -210,7 +210,7 @@ namespace IPDirector.Tests
             Assert.False(parser.VerifQuickTextSearchSyntaxe("\"unclosed"));
         }
 
-        // J79, 080 Token2SQL: a date filter on a single day runs up to the start of the next day (its last second kept),
+        // 080 Token2SQL: a date filter on a single day runs up to the start of the next day (its last second kept),
         // and a range from one day to another keeps its whole last day. (The SQL Server stand-in does not run
         // CONVERT(DATETIME, '<text>', 121), so the request is read, as DataAccessFilterTests does for 029.)
         [Fact]

@@ -203,7 +203,7 @@ namespace IPDirector.Tests
             Assert.Equal(RenlaNix.CConvert.Converter.UInt16ToByteArray(0x0102).Concat(RenlaNix.CConvert.Converter.UInt32ToByteArray(0x03040506u)), sent.FieldSelector);
         }
 
-        // J56: a packet of the Remote Installer's protocol comes back from its bytes with its command and arguments.
+        // A packet of the Remote Installer's protocol comes back from its bytes with its command and arguments.
         [Fact]
         public void RemoteProtocolPacketComesBackFromItsBytes()
         {
@@ -218,12 +218,12 @@ namespace IPDirector.Tests
             Assert.Equal(new object[] { "package.zip", 3, 1234567890123UL, @"C:\IPDirector" }, new[] { received.Arg1, received.Arg2, received.Arg3, received.Arg4 });
         }
 
-        // J61: the legacy IP Director's main window, opened as its Program.Main opens it (IpdConnection, the localised
+        // The legacy IP Director's main window, opened as its Program.Main opens it (IpdConnection, the localised
         // strings) and the administrator logged in through the login dialog it shows, serves 041's "CloseApp" on 127.0.0.1
         // at the database's Net_IpDirctorCloseAppPort; another program (an AppDomain of its own) reads that port from the
         // database and calls the object through 041's client: the main window closes. The port is a free one for the test,
         // since an IP Director logged in earlier in this process keeps the usual one.
-        // J70: 087's publisher announces the web service's type, its observer finds it, and its resolver gives its port
+        // 087's publisher announces the web service's type, its observer finds it, and its resolver gives its port
         // and TXT record (through the Zeroconf stand-in's mDNS responder).
         [Fact]
         public void PublishedWebServiceIsFoundAndResolvedByTheZeroconfProtocol()

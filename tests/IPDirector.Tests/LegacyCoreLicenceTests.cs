@@ -6,7 +6,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // J72, 048: the licence check reads every module from the key library XSAdd32 (stubs/XSAdd32, which always refuses).
+    // 048: the licence check reads every module from the key library XSAdd32 (stubs/XSAdd32, which always refuses).
     public class LegacyCoreLicenceTests
     {
         [Fact]
@@ -35,7 +35,7 @@ namespace IPDirector.Tests
             Assert.Equal(CLicenceMgr.BASE_PACKAGE.ToString(), changed);
         }
 
-        // J72, 049: connecting to the database checks the IP Engine licence (048's ValidateIPEngine call); a check that cannot
+        // 049: connecting to the database checks the IP Engine licence (048's ValidateIPEngine call); a check that cannot
         // be had refuses the connection as an expired licence.
         [Fact]
         public void DatabaseConnectionRefusedWithoutTheEngineLicence()

@@ -13,7 +13,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Issue 33: the legacy data jobs through their entry classes against the SQL Server stand-in, each in a program's
+    /// The legacy data jobs through their entry classes against the SQL Server stand-in, each in a program's
     /// AppDomain (049 reads the entry assembly) whose first CIpRemoteDb opens the programs' database, as 047 does.
     /// Each test makes its rows with unique names and removes them.
     /// </summary>
@@ -21,7 +21,7 @@ namespace IPDirector.Tests
     {
         private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "IpRemoteDB 05.16.40";
 
-        // J77, 011 CIpDbParamManager: Init loads the Parameter table into the typed holder (a key it knows, here
+        // 011 CIpDbParamManager: Init loads the Parameter table into the typed holder (a key it knows, here
         // MaxClipHistory, takes the table's value over its default) and the storage priorities.
         [Fact]
         public void ParameterCacheLoadsTheParameterTable()
@@ -49,7 +49,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J78, 039 RessourceManager: the strings of RessourcesStrings come in the user's language, else English; a
+        // 039 RessourceManager: the strings of RessourcesStrings come in the user's language, else English; a
         // key the table lacks comes back as the key itself, as the program shows it.
         [Fact]
         public void LocalisedStringsComeFromTheDatabaseAndMissingKeysStay()
@@ -78,7 +78,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J74, 077 DataObjectBase: a row object is inserted (its identity read back), changed, loaded again by its ID
+        // 077 DataObjectBase: a row object is inserted (its identity read back), changed, loaded again by its ID
         // and deleted, through the statements built from its [TableDBName]/[FieldDBName] attributes.
         [Fact]
         public void RowObjectInsertedUpdatedLoadedAndDeleted()
@@ -116,7 +116,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J138, 107 UserMacroCommandes: a user's macro command is saved as the XML of its class and read back by a
+        // 107 UserMacroCommandes: a user's macro command is saved as the XML of its class and read back by a
         // new instance for that user.
         [Fact]
         public void MacroCommandSavedAndReadBackForItsUser()
@@ -148,7 +148,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J138, 107 UserMacroCommandes: a playlist tag command keeps its parameter's text in memory when it is saved, so
+        // 107 UserMacroCommandes: a playlist tag command keeps its parameter's text in memory when it is saved, so
         // saving the user's commands again stores the same text and it reads back.
         [Fact]
         public void MacroTagSavedTwiceReadBackWithItsParameter()
@@ -178,7 +178,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J33, 007 BinManager in 075's tree: a bin made under the root bin directory (inside it in the nested-set tree of
+        // 007 BinManager in 075's tree: a bin made under the root bin directory (inside it in the nested-set tree of
         // the database), renamed (as the bin tree's New and Rename do once their dialogs are answered) and deleted shows
         // in the Database Explorer's bin tree, under its new name, then no more: the bin notifications come back to the
         // main window through the routing service.
@@ -236,7 +236,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J31, 045 BinTreeView: the Database Explorer's bin tree menu, as a right click on a node opens it (075's tree
+        // 045 BinTreeView: the Database Explorer's bin tree menu, as a right click on a node opens it (075's tree
         // controller fills it for the node; Mono does not deliver the tree's right-button click, so the test raises it):
         // New bin asks for the name (OK stays off while it is empty) and makes the bin under the clicked directory;
         // Delete, once confirmed, removes it.
@@ -318,7 +318,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J37, 033 CDragDropManager: a clip of an explorer's grid dropped on a bin (another explorer's grid showing the bin selected in
+        // 033 CDragDropManager: a clip of an explorer's grid dropped on a bin (another explorer's grid showing the bin selected in
         // the tree) is put in the bin, and that grid lists it until the Delete key takes it out, then again once the clip is
         // copied in the other explorer's grid and pasted into the bin through their menus (045). The drag starts as the grid
         // starts it (054 DragDropAsked hands its clips to the manager's DoDragDrop); its sender is a control without a window,
@@ -424,7 +424,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J33/J15, 045 BinTreeView.CreateNewPlaylist: the bin menu's new playlist on a bin opens 116's New Playlist dialog, whose
+        // 045 BinTreeView.CreateNewPlaylist: the bin menu's new playlist on a bin opens 116's New Playlist dialog, whose
         // name and OK make an offline playlist in that bin: the explorer's grid showing the bin lists it under its Playlists button.
         [Fact]
         public void NewPlaylistOfTheBinMenuIsListedInTheBin()
@@ -518,7 +518,7 @@ namespace IPDirector.Tests
             return _Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
 
-        // J30/J29, 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
+        // 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
         // grid lists the clips of the database (two made here, an asset with its item each) sorted by name, in the columns
         // that 080's catalogue builds for the grid's names; its quick search keeps the clip whose name holds the words typed.
         [Fact]
@@ -570,7 +570,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J30, 075 ClientDB with 054's grid: the Logs node lists the logs of the database (a logsheet's two, made here at two
+        // 075 ClientDB with 054's grid: the Logs node lists the logs of the database (a logsheet's two, made here at two
         // time codes) by time code in the columns of 080's catalogue; the Clips node then lists its clip again.
         [Fact]
         public void DatabaseExplorerListsTheLogsThenTheClipsAgain()
@@ -631,7 +631,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J29/J30, 054 IpdGridView.SetDataWhere: a row selected in the explorer's grid is no longer selected once the tree
+        // 054 IpdGridView.SetDataWhere: a row selected in the explorer's grid is no longer selected once the tree
         // hands the grid a new filter (another node of the same view).
         [Fact]
         public void ExplorerGridDropsItsSelectionOnANewFilter()
@@ -673,7 +673,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J42, 120 CQueryPrint from 054's grid: the Database Explorer's print asks for its parameters (120's dialog, its
+        // 120 CQueryPrint from 054's grid: the Database Explorer's print asks for its parameters (120's dialog, its
         // Preview button), loads all the rows and opens the preview, which draws the grid's pages on the default printer
         // (the CUPS queue that .ci/run sets up; Mono draws no page without one).
         [Fact]
@@ -726,7 +726,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J136, 121 QuickFilterManager: a quick filter of the database (its parameter and its asset-grid query) is loaded
+        // 121 QuickFilterManager: a quick filter of the database (its parameter and its asset-grid query) is loaded
         // by its guid; it applies to the asset grid alone, and its FROM clause takes the playlists in place of the
         // parameter; a guid the database lacks loads nothing.
         [Fact]
@@ -762,7 +762,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J30: the saved filter's menu entry Update, confirmed, stores the quick search typed above the grid in the filter.
+        // The saved filter's menu entry Update, confirmed, stores the quick search typed above the grid in the filter.
         [Fact]
         public void SavedFilterUpdateStoresTheQuickSearch()
         {
@@ -805,7 +805,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J30: publishing the saved filters "N" and "N_1" to a group whose user already has "N" gives that user two
+        // Publishing the saved filters "N" and "N_1" to a group whose user already has "N" gives that user two
         // copies under two free names (N_1 and another), not two filters named N_1.
         [Fact]
         public void PublishedSavedFiltersGetDistinctFreeNames()
@@ -858,7 +858,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J79, 080 ColumnFactory: the joins from an asset to its category and from a directory to its media items name
+        // 080 ColumnFactory: the joins from an asset to its category and from a directory to its media items name
         // the joined table, so a query over them runs.
         [Fact]
         public void JoinsToCategoryAndFromDirectoryRun()
@@ -872,7 +872,7 @@ namespace IPDirector.Tests
             LegacyProtocolsTests.Sql("SELECT COUNT(MediaItem.ID) FROM Directory " + string.Join(" ", directoryJoin));
         }
 
-        // J134, 082 CAutoname: a consolidated playlist is named by the rule of the logged-in user's playlist name setting
+        // 082 CAutoname: a consolidated playlist is named by the rule of the logged-in user's playlist name setting
         // (AUTONAME_FILE_PLAYLISTNAME), with the name of the XT its source is on (Storage of serial number 1010),
         // the playlist's name and its number.
         [Fact]
@@ -911,7 +911,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J135, 118 PriorityManager: the storage priorities of an action (StoragePriority, loaded with the database
+        // 118 PriorityManager: the storage priorities of an action (StoragePriority, loaded with the database
         // parameters by 011) order the media of a list: a stream on a storage the IPD drive detected (priority 1) goes
         // before a file (priority 2), whatever their order in the list.
         [Fact]
@@ -949,7 +949,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28, 050 CKeywordOperations: a keyword is added to the database (an empty one is refused, the same one again
+        // 050 CKeywordOperations: a keyword is added to the database (an empty one is refused, the same one again
         // names the existing keyword), typed as a participant, read back with that type and deleted.
         [Fact]
         public void KeywordAddedTypedAndDeleted()
@@ -989,7 +989,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28, 050 CKeywordOperations: a dictionary is made (a name longer than the 24 characters allowed is refused),
+        // 050 CKeywordOperations: a dictionary is made (a name longer than the 24 characters allowed is refused),
         // locked by the logged-in user, whom IsLocked names, unlocked and deleted; a keyword grid of two pages is made and
         // opened again from the database with its pages, then deleted.
         [Fact]
@@ -1040,7 +1040,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28, 050 CKeywordOperations: a dictionary ID that the database does not hold is not loaded.
+        // 050 CKeywordOperations: a dictionary ID that the database does not hold is not loaded.
         [Fact]
         public void MissingDictionaryIsNotLoaded()
         {
@@ -1056,7 +1056,7 @@ namespace IPDirector.Tests
             Assert.False(KeywordOperations.CKeywordOperations.GetKeywordOperationsObject().LoadDictionary(missing, new KeywordOperations.CDictionary()) == TorvoLinReturnCode.General.Default.OK);
         }
 
-        // J28, 050 CKeywordOperations: a keyword moved onto a page's slot that another keyword holds stays where it was,
+        // 050 CKeywordOperations: a keyword moved onto a page's slot that another keyword holds stays where it was,
         // in the database and in the grid, and the move is refused.
         [Fact]
         public void KeywordMovedOntoATakenSlotStays()
@@ -1096,7 +1096,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28, 088 frmChooseDBTree: a search typed with two spaces between its words lists the dictionaries that hold one
+        // 088 frmChooseDBTree: a search typed with two spaces between its words lists the dictionaries that hold one
         // of the words, not every dictionary.
         [Fact]
         public void DictionarySearchWithTwoSpacesListsOnlyTheMatches()
@@ -1128,7 +1128,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28, 088 ucKeywordList: when a keyword is deleted between the count and the load, the chain of batches stops
+        // 088 ucKeywordList: when a keyword is deleted between the count and the load, the chain of batches stops
         // once a batch comes back empty, instead of queueing the same empty query again and again.
         [Fact]
         public void KeywordListLoadStopsAfterAnEmptyBatch()
@@ -1169,7 +1169,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28/J35, 077 Keyword.GetByValue: a keyword asked for with its type is the keyword of that type; the same text
+        // 077 Keyword.GetByValue: a keyword asked for with its type is the keyword of that type; the same text
         // as a participant is not taken for it, and the keyword is made.
         [Fact]
         public void KeywordLookedUpWithItsTypeIsOfThatType()
@@ -1197,7 +1197,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J28, 050 CKeywordOperations: a dictionary file made here (two keywords, one under the other) imported through
+        // 050 CKeywordOperations: a dictionary file made here (two keywords, one under the other) imported through
         // the open dialog, then exported through the save dialog to another file that names the same keywords; a file
         // that is no dictionary is refused.
         [Fact]
@@ -1272,7 +1272,7 @@ namespace IPDirector.Tests
             }) { IsBackground = true }.Start();
         }
 
-        // J79, 080 Token2SQL: the filter of a number column (the XT serial number of the asset items), as its filter
+        // 080 Token2SQL: the filter of a number column (the XT serial number of the asset items), as its filter
         // control leaves it in tokens, becomes the condition run on the database: above a number and not another keeps
         // the one item between; From, which a number column does not take, reads as equal.
         [Fact]
@@ -1316,7 +1316,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
+        // 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
         // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
         // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
         // controller.
@@ -1383,7 +1383,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J32, 074 CIPClipManager: a clip recorded on the XT (an asset with its item at the XT's serial number, recorded
+        // 074 CIPClipManager: a clip recorded on the XT (an asset with its item at the XT's serial number, recorded
         // from a source) is protected, copied to another ID of the XT and the copy deleted, each through the SynchroDB
         // that manages the XT, which writes the AssetItem rows; a copy to an ID out of range is refused. Making a clip
         // is licence-gated (ClipCreationRefusedWithoutLicence).
@@ -1417,7 +1417,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J32, 074 CIPClipManager: a clip of the XT moved to another ID of its XT through the SynchroDB that manages it
+        // 074 CIPClipManager: a clip of the XT moved to another ID of its XT through the SynchroDB that manages it
         // (074 addresses the SynchroDB by OperationClipLsmType.CREATECLIPLSM); an ID out of range is refused.
         [Fact]
         public void ClipMovedOnItsXt()
@@ -1431,7 +1431,7 @@ namespace IPDirector.Tests
             }));
         }
 
-        // J32, 074 CIPClipManager: a clip of the XT whose primary time code is the time of day, trimmed as the Control
+        // 074 CIPClipManager: a clip of the XT whose primary time code is the time of day, trimmed as the Control
         // Panel's update does (its IN and OUT), through the SynchroDB, which saves the new time codes of its asset item.
         [Fact]
         public void ClipTrimmedOnItsXt()
@@ -1457,7 +1457,7 @@ namespace IPDirector.Tests
             }));
         }
 
-        // J32, 074 ModifyTCIn (140's Modify date): a clip of the XT given a new time code of day at its IN is restamped on
+        // 074 ModifyTCIn (140's Modify date): a clip of the XT given a new time code of day at its IN is restamped on
         // the XT through the SynchroDB that manages it, which saves its time codes of day moved with it.
         [Fact]
         public void ClipRestampedOnItsXt()
@@ -1476,7 +1476,7 @@ namespace IPDirector.Tests
             }));
         }
 
-        // J32, 143 ApplyPublish as 074's publish tree and 115's update hand a clip's groups on: a clip of the XT published
+        // 143 ApplyPublish as 074's publish tree and 115's update hand a clip's groups on: a clip of the XT published
         // to a group is readable by that group (an AssetItemAccess row of its asset item); published again to no group,
         // it is no more.
         [Fact]
@@ -1504,7 +1504,7 @@ namespace IPDirector.Tests
             }));
         }
 
-        // J32, 074 CIPClipManager: an asset without items is not reported as loaded with synchronized assets, although the
+        // 074 CIPClipManager: an asset without items is not reported as loaded with synchronized assets, although the
         // shared group list already holds the group of another asset.
         [Fact]
         public void AssetWithoutItemsIsNotReportedSynchronized()
@@ -1545,7 +1545,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J74, 077 Asset: a search on two keyword slots finds the asset that holds both keywords at those positions.
+        // 077 Asset: a search on two keyword slots finds the asset that holds both keywords at those positions.
         [Fact]
         public void AssetSearchOnTwoKeywordSlotsFindsTheAsset()
         {
@@ -1578,7 +1578,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J32/J74, 077 Asset.sGetVirtualLsmID: the virtual XT clip of an asset is read from its row (074 asks for it by
+        // 077 Asset.sGetVirtualLsmID: the virtual XT clip of an asset is read from its row (074 asks for it by
         // asset ID).
         [Fact]
         public void VirtualClipOfAnAssetIsReadByItsID()
@@ -1713,7 +1713,7 @@ namespace IPDirector.Tests
             return _Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        // J27, 110 MetadataMgr.LoadMetadatasWithValues, as the control panel's clip menu loads a clip's metadata: the two
+        // 110 MetadataMgr.LoadMetadatasWithValues, as the control panel's clip menu loads a clip's metadata: the two
         // user fields of an asset profile are stored in two UF tables, and the asset's values of both are read back.
         [Fact]
         public void OlderMetadataLoadsTheValuesOfFieldsInTwoTables()
@@ -1751,7 +1751,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J27: the profile a metadata controller has loaded is asked for again (as the current-profile loader does) and
+        // The profile a metadata controller has loaded is asked for again (as the current-profile loader does) and
         // loads.
         [Fact]
         public void ProfileAlreadyLoadedLoadsAgain()
@@ -1791,7 +1791,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J27: a second value added to a combo field's shared list is ordered after the first.
+        // A second value added to a combo field's shared list is ordered after the first.
         [Fact]
         public void ComboValueAddedAfterTheLastOne()
         {

@@ -13,7 +13,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// J36, the EDL (V2) export of a playlist as the playlist menu's export runs it once the file is chosen: 116's
+    /// The EDL (V2) export of a playlist as the playlist menu's export runs it once the file is chosen: 116's
     /// PlaylistElemManager loads the playlist and its two items on its thread and 034's EdlManager writes the file;
     /// then its import, which makes a playlist of the file's.
     /// Needs the SQL Server stand-in (CI starts it).
@@ -68,7 +68,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J15: an EDL (V2) file that holds no playlist, as the playlist menu's import is given it: no playlist is made,
+        // An EDL (V2) file that holds no playlist, as the playlist menu's import is given it: no playlist is made,
         // and the import says it failed.
         [Fact]
         public void PlaylistEdl_ImportOfAFileWithoutPlaylistFails()

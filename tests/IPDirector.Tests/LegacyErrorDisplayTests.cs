@@ -11,7 +11,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// J40, 036's error display as IP Director hosts it: an error the code adds by its number reads its text from the
+    /// 036's error display as IP Director hosts it: an error the code adds by its number reads its text from the
     /// error catalogue of the database (RessourcesErrorStrings), shows in the main window's status bar and is listed in
     /// the error list window that the main window's menu opens. Needs the SQL Server stand-in (CI starts it).
     /// </summary>
@@ -82,7 +82,7 @@ namespace IPDirector.Tests
             Assert.Equal(0x00400010, code.CodeNumber);
         }
 
-        // J40: an error added by its key whose catalogue entry asks for a popup (InPopup) shows its text, with its
+        // An error added by its key whose catalogue entry asks for a popup (InPopup) shows its text, with its
         // argument, in a message box over the main window that shows it, as the program's panels add theirs.
         [Fact]
         public void AnErrorOfThePopupCatalogueShowsInAMessageBox()
@@ -139,7 +139,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J40: an error of the broadcast catalogue (BroadCastError) that IP Director adds goes out over its AVSP connection
+        // An error of the broadcast catalogue (BroadCastError) that IP Director adds goes out over its AVSP connection
         // (the routing service) and another station's error manager, an application of another socket type on this
         // machine, receives it: its error list window shows the text, looked up in its own catalogue with the argument.
         [Fact]

@@ -11,13 +11,13 @@ using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Ingest scheduling (071/072, jobs J06 and J25) in the IngestEngine program. J132: the scheduler's tracks and blocks
+    /// Ingest scheduling (071/072) in the IngestEngine program. The scheduler's tracks and blocks
     /// are 073's CIngest (its source controller, status and capacity lists) and CBlock (a schedule's asset and asset item)
     /// that these tests read, and SourceItemStatus the channels' status they wait for.
     /// </summary>
     public class LegacyIngestScheduleTests
     {
-        // J06/J25: the IngestEngine program (its window holding 071's ingest scheduler) logs the administrator in and shows
+        // The IngestEngine program (its window holding 071's ingest scheduler) logs the administrator in and shows
         // the encoder source of that user's rights as a track, headed by its XT recorder channel; the user selects it and
         // clicks New Schedule, and the request dialog, given a name and the times a block drawn on the track gives, saves a
         // one-shot schedule whose block the scheduler then shows on the track (134's creation notice reaches 054's
@@ -114,7 +114,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J25/J19: a schedule's Start Ingest Now (134 StartAtTc) moves its start to now and its Stop Ingest its end; its
+        // A schedule's Start Ingest Now (134 StartAtTc) moves its start to now and its Stop Ingest its end; its
         // block, copied on its track ten minutes on (as the engine hands 071 a block dropped under the default Copy setting), opens the request
         // dialog on the copy, with the block's recorder checked (071 finds the recorders of the asset item's mode), whose
         // save makes a second schedule of the same name there (a duplicate, which the scheduler allows).
@@ -194,7 +194,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J25: a schedule's Delete (the block's context menu) asks, and on Yes 134's DeleteClip deletes it in the database
+        // A schedule's Delete (the block's context menu) asks, and on Yes 134's DeleteClip deletes it in the database
         // (the logical delete of a live asset item: its status becomes the to-delete one) and its block leaves the track.
         [Fact]
         public void IngestEngineProgram_DeletesASchedule()
@@ -252,7 +252,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J25: Export Ingest List opens 071's export dialog: the file the user names in its save dialog, a period that
+        // Export Ingest List opens 071's export dialog: the file the user names in its save dialog, a period that
         // holds a schedule, and Export write the schedule to an EDL-XML file (the dialog asks 054's ingest plugin for the
         // period's schedules, and its recorder is written from its live media); Import Ingest List reads the file back
         // and schedules the block again on that recorder.
@@ -387,7 +387,7 @@ namespace IPDirector.Tests
             return scheduler;
         }
 
-        // J25: the blocks' Purge (their context menu) opens 071's purge dialog on their asset items, which 054's asset-item
+        // The blocks' Purge (their context menu) opens 071's purge dialog on their asset items, which 054's asset-item
         // view lists (filtered on their IDs); the user selects one row, "purge in" two days, and Save writes that asset
         // item's purge date only, and closes.
         [Fact]
@@ -462,7 +462,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J19: the track shows the remaining capacity that the XT's recorder channel reports (the XT stand-in's disks
+        // The track shows the remaining capacity that the XT's recorder channel reports (the XT stand-in's disks
         // hold ten hours), read through 134's source controller; 00h00 before the XT reported any.
         [Fact]
         public void IngestEngineProgram_ShowsTheRecorderChannelsCapacity()
@@ -490,7 +490,7 @@ namespace IPDirector.Tests
             AppDomain.CurrentDomain.SetData("result", shown);
         }
 
-        // J25: repeat requests as 071's controller makes their clips: a weekly repeat from 23:00 to 01:00 makes, for its one
+        // Repeat requests as 071's controller makes their clips: a weekly repeat from 23:00 to 01:00 makes, for its one
         // day, a clip that stops at 01:00 the next day, two hours after its start; an interval repeat (every 30 minutes, 10
         // minutes long) saves its group row with its clips' 10 minutes (which the request dialog shows again when the group
         // is edited), not the weekly repeat's duration that the request also holds.
@@ -583,7 +583,7 @@ namespace IPDirector.Tests
             return clips;
         }
 
-        // J06/J25, 072 TleTimeLine.UpdateTrackList: the same two sources handed in the other order give the same two tracks,
+        // 072 TleTimeLine.UpdateTrackList: the same two sources handed in the other order give the same two tracks,
         // moved to the new order and numbered by it, not a third (duplicate) track.
         [Fact]
         public void IngestEngineProgram_TracksInAnotherOrderAreMovedNotDuplicated()

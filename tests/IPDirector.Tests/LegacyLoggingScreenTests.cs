@@ -13,7 +13,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Issue 38, the logging screen (091 LoggingView) that the main window's DoOpenLogging opens on a
+    /// The logging screen (091 LoggingView) that the main window's DoOpenLogging opens on a
     /// logsheet behind the logger licence, which the XSAdd32 stand-in refuses: the screen is tried
     /// from the code the gate runs (FrmIpDirector.OpenLogging).
     /// </summary>
@@ -128,7 +128,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26: the logsheets as the logging screen's dialogs manage them (LoggingManager): a second logsheet moves under
+        // The logsheets as the logging screen's dialogs manage them (LoggingManager): a second logsheet moves under
         // the first, which cannot move under its own child; a logsheet is deactivated and reactivated; both are deleted.
         [Fact]
         public void Logsheets_AreMovedDeactivatedReactivatedAndDeleted()
@@ -176,7 +176,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26 and J75: a logsheet saved with automatic export is written as logsheet XML (V2) to the export folder that
+        // A logsheet saved with automatic export is written as logsheet XML (V2) to the export folder that
         // the database names (LogExportPaths, a folder of the test's own); once the logsheet is deleted, the file imports
         // back as the same logsheet.
         [Fact]
@@ -228,7 +228,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26: a log dropped on a bin with the clip it logs (054's bin grid hands them to DoCreateClipForLog) gives that
+        // A log dropped on a bin with the clip it logs (054's bin grid hands them to DoCreateClipForLog) gives that
         // clip's request, the log's time code within the user's pre and post marks, to 074 makeClip, which refuses it at
         // its licence gate (the clip selector options, refused by the XSAdd32 stand-in): an error naming the expired
         // licence, no clip. Behind the gate, makeClip sends the request to the SynchroDB that manages the XT
@@ -297,7 +297,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26: a recorder associated with a logsheet in 091's relevant-recorders dialog (its Add: the log's primary time code
+        // A recorder associated with a logsheet in 091's relevant-recorders dialog (its Add: the log's primary time code
         // against the clip's time-of-day limits; OK), saved with the logsheet as the logging screen's controller saves it; a
         // clip that recorder recorded over a log of the logsheet is linked to the log by 025's association of the clip's
         // asset (LogAssetStatic): its LogAsset row.
@@ -375,7 +375,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26: a clip associated with a logsheet (LoggingManager.AssociateAssetToLogsheet, as 071's ingest associates its
+        // A clip associated with a logsheet (LoggingManager.AssociateAssetToLogsheet, as 071's ingest associates its
         // blocks) whose recorder the logsheet does not list yet: the recorder's media is added to the logsheet and the
         // clip is linked to it, its LogsheetAsset row.
         [Fact]
@@ -384,7 +384,7 @@ namespace IPDirector.Tests
             ProgramRunner.RunInProgramDomain(AssociateClipJob);
         }
 
-        // J26: protected media added to a logsheet by GUID (LoggingManager.DoAddProtectMedia): a GUID of no clip is passed
+        // Protected media added to a logsheet by GUID (LoggingManager.DoAddProtectMedia): a GUID of no clip is passed
         // over and the clip of the next GUID is linked to the logsheet.
         [Fact]
         public void ProtectMediaPassesOverAGuidOfNoClip()
@@ -443,7 +443,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26 and J75: on the logging screen, two live logs are taken and the first is edited in the log editor; File >
+        // On the logging screen, two live logs are taken and the first is edited in the log editor; File >
         // Export writes the logsheet with its logs as logsheet XML (V2), legacy XML (V1) and CSV (no CSV profile saved: its columns
         // picked in the columns dialog, its logs in time code order) into a folder of the test's own; once the
         // logsheet is deleted, File > Import reads the V2 file back as the logsheet with its two logs.
@@ -551,7 +551,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J26, 077 Log.SaveKeywords: a log's keyword whose text holds '_' is linked to a keyword of that very text, not
+        // 077 Log.SaveKeywords: a log's keyword whose text holds '_' is linked to a keyword of that very text, not
         // to another keyword that the '_' would match as a wildcard.
         [Fact]
         public void LogKeywordWithAnUnderscoreIsLinkedToItsOwnText()

@@ -12,7 +12,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// J26, the logsheets as the Database Explorer's tree manages them: its logsheets menu (045's LogSheetsTreeView, which
+    /// The logsheets as the Database Explorer's tree manages them: its logsheets menu (045's LogSheetsTreeView, which
     /// 075's tree opens on a node with the node's type) creates a folder at the root and renames it in 091's name dialog,
     /// which refuses an empty name; a logsheet's menu deactivates it after its question, reactivates it and deletes it,
     /// and the folder's menu deletes the folder. Needs the SQL Server stand-in (CI starts it).

@@ -14,7 +14,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// J02, the legacy main window (build/programs/IPDirector): each DoOpen* shows the real panel in a
+    /// The legacy main window (build/programs/IPDirector): each DoOpen* shows the real panel in a
     /// child window of FrmIpDirector and registers it with 046's component manager, where the other
     /// parts find it; a module the licence gates stays closed (the XSAdd32 stand-in refuses every key).
     /// No database runs here; the panels log the failed connections and open all the same.

@@ -64,7 +64,7 @@ namespace IPDirector.Tests
             Assert.Null(monitor.GetMessageWaiting(session));
         }
 
-        // J55 and J46: a program publishes its monitor (MonitorManager.Init: the object "MonitorManager" over TCP
+        // A program publishes its monitor (MonitorManager.Init: the object "MonitorManager" over TCP
         // remoting on its monitoring port), and the monitoring console's page for that host and port (ucMonitoring, as
         // the console builds it) pulls the list of the components registered there.
         [Fact]

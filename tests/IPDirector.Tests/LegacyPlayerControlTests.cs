@@ -55,7 +55,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J12: a user without the rights on the XT's players (a user of the database whose rights hold none) is refused the
+        // A user without the rights on the XT's players (a user of the database whose rights hold none) is refused the
         // link of the Control Panel to the XT's first player (115 LinkToPGM: CanViewRessource), which the administrator links.
         [Fact]
         public void ControlPanelRefusesTheLinkOfAPlayerToAUserWithoutItsRight()
@@ -303,7 +303,7 @@ namespace IPDirector.Tests
                 InfoPlayer onXT = null;
                 Assert.True(WaitFor(() => (onXT = XtPlayer(Avsp, Machine)) != null && onXT.IdClip.Value.LsmID.Value == LsmID, 10000), "preloaded on the XT");
                 Assert.True(WaitFor(() => Player.CurrentAssetItem != null && Player.CurrentAssetItem.ID.Value == AssetItemID, 20000), "loaded");
-                // the panel knows the clip as its asset's virtual XT clip, whose asset profile it loads (J11)
+                // the panel knows the clip as its asset's virtual XT clip, whose asset profile it loads
                 Assert.True(Player.CurrentVirtualClipID.LsmID.Value == LsmID, "virtual clip: " + Player.CurrentVirtualClipID.LsmID.Value);
                 Window.Invoke(new Action(() => Panel.VdrEventCatcher.Play_Click(null, null)));
             }
@@ -334,7 +334,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J11: the custom speed dialog (015 CustomSpeed) opens on the search speed that the transport bar gives it, shown as
+        // The custom speed dialog (015 CustomSpeed) opens on the search speed that the transport bar gives it, shown as
         // its percentage, so that OK keeps it: 900/600 fields a field shows as 150 %, not cut to a whole 100 %.
         [Fact]
         public void CustomSpeedDialogKeepsTheSpeedItIsGivenThatIsNoWholeMultipleOf100Percent()
@@ -347,11 +347,11 @@ namespace IPDirector.Tests
             }
         }
 
-        // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; a time code typed in the
+        // The linked Control Panel on the clip that it plays: Pause stops the XT's player; a time code typed in the
         // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
         // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; its jog
         // button steps on, and an OUT marked before the IN is refused by the clip's update; the save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate; limits set on
-        // the clip bound the XT's player (J51); a custom speed typed in its dialog plays the XT's player at it (J11).
+        // the clip bound the XT's player; a custom speed typed in its dialog plays the XT's player at it.
         [Fact]
         public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksSavesAClipUpToTheLicenceGateAndLimitsIt()
         {
@@ -407,14 +407,14 @@ namespace IPDirector.Tests
                 Assert.True(errors >= 1, "refused at the licence gate");
                 Assert.Equal(0, newClips());
 
-                // J51: limits set on the loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand, its SetLimit
+                // Limits set on the loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand, its SetLimit
                 // item) and bound its player; limits of 0 free it again
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(1000, 2000)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 1000 && onXT.LimitOut.Value == 2000, 10000), "limits on the XT");
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(0, 0)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 0 && onXT.LimitOut.Value == 0, 10000), "limits freed");
 
-                // J11: the transport bar's Custom speed menu item asks for a speed in its dialog (015 CustomSpeed: a percentage,
+                // The transport bar's Custom speed menu item asks for a speed in its dialog (015 CustomSpeed: a percentage,
                 // 50 here) and the XT's player plays at that speed (300/600 fields a field), searching forward or back
                 ControlPanelUtils.TransportBar bar = (ControlPanelUtils.TransportBar)typeof(ControlPanel.ControlPanel).GetField("transportBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p.Panel);
                 System.Windows.Forms.ToolStripMenuItem customSpeed = (System.Windows.Forms.ToolStripMenuItem)typeof(ControlPanelUtils.TransportBar).GetField("tsmiCustomSpeed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
@@ -430,7 +430,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J12: the Control Panel linked to a channel of a gang (the XT's two players, ganged by 010, J21) plays the gang's
+        // The Control Panel linked to a channel of a gang (the XT's two players, ganged by 010) plays the gang's
         // players together; a channel that another station locks (its user's ID on the XT's channel, as that station's 010
         // LockPlayer sets it) refuses the panel's play (115 CheckLocks: a full lock) until that station unlocks it.
         [Fact]
@@ -483,7 +483,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J11: the main window's Clip Editor menu (009's menu string) opens the Clip Editor (015): 075's mini database
+        // The main window's Clip Editor menu (009's menu string) opens the Clip Editor (015): 075's mini database
         // explorer beside a Control Panel in clip-editor mode, whose tool strips paint with the renderer that 009 makes once
         // the main window has loaded its colours (009's colours give them a null one otherwise, whose paint fails and ends
         // the window).
@@ -511,7 +511,7 @@ namespace IPDirector.Tests
             AppDomain.CurrentDomain.SetData("result", result);
         }
 
-        // J62: the link of the Control Panel that the main window's menu opens to the software (lo-res) player (115
+        // The link of the Control Panel that the main window's menu opens to the software (lo-res) player (115
         // LinkToLoRes) is gated on the media viewer licence (option 70), which the XSAdd32 stand-in refuses: no link. Behind the gate, the player that the link builds (115's
         // PlayerOCX) makes 081's SPWrapper, which starts the player's host SoftwarePlayer.exe beside the program (the
         // stand-in) and reaches its SPRemoteObject by remoting, over the MMEPlayer stand-in, which its play sets playing.
@@ -556,7 +556,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J21: the channel manager (010), as the Control Panel's channel menu lists the XT's players (getPlayersOfAStorage),
+        // The channel manager (010), as the Control Panel's channel menu lists the XT's players (getPlayersOfAStorage),
         // gangs the XT's two players (SynchronizePlayer: one MS list in the Player rows), locks the gang for the user (LockPlayer:
         // the user's ID on each ganged channel of the XT, which the SynchroDB's polling brings back to the inventory), unlocks
         // and ungangs them.
@@ -606,7 +606,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J21: 010's SetXTConfig dialog, opened on the XT's node, lists the configurations the XT runs, the running one
+        // 010's SetXTConfig dialog, opened on the XT's node, lists the configurations the XT runs, the running one
         // marked with its parameters; a configuration clicked and Select/Restart, once its question is answered Yes, restarts
         // the XT on it, which the dialog opened again shows running.
         [Fact]

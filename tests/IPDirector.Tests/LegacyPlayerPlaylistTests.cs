@@ -18,7 +18,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Player support and playlist parts (issues 8 and 9): batch commands, command queue, codecs,
+    /// Player support and playlist parts: batch commands, command queue, codecs,
     /// playlist element order and AB-roll player sequencing.
     /// </summary>
     public class LegacyPlayerPlaylistTests
@@ -166,7 +166,7 @@ namespace IPDirector.Tests
             Assert.Equal(400u, timing.getTimeTillEndOfCurrent(onAir, 50, 100).ToIRQ());
         }
 
-        // J20, 144: the Video Display panel that the main window's menu opens, connected to the XT's first player as a
+        // 144: the Video Display panel that the main window's menu opens, connected to the XT's first player as a
         // dropped channel connects it: no capture or AVH device shows that channel (the DShowNET and AVHStream stand-ins
         // report none), so the connection is refused and the panel shows no picture.
         [Fact]

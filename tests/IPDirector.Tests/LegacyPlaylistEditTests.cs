@@ -12,11 +12,11 @@ namespace IPDirector.Tests
 {
     /// <summary>
     /// 116: playlist editing. The panel's controllers create, load, fill and edit a playlist against the database, and
-    /// undo and redo the edits (J126).
+    /// undo and redo the edits.
     /// </summary>
     public class LegacyPlaylistEditTests
     {
-        // J14/J126: the playlist panel (117) creates a playlist as its New Playlist dialog does, a second panel loads it
+        // The playlist panel (117) creates a playlist as its New Playlist dialog does, a second panel loads it
         // by the name the user types, and the comments the first appends show in the second; undo takes the last off
         // the database, redo writes it again.
         [Fact]
@@ -69,7 +69,7 @@ namespace IPDirector.Tests
                 Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 1), "delete shown");
                 Assert.Equal("second", loader.PlaylistItem.PlaylistElems[0].Value.Comment.Value);
 
-                // J126: undo writes the deleted comment again, before the second; redo removes it again
+                // Undo writes the deleted comment again, before the second; redo removes it again
                 creator.Undo();
                 Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 2), "undone");
                 Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 2), "undo shown");
@@ -88,7 +88,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J37: a clip of the XT dragged from the explorer's grid (its asset, as 054 DragDropAsked hands it to 033's
+        // A clip of the XT dragged from the explorer's grid (its asset, as 054 DragDropAsked hands it to 033's
         // DoDragDrop) is taken by the playlist panel's grid (116 AllowDragOver) and dropped there appended to the playlist,
         // its element written. The drag's sender is a control without a window, on which Mono starts no pointer drag; the
         // test plays the pointer drag's drag over and drop on the panel's grid with the manager's marker.
@@ -155,7 +155,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: in a playlist of three comments, the panel's controller moves the last to the top (as the playlist
+        // In a playlist of three comments, the panel's controller moves the last to the top (as the playlist
         // service's move does), and the panel's Group command groups the two rows the user selects under the name typed
         // in its dialog, which refuses an empty name first.
         [Fact]
@@ -233,7 +233,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: in a playlist of two comments, the panel's Loop command loops the two rows the user selects, once its
+        // In a playlist of two comments, the panel's Loop command loops the two rows the user selects, once its
         // dialog is taken.
         [Fact]
         public void PlaylistPanelLoopsTheSelectedElements()
@@ -298,7 +298,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J16: in a playlist of three looped black clips, loaded in a second panel, a black clip that this panel inserts
+        // In a playlist of three looped black clips, loaded in a second panel, a black clip that this panel inserts
         // at the second row, between two rows of the loop, joins the loop, so the loop stays whole.
         [Fact]
         public void BlackClipInsertedInsideALoopJoinsTheLoop()
@@ -367,7 +367,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J15: two clips of the XT sent to a database playlist (045's Send to, 074's append after a make: 116's
+        // Two clips of the XT sent to a database playlist (045's Send to, 074's append after a make: 116's
         // AppenClipToPlaylist) are written as its elements and shown in the panel that shows the playlist; an asset item
         // that the database does not hold is not appended.
         [Fact]
@@ -424,7 +424,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: the Tag dialog (116 Tag) of a clip of a playlist, its first row checked as a hide tag, writes the tag (its
+        // The Tag dialog (116 Tag) of a clip of a playlist, its first row checked as a hide tag, writes the tag (its
         // Param: the tag's bytes, NULs included, as SQL Server's nvarchar keeps them), and a panel that loads the playlist
         // reads it back.
         [Fact]
@@ -504,7 +504,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: the tag list that pops up over a clip's row (116 TagList, which the panel updates as the mouse moves) shows
+        // The tag list that pops up over a clip's row (116 TagList, which the panel updates as the mouse moves) shows
         // the tags of the clip it is updated with, and only them: the tags it showed for the clip before are taken off.
         [Fact]
         public void TagListShowsOnlyTheTagsOfTheClipItIsUpdatedWith()
@@ -539,7 +539,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: two columns of the playlist export's column chooser (116 frmChooseColumns), dragged together and dropped
+        // Two columns of the playlist export's column chooser (116 frmChooseColumns), dragged together and dropped
         // before another column of its list, keep their order there.
         [Fact]
         public void ColumnChooserKeepsTheOrderOfColumnsDroppedBeforeAColumn()
@@ -572,7 +572,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J15: a playlist of a clip of the XT, preloaded on the player of the Control Panel linked to the XT (054's grid and
+        // A playlist of a clip of the XT, preloaded on the player of the Control Panel linked to the XT (054's grid and
         // 144's drop: PreloadPlaylistOnThisPlayer), is made online on that XT through the SynchroDB, and the XT's player
         // holds it.
         [Fact]
@@ -606,7 +606,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J15: the as-will-run log of the XT's first player (116's AsWillRunLogChannel, as the absent service that reads
+        // The as-will-run log of the XT's first player (116's AsWillRunLogChannel, as the absent service that reads
         // the channels checked in 124's configuration editor would run it): a playlist of two clips, online on the XT and
         // preloaded on that player, the channel on air (the Control Panel's On Air button) and the player's AsWillRunLog
         // flag set; the start (called again until the XT's state polled shows the playlist on air) starts the writer,
@@ -664,7 +664,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J16: the playlist of J15, online on the XT, loaded in the playlist panel's controller: the clip inserted there is
+        // The playlist, online on the XT, loaded in the playlist panel's controller: the clip inserted there is
         // sent to the SynchroDB that manages the XT under a ticket, which inserts it, ACKs it and notifies the element on
         // that ticket and the playlist's update; the panel then shows it after the first. (The panel runs on the Control
         // Panel's window thread: Mono's X11 driver fails when two threads run windows.)
@@ -724,7 +724,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J16: in the playlist of J15, online on the XT, the clip that the panel's controller inserted through the
+        // In the playlist online on the XT, the clip that the panel's controller inserted through the
         // SynchroDB is then removed behind its back (its row gone, as another station's edit leaves it before its notice
         // comes); the controller's undo of the insert asks the SynchroDB to remove that element, which it refuses with a
         // NACK on the undo's ticket: the controller drops its undo history, which is out of step with the server, and
@@ -827,7 +827,7 @@ namespace IPDirector.Tests
             public override void XTCommand(global::CAVSP.CAVSP _cAVSP, int _userID, uint _rout) { }
         }
 
-        // J14: a playlist of two clips, online on the XT and preloaded on its player (as in J15), loaded in the playlist
+        // A playlist of two clips, online on the XT and preloaded on its player, loaded in the playlist
         // panel whose player is linked to that channel of the XT: recued by the panel at its second element, the XT's
         // player stands on that element, which the panel's player then tracks and loads as the element on air, and the
         // panel marks its row as on air.
@@ -902,7 +902,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J17: the main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
+        // The main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
         // the playlist panel for the roll group of the XT's two players: its roll controller links both to their channels
         // and the panel names them; a roll group that no player holds links none.
         [Fact]
@@ -949,7 +949,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: the panel's controller changes a comment's text (its Edit Comment dialog's result), which the database and
+        // The panel's controller changes a comment's text (its Edit Comment dialog's result), which the database and
         // the panel then hold, and deletes the playlist, which leaves no live row of it.
         [Fact]
         public void PlaylistPanelEditsACommentAndDeletesThePlaylist()
@@ -997,7 +997,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: the panel's menu publishes the playlist it shows to the group the user checks in the publish dialog, and
+        // The panel's menu publishes the playlist it shows to the group the user checks in the publish dialog, and
         // its Copy/Move dialog, with a name typed and the offline destination it offers first, copies the playlist
         // under that name with its comment.
         [Fact]
@@ -1098,7 +1098,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J13: the panel's playlist menu offers the administrator the rename and delete of the playlist it shows; a user
+        // The panel's playlist menu offers the administrator the rename and delete of the playlist it shows; a user
         // whom no group grants the playlist rights, logged in next, finds them and New Playlist refused, and the
         // controller's rights check refuses its edits.
         [Fact]
@@ -1157,7 +1157,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J13: the panel's channel menu (045's ChannelSelection on its channel button) lists the XT's players; the one the
+        // The panel's channel menu (045's ChannelSelection on its channel button) lists the XT's players; the one the
         // user clicks links the panel's player to that channel of the XT, which the button then names.
         [Fact]
         public void PlaylistPanelChannelMenuLinksItsPlayerToTheXT()
@@ -1244,7 +1244,7 @@ namespace IPDirector.Tests
             return _Condition();
         }
 
-        // J14: a name typed in the panel that no playlist has, whose creation the user declines in the panel's question,
+        // A name typed in the panel that no playlist has, whose creation the user declines in the panel's question,
         // loads nothing: the controller answers false, so the panel does not take the name as loaded.
         [Fact]
         public void PlaylistPanelRefusesANameOfNoPlaylistWhoseCreationIsDeclined()

@@ -10,7 +10,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// J39, the production exchange panel that IP Director's menu opens (035's Evnetro): it finds the studio of the
+    /// The production exchange panel that IP Director's menu opens (035's Evnetro): it finds the studio of the
     /// active Evnetro job whose members name this machine (its machine ID's low byte; Job, JobCaract) and lists that studio's production requests
     /// (EvnetroMetaDataProd); its buttons start, end and publish a requested production (its status in the database, an
     /// UPDATE_PROD_STATUS file each, then the request and its playlist's CSV EDL, in the job's exchange folder, IP.OUT, a folder that the test makes). The IP Scheduler

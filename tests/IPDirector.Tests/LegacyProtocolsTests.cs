@@ -13,13 +13,13 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Device protocols (issue 16): the Sony 9-pin VTR (the VTR stand-in) and the Remote B panel, each talking over a
+    /// Device protocols: the Sony 9-pin VTR (the VTR stand-in) and the Remote B panel, each talking over a
     /// pseudo-terminal that the serial stand-in opens as its COM port; the ShuttlePro jog through its driver's stand-in; the Remote P buzzer frame;
     /// the scheduler's start-list job.
     /// </summary>
     public class LegacyProtocolsTests
     {
-        // J63, 119: the VTR control opens its COM port on the deck (the VTR stand-in's pseudo-terminal), learns the deck's
+        // 119: the VTR control opens its COM port on the deck (the VTR stand-in's pseudo-terminal), learns the deck's
         // type and standard, polls its status and time code, and a Play sent makes the deck play: its status shows it
         // playing and its time code moves on from where it was.
         [Fact]
@@ -54,7 +54,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J63, 119: a deck that is closed gives its connection back, so decks set up and closed one after the other more
+        // 119: a deck that is closed gives its connection back, so decks set up and closed one after the other more
         // times than the five connections allowed are each still accepted.
         [Fact]
         public void Sony_ClosedDecksDoNotCountAgainstTheMaximumConnections()
@@ -135,7 +135,7 @@ namespace IPDirector.Tests
             Assert.Equal(new byte[] { 0x3A, 0x42, (byte)'1', (byte)'3', (byte)'2', (byte)'1', (byte)'2', 0x0D, 0x0A }, port.m_Commands.Dequeue());
         }
 
-        // J67, 084: the IP Scheduler as its service starts it (CIpScheduler's entry, then ServiceStart; the service host is
+        // 084: the IP Scheduler as its service starts it (CIpScheduler's entry, then ServiceStart; the service host is
         // absent, and the scheduler reads the Database settings of this machine's programs, IP Director's), against the
         // database and the AVSP stand-ins. It registers its job types, is elected master through the WatchDog, and starts
         // the active IDF_TO_TORBETOR job that is due, whose folders are the job's rows of JobCaract: the start list (X44
@@ -273,7 +273,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J43, J44, J64: the main window started with a Remote B on COM3 and a Remote P on COM4 in its RemoteConnections
+        // The main window started with a Remote B on COM3 and a Remote P on COM4 in its RemoteConnections
         // (as the Remote Installer writes them), each a pseudo-terminal standing for the panel, with the Remote P's channel
         // linked to the XT's first player in its RemotePChannelConfig row, and the Remote B of the main window's remote list
         // linked to the same player (its SetLink): the Remote P's Play key frame plays the XT's player, then the
@@ -355,7 +355,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J45: the main window makes the ShuttlePro jog its remote (GetRemote) once the user has logged in. Its device, the
+        // The main window makes the ShuttlePro jog its remote (GetRemote) once the user has logged in. Its device, the
         // ShuttlePro2 stand-in's FIFO, is not there at first: the ShuttlePro is not connected and the program goes on; made
         // then, the ShuttlePro's retry (every 15 s) connects it. A double click on a channel of the Control Panel's
         // ganged-channels grid (the XT's two players ganged) links it to that channel (015 SetLink); then the device's

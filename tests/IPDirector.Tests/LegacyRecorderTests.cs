@@ -10,7 +10,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // J18: 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
+    // 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
     // (DoOpenChannel, as its channel menu links it), records and stops on the record and stop shortcuts that the main
     // window hands it: 010 CRecorderControler and 122 RecordersXT send them through CAVSP and the routing service to the
     // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back; during
@@ -104,7 +104,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J18, 123: a Recorder Panel recording on the XT's REC1, with its IN mark shown, keeps the mark when a second panel
+        // 123: a Recorder Panel recording on the XT's REC1, with its IN mark shown, keeps the mark when a second panel
         // links the XT's REC2: every panel hears every link, and only the panel of that channel takes it as its own.
         [Fact]
         public void RecorderPanelKeepsItsMarkWhenAnotherPanelLinksAnotherChannel()
@@ -160,7 +160,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J69: 114's CydaRia/OC recorder controller (nothing in the programs creates one: run from its entry), linked to the
+        // 114's CydaRia/OC recorder controller (nothing in the programs creates one: run from its entry), linked to the
         // database's OC recorder, saves the recording's clip and starts and stops its job through the SynchroDB stand-in
         // that manages the OC storage; it reads the job's status through 135's status polling.
         [Fact]
@@ -205,7 +205,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J19: 134's source controller gives a recorder source item the free space of the disk of its target's directory
+        // 134's source controller gives a recorder source item the free space of the disk of its target's directory
         // (through the Scripting stand-in), in MB; a recorder item without a target or directory has none. Linked to the
         // ingest source, it finds the clip recording on the source's recorder channel as that channel's growing asset.
         [Fact]

@@ -58,7 +58,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J52: a client registers the XT's recorder channel (its StatusPollingRequest row), the SynchroDB stand-in's
+        // A client registers the XT's recorder channel (its StatusPollingRequest row), the SynchroDB stand-in's
         // status server polls the XT for it, and the client's cached recorder status follows a recording started on the XT.
         [Fact]
         public void CachedRecorderStatusFollowsARecordingStartedOnTheXT()

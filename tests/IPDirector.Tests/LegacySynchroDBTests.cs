@@ -74,7 +74,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J80: 148's virtual playlist elements, from its entries (their host service is absent): the restore of an asset item
+        // 148's virtual playlist elements, from its entries (their host service is absent): the restore of an asset item
         // lists the playlist whose element its limits do not hold, and a new asset item of an element's VarID is sent to the
         // SynchroDB (checkForTheBest), which matches the element to it (148's CheckForTheBest in the SynchroDB stand-in).
         [Fact]

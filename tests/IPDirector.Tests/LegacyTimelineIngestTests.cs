@@ -145,7 +145,7 @@ namespace IPDirector.Tests
             return _b.IRQIn.ToIRQWithDate() + _b.IRQDuration.ToIRQWithDate();
         }
 
-        // 142/141 (J131): a ripple insert before the second clip pushes it and every later clip by one
+        // 142/141: a ripple insert before the second clip pushes it and every later clip by one
         // amount, so the second clip follows the inserted one directly and the timeline ends that
         // much later; an overwrite at the same place leaves the later clips where they were.
         [Fact]
@@ -183,7 +183,7 @@ namespace IPDirector.Tests
             Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
         }
 
-        // 142/141 (J131): deleting a clip in insert mode closes the gap (the next clip starts where the
+        // 142/141: deleting a clip in insert mode closes the gap (the next clip starts where the
         // deleted one did); in overwrite mode a black clip of the same length takes its place.
         [Fact]
         public void DeleteBlocks_InsertClosesTheGap_OverwriteLeavesBlack()
@@ -367,7 +367,7 @@ namespace IPDirector.Tests
             Assert.Equal(new uint[] { 0, 3000 }, Starts(engine.TimeLine.TrackList[0]));
         }
 
-        // 139 (J24): a timeline saved in the database as an import saves one and read back as the timeline screen loads
+        // 139: a timeline saved in the database as an import saves one and read back as the timeline screen loads
         // one; exported to an XML file (034's EDL export) and imported from it, which is refused while its VarID is the
         // timeline's on the XT and goes online (the SynchroDB stand-in) under a new number once it is free; copied on its
         // XT (the copy takes the next number), a move onto the same XT refused; published to a group; and deleted, each
@@ -448,7 +448,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // 139 (J24): a playlist of two clips of the XT made a timeline (convertPlaylistIntoTimeline, as 116's playlist
+        // 139: a playlist of two clips of the XT made a timeline (convertPlaylistIntoTimeline, as 116's playlist
         // menu does): its dialog lists the XT and takes the timeline's name, and the SynchroDB that manages the XT writes
         // the timeline there, with the playlist's clips end to end (the elements 116 appends carry their clip's ID and its
         // in and out).
@@ -531,7 +531,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // 089 (J137): the locators of a timeline as the timeline screen keeps them (a LocatorManager on the timeline, each
+        // 089: the locators of a timeline as the timeline screen keeps them (a LocatorManager on the timeline, each
         // locator on one of its elements): two added out of time order come back from the database in order, the same
         // one again is refused, previous and next go from one to the other, and a deleted one is gone from the database.
         [Fact]
@@ -630,7 +630,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // 137 (J22): the main window's IP Edit menu opens the timeline editor behind the IP Edit licence, which the
+        // 137: the main window's IP Edit menu opens the timeline editor behind the IP Edit licence, which the
         // stand-in refuses; from the code the gate runs (FrmIpDirector.OpenTimeLine, private) the editor opens in a child
         // window, registered with 046's component manager, its controller joined to its engine (138's TleView). Its
         // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), a
@@ -817,7 +817,7 @@ namespace IPDirector.Tests
             return ids.ToArray();
         }
 
-        // 137 (J22): the editor's merge appends another timeline of its XT at the end of the one it edits (the tracks it
+        // 137: the editor's merge appends another timeline of its XT at the end of the one it edits (the tracks it
         // selects), which the SynchroDB carries out; once it reports the field it appended at, the editor reloads the
         // timeline with both timelines' clips.
         [Fact]
@@ -846,7 +846,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // 138/142 (J23): on the timeline loaded in the editor, the engine's delete (TleController.PerformDelete, the
+        // 138/142: on the timeline loaded in the editor, the engine's delete (TleController.PerformDelete, the
         // delete key on a selected block) in insert mode closes the gap and is undone through the controller's undo
         // list; the timeline menu's Add blank asks for its length in AddBlankForm, whose OK refuses a length under the
         // engine's minimum clip length, and a blank of the length taken goes in at the now-line (the player's track:
@@ -905,7 +905,7 @@ namespace IPDirector.Tests
             Assert.Equal(100u, engine.getTimeline().TrackList[0].BlockList[1].IRQIn.ToIRQWithDate());
         }
 
-        // 138/141 (J131): the play keys step the player's speed through the configured steps, as the
+        // 138/141: the play keys step the player's speed through the configured steps, as the
         // view builds them from the engine's configuration: forward from a pause goes to the
         // first step, each press to the next, and the last step is kept; back goes down again.
         [Fact]

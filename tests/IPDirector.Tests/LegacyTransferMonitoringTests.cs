@@ -13,13 +13,13 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// J34, the transfer monitoring panel that IP Director's menu opens (150's frmTransferMonitoring): its grid (054's
+    /// The transfer monitoring panel that IP Director's menu opens (150's frmTransferMonitoring): its grid (054's
     /// transfer monitoring plugin) lists the transfer jobs of the user logged in (TargetHistoryJob). Needs the SQL Server
     /// stand-in (CI starts it).
     /// </summary>
     public class LegacyTransferMonitoringTests
     {
-        // J34: a clip of the database sent to an XML target from the Send To menu that the panels' context menus hold
+        // A clip of the database sent to an XML target from the Send To menu that the panels' context menus hold
         // (045's SendTo, on an asset): 150's archive thread writes the clip's XtLink file in the target's folder and the
         // job of the send (TargetHistoryJob, done), which the transfer monitoring panel that IP Director's menu opens
         // (150's frmTransferMonitoring, 054's transfer monitoring plugin) lists for the user logged in, with its status.
@@ -109,7 +109,7 @@ namespace IPDirector.Tests
             return sendToMenu;
         }
 
-        // J34: the Send To menu lists the XT targets, the Clean Edit, Braveren and FCP targets and the groups of targets
+        // The Send To menu lists the XT targets, the Clean Edit, Braveren and FCP targets and the groups of targets
         // that the Remote Installer's configuration editor writes (Target.Type 4, 1, 2, 3 and 6). A clip sent to a group
         // goes to each target of the group: here an XML target, in whose folder 150 writes the clip's XtLink file. (A clip
         // sent to an XT, Clean Edit, Braveren or FCP target stops at the check of the target's XFile unit, 009
@@ -200,7 +200,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J34: 150's backup units listed by name (074's send-to tree asks first) and then by type (015's Send To menu):
+        // 150's backup units listed by name (074's send-to tree asks first) and then by type (015's Send To menu):
         // the second list comes in the order it asks for, not in the first one's.
         [Fact]
         public void BackupUnitsListedByTypeAfterAListByName()
@@ -229,7 +229,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J34: an XFile unit using 2 of its 8 stream channels has 75 % of its stream capacity free.
+        // An XFile unit using 2 of its 8 stream channels has 75 % of its stream capacity free.
         [Fact]
         public void XFileStreamCapacityIsAPercentage()
         {

@@ -34,7 +34,7 @@ namespace IPDirector.Tests
             return s_Port;
         }
 
-        // J105: the IPDP client, started as the Initializer starts it, takes the machine ID the routing service gives;
+        // The IPDP client, started as the Initializer starts it, takes the machine ID the routing service gives;
         // a Multicam system reply to "get capacity" (family 32, ticket 7, command 2, Int16 0x1234) that an XT sends
         // it through the service reaches the family's listeners with its command, ticket and value.
         [Fact]
@@ -64,7 +64,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J105: a channel-info request (GetIPDirectorZalneVel) is queued with its ticket and keeps its six selector bytes,
+        // A channel-info request (GetIPDirectorZalneVel) is queued with its ticket and keeps its six selector bytes,
         // the channel selector then the field selector, which the reply's decode (Ipdp_CIPDirectorZalneVels) reads.
         [Fact]
         public void ChannelInfoRequestKeepsBothFieldSelectorsForItsReply()

@@ -20,7 +20,7 @@ namespace IPDirector.Tests
     // 099, 101 and 093: the layered Logic start (Initializer), its licence check and a bin action.
     public class LogicTests
     {
-        // J01/J98, 002 App: the small setup configurator subscribes, then starts the infrastructure; with no asynchronous
+        // 002 App: the small setup configurator subscribes, then starts the infrastructure; with no asynchronous
         // section (database, network) the Initializer reports it initialized at once.
         [Fact]
         public void InitializerReportsTheSmallSetupConfiguratorInitialized()
@@ -42,7 +42,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J98, 099 Initializer phase 2 (no program calls it: run from its entry, in a process of its own as a program's
+        // 099 Initializer phase 2 (no program calls it: run from its entry, in a process of its own as a program's
         // start would, with this process's configuration naming the SQL Server stand-in): after phase 1 of
         // IP Director (the database, the Net_* parameters), phase 2 starts the licence check, which the licence key
         // refuses, and the IPDP client, which the routing stand-in (stubs/start-avsp.sh) gives a machine ID. Both phases
@@ -95,7 +95,7 @@ namespace IPDirector.Tests
             System.AppDomain.CurrentDomain.SetData("result", first + " " + second + " " + LogicStaticInternal.Instance.IpdpStatic.MyMachineID + " " + LogicStatic.Instance.LicenceManagement.IsOptionValid(LogicLicenceCodeModule.CoreModule));
         }
 
-        // J98/J110, 099 NetworkClientConfig in IP Director (started as above), behind the database's licence gate as
+        // 099 NetworkClientConfig in IP Director (started as above), behind the database's licence gate as
         // AddError is: the network client (LogicStatic.NetworkClient) reads the SDTI network of the active XTs, so the
         // status polling client finds two XTs of one SDTI network on the same physical network and one of another
         // network not. Needs the SQL Server stand-in and the routing stand-in.
@@ -132,7 +132,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J103, 096 ErrorServer in IP Director (started as above): an error added by its key is listed first, in the
+        // 096 ErrorServer in IP Director (started as above): an error added by its key is listed first, in the
         // task bar's list too, with the database's text and its parameters (RessourcesErrorStrings), and, as its row
         // asks, broadcast over IPDP: this process's IPDP client receives the system command (11) with the error's code.
         // Needs the SQL Server stand-in and the routing stand-in.
@@ -188,7 +188,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J106/J104, 099 LicenceConfig and 101 (created through 097's LogicFactory, reached through LogicStatic): an
+        // 099 LicenceConfig and 101 (created through 097's LogicFactory, reached through LogicStatic): an
         // application that checks licences locally is refused a module whose licence the licence key (absent here)
         // refuses; one that checks none (DBActiveX) gets every module.
         [Fact]
@@ -214,7 +214,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J107, 099 NetConfigurationConfig: the Initializer loads the Net_* parameters of the database through the
+        // 099 NetConfigurationConfig: the Initializer loads the Net_* parameters of the database through the
         // Logic (102) and the DataAccess's IDANetConfiguration (the legacy CNetConfiguration, 113).
         // Needs the SQL Server stand-in (127.0.0.1, database IPDirector).
         [Fact]
@@ -252,7 +252,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J109, 104 RoutageConfig: reading the routing configuration probes COM1-8 and USB1-4 through the layered
+        // 104 RoutageConfig: reading the routing configuration probes COM1-8 and USB1-4 through the layered
         // serial port (the legacy ZenviTroPort, 052); this machine has no COMn name and no D2XX adapter.
         [Fact]
         public void RoutingConfigurationProbesTheSerialAndUsbPorts()
@@ -264,7 +264,7 @@ namespace IPDirector.Tests
             Assert.Empty(config.AvailableConnections);
         }
 
-        // J111/J95, 106 UserManager over 031: login through the Logic's AuthentifyUser action (the MD5 of the password
+        // 106 UserManager over 031: login through the Logic's AuthentifyUser action (the MD5 of the password
         // against the Users row), refused for a wrong password; the administrator then may manage profiles (CanI...).
         // Needs the SQL Server stand-in.
         [Fact]
@@ -281,7 +281,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J111, 106 UserManager and 097 MetaDataStatic: a user who is not an administrator logs in; it has no current
+        // 106 UserManager and 097 MetaDataStatic: a user who is not an administrator logs in; it has no current
         // clip profile, so the login makes the database's default profile its current one (SaveProfileAsCurrentProfiles).
         // Needs the SQL Server stand-in.
         [Fact]
@@ -330,7 +330,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J111, 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
+        // 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
         // IDAMacroCommande) and come back as the commands of their action type. Needs the SQL Server stand-in.
         [Fact]
         public void UserMacroCommandsComeBackFromTheDatabase()
@@ -353,7 +353,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J111, 095 MacroCommandeReplace: a replace macro's XML (ToXml, as saved in the macro's row) read back with
+        // 095 MacroCommandeReplace: a replace macro's XML (ToXml, as saved in the macro's row) read back with
         // FromXml keeps the macro's comment.
         [Fact]
         public void ReplaceMacroKeepsItsCommentThroughItsXml()
@@ -370,7 +370,7 @@ namespace IPDirector.Tests
             Assert.Equal("replace on cam 2", loaded.Comment);
         }
 
-        // J111, 095 MacroCommandeTag: a tag macro's XML (ToXml, as saved in the macro's row) read back with FromXml
+        // 095 MacroCommandeTag: a tag macro's XML (ToXml, as saved in the macro's row) read back with FromXml
         // keeps the playlist element its tag belongs to.
         [Fact]
         public void TagMacroKeepsItsPlaylistElementThroughItsXml()
@@ -426,7 +426,7 @@ namespace IPDirector.Tests
             Assert.Equal(CIPRemoteConstants.PlsOperationType.Add, saved.OperationType.Value);
         }
 
-        // J111, 106 UserShortCut: after the login builds the user's shortcuts, a ClipLogging key is looked up in the
+        // 106 UserShortCut: after the login builds the user's shortcuts, a ClipLogging key is looked up in the
         // table of the keyboard's layout (QWERTY's insert key is M, AZERTY's the comma), not in the default AZERTY
         // table the build last walked. Needs the SQL Server stand-in.
         [Fact]
@@ -442,7 +442,7 @@ namespace IPDirector.Tests
             });
         }
 
-        // J111, 106 UserSetting: the login's settings hold the user's own language (Users.Language), built on the
+        // 106 UserSetting: the login's settings hold the user's own language (Users.Language), built on the
         // default LANG row of Settings, not that row's default language. Needs the SQL Server stand-in.
         [Fact]
         public void UserSettingsHoldTheUsersOwnLanguage()
@@ -466,7 +466,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J102, 095 XTServerConfigInfo: the Logic form of an XT server's configuration names its codec, resolution and
+        // 095 XTServerConfigInfo: the Logic form of an XT server's configuration names its codec, resolution and
         // bit rate through the DataAccess's codec manager and tables (DAStatic.CodecManager/CodecManagerData, which
         // are the legacy CodecManagerII and CodecManagerIIData of 013). Codec word 0x00010000 is the low-resolution MJPEG.
         [Fact]
@@ -484,7 +484,7 @@ namespace IPDirector.Tests
             Assert.NotEqual(CodecManager.CodecManagerIIDataItem.Empty().Text, config.sCodecType);
         }
 
-        // J100, 093 BinManager, the administrator logged in, with the IPDP client started (the new bin is announced): a new
+        // 093 BinManager, the administrator logged in, with the IPDP client started (the new bin is announced): a new
         // bin goes into the bin tree of the database under the root; deleting it asks the user to confirm, and Execute
         // follows the answer (No keeps the row, Yes removes it, with the bin's rules, which the bin manager lists no more).
         // A bin type that cannot be deleted is refused at the check. Needs the SQL Server stand-in.
@@ -539,7 +539,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J100/J111, 093 BinManager and 106 UserManager over 031's rights: a user who is not an administrator, whose group
+        // 093 BinManager and 106 UserManager over 031's rights: a user who is not an administrator, whose group
         // grants the bin rights on his own bins (BinUser) but modify and delete, makes a bin, which is his and which its
         // notification puts in his bin tree (106's bin check, asked as READ), and is refused its rename and its
         // deletion; once his group grants both, his next login renames it and deletes it on Yes. Needs the SQL Server stand-in.
@@ -600,7 +600,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J95/J111, 106 UserManager over 031's rights: a user who is not an administrator owns an asset's clip; his group's
+        // 106 UserManager over 031's rights: a user who is not an administrator owns an asset's clip; his group's
         // asset item rights without modify and view refuse him the asset's update (031's update clause, asked as ASSET) and
         // the clip's view (106's item check, asked as CONTROL); once his group grants both, his next login allows both.
         // Needs the SQL Server stand-in.
@@ -640,7 +640,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J100, 093 BinManager's user bin structure, which the login of a user who may create bin folders makes (106) and
+        // 093 BinManager's user bin structure, which the login of a user who may create bin folders makes (106) and
         // the floating licence gates: the stand-in refuses the seat, so the test begins behind the gate, with the step that
         // makes the system directory ("Users Bin") in a transaction; the bin manager then finds it by its type.
         // Needs the SQL Server stand-in.
@@ -673,7 +673,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J100, 093 BinManager: moving a bin puts it under its new parent in the database's bin tree and republishes it
+        // 093 BinManager: moving a bin puts it under its new parent in the database's bin tree and republishes it
         // to the groups it is published to, which the user manager looks up in BinAccess through 095's element
         // conversion (BIN is the data-access Bin). Needs the SQL Server stand-in.
         [Fact]
@@ -705,7 +705,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J100, 093 BinManager and 097 ClipManager, the administrator logged in, with the IPDP client started: clearing a
+        // 093 BinManager and 097 ClipManager, the administrator logged in, with the IPDP client started: clearing a
         // bin, once confirmed, deletes the clips the user owns (the clip manager asks the SynchroDB stand-in that
         // manages their XT, which marks the clip to delete) and not those of another user. Needs the SQL Server
         // stand-in and the AVSP stand-ins.
@@ -754,7 +754,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J108, 103 Server and RemoteInstaller (no program starts them: run from their entry, with the Net_* ports of the
+        // 103 Server and RemoteInstaller (no program starts them: run from their entry, with the Net_* ports of the
         // database as the Initializer loads them): the Remote Installer's agent (124, a process of its own) hears the
         // server's call on the loopback and connects, and the server lists it as a client, whose infos name this machine.
         // Needs the SQL Server stand-in.
@@ -831,7 +831,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J110, 105 StatusPollingClient: an application that registers a recorder channel of an XT asks the status
+        // 105 StatusPollingClient: an application that registers a recorder channel of an XT asks the status
         // polling server for it through the database: a StatusPollingRequest row from this machine (its IPDP machine ID)
         // for the XT, with the channel's bit in its recorder mask; the recorder's status follows as the XT gives it.
         // Needs the SQL Server stand-in and the AVSP stand-ins (the XT and SynchroDB).
@@ -874,7 +874,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J110, 105 InfoPlayerCalculcated: between polls, the calculated timecode of a player playing at normal speed on a
+        // 105 InfoPlayerCalculcated: between polls, the calculated timecode of a player playing at normal speed on a
         // PAL channel moves at 50 fields a second (the refresh thread steps it about every 50 ms).
         [Fact]
         public void CalculatedTimecodeOfAPlayingPlayerKeepsPace()

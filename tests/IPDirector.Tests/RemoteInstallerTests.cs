@@ -43,7 +43,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J60: the machine card's Configure Serial Number asks (Yes) and opens the serial-number wizard (079 through its
+        // The machine card's Configure Serial Number asks (Yes) and opens the serial-number wizard (079 through its
         // stand-in); the number given there goes to the machine's agent, which writes it and reports it back to its card.
         [Fact]
         public void SerialNumberGivenInTheWizardReachesTheMachineCard()
@@ -79,7 +79,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J59: the workgroup's database label (its right click) offers Execute script; the script given in that dialog
+        // The workgroup's database label (its right click) offers Execute script; the script given in that dialog
         // runs on the workgroup's database, a batch per GO line, once the question has its Yes.
         [Fact]
         public void ScriptGivenToTheDatabaseMenuRunsOnTheDatabase()
@@ -118,7 +118,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J59: the workgroup's Configure opens the config editor on its General parameters; on its XT Networks page, with
+        // The workgroup's Configure opens the config editor on its General parameters; on its XT Networks page, with
         // no network in the database, Add network proposes a name and opens its dialog.
         [Fact]
         public void AddNetworkOfTheConfigEditorOpensItsDialogWhenTheDatabaseHasNoNetwork()
@@ -154,7 +154,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J57: the agent reads the folders of the programs from the installation's Paths.ini (112's monitoring server, which
+        // The agent reads the folders of the programs from the installation's Paths.ini (112's monitoring server, which
         // the Remote Installer starts) and reports the version of the IP Director and of the SynchroDB service installed
         // there on the machine card; the card's Start of that program asks the agent, which opens its configuration editor
         // on the machine; the IP Scheduler's Auto Start goes to the agent, which writes it into the installed IP Director's
@@ -196,7 +196,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J57: the machine card's Stop All has the agent stop the machine's programs: the IP Director through the remoting
+        // The machine card's Stop All has the agent stop the machine's programs: the IP Director through the remoting
         // object "CloseApp" on this machine at the database's Net_IPDirectorRemotePort (042's client), which the layered IP
         // Director publishes there (069's CloseApp_V2 on its channel at that port, as 099 opens it); that program (WPF) does
         // not run under Mono, so a process of the test publishes it. The services have none to stop (stubs/ServiceInstaller).
@@ -232,7 +232,7 @@ namespace IPDirector.Tests
             Assert.True(closed.WaitOne(0), "the agent's Stop All did not reach the IP Director's CloseApp");
         }
 
-        // J59: on a workgroup whose database server machine (client mode LocalServer) has an IP Director that asks for a
+        // On a workgroup whose database server machine (client mode LocalServer) has an IP Director that asks for a
         // newer database, the database label offers Upgrade database; the machines report their programs stopped (the IP
         // Director installed and not running, no service installed), so the upgrade dialog opens, and its Upgrade runs the
         // chain of Upgrade_<from>_to_<to> scripts of the installation's script folder on the database once Yes is given.
@@ -267,7 +267,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J59: a line of an upgrade script whose first string holds two dashes and that ends with a comment loses its comment
+        // A line of an upgrade script whose first string holds two dashes and that ends with a comment loses its comment
         // only, so the next statement of its batch runs too.
         [Fact]
         public void UpgradeScriptCommentAfterAStringWithDashesLeavesTheRestOfItsBatchToRun()
@@ -297,7 +297,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J46 with J55: a program's Monitor (its label on the machine card) opens the monitoring console, whose monitoring
+        // A program's Monitor (its label on the machine card) opens the monitoring console, whose monitoring
         // server the machine's agent answers with its infos: the console shows the machine's database and programs.
         [Fact]
         public void MonitorOfAProgramOpensTheConsoleOnTheMachinesInfos()

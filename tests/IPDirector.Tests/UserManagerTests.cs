@@ -89,7 +89,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J08: "User Manager.exe" as its README line starts it, on the SQL Server stand-in: once the administrator has
+        // "User Manager.exe" as its README line starts it, on the SQL Server stand-in: once the administrator has
         // logged in, User > New asks for the profiles, then the user's record; a login the database already holds is
         // refused, a new one is saved and listed.
         [Fact]
@@ -126,7 +126,7 @@ namespace IPDirector.Tests
             db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", login);
         }
 
-        // J08: the rights editor. A user who may create bins is edited in the User Manager's window (Edit on the selected
+        // The rights editor. A user who may create bins is edited in the User Manager's window (Edit on the selected
         // user): its record shows the right ticked on the Clips, Bins and Play-lists page; unticked and saved, the user,
         // logged in at the main window ("IPDirector.exe") with its unchanged password, is refused a new bin in the
         // Database Explorer that the main window's menu opens.
@@ -226,7 +226,7 @@ namespace IPDirector.Tests
             return top.Concat(((ToolStripMenuItem)top[0]).DropDownItems.Cast<ToolStripItem>()).First(item => item.Text == text);
         }
 
-        // J08: the profile dialogs. Profiles > New saves a rights profile; User > New offers it, and the new user's record
+        // The profile dialogs. Profiles > New saves a rights profile; User > New offers it, and the new user's record
         // shows its rights ticked.
         [Fact]
         public void UserManagerProgram_NewUserTakesTheRightsOfANewProfile()
@@ -278,7 +278,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J08: settings profiles (Settings Profiles > New): a profile named and given a value (no grid text wrapping,
+        // Settings profiles (Settings Profiles > New): a profile named and given a value (no grid text wrapping,
         // which the factory settings turn on); User > New offers it, and the new user saved from it has its value.
         [Fact]
         public void UserManagerProgram_NewUserTakesTheValuesOfANewSettingsProfile()
@@ -330,7 +330,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J08: the shortcut configuration (US CONFSHORTCUTS). Its General page lists the main window's shortcuts; a key
+        // The shortcut configuration (US CONFSHORTCUTS). Its General page lists the main window's shortcuts; a key
         // that another page holds is refused, a free one is taken, and OK saves it as the default of the main window's Go.
         // Its Ingest page lists the ingest shortcuts (143 files them under CIpTranscode) and takes a free key at once.
         [Fact]
@@ -382,7 +382,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J08: the shortcut configuration (US CONFSHORTCUTS). A channel-management key changed on its page, then the
+        // The shortcut configuration (US CONFSHORTCUTS). A channel-management key changed on its page, then the
         // DB Explorer page opened (which shows that shortcut greyed, with the key the database held) and OK pressed:
         // the new key is saved as the channel management's.
         [Fact]
@@ -449,7 +449,7 @@ namespace IPDirector.Tests
             return shown;
         }
 
-        // J38: a user's own settings and shortcuts. Its record (User > Modify) turns grid text wrapping off on the
+        // A user's own settings and shortcuts. Its record (User > Modify) turns grid text wrapping off on the
         // Preferences page and gives the main window's Go another key on the Shortcuts page (General: Ctrl+G); the main
         // window's login then reads that value and that key.
         [Fact]
@@ -615,7 +615,7 @@ namespace IPDirector.Tests
             return _Form.IsDisposed;
         }
 
-        // J38: the main window's login (143's dialog over it), as the README starts "IPDirector.exe". A user the database
+        // The main window's login (143's dialog over it), as the README starts "IPDirector.exe". A user the database
         // holds, member of a group whose rights allow creating bins (saved as the User Manager saves them), is refused
         // with a wrong password and logged in with the right one; the Database Explorer the menu opens then offers it a
         // new bin, and its bin menu publishes a bin of its own to that group (143's publish dialog). File > Change Password
@@ -693,7 +693,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J38: File > Change Password of the main window ("IPDirector.exe"): while its dialog is open, another thread still
+        // File > Change Password of the main window ("IPDirector.exe"): while its dialog is open, another thread still
         // gets its answer from the user manager (the groups a bin is published to).
         [Fact]
         public void MainWindowChangePassword_OpenDialogLeavesTheUserManagerToOtherThreads()
