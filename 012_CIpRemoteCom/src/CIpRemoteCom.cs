@@ -1345,15 +1345,15 @@ namespace CIpRemoteCom
             {
                 lock (r_CInfoApplicationList)
                 {
-                    string str;
+                    string machineName;
                     for (int i = 0; i < r_CInfoApplicationList.Count; i++)
                     {
                         // Entries with a blank name are skipped; the machine name is the part of
                         // Name before the first backslash.
                         if (((CInfoApplication)r_CInfoApplicationList[i]).Name.Trim() != "")
                         {
-                            str = ((CInfoApplication)r_CInfoApplicationList[i]).Name.Split('\\')[0];
-                            if (str == _MachineName)
+                            machineName = ((CInfoApplication)r_CInfoApplicationList[i]).Name.Split('\\')[0];
+                            if (machineName == _MachineName)
                             {
                                 cApp = (CInfoApplication)r_CInfoApplicationList[i];
                                 break;
@@ -1668,7 +1668,7 @@ namespace CIpRemoteCom
         /// </summary>
         public void DeleteUnusedSocket()
         {
-            int i; uint value = 0u; byte value2 = 0; int value3 = 0;
+            int i; uint machineID = 0u; byte socketStaticID = 0; int statusAtRemoval = 0;
             List<CInfoApplication> appliList = new List<CInfoApplication>();
             try
             {
@@ -1691,17 +1691,17 @@ namespace CIpRemoteCom
 
                 for (i = 0; i < appliList.Count; i++)
                 {
-                    value = appliList[i].IdMachine;
-                    value2 = appliList[i].IdSocketStatic;
-                    value3 = appliList[i].IntStatus;
+                    machineID = appliList[i].IdMachine;
+                    socketStaticID = appliList[i].IdSocketStatic;
+                    statusAtRemoval = appliList[i].IntStatus;
 
                     if (Event_ConnectionClosed != null)
                     {
-                        Log.CLog.Log.AddLog(this.m_LogType, "IdLostMachine - Send EventClose on socket " + value.ToString() + " - " + value2.ToString());
+                        Log.CLog.Log.AddLog(this.m_LogType, "IdLostMachine - Send EventClose on socket " + machineID.ToString() + " - " + socketStaticID.ToString());
                         // The event data carries the machine ID, static socket, status at removal
                         // time and the removed entry itself.
                         Event_ConnectionClosed(this, new RenlaNix.CEventData
-                            (0, value, value2, value3, appliList[i]));
+                            (0, machineID, socketStaticID, statusAtRemoval, appliList[i]));
                     }
                 }
 

@@ -202,11 +202,11 @@ namespace IpdConnection
 							{
 								if(node.Name.ToLower() == "database")
 								{
-									foreach(XmlNode node1 in node.ChildNodes)
+									foreach(XmlNode childNode in node.ChildNodes)
 									{
-										if(node1.Name.ToLower() == "version")
+										if(childNode.Name.ToLower() == "version")
 										{
-											m_DatabaseVersion = node1.InnerText;
+											m_DatabaseVersion = childNode.InnerText;
 										}
 									}
 								}

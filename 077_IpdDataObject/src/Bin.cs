@@ -501,7 +501,7 @@ namespace IpdDataObject
         /// <returns>Un guid si l'ID est associé à un guid, sinon un guid vide.</returns>
         static public Guid GetGuidByID(int _ID)
         {
-            object obj = null;
+            object guidValue = null;
             Guid retVal = System.Guid.Empty;
 
             CIpRemoteDb.CIpRemoteDb ipDb = null;
@@ -513,8 +513,8 @@ namespace IpdDataObject
                     ipDb = new CIpRemoteDb.CIpRemoteDb("GetGuidByID", DataObjectBase.m_LogType);
 
                     string req = "SELECT Guid FROM Bin WHERE ID = @1";
-                    if (ipDb.Scalar(ref obj, req, _ID) == TorvoLinReturnCode.General.Default.OK && obj != DBNull.Value)
-                        retVal = new Guid(obj.ToString());
+                    if (ipDb.Scalar(ref guidValue, req, _ID) == TorvoLinReturnCode.General.Default.OK && guidValue != DBNull.Value)
+                        retVal = new Guid(guidValue.ToString());
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(DataObjectBase.m_LogType, ex); }

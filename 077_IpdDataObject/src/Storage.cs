@@ -1062,18 +1062,18 @@ namespace IpdDataObject
         public static string GetSanNearlinePostfix(int _storageID)
         {
             string result = string.Empty;
-            object obj = null;
+            object postfixValue = null;
             CIpRemoteDb.CIpRemoteDb rdb = null;
             try
             {
                 rdb = new CIpRemoteDb.CIpRemoteDb("GetSanNearlinePostfix", m_LogType);
                 // Returns an empty string for a missing row, a NULL value, a non-string value or
                 // an error.
-                if (rdb.Scalar(ref obj, "Select SanNearlinePostfix FROM Storage WHERE ID=@1", new object[] { _storageID }) == TorvoLinReturnCode.General.Default.OK)
+                if (rdb.Scalar(ref postfixValue, "Select SanNearlinePostfix FROM Storage WHERE ID=@1", new object[] { _storageID }) == TorvoLinReturnCode.General.Default.OK)
                 {
-                    if (obj != null && obj != System.DBNull.Value && obj is string)
+                    if (postfixValue != null && postfixValue != System.DBNull.Value && postfixValue is string)
                     {
-                        result = (string)obj;
+                        result = (string)postfixValue;
                     }
                 }
             }
@@ -1160,7 +1160,7 @@ namespace IpdDataObject
         /// <returns></returns>
         public static int GetIDByLsmSerialNum(int _LsmSerialNum)
         {
-            object obj = null;
+            object idValue = null;
             int ret = Int32.MinValue;
             CIpRemoteDb.CIpRemoteDb rdb = null;
             try
@@ -1168,11 +1168,11 @@ namespace IpdDataObject
                 if (_LsmSerialNum > 0)
                 {
                     rdb = new CIpRemoteDb.CIpRemoteDb("GetIDByLsmSerialNum", m_LogType);
-                    if (rdb.Scalar(ref obj, "SELECT ID FROM Storage WHERE SerialNumber = @1", new object[] { _LsmSerialNum }) == TorvoLinReturnCode.General.Default.OK)
+                    if (rdb.Scalar(ref idValue, "SELECT ID FROM Storage WHERE SerialNumber = @1", new object[] { _LsmSerialNum }) == TorvoLinReturnCode.General.Default.OK)
                     {
-                        if (obj != System.DBNull.Value)
+                        if (idValue != System.DBNull.Value)
                         {
-                            ret = Convert.ToInt32(obj.ToString());
+                            ret = Convert.ToInt32(idValue.ToString());
                         }
                     }
                 }

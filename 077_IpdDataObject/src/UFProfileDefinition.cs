@@ -377,7 +377,7 @@ namespace IpdDataObject
         /// </summary>
         public static CIPRemoteConstants.UFType GetTypeFromName(string _UFName)
         {
-            object obj = null;
+            object fieldTypeValue = null;
             string SQL = string.Empty;
             RenlaNix.CIPRemoteConstants.UFType rt = CIPRemoteConstants.UFType.Boolean;
             CIpRemoteDb.CIpRemoteDb db = null;
@@ -387,12 +387,12 @@ namespace IpdDataObject
                 SQL = "SELECT FieldType FROM UFProfileDefinition WHERE FieldName = @1;";
                 db = new CIpRemoteDb.CIpRemoteDb("GetTypeFromName", IpdDataObject.DataObjectBase.m_LogType);
 
-                if (db.ExecScalar(ref obj, SQL, false, _UFName) == TorvoLinReturnCode.General.Default.OK)
+                if (db.ExecScalar(ref fieldTypeValue, SQL, false, _UFName) == TorvoLinReturnCode.General.Default.OK)
                 {
                     // Enum.Parse accepts the stored number as text, so a byte column value maps
                     // directly to UFType. A value outside the enum still parses into an undefined
-                    // UFType; an OK return with a null obj throws, which is caught and logged.
-                    rt = (RenlaNix.CIPRemoteConstants.UFType)Enum.Parse(typeof(RenlaNix.CIPRemoteConstants.UFType), obj.ToString());
+                    // UFType; an OK return with a null fieldTypeValue throws, which is caught and logged.
+                    rt = (RenlaNix.CIPRemoteConstants.UFType)Enum.Parse(typeof(RenlaNix.CIPRemoteConstants.UFType), fieldTypeValue.ToString());
                 }
             }
             catch (Exception ex)
@@ -425,7 +425,7 @@ namespace IpdDataObject
         /// </summary>
         public static int GetIDFromName(string _UFName)
         {
-            object obj = null;
+            object idValue = null;
             int rt = int.MinValue;
             string SQL = string.Empty;
             CIpRemoteDb.CIpRemoteDb db = null;
@@ -436,11 +436,11 @@ namespace IpdDataObject
                 // two lookups share one name.
                 db = new CIpRemoteDb.CIpRemoteDb("GetTypeFromName", IpdDataObject.DataObjectBase.m_LogType);
 
-                if (db.ExecScalar(ref obj, SQL, false, _UFName) == TorvoLinReturnCode.General.Default.OK)
+                if (db.ExecScalar(ref idValue, SQL, false, _UFName) == TorvoLinReturnCode.General.Default.OK)
                 {
                     // TryParse sets rt to 0 on failure, so an unparsable result yields 0, not
                     // int.MinValue.
-                    int.TryParse(obj.ToString(), out rt);
+                    int.TryParse(idValue.ToString(), out rt);
                 }
             }
             catch (Exception ex)

@@ -110,16 +110,16 @@ namespace LorviDor
         }
         public bool Contains(ImageIndiceType _Type, int _Indice)
         {
-            bool flag=false;
+            bool isFound=false;
             try
             {
 
-                for (int i = 0; i < m_List.Count && (!flag) ; i++)
+                for (int i = 0; i < m_List.Count && (!isFound) ; i++)
                 {
                     // Unlike Get, this needs an exact match of both the type and the index.
                     if (m_List[i].Indice == _Indice && m_List[i].Type == _Type)
                     {
-                        flag= true;
+                        isFound= true;
                     }
                 }
             }
@@ -127,23 +127,23 @@ namespace LorviDor
             {
                 Log.CLog.Log.AddException((int)m_LogType, _ex);
             }
-            return flag;
+            return isFound;
         }
 
         public bool Remove(ImageIndiceType _Type, int _Indice)
         {
-            bool flag=false;
+            bool isRemoved=false;
             try
             {
 
-                for (int i = 0; i < m_List.Count && (!flag) ; i++)
+                for (int i = 0; i < m_List.Count && (!isRemoved) ; i++)
                 {
-                    // Removes only the first match. The flag ends the loop, so the index is never
+                    // Removes only the first match. isRemoved ends the loop, so the index is never
                     // used after removal.
                     if (m_List[i].Indice == _Indice && m_List[i].Type == _Type)
                     {
                         m_List.RemoveAt(i);
-                        flag= true;
+                        isRemoved= true;
                     }
                 }
             }
@@ -151,7 +151,7 @@ namespace LorviDor
             {
                 Log.CLog.Log.AddException((int)m_LogType, _ex);
             }
-            return flag;
+            return isRemoved;
         }
         
     }

@@ -10,18 +10,18 @@ namespace RenlaNix
 
         /// <summary>
         /// Sets bit _posBit and returns false, leaving the array unchanged, when the position lies
-        /// past the array. Example: with 2 bytes, _posBit 9 gives index1 1 and num 1, so byte 0 is
+        /// past the array. Example: with 2 bytes, _posBit 9 gives byteIndex 1 and bitIndex 1, so byte 0 is
         /// ORed with 0x02.
         /// </summary>
         public bool riseBit(int _posBit, byte[] _fieldSelector)
         {
-            int index1 = _posBit / 8;
-            int num = _posBit % 8;
-            if (index1 < _fieldSelector.Length)
+            int byteIndex = _posBit / 8;
+            int bitIndex = _posBit % 8;
+            if (byteIndex < _fieldSelector.Length)
             {
                 // Array indexing counts from the end, which maps byte 0 of the bit position to the
                 // last array element.
-                _fieldSelector[_fieldSelector.Length - index1 - 1] = System.Convert.ToByte((uint)_fieldSelector[_fieldSelector.Length - index1 - 1] | (uint)(1 << num));
+                _fieldSelector[_fieldSelector.Length - byteIndex - 1] = System.Convert.ToByte((uint)_fieldSelector[_fieldSelector.Length - byteIndex - 1] | (uint)(1 << bitIndex));
                 return true;
             }
             return false;
@@ -33,11 +33,11 @@ namespace RenlaNix
         /// </summary>
         public bool isBitRised(int _posBit, byte[] _fieldSelector)
         {
-            int index = _posBit / 8;
-            int num = _posBit % 8;
-            if (index < _fieldSelector.Length)
+            int byteIndex = _posBit / 8;
+            int bitIndex = _posBit % 8;
+            if (byteIndex < _fieldSelector.Length)
             {
-                return ((int)_fieldSelector[_fieldSelector.Length - index - 1] & 1 << num) != 0;
+                return ((int)_fieldSelector[_fieldSelector.Length - byteIndex - 1] & 1 << bitIndex) != 0;
             }
             return false;
         }
@@ -48,23 +48,23 @@ namespace RenlaNix
         /// </summary>
         public byte WichBitIsRised(byte _fieldSelector)
         {
-            byte num1 = 0;
-            byte num2 = 1;
+            byte bitIndex = 0;
+            byte bitMask = 1;
             if ((int)_fieldSelector != 0)
             {
-                // The num1 < 8 guard stops the loop before num2 would shift past 0x80, where
+                // The bitIndex < 8 guard stops the loop before bitMask would shift past 0x80, where
                 // Convert.ToByte would overflow.
-                while ((int)num1 < 8 && ((int)_fieldSelector & (int)num2) == 0)
+                while ((int)bitIndex < 8 && ((int)_fieldSelector & (int)bitMask) == 0)
                 {
-                    ++num1;
-                    num2 = System.Convert.ToByte((int)num2 << 1);
+                    ++bitIndex;
+                    bitMask = System.Convert.ToByte((int)bitMask << 1);
                 }
             }
             else
             {
-                num1 = (byte)0;
+                bitIndex = (byte)0;
             }
-            return num1;
+            return bitIndex;
         }
 
         static CManageBitmap()

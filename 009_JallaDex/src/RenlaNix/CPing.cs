@@ -63,7 +63,7 @@ namespace RenlaNix
         /// </summary>
         public bool Authenticate(string _path, string _user, string _password)
         {
-            bool flag = false;
+            bool isConnected = false;
             try
             {
                 // Only one trailing backslash is stripped before the remote name is passed to
@@ -75,22 +75,22 @@ namespace RenlaNix
                 NETRESOURCE nr = new NETRESOURCE();
                 nr.dwType = NETRESOURCE.Type.RESOURCETYPE_DISK;
                 nr.lpRemoteName = _path;
-                uint num = NativeMethods.WNetAddConnection3(IntPtr.Zero, ref nr, _password, _user, 0);
-                if (num == 0)
+                uint errorCode = NativeMethods.WNetAddConnection3(IntPtr.Zero, ref nr, _password, _user, 0);
+                if (errorCode == 0)
                 {
-                    flag = true;
+                    isConnected = true;
                 }
                 else
                 {
-                    CLog.Log.AddLog(m_LogType, string.Format("Authenticate error path:{0} user:{1} error:{2}", new object[] { _path, _user, num }));
-                    flag = false;
+                    CLog.Log.AddLog(m_LogType, string.Format("Authenticate error path:{0} user:{1} error:{2}", new object[] { _path, _user, errorCode }));
+                    isConnected = false;
                 }
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(m_LogType, exception);
             }
-            return flag;
+            return isConnected;
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace RenlaNix
         /// </summary>
         public bool CanWriteInDirectory(string _Path)
         {
-            bool flag = false;
+            bool isWritable = false;
             FileStream stream = null;
             try
             {
@@ -128,14 +128,14 @@ namespace RenlaNix
                     // left in place.
                     if (this.FileExist(_Path + @"\tmp"))
                     {
-                        flag = true;
+                        isWritable = true;
                     }
                     else
                     {
                         stream = File.Create(_Path + @"\tmp");
                         if (stream != null)
                         {
-                            flag = true;
+                            isWritable = true;
                         }
                     }
                     Dictionary<string, WriteInDirectoryHistory> local1;
@@ -146,7 +146,7 @@ namespace RenlaNix
                         // result stored wins.
                         if (!this.m_CanWriteInDirectoryHistory.ContainsKey(_Path))
                         {
-                            this.m_CanWriteInDirectoryHistory.Add(_Path, new WriteInDirectoryHistory(flag));
+                            this.m_CanWriteInDirectoryHistory.Add(_Path, new WriteInDirectoryHistory(isWritable));
                         }
                     }
                     finally
@@ -182,7 +182,7 @@ namespace RenlaNix
             {
                 CLog.Log.AddException(m_LogType, exception);
             }
-            return flag;
+            return isWritable;
         }
 
         public void Disconnect(string _path)
@@ -221,7 +221,7 @@ namespace RenlaNix
         {
             try
             {
-                string str2;
+                string hostName;
                 _Path = _Path.Trim();
                 // An empty string after Trim returns false without any disk access.
                 if (!_Path.StartsWith(@"\\"))
@@ -243,9 +243,9 @@ namespace RenlaNix
                 // Takes the host name from \\host\share. A UNC path with no backslash after the
                 // host makes IndexOf return -1, so Substring throws, and the catch turns that into
                 // false.
-                str2 = _Path.Substring(2, _Path.Length - 2);
-                str2 = str2.Substring(0, str2.IndexOf(@"\", 0, str2.Length));
-                if (this.IsHostAccessible(str2, _UseHistory) && this.DirectoryExistWithHistory(_Path, _UseHistory))
+                hostName = _Path.Substring(2, _Path.Length - 2);
+                hostName = hostName.Substring(0, hostName.IndexOf(@"\", 0, hostName.Length));
+                if (this.IsHostAccessible(hostName, _UseHistory) && this.DirectoryExistWithHistory(_Path, _UseHistory))
                 {
                     if (!_TestIfWritable || this.CanWriteInDirectory(_Path))
                     {
@@ -313,7 +313,7 @@ namespace RenlaNix
         /// </summary>
         public bool DirectoryReadable(string _Path)
         {
-            bool flag = false;
+            bool isReadable = false;
             try
             {
                 AuthorizationRuleCollection directoryAccessRights = this.GetDirectoryAccessRights(_Path);
@@ -327,7 +327,7 @@ namespace RenlaNix
                             {
                                 return false;
                             }
-                            flag = true;
+                            isReadable = true;
                         }
                     }
                 }
@@ -336,7 +336,7 @@ namespace RenlaNix
             {
                 CLog.Log.AddException(m_LogType, exception);
             }
-            return flag;
+            return isReadable;
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace RenlaNix
         /// </summary>
         public bool DirectoryWritable(string _Path)
         {
-            bool flag = false;
+            bool isWritable = false;
             try
             {
                 AuthorizationRuleCollection directoryAccessRights = this.GetDirectoryAccessRights(_Path);
@@ -358,7 +358,7 @@ namespace RenlaNix
                             {
                                 return false;
                             }
-                            flag = true;
+                            isWritable = true;
                         }
                     }
                 }
@@ -367,7 +367,7 @@ namespace RenlaNix
             {
                 CLog.Log.AddException(m_LogType, exception);
             }
-            return flag;
+            return isWritable;
         }
 
         private static bool AppliesToCurrentUser(FileSystemAccessRule _Rule)
@@ -391,7 +391,7 @@ namespace RenlaNix
         /// </summary>
         private bool DirectoryExistWithHistory(string _Path, bool _UseHistory)
         {
-            bool flag = false;
+            bool exists = false;
             try
             {
                 if (_UseHistory)
@@ -416,7 +416,7 @@ namespace RenlaNix
                 }
                 if (this.DirectoryExistsWithTimeOut(_Path))
                 {
-                    flag = true;
+                    exists = true;
                 }
                 if (_UseHistory)
                 {
@@ -426,7 +426,7 @@ namespace RenlaNix
                     {
                         if (!this.m_DirectoryExistsHistory.ContainsKey(_Path))
                         {
-                            this.m_DirectoryExistsHistory.Add(_Path, new DirectoryExistsHistory(flag));
+                            this.m_DirectoryExistsHistory.Add(_Path, new DirectoryExistsHistory(exists));
                         }
                     }
                     finally
@@ -439,7 +439,7 @@ namespace RenlaNix
             {
                 CLog.Log.AddException(m_LogType, exception);
             }
-            return flag;
+            return exists;
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace RenlaNix
         {
             try
             {
-                string str2;
+                string hostName;
                 _Path = _Path.Trim();
                 if (!_Path.StartsWith(@"\\"))
                 {
@@ -461,9 +461,9 @@ namespace RenlaNix
                 }
                 else
                 {
-                    str2 = _Path.Substring(2, _Path.Length - 2);
-                    str2 = str2.Substring(0, str2.IndexOf(@"\", 0, str2.Length));
-                    if (this.IsHostAccessible(str2) && File.Exists(_Path))
+                    hostName = _Path.Substring(2, _Path.Length - 2);
+                    hostName = hostName.Substring(0, hostName.IndexOf(@"\", 0, hostName.Length));
+                    if (this.IsHostAccessible(hostName) && File.Exists(_Path))
                     {
                         return true;
                     }
@@ -503,45 +503,45 @@ namespace RenlaNix
                     }
                 }
                 _List.AddList(item);
-                MonitoringManager.List list2 = new MonitoringManager.List(0, "DNS History");
-                list2.AddColumn("Host");
-                list2.AddColumn("DateTime");
-                list2.AddColumn("IP");
+                MonitoringManager.List dnsHistoryList = new MonitoringManager.List(0, "DNS History");
+                dnsHistoryList.AddColumn("Host");
+                dnsHistoryList.AddColumn("DateTime");
+                dnsHistoryList.AddColumn("IP");
                 lock (this.m_DnsHistory)
                 {
-                    Dictionary<string, DnsHistory>.Enumerator enumerator2 = this.m_DnsHistory.GetEnumerator();
-                    while (enumerator2.MoveNext())
+                    Dictionary<string, DnsHistory>.Enumerator dnsEnumerator = this.m_DnsHistory.GetEnumerator();
+                    while (dnsEnumerator.MoveNext())
                     {
-                        list2.AddRow(new string[] { enumerator2.Current.Key, enumerator2.Current.Value.time.ToLongDateString() + " " + enumerator2.Current.Value.time.ToLongTimeString(), enumerator2.Current.Value.ipMachine.ToString() });
+                        dnsHistoryList.AddRow(new string[] { dnsEnumerator.Current.Key, dnsEnumerator.Current.Value.time.ToLongDateString() + " " + dnsEnumerator.Current.Value.time.ToLongTimeString(), dnsEnumerator.Current.Value.ipMachine.ToString() });
                     }
                 }
-                _List.AddList(list2);
-                MonitoringManager.List list3 = new MonitoringManager.List(0, "Write In Directory History");
-                list3.AddColumn("Path");
-                list3.AddColumn("DateTime");
-                list3.AddColumn("Result");
+                _List.AddList(dnsHistoryList);
+                MonitoringManager.List writeHistoryList = new MonitoringManager.List(0, "Write In Directory History");
+                writeHistoryList.AddColumn("Path");
+                writeHistoryList.AddColumn("DateTime");
+                writeHistoryList.AddColumn("Result");
                 lock (this.m_CanWriteInDirectoryHistory)
                 {
-                    Dictionary<string, WriteInDirectoryHistory>.Enumerator enumerator3 = this.m_CanWriteInDirectoryHistory.GetEnumerator();
-                    while (enumerator3.MoveNext())
+                    Dictionary<string, WriteInDirectoryHistory>.Enumerator writeEnumerator = this.m_CanWriteInDirectoryHistory.GetEnumerator();
+                    while (writeEnumerator.MoveNext())
                     {
-                        list3.AddRow(new string[] { enumerator3.Current.Key, enumerator3.Current.Value.time.ToLongDateString() + " " + enumerator3.Current.Value.time.ToLongTimeString(), enumerator3.Current.Value.Result.ToString() });
+                        writeHistoryList.AddRow(new string[] { writeEnumerator.Current.Key, writeEnumerator.Current.Value.time.ToLongDateString() + " " + writeEnumerator.Current.Value.time.ToLongTimeString(), writeEnumerator.Current.Value.Result.ToString() });
                     }
                 }
-                _List.AddList(list3);
-                MonitoringManager.List list4 = new MonitoringManager.List(0, "Directory Exists History");
-                list4.AddColumn("Path");
-                list4.AddColumn("DateTime");
-                list4.AddColumn("Result");
+                _List.AddList(writeHistoryList);
+                MonitoringManager.List existsHistoryList = new MonitoringManager.List(0, "Directory Exists History");
+                existsHistoryList.AddColumn("Path");
+                existsHistoryList.AddColumn("DateTime");
+                existsHistoryList.AddColumn("Result");
                 lock (this.m_DirectoryExistsHistory)
                 {
-                    Dictionary<string, DirectoryExistsHistory>.Enumerator enumerator4 = this.m_DirectoryExistsHistory.GetEnumerator();
-                    while (enumerator4.MoveNext())
+                    Dictionary<string, DirectoryExistsHistory>.Enumerator existsEnumerator = this.m_DirectoryExistsHistory.GetEnumerator();
+                    while (existsEnumerator.MoveNext())
                     {
-                        list4.AddRow(new string[] { enumerator4.Current.Key, enumerator4.Current.Value.time.ToLongDateString() + " " + enumerator4.Current.Value.time.ToLongTimeString(), enumerator4.Current.Value.Result.ToString() });
+                        existsHistoryList.AddRow(new string[] { existsEnumerator.Current.Key, existsEnumerator.Current.Value.time.ToLongDateString() + " " + existsEnumerator.Current.Value.time.ToLongTimeString(), existsEnumerator.Current.Value.Result.ToString() });
                     }
                 }
-                _List.AddList(list4);
+                _List.AddList(existsHistoryList);
             }
             catch (Exception exception)
             {
@@ -667,14 +667,14 @@ namespace RenlaNix
                 }
                 using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping())
                 {
-                    byte num;
-                    byte num2;
-                    byte num3;
-                    byte num4;
-                    string[] strArray = _HostName.Split(new char[] { '.' });
+                    byte firstByte;
+                    byte secondByte;
+                    byte thirdByte;
+                    byte fourthByte;
+                    string[] hostParts = _HostName.Split(new char[] { '.' });
                     IPAddress src = null;
-                    bool flag = false;
-                    if ((((strArray.Length != 4) || !byte.TryParse(strArray[0], out num)) || !byte.TryParse(strArray[1], out num2)) || !byte.TryParse(strArray[2], out num3) || !byte.TryParse(strArray[3], out num4))
+                    bool isKnownFailure = false;
+                    if ((((hostParts.Length != 4) || !byte.TryParse(hostParts[0], out firstByte)) || !byte.TryParse(hostParts[1], out secondByte)) || !byte.TryParse(hostParts[2], out thirdByte) || !byte.TryParse(hostParts[3], out fourthByte))
                     {
                         Dictionary<string, DnsHistory> local1;
                         Monitor.Enter(local1 = this.m_DnsHistory);
@@ -684,16 +684,16 @@ namespace RenlaNix
                             {
                                 if (this.m_DnsHistory[_HostName.ToLower()].time > DateTime.Now.AddMinutes(-5.0))
                                 {
-                                    // Failed lookups are cached too. flag marks a known failure so
+                                    // Failed lookups are cached too. isKnownFailure marks a known failure so
                                     // that no new lookup is made for 5 min.
                                     if (this.m_DnsHistory[_HostName.ToLower()].MachineFound)
                                     {
                                         src = this.m_DnsHistory[_HostName.ToLower()].ipMachine;
-                                        flag = false;
+                                        isKnownFailure = false;
                                     }
                                     else
                                     {
-                                        flag = true;
+                                        isKnownFailure = true;
                                     }
                                 }
                                 else
@@ -706,7 +706,7 @@ namespace RenlaNix
                         {
                             Monitor.Exit(local1);
                         }
-                        if ((src == null) && !flag)
+                        if ((src == null) && !isKnownFailure)
                         {
                             try
                             {
@@ -771,18 +771,18 @@ namespace RenlaNix
                     }
                     else
                     {
-                        src = new IPAddress(new byte[] { num, num2, num3, num4 });
+                        src = new IPAddress(new byte[] { firstByte, secondByte, thirdByte, fourthByte });
                     }
                     if (src != null)
                     {
                         try
                         {
-                            int num5 = 0;
+                            int pingCount = 0;
                             PingReply reply = null;
                             // Sends up to m_NumberOfPingBeforeFailure pings and stops at the first
                             // success. With the defaults, 3 tries at 5000 ms each can block for
                             // about 15 s.
-                            while (((reply == null) || (timeOut != EnumPingResponse.Success)) && (num5 < this.m_NumberOfPingBeforeFailure))
+                            while (((reply == null) || (timeOut != EnumPingResponse.Success)) && (pingCount < this.m_NumberOfPingBeforeFailure))
                             {
                                 reply = ping.Send(src, this.m_PingTimeOut);
                                 // Statuses other than success, timeout and TTL expiry leave the
@@ -800,7 +800,7 @@ namespace RenlaNix
                                 {
                                     timeOut = EnumPingResponse.TimeOut;
                                 }
-                                num5++;
+                                pingCount++;
                             }
                             Monitor.Enter(pingHistory = this.m_PingHistory);
                             try
@@ -872,69 +872,69 @@ namespace RenlaNix
                 if (list.Count > 0)
                 {
                     CLog.Log.AddLog(m_LogType, "----------------------------------Ping History--------------------------------");
-                    foreach (string str in list)
+                    foreach (string logLine in list)
                     {
-                        CLog.Log.AddLog(m_LogType, str);
+                        CLog.Log.AddLog(m_LogType, logLine);
                     }
                 }
                 list.Clear();
                 lock (this.m_DnsHistory)
                 {
-                    Dictionary<string, DnsHistory>.Enumerator enumerator2 = this.m_DnsHistory.GetEnumerator();
-                    while (enumerator2.MoveNext())
+                    Dictionary<string, DnsHistory>.Enumerator dnsEnumerator = this.m_DnsHistory.GetEnumerator();
+                    while (dnsEnumerator.MoveNext())
                     {
-                        if (enumerator2.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        if (dnsEnumerator.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
                         {
-                            list.Add("Host : " + enumerator2.Current.Key + " - DateTime : " + enumerator2.Current.Value.time.ToLongDateString() + " " + enumerator2.Current.Value.time.ToLongTimeString() + " - IP : " + enumerator2.Current.Value.ipMachine.ToString());
+                            list.Add("Host : " + dnsEnumerator.Current.Key + " - DateTime : " + dnsEnumerator.Current.Value.time.ToLongDateString() + " " + dnsEnumerator.Current.Value.time.ToLongTimeString() + " - IP : " + dnsEnumerator.Current.Value.ipMachine.ToString());
                         }
                     }
                 }
                 if (list.Count > 0)
                 {
                     CLog.Log.AddLog(m_LogType, "----------------------------------DNS History--------------------------------");
-                    foreach (string str2 in list)
+                    foreach (string logLine in list)
                     {
-                        CLog.Log.AddLog(m_LogType, str2);
+                        CLog.Log.AddLog(m_LogType, logLine);
                     }
                 }
                 list.Clear();
                 lock (this.m_CanWriteInDirectoryHistory)
                 {
-                    Dictionary<string, WriteInDirectoryHistory>.Enumerator enumerator3 = this.m_CanWriteInDirectoryHistory.GetEnumerator();
-                    while (enumerator3.MoveNext())
+                    Dictionary<string, WriteInDirectoryHistory>.Enumerator writeEnumerator = this.m_CanWriteInDirectoryHistory.GetEnumerator();
+                    while (writeEnumerator.MoveNext())
                     {
-                        if (enumerator3.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        if (writeEnumerator.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
                         {
-                            list.Add("Path : " + enumerator3.Current.Key + " - DateTime : " + enumerator3.Current.Value.time.ToLongDateString() + " " + enumerator3.Current.Value.time.ToLongTimeString() + " - Result : " + enumerator3.Current.Value.Result.ToString());
+                            list.Add("Path : " + writeEnumerator.Current.Key + " - DateTime : " + writeEnumerator.Current.Value.time.ToLongDateString() + " " + writeEnumerator.Current.Value.time.ToLongTimeString() + " - Result : " + writeEnumerator.Current.Value.Result.ToString());
                         }
                     }
                 }
                 if (list.Count > 0)
                 {
                     CLog.Log.AddLog(m_LogType, "----------------------------------Write In Directory History--------------------------------");
-                    foreach (string str3 in list)
+                    foreach (string logLine in list)
                     {
-                        CLog.Log.AddLog(m_LogType, str3);
+                        CLog.Log.AddLog(m_LogType, logLine);
                     }
                 }
                 list.Clear();
                 lock (this.m_DirectoryExistsHistory)
                 {
-                    Dictionary<string, DirectoryExistsHistory>.Enumerator enumerator4 = this.m_DirectoryExistsHistory.GetEnumerator();
-                    while (enumerator4.MoveNext())
+                    Dictionary<string, DirectoryExistsHistory>.Enumerator existsEnumerator = this.m_DirectoryExistsHistory.GetEnumerator();
+                    while (existsEnumerator.MoveNext())
                     {
-                        if (enumerator4.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        if (existsEnumerator.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
                         {
-                            list.Add("Path : " + enumerator4.Current.Key + " - DateTime : " + enumerator4.Current.Value.time.ToLongDateString() + " " + enumerator4.Current.Value.time.ToLongTimeString() + " - Result : " + enumerator4.Current.Value.Result.ToString());
+                            list.Add("Path : " + existsEnumerator.Current.Key + " - DateTime : " + existsEnumerator.Current.Value.time.ToLongDateString() + " " + existsEnumerator.Current.Value.time.ToLongTimeString() + " - Result : " + existsEnumerator.Current.Value.Result.ToString());
                         }
                     }
                 }
                 if (list.Count > 0)
                 {
                     CLog.Log.AddLog(m_LogType, "----------------------------------Directory Exists History--------------------------------");
-                    foreach (string str4 in list)
+                    foreach (string logLine in list)
                     {
-                        CLog.Log.AddLog(m_LogType, str4);
+                        CLog.Log.AddLog(m_LogType, logLine);
                     }
                 }
             }

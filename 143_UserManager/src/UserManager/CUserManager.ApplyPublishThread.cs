@@ -466,10 +466,10 @@ namespace UserManager
                                         case Elements.Asset_Item:
                                             if (ElemType == Elements.Asset_Item)
                                             {
-                                                object obj = null;
-                                                if (db.Scalar(ref obj, "Select AssetID from AssetItem where ID = @1", CurrentElemID) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && obj != null && obj != DBNull.Value && obj is int)
+                                                object assetIDValue = null;
+                                                if (db.Scalar(ref assetIDValue, "Select AssetID from AssetItem where ID = @1", CurrentElemID) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && assetIDValue != null && assetIDValue != DBNull.Value && assetIDValue is int)
                                                 {
-                                                    CurrentElemID = (int)obj;
+                                                    CurrentElemID = (int)assetIDValue;
                                                 }
                                             }
                                             if (Params.DeleteOldPublished)
