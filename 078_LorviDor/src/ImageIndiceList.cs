@@ -66,7 +66,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
         }
 
@@ -91,7 +91,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
                 Rt = null;
             }
             return Rt;
@@ -105,7 +105,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
         }
         public bool Contains(ImageIndiceType _Type, int _Indice)
@@ -125,7 +125,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return isFound;
         }
@@ -149,7 +149,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return isRemoved;
         }

@@ -204,7 +204,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 					m_InUpdate = false ;
 				}
 			}
@@ -224,7 +224,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 				return Rectangle.Empty;
 			}
@@ -256,7 +256,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 				return Rectangle.Empty;
 			}
@@ -292,7 +292,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 				return Rectangle.Empty;
 			}
@@ -317,7 +317,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 				return false ;
 			}
@@ -390,7 +390,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 					rt = null ;
 				}
 				return rt ;
@@ -406,7 +406,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 			}
 		}
@@ -433,7 +433,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 					rt = null ;
 				}
 				return rt ;
@@ -449,7 +449,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 			}
 		}
@@ -491,7 +491,7 @@ namespace LorviDor
 				}
 				catch(Exception _ex)
 				{
-					Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+					Log.CLog.Log.AddException(m_LogType , _ex) ;
 				}
 				return Rectangle.Empty ;
 			}
@@ -612,7 +612,7 @@ namespace LorviDor
 			}
 			catch(Exception _ex)
 			{
-				Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+				Log.CLog.Log.AddException(m_LogType , _ex) ;
 			}
 			return false ;
 		}
@@ -646,7 +646,7 @@ namespace LorviDor
 			}
 			catch(Exception _ex)
 			{
-				Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+				Log.CLog.Log.AddException(m_LogType , _ex) ;
 			}
 			return false ;
 		}
@@ -669,7 +669,7 @@ namespace LorviDor
 			}
 			catch(Exception _ex)
 			{
-				Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+				Log.CLog.Log.AddException(m_LogType , _ex) ;
 			}
 		}
 		public void UpRecursiveCheck(IpdTreeNode _Parent)
@@ -710,7 +710,7 @@ namespace LorviDor
 			}
 			catch(Exception _ex)
 			{
-				Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+				Log.CLog.Log.AddException(m_LogType , _ex) ;
 			}
 
 		}
@@ -732,7 +732,7 @@ namespace LorviDor
 			}
 			catch(Exception _ex)
 			{
-				Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+				Log.CLog.Log.AddException(m_LogType , _ex) ;
 			}
 			return base.Clone();
 		}
@@ -763,7 +763,7 @@ namespace LorviDor
 			}
 			catch(Exception _ex)
 			{
-				Log.CLog.Log.AddException((int)m_LogType , _ex) ;
+				Log.CLog.Log.AddException(m_LogType , _ex) ;
 			}
 		}
 
@@ -780,7 +780,7 @@ namespace LorviDor
 			}
 			catch (Exception exc_)
 			{
-				Log.CLog.Log.AddException((int)m_LogType, exc_);
+				Log.CLog.Log.AddException(m_LogType, exc_);
 			}
 			base.Remove();
 		}
