@@ -74,12 +74,12 @@ namespace LorviDor
         {
             // The count is read before the try, so a null list would throw here rather than be
             // logged.
-            int s = m_List.Count;
+            int count = m_List.Count;
             List<int> Rt = null;
             try
             {
                 Rt = new List<int>();
-                for (int i = 0; i < s; i++)
+                for (int i = 0; i < count; i++)
                 {
                     // Matches by bit overlap, so a flags value that combines several types returns
                     // the indices of all of them. A type value of 0 never matches.

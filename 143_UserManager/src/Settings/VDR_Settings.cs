@@ -373,18 +373,18 @@ namespace Settings
         /// </summary>
         public string GuardBandsToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = GuardbandsSec.ToString("00");
+                formatted = GuardbandsSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += GuardbandsFrame.ToString("00");
+                    formatted += ":";
+                formatted += GuardbandsFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
         /// <summary>
         /// Converts to a timecode count. When _LSM_Video is 1, frames above 24 are clamped to 24,
@@ -433,18 +433,18 @@ namespace Settings
          
         public string DefClipDurationToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = DefClipDurationSec.ToString("00");
+                formatted = DefClipDurationSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += DefClipDurationFrame.ToString("00");
+                    formatted += ":";
+                formatted += DefClipDurationFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
 
         /// <summary>
@@ -490,18 +490,18 @@ namespace Settings
         }
         public string PreMarkToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = PreMarkSec.ToString("00");
+                formatted = PreMarkSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += PreMarkFrame.ToString("00");
+                    formatted += ":";
+                formatted += PreMarkFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
 
         /// <summary>
@@ -542,18 +542,18 @@ namespace Settings
 
         public string PostMarkToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = PostMarkSec.ToString("00");
+                formatted = PostMarkSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += PostMarkFrame.ToString("00");
+                    formatted += ":";
+                formatted += PostMarkFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
 
         /// <summary>
@@ -692,18 +692,18 @@ namespace Settings
 
         public string EffectDurAudioToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = EffectDurAudioSec.ToString("00");
+                formatted = EffectDurAudioSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += EffectDurAudioFrame.ToString("00");
+                    formatted += ":";
+                formatted += EffectDurAudioFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
 
         /// <summary>
@@ -746,18 +746,18 @@ namespace Settings
         }
         public string EffectDurVideoToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = EffectDurVideoSec.ToString("00");
+                formatted = EffectDurVideoSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += EffectDurVideoFrame.ToString("00");
+                    formatted += ":";
+                formatted += EffectDurVideoFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
 
         /// <summary>
@@ -1002,18 +1002,18 @@ namespace Settings
         /// </summary>
         public string PreRollToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = PreRollSec.ToString("00");
+                formatted = PreRollSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += PreRollFrame.ToString("00");
+                    formatted += ":";
+                formatted += PreRollFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
         /// <summary>
         /// When _LSM_Video is 1, frames are clamped to 24. Returns 0 on any exception, which is
@@ -1057,18 +1057,18 @@ namespace Settings
 
         public string PostRollToString(bool _bSep)
         {
-            string str = "";
+            string formatted = "";
             try
             {
-                str = PostRollSec.ToString("00");
+                formatted = PostRollSec.ToString("00");
                 if (_bSep)
-                    str += ":";
-                str += PostRollFrame.ToString("00");
+                    formatted += ":";
+                formatted += PostRollFrame.ToString("00");
             }
             catch
             {
             }
-            return (str);
+            return (formatted);
         }
 
         /// <summary>

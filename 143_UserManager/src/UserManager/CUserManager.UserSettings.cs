@@ -383,11 +383,11 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
+                        object settingValue = new object();
                         // The ref argument is assigned only when the setting holds the requested
                         // type; otherwise the caller's value is left as it was.
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.CopyMoveMethod, ref o))
-                            setting = (Settings.CSettingList.PlayListCopyMove)o;
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.CopyMoveMethod, ref settingValue))
+                            setting = (Settings.CSettingList.PlayListCopyMove)settingValue;
                     }
                 }
             }
@@ -411,9 +411,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.AuxAudioTrackOutput, ref o))
-                            setting = (Settings.CSettingList.AuxAudioTrackOP)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.AuxAudioTrackOutput, ref settingValue))
+                            setting = (Settings.CSettingList.AuxAudioTrackOP)settingValue;
                     }
                 }
             }
@@ -437,9 +437,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.AudioEffectType, ref o))
-                            setting = (Settings.CSettingList.AudioEffectType)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.AudioEffectType, ref settingValue))
+                            setting = (Settings.CSettingList.AudioEffectType)settingValue;
                     }
                 }
             }
@@ -463,9 +463,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.LinkAudioVideoEffect, ref o))
-                            setting = (Settings.CSettingList.LinkAudioVideoEffect)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.LinkAudioVideoEffect, ref settingValue))
+                            setting = (Settings.CSettingList.LinkAudioVideoEffect)settingValue;
                     }
                 }
             }
@@ -489,9 +489,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.KeyOutput, ref o))
-                            setting = (Settings.CSettingList.KeyOutput)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.KeyOutput, ref settingValue))
+                            setting = (Settings.CSettingList.KeyOutput)settingValue;
                     }
                 }
             }
@@ -515,9 +515,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListActionTakenOnStop, ref o))
-                            setting = (Settings.CSettingList.PlayListActionTakenOnStop)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListActionTakenOnStop, ref settingValue))
+                            setting = (Settings.CSettingList.PlayListActionTakenOnStop)settingValue;
                     }
                 }
             }
@@ -541,9 +541,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListDefTransport, ref o))
-                            setting = (Settings.CSettingList.PlayListDefTransport)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListDefTransport, ref settingValue))
+                            setting = (Settings.CSettingList.PlayListDefTransport)settingValue;
                     }
                 }
             }
@@ -567,9 +567,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListRemainingTime, ref o))
-                            setting = (Settings.CSettingList.PlayListRemainingTime)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListRemainingTime, ref settingValue))
+                            setting = (Settings.CSettingList.PlayListRemainingTime)settingValue;
                     }
                 }
             }
@@ -593,9 +593,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListInsertMode, ref o))
-                            setting = (Settings.CSettingList.PlayListInsertMode)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListInsertMode, ref settingValue))
+                            setting = (Settings.CSettingList.PlayListInsertMode)settingValue;
                     }
                 }
             }
@@ -619,9 +619,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListStartMode, ref o))
-                            setting = (Settings.CSettingList.PlayListStartMode)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.PlayListStartMode, ref settingValue))
+                            setting = (Settings.CSettingList.PlayListStartMode)settingValue;
                     }
                 }
             }
@@ -645,9 +645,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.VideoEffectType, ref o))
-                            setting = (Settings.CSettingList.VideoEffectType)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.VideoEffectType, ref settingValue))
+                            setting = (Settings.CSettingList.VideoEffectType)settingValue;
                     }
                 }
             }
@@ -671,9 +671,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.ViewXTStructure, ref o))
-                            setting = (Settings.CSettingList.ViewXTStructure)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.ViewXTStructure, ref settingValue))
+                            setting = (Settings.CSettingList.ViewXTStructure)settingValue;
                     }
                 }
             }
@@ -697,9 +697,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.GeneralDateFormat, ref o))
-                            setting = (Settings.CSettingList.GeneralDateFormat)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.GeneralDateFormat, ref settingValue))
+                            setting = (Settings.CSettingList.GeneralDateFormat)settingValue;
                     }
                 }
             }
@@ -723,9 +723,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.GeneralFreetextSearchBehaviour, ref o))
-                            setting = (Settings.CSettingList.GeneralFreetextSearchBehaviour)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.GeneralFreetextSearchBehaviour, ref settingValue))
+                            setting = (Settings.CSettingList.GeneralFreetextSearchBehaviour)settingValue;
                     }
                 }
             }
@@ -749,9 +749,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.GPITypeOnMark, ref o))
-                            setting = (Settings.CSettingList.GPITypeOnMark)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.GPITypeOnMark, ref settingValue))
+                            setting = (Settings.CSettingList.GPITypeOnMark)settingValue;
                     }
                 }
             }
@@ -775,9 +775,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.ClipDisplay, ref o))
-                            setting = (Settings.CSettingList.ClipDisplay)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.ClipDisplay, ref settingValue))
+                            setting = (Settings.CSettingList.ClipDisplay)settingValue;
                     }
                 }
             }
@@ -801,9 +801,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.ViewFileStructure, ref o))
-                            setting = (Settings.CSettingList.ViewFileStructure)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.ViewFileStructure, ref settingValue))
+                            setting = (Settings.CSettingList.ViewFileStructure)settingValue;
                     }
                 }
             }
@@ -827,9 +827,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.InfoField, ref o))
-                            setting = (Settings.CSettingList.InfoField)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.InfoField, ref settingValue))
+                            setting = (Settings.CSettingList.InfoField)settingValue;
                     }
                 }
             }
@@ -853,9 +853,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.CapacityUnit, ref o))
-                            setting = (Settings.CSettingList.CapacityUnit)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.CapacityUnit, ref settingValue))
+                            setting = (Settings.CSettingList.CapacityUnit)settingValue;
                     }
                 }
             }
@@ -879,9 +879,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.StreamOverlap, ref o))
-                            setting = (Settings.CSettingList.StreamOverlap)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.StreamOverlap, ref settingValue))
+                            setting = (Settings.CSettingList.StreamOverlap)settingValue;
                     }
                 }
             }
@@ -905,9 +905,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.CapacityType, ref o))
-                            setting = (Settings.CSettingList.CapacityType)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.CapacityType, ref settingValue))
+                            setting = (Settings.CSettingList.CapacityType)settingValue;
                     }
                 }
             }
@@ -931,9 +931,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.TimeUnit, ref o))
-                            setting = (Settings.CSettingList.TimeUnit)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.TimeUnit, ref settingValue))
+                            setting = (Settings.CSettingList.TimeUnit)settingValue;
                     }
                 }
             }
@@ -957,9 +957,9 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.ModeId, ref o))
-                            setting = (Settings.CSettingList.ModeId)o;
+                        object settingValue = new object();
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.ModeId, ref settingValue))
+                            setting = (Settings.CSettingList.ModeId)settingValue;
                     }
                 }
             }
@@ -983,12 +983,12 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
+                        object settingValue = new object();
                         // The stored value packs two 16-bit halves: value / 65536 is the first
                         // VarSpeed argument and the remainder is the second. For example 196609 =
                         // 3 * 65536 + 1 gives (3, 1), the same packing UpdateFFSpeed and
                         // UpdateFRSpeed use when writing.
-                        if (_Setting.GetSetting(_Setting.Type, ref o))
+                        if (_Setting.GetSetting(_Setting.Type, ref settingValue))
                             setting = new Settings.VarSpeed((short)(Convert.ToInt32(_Setting.Value) / 65536), (short)(Convert.ToInt32(_Setting.Value) - ((short)(Convert.ToInt32(_Setting.Value) / 65536)) * 65536));
                      }
                 }
@@ -1014,14 +1014,14 @@ namespace UserManager
                     Settings.Setting _Setting = m_UserSetting.GetUserSettingNoDB(id);
                     if (_Setting != null)
                     {
-                        object o = new object();
+                        object settingValue = new object();
                         // Duration strings are read as "<seconds>s<tenth>", split at the first "s"
                         // in either case. For example "12s15" gives 12 seconds and 15. Seconds
                         // above 59 or a second part above 29 return early and leave the caller's
                         // value unchanged.
-                        if (_Setting.GetSetting(Settings.Setting.SettingType.Durationstr, ref o))
+                        if (_Setting.GetSetting(Settings.Setting.SettingType.Durationstr, ref settingValue))
                         {
-                            String sS = (String)o;
+                            String sS = (String)settingValue;
                             // A string with no "s" makes IndexOf return -1 and Substring throw;
                             // the exception is logged below and setting keeps its previous value.
                             int Seconds = Convert.ToInt32(sS.Substring(0, sS.ToLower().IndexOf("s")));
@@ -1035,9 +1035,9 @@ namespace UserManager
                             setting = new TimeCode();
                             setting.SetDateTime(0, 0, (uint)Seconds, (uint)Tenth, false);
                         }
-                        else if (_Setting.GetSetting(Settings.Setting.SettingType.Timestr, ref o))
+                        else if (_Setting.GetSetting(Settings.Setting.SettingType.Timestr, ref settingValue))
                         {
-                            String sS = (String)o;
+                            String sS = (String)settingValue;
                             // Time strings must be exactly 11 characters, "hh?mm?ss?ff", with
                             // fields at offsets 0, 3, 6 and 9. The separators are not checked. For
                             // example "10:30:05:12" gives 10 h, 30 min, 5 s and 12.
