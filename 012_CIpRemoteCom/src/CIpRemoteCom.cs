@@ -588,11 +588,11 @@ namespace CIpRemoteCom
                                 ((CInfoApplication)r_CInfoApplicationList[indexInList]).IdSocketStatic == this.m_IntMySocketStaticType)
                             {
                                 // Init pour pas renvoyé d'event de reconnection entre avsp et cet appli
-                                ((CInfoApplication)r_CInfoApplicationList[indexInList]).IntStatus = 8;
+                                ((CInfoApplication)r_CInfoApplicationList[indexInList]).IntStatus = CInfoApplication.Status.Loop;
                             }
                             else
                             {
-                                ((CInfoApplication)r_CInfoApplicationList[indexInList]).IntStatus = 3;
+                                ((CInfoApplication)r_CInfoApplicationList[indexInList]).IntStatus = CInfoApplication.Status.Opened;
                                 ((CInfoApplication)r_CInfoApplicationList[indexInList]).TimeStampLastStep = DateTime.Now + TimeSpan.FromSeconds(10);
                                 ((CInfoApplication)r_CInfoApplicationList[indexInList]).Counter += 1;
 
@@ -1052,7 +1052,7 @@ namespace CIpRemoteCom
 
                         for (int i = 0; i < r_CInfoApplicationList.Count; i++)
                         {
-                            if (((CInfoApplication)r_CInfoApplicationList[i]).IntStatus == 3 &&
+                            if (((CInfoApplication)r_CInfoApplicationList[i]).IntStatus == CInfoApplication.Status.Opened &&
                                 ((CInfoApplication)r_CInfoApplicationList[i]).TimeStampLastStep < DateTime.Now &&
                                 Event_ConnectionIsOpenned != null)
                             {
@@ -1676,7 +1676,7 @@ namespace CIpRemoteCom
                 {
                     for (i = 0; i < r_CInfoApplicationList.Count; i++)
                     {
-                        if (((CInfoApplication)r_CInfoApplicationList[i]).IntStatus != 8 &&
+                        if (((CInfoApplication)r_CInfoApplicationList[i]).IntStatus != CInfoApplication.Status.Loop &&
                             ((CInfoApplication)r_CInfoApplicationList[i]).MustBeDelete)
                         {
 
