@@ -292,8 +292,7 @@ namespace IpdDataObject
     /// <returns>datas</returns>
     public object ToDBMethod()
     {
-      long result = ToDB();
-      return result;
+      return ToDB();
     }
 
     /// <summary>

@@ -3273,8 +3273,7 @@ namespace LorviDor
                 // The image files are not shipped: a blank icon of the folder's size stands in, as in GetBitmap.
                 if (stream == null)
                     return Icon.FromHandle(GetBitmap(_val).GetHicon());
-                Icon m_icon = new Icon(stream);
-                return m_icon;
+                return new Icon(stream);
             }
             catch (Exception ex)
             {
@@ -3321,8 +3320,7 @@ namespace LorviDor
                         width = height = 16;
                     return new Bitmap(width, height);
                 }
-                Bitmap m_bitmap = new Bitmap(stream);
-                return m_bitmap;
+                return new Bitmap(stream);
             }
             catch (Exception ex)
             {

@@ -82,8 +82,7 @@ namespace LorviDor
         {
             try
             {
-                IpdNonClickableCell cell = base.Clone() as IpdNonClickableCell;
-                return cell;
+                return base.Clone() as IpdNonClickableCell;
             }
             catch (Exception)
             {

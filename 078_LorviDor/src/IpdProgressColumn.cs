@@ -201,8 +201,7 @@ namespace LorviDor
         {
             try
             {
-                IpdProgressCell cell = base.Clone() as IpdProgressCell;
-                return cell;
+                return base.Clone() as IpdProgressCell;
             }
             catch (Exception ex)
             {

@@ -73,8 +73,7 @@ namespace RenlaNix
             // The tick difference times 10000, divided by ticks per second, gives tenths of a
             // millisecond. The division is done on integers, so anything below one unit is dropped
             // before the conversion to double.
-            double dPrecise =  Convert.ToDouble(((lngCounterStop - lngCounterStart) * 10000)/ lngFrequency);
-            return (dPrecise);
+            return Convert.ToDouble(((lngCounterStop - lngCounterStart) * 10000)/ lngFrequency);
          }
          catch
          {

@@ -155,8 +155,7 @@ namespace DordeNix
         /// </summary>
         object ICloneable.Clone()
         {
-            DataObject<T> _Copy = new DataObject<T>(this);
-            return _Copy;
+            return new DataObject<T>(this);
         }
 
         /// <summary>

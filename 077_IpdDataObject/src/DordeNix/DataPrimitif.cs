@@ -228,8 +228,7 @@ namespace DordeNix
         public DataPrimitif<T> Clone()
         {
             // The copy keeps both the null and the changed flags of this field.
-            DataPrimitif<T> _Copy = new DataPrimitif<T>(this);
-            return _Copy;
+            return new DataPrimitif<T>(this);
         }
 
 
@@ -444,8 +443,7 @@ namespace DordeNix
         /// </summary>
         object ICloneable.Clone()
         {
-            DataPrimitif<T> _Copy = new DataPrimitif<T>(this);
-            return _Copy;
+            return new DataPrimitif<T>(this);
         }
 
         /// <summary>

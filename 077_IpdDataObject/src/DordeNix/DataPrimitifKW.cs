@@ -68,8 +68,7 @@ namespace IpdDataObject
         /// </summary>
         object ICloneable.Clone()
         {
-            DataPrimitifKW _Copy = new DataPrimitifKW(this);
-            return _Copy;
+            return new DataPrimitifKW(this);
         }
 
         /// <summary>

@@ -62,8 +62,7 @@ namespace LorviDor.IpdMaskedColumn
         {
             try
             {
-                IpdIpAddressColumn clone = base.Clone() as IpdIpAddressColumn;
-                return clone;
+                return base.Clone() as IpdIpAddressColumn;
             }
             catch (ArgumentException ae)
             {
