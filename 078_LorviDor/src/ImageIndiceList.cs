@@ -66,7 +66,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
         }
 
@@ -74,12 +74,12 @@ namespace LorviDor
         {
             // The count is read before the try, so a null list would throw here rather than be
             // logged.
-            int s = m_List.Count;
+            int count = m_List.Count;
             List<int> Rt = null;
             try
             {
                 Rt = new List<int>();
-                for (int i = 0; i < s; i++)
+                for (int i = 0; i < count; i++)
                 {
                     // Matches by bit overlap, so a flags value that combines several types returns
                     // the indices of all of them. A type value of 0 never matches.
@@ -91,7 +91,7 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
                 Rt = null;
             }
             return Rt;
@@ -105,53 +105,53 @@ namespace LorviDor
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
         }
         public bool Contains(ImageIndiceType _Type, int _Indice)
         {
-            bool flag=false;
+            bool isFound=false;
             try
             {
 
-                for (int i = 0; i < m_List.Count && (!flag) ; i++)
+                for (int i = 0; i < m_List.Count && (!isFound) ; i++)
                 {
                     // Unlike Get, this needs an exact match of both the type and the index.
                     if (m_List[i].Indice == _Indice && m_List[i].Type == _Type)
                     {
-                        flag= true;
+                        isFound= true;
                     }
                 }
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
-            return flag;
+            return isFound;
         }
 
         public bool Remove(ImageIndiceType _Type, int _Indice)
         {
-            bool flag=false;
+            bool isRemoved=false;
             try
             {
 
-                for (int i = 0; i < m_List.Count && (!flag) ; i++)
+                for (int i = 0; i < m_List.Count && (!isRemoved) ; i++)
                 {
-                    // Removes only the first match. The flag ends the loop, so the index is never
+                    // Removes only the first match. isRemoved ends the loop, so the index is never
                     // used after removal.
                     if (m_List[i].Indice == _Indice && m_List[i].Type == _Type)
                     {
                         m_List.RemoveAt(i);
-                        flag= true;
+                        isRemoved= true;
                     }
                 }
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException((int)m_LogType, _ex);
+                Log.CLog.Log.AddException(m_LogType, _ex);
             }
-            return flag;
+            return isRemoved;
         }
         
     }
