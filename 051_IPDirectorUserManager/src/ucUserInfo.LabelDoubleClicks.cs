@@ -25,7 +25,7 @@ namespace IP_Director_User_Manager
             UserGlobal = 2,
             DefaultValue = 3,
             TooBig = 4,
-            // spellings of the settings grids (ucUserInfo.2.cs)
+            // spellings of the settings grids (ucUserInfo.Preferences.cs)
             Type = UserGlobal,
             Settings = UserGlobal,
             CurrentValue = DefaultValue,
