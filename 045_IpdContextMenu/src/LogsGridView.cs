@@ -225,20 +225,20 @@ namespace IpdContextMenu
                             List<AssetItem> itemsToPreload = LoggingManager.LoggingManager.Instance.GetItemsToPreload(this.m_ListID[0]);
                             if (itemsToPreload.Count > 0)
                             {
-                                int[] numArray = new int[itemsToPreload.Count];
+                                int[] assetItemIDs = new int[itemsToPreload.Count];
                                 int index = 0;
                                 foreach (AssetItem item in itemsToPreload)
                                 {
-                                    ToolStripMenuItem item2 = new ToolStripMenuItem {
+                                    ToolStripMenuItem grabMenuItem = new ToolStripMenuItem {
                                         Name = "Grab_AssetItem" + item.ID.Value + "_ToolStripMenuItem",
                                         Text = item.Name.Value,
                                         Tag = MenuItem.GrabThumbnail
                                     };
-                                    item2.Click += new EventHandler(this.toolStripMenuItem_Click);
-                                    this.GrabToolStripMenuItem.DropDownItems.Add(item2);
-                                    numArray[index++] = item.ID.Value;
+                                    grabMenuItem.Click += new EventHandler(this.toolStripMenuItem_Click);
+                                    this.GrabToolStripMenuItem.DropDownItems.Add(grabMenuItem);
+                                    assetItemIDs[index++] = item.ID.Value;
                                 }
-                                this.GrabToolStripMenuItem.Tag = numArray;
+                                this.GrabToolStripMenuItem.Tag = assetItemIDs;
                             }
                             // An empty preload list leaves no children and the Tag stays null, so
                             // Grab stays disabled. A click can therefore never index a null array.
@@ -271,8 +271,8 @@ namespace IpdContextMenu
 
         public bool CanIMultiEditLog(List<int> _ListID)
         {
-            bool flag = false;
-            object obj2 = null;
+            bool isAllowed = false;
+            object logCount = null;
             string sSql = "";
             CIpRemoteDb.CIpRemoteDb oDb = null;
             try
@@ -293,16 +293,16 @@ namespace IpdContextMenu
                     // Every selected log must be found with an active logsheet. If the count is
                     // short by even one deactivated log or missing ID, multi-edit is refused.
                     // Duplicate IDs in the list would also make the counts differ.
-                    if ((oDb.ExecScalar(ref obj2, sSql, false, new object[0]) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK) && (int.Parse(obj2.ToString()) == _ListID.Count))
+                    if ((oDb.ExecScalar(ref logCount, sSql, false, new object[0]) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK) && (int.Parse(logCount.ToString()) == _ListID.Count))
                     {
-                        flag = true;
+                        isAllowed = true;
                     }
                 }
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
-                flag = false;
+                isAllowed = false;
             }
             finally
             {
@@ -319,7 +319,7 @@ namespace IpdContextMenu
                     CLog.Log.AddException(this.GetType(), exception2);
                 }
             }
-            return flag;
+            return isAllowed;
         }
 
         public void MultiEditLog(List<int> _ListID)
@@ -336,16 +336,16 @@ namespace IpdContextMenu
 
         public bool CanIEditLog(int _ID)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
-                flag = UserManager.CUserManager.UserManager.CanI(LOG.Modify, new int[] { _ID }) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ID);
+                isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Modify, new int[] { _ID }) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ID);
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         public void EditLog(int _ID)
@@ -373,16 +373,16 @@ namespace IpdContextMenu
 
         public bool CanIDeleteLogs(List<int> _ListID)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
-                flag = UserManager.CUserManager.UserManager.CanI(LOG.Delete, _ListID.ToArray()) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ListID);
+                isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Delete, _ListID.ToArray()) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ListID);
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         public void DeleteLogs(List<int> _ListID)
@@ -402,16 +402,16 @@ namespace IpdContextMenu
 
         public bool CanIViewLog(int _ID)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
-                flag = UserManager.CUserManager.UserManager.CanI(LOG.Execute, new int[] { _ID });
+                isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Execute, new int[] { _ID });
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         public void ViewLog(int _ID)
@@ -428,18 +428,18 @@ namespace IpdContextMenu
 
         public bool CanIEditAndViewLog(int _ID)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
                 // The checks are ordered to mirror the menu: execute rights, then modify rights,
                 // then the log must not be deactivated.
-                flag = UserManager.CUserManager.UserManager.CanI(LOG.Execute, new int[] { _ID }) && (UserManager.CUserManager.UserManager.CanI(LOG.Modify, new int[] { _ID }) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ID));
+                isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Execute, new int[] { _ID }) && (UserManager.CUserManager.UserManager.CanI(LOG.Modify, new int[] { _ID }) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ID));
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         public void EditAndViewLog(int _ID)
@@ -467,19 +467,19 @@ namespace IpdContextMenu
 
         public bool CanISynchronizeLog(int _ID)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
-                flag = UserManager.CUserManager.UserManager.CanI(LOG.Modify, new int[] { _ID }) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ID);
+                isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Modify, new int[] { _ID }) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_ID);
                 // This needs a player controller, plus the manager's own check that the log can be
                 // synchronized with that player, on top of the edit rights.
-                flag = flag && ((this.m_PlayerControler != null) && LoggingManager.LoggingManager.Instance.IsLogSynchronizableWithPlayer(_ID, this.m_PlayerControler));
+                isAllowed = isAllowed && ((this.m_PlayerControler != null) && LoggingManager.LoggingManager.Instance.IsLogSynchronizableWithPlayer(_ID, this.m_PlayerControler));
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         private void SynchronizeLog(int _ID)
@@ -496,7 +496,7 @@ namespace IpdContextMenu
 
         public bool CanIProtectLogs(List<int> _IDs)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
                 // This reads the media of the first log of the stored selection, not of the
@@ -505,14 +505,14 @@ namespace IpdContextMenu
                 List<Media> logRelevantMedia = LoggingManager.LoggingManager.Instance.GetLogRelevantMedia(this.m_ListID[0]);
                 if (logRelevantMedia.Count > 0)
                 {
-                    flag = UserManager.CUserManager.UserManager.CanI(LOG.Modify, _IDs.ToArray()) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_IDs);
+                    isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Modify, _IDs.ToArray()) && !LoggingManager.LoggingManager.Instance.IsLogDeactivated(_IDs);
                 }
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         private void ProtectLogs(List<int> _IDs)
@@ -529,16 +529,16 @@ namespace IpdContextMenu
 
         public bool CanIGrabThumbnail(List<int> _IDs)
         {
-            bool flag = false;
+            bool isAllowed = false;
             try
             {
-                flag = UserManager.CUserManager.UserManager.CanI(LOG.Modify, _IDs.ToArray());
+                isAllowed = UserManager.CUserManager.UserManager.CanI(LOG.Modify, _IDs.ToArray());
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(this.GetType(), exception);
             }
-            return flag;
+            return isAllowed;
         }
 
         private void GrabThumbnail(List<int> _IDs, int _mediaID)

@@ -945,9 +945,9 @@ namespace IpdDataGridControl
                                         // Convert.ToBoolean parses the text "True" or "False" and
                                         // throws on anything else, including an empty string from
                                         // NULL.
-                                        bool flag = Convert.ToBoolean(_Reader.GetValue(DataClassBase.GetIndexColumnName(curColumn.Field[0].Name, _ColumnPosition)).ToString());
+                                        bool boolValue = Convert.ToBoolean(_Reader.GetValue(DataClassBase.GetIndexColumnName(curColumn.Field[0].Name, _ColumnPosition)).ToString());
 
-                                        ColumnValue = flag ? "Yes" : "No";
+                                        ColumnValue = boolValue ? "Yes" : "No";
 
                                         // IsInShowcase and IsExported can share one handler, so
                                         // only the first value written under a name is kept and

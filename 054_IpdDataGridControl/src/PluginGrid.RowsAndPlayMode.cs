@@ -356,7 +356,7 @@ namespace IpdDataGridControl
         {
             int nextID = -1;
             int cursorInd = -1;
-            bool flag = false;
+            bool isNextFound = false;
             try
             {
                 // A "next" clip only has meaning in the asset and asset-item grids. Every other
@@ -375,7 +375,7 @@ namespace IpdDataGridControl
                                 cursorInd = m_PrincipalIndex.Find(CIPRemoteConstants.GridElementType.AssetItem, 0, m_View.PlayerControler.CurrentAssetItem.ID.Value);
 
                             cursorInd++;
-                            while (cursorInd < m_PrincipalIndex.Count && !flag)
+                            while (cursorInd < m_PrincipalIndex.Count && !isNextFound)
                             {
                                 ManagedDataIndexGridElement elem = (ManagedDataIndexGridElement)(m_PrincipalIndex[cursorInd]);
                                 // A row with no data entry counts as online. Trains and offline
@@ -386,7 +386,7 @@ namespace IpdDataGridControl
                                 if (elem.Level == 0 && !isOffline)
                                 {
                                     nextID = m_PrincipalIndex[cursorInd].ID;
-                                    flag = true;
+                                    isNextFound = true;
                                 }
                                 else
                                 {

@@ -428,14 +428,14 @@ namespace IpdDataGridControl
 
         public bool IsAFilterIsActive()
         {
-            bool flag = false;
+            bool isFilterActive = false;
             try
             {
                 // The loop stops at the first filter that comes from a favorite, a basket or a
                 // playlist. Filters of other origins do not count as active.
-                for (int i = 0; i < m_SQLWhere.Count &&!flag; i++)
+                for (int i = 0; i < m_SQLWhere.Count &&!isFilterActive; i++)
                 {
-                    flag = m_SQLWhere[i].Origin == enumFiltersOrigin.Favorite || 
+                    isFilterActive = m_SQLWhere[i].Origin == enumFiltersOrigin.Favorite || 
                         m_SQLWhere[i].Origin == enumFiltersOrigin.Basket || 
                         m_SQLWhere[i].Origin == enumFiltersOrigin.Playlist;
                 }
@@ -444,7 +444,7 @@ namespace IpdDataGridControl
             {
                 CLog.Log.AddException(m_LogType, ex);
             }
-            return flag;
+            return isFilterActive;
         }
 
         #region Event Private

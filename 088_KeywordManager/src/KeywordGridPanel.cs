@@ -222,8 +222,8 @@ namespace KeywordManager
                 int idxRow = _Y / keywordSize.Height;
                 if (idxCol >= m_Parent.KeywordGrid.NumberOfColumns.Value || idxRow >= m_Parent.KeywordGrid.NumberOfRows.Value)
                     return result;
-                Int32 num = idxRow + 1 + m_Parent.KeywordGrid.NumberOfRows * idxCol;
-                result = curTab.GetKeywordAtNum(num);
+                Int32 keywordNum = idxRow + 1 + m_Parent.KeywordGrid.NumberOfRows * idxCol;
+                result = curTab.GetKeywordAtNum(keywordNum);
             }
             catch (Exception ex)
             {

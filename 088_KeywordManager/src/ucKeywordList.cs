@@ -540,9 +540,9 @@ namespace KeywordManager
 					m_NbColumns = this.Width / m_KeywordSize.Width;
 					// Columns are filled top to bottom, so the scroll range counts columns.
 					// Example: 95 items with 20 rows gives 5 tracks.
-					int num = (int)decimal.Ceiling((decimal)m_KeywordListInSearch.Count / (decimal)m_NbRows);
+					int trackCount = (int)decimal.Ceiling((decimal)m_KeywordListInSearch.Count / (decimal)m_NbRows);
 					hScroll.NbTrackToDisplay = m_NbColumns;
-					hScroll.NbTrackMax = num;
+					hScroll.NbTrackMax = trackCount;
 					hScroll.Visible = true;
 				}
 				else
@@ -580,9 +580,9 @@ namespace KeywordManager
 					m_NbRows = GetClientHeight() / m_KeywordSize.Height;
 					m_NbRows--;
 					m_NbColumns = this.Width / m_KeywordSize.Width;
-					int num = (int)decimal.Ceiling((decimal)m_KeywordListInSearch.Count / (decimal)m_NbRows);
+					int trackCount = (int)decimal.Ceiling((decimal)m_KeywordListInSearch.Count / (decimal)m_NbRows);
 					hScroll.NbTrackToDisplay = m_NbColumns;
-					hScroll.NbTrackMax = num;
+					hScroll.NbTrackMax = trackCount;
 					hScroll.Visible = true;
 				}
 				else
@@ -737,15 +737,15 @@ namespace KeywordManager
 			KeywordListItem kwLE = null;
 			try
 			{
-				int num = _X / m_KeywordSize.Width;
-				int num2 = _y / m_KeywordSize.Height;
+				int columnIndex = _X / m_KeywordSize.Width;
+				int rowIndex = _y / m_KeywordSize.Height;
 				// The item index is row + rows × column + scroll offset, matching the column-major
 				// layout. Example: with 20 rows and an offset of 40, a click in column 2, row 3
 				// gives item 83. A point past the last item returns null.
-				int num3 = num2 + m_NbRows * num + m_KeywordOffset;
-				if (num2 < m_NbRows && num3 < m_KeywordListInSearch.Count)
+				int itemIndex = rowIndex + m_NbRows * columnIndex + m_KeywordOffset;
+				if (rowIndex < m_NbRows && itemIndex < m_KeywordListInSearch.Count)
 				{
-					kwLE = m_KeywordListInSearch[num3];
+					kwLE = m_KeywordListInSearch[itemIndex];
 				}
 			}
 			catch (Exception e)
@@ -775,19 +775,19 @@ namespace KeywordManager
 			RectangleF r = new RectangleF(10f, 10f, 10f, 10f);
 			try
 			{
-				int num = 0;
-				int num2 = 0;
+				int rowIndex = 0;
+				int columnIndex = 0;
 				// Dividing by the row count gives the column, and the remainder gives the row.
 				// Both divide by m_NbRows, so a zero row count throws and the placeholder
 				// rectangle is returned instead.
-				num2 = _RelativePosition / m_NbRows;
-				num = _RelativePosition - num2 * m_NbRows;
+				columnIndex = _RelativePosition / m_NbRows;
+				rowIndex = _RelativePosition - columnIndex * m_NbRows;
 				int rDecaleParticipant = 0;
 				if (_DecalForParticipant)
 				{
 					rDecaleParticipant = m_KeywordSize.Height;
 				}
-				r = new RectangleF(num2 * m_KeywordSize.Width + rDecaleParticipant, num * m_KeywordSize.Height, m_KeywordSize.Width - rDecaleParticipant, m_KeywordSize.Height);
+				r = new RectangleF(columnIndex * m_KeywordSize.Width + rDecaleParticipant, rowIndex * m_KeywordSize.Height, m_KeywordSize.Width - rDecaleParticipant, m_KeywordSize.Height);
 			}
 			catch (Exception e)
 			{
@@ -806,11 +806,11 @@ namespace KeywordManager
 			Rectangle r = new Rectangle(10, 10, 10, 10);
 			try
 			{
-				int num = 0;
-				int num2 = 0;
-				num2 = _RelativePosition / m_NbRows;
-				num = _RelativePosition - num2 * m_NbRows;
-				r = new Rectangle(num2 * m_KeywordSize.Width, num * m_KeywordSize.Height, m_KeywordSize.Width, m_KeywordSize.Height);
+				int rowIndex = 0;
+				int columnIndex = 0;
+				columnIndex = _RelativePosition / m_NbRows;
+				rowIndex = _RelativePosition - columnIndex * m_NbRows;
+				r = new Rectangle(columnIndex * m_KeywordSize.Width, rowIndex * m_KeywordSize.Height, m_KeywordSize.Width, m_KeywordSize.Height);
 			}
 			catch (Exception e)
 			{
@@ -870,13 +870,13 @@ namespace KeywordManager
 		{
 			CIpRemoteDb.CIpRemoteDb RemoteDb = null;
 			object Count = null;
-			int num = 0;
+			int keywordCount = 0;
 			try
 			{
 				RemoteDb = new CIpRemoteDb.CIpRemoteDb("GetNumberOfKeywords", m_LogType);
 				if (RemoteDb.Scalar(ref Count, "Select Count(0) FROM Keyword") == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && Count != null && Count != DBNull.Value && Count is int)
 				{
-					num = (int)Count;
+					keywordCount = (int)Count;
 				}
 			}
 			catch (Exception e)
@@ -898,7 +898,7 @@ namespace KeywordManager
 					CLog.Log.AddException(m_LogType, e2);
 				}
 			}
-			return num;
+			return keywordCount;
 		}
 		
 		
@@ -1036,16 +1036,16 @@ namespace KeywordManager
 					// This converts the item index to its column so it can be compared with the
 					// first visible track. The page is scrolled just enough to bring that column
 					// back into view.
-					int num = _Index / m_NbRows;
+					int itemColumn = _Index / m_NbRows;
 					int trackPosition = hScroll.TrackPosition;
-					int num2 = trackPosition + m_NbColumns - 1;
-					if (num < trackPosition)
+					int lastVisibleTrack = trackPosition + m_NbColumns - 1;
+					if (itemColumn < trackPosition)
 					{
-						hScroll.SetValue(num);
+						hScroll.SetValue(itemColumn);
 					}
-					else if (num > num2)
+					else if (itemColumn > lastVisibleTrack)
 					{
-						hScroll.SetValue(num - m_NbColumns + 1);
+						hScroll.SetValue(itemColumn - m_NbColumns + 1);
 					}
 				}
 			}
