@@ -110,26 +110,26 @@ namespace EdlManager
                                             _elem.StartModeType = StringToStartMode(elem.GetAttribute("type"));
                                         if (elem.HasChildNodes)
                                         {
-                                            foreach (XmlNode node2 in elem.ChildNodes)
+                                            foreach (XmlNode childNode in elem.ChildNodes)
                                             {
-                                                if (node2 is XmlElement)
+                                                if (childNode is XmlElement)
                                                 {
-                                                    if (node2.LocalName.ToLower() == XML_TORBETOR_STARTMODE_TIME.ToLower())
+                                                    if (childNode.LocalName.ToLower() == XML_TORBETOR_STARTMODE_TIME.ToLower())
                                                     {
                                                         TimeCode tTime = new TimeCode();
                                                         byte tcsystem = 0;
-                                                        // This reads node2.InnerText, the text of the time
+                                                        // This reads childNode.InnerText, the text of the time
                                                         // child only. The timecode system
                                                         // returned here is discarded.
-                                                        GetTcValue(node2.InnerText, out tTime, ref tcsystem);
+                                                        GetTcValue(childNode.InnerText, out tTime, ref tcsystem);
                                                         _elem.StartModeTime = tTime;
                                                     }
-                                                    else if (node2.LocalName.ToLower() == "gpi")
+                                                    else if (childNode.LocalName.ToLower() == "gpi")
                                                     {
                                                         byte gpiValue;
                                                         // A GPI value that is not a byte (0-255) is dropped
                                                         // without adding an error.
-                                                        if (byte.TryParse(node2.InnerText, out gpiValue))
+                                                        if (byte.TryParse(childNode.InnerText, out gpiValue))
                                                             _elem.StartModeGpi = gpiValue;
                                                     }
                                                 }
@@ -142,17 +142,17 @@ namespace EdlManager
                                             _elem.StopModeType = StringToStopMode(elem.GetAttribute("type"));
                                         if (elem.HasChildNodes)
                                         {
-                                            foreach (XmlNode node2 in elem.ChildNodes)
+                                            foreach (XmlNode childNode in elem.ChildNodes)
                                             {
-                                                if (node2 is XmlElement)
+                                                if (childNode is XmlElement)
                                                 {
                                                     // TransitionTimer is matched without case, and ToXML
                                                     // writes it in lowercase. Convert.ToInt16 throws on
                                                     // text that is not a number, and the outer catch
                                                     // then ends parsing of the remaining children.
-                                                    if (node2.LocalName.ToLower() == ("TransitionTimer").ToLower())
+                                                    if (childNode.LocalName.ToLower() == ("TransitionTimer").ToLower())
                                                     {
-                                                        _elem.TransitionTimer = Convert.ToInt16(node2.InnerText);
+                                                        _elem.TransitionTimer = Convert.ToInt16(childNode.InnerText);
                                                     }
                                                 }
                                             }
@@ -161,19 +161,19 @@ namespace EdlManager
 
                                     case XML_TORBETOR_SPEED:
                                         // Unlike the other cases, the speed children are matched
-                                        // with node2.Name, not LocalName, so a prefixed tag will
+                                        // with childNode.Name, not LocalName, so a prefixed tag will
                                         // not match.
-                                        foreach (XmlNode node2 in node.ChildNodes)
+                                        foreach (XmlNode childNode in node.ChildNodes)
                                         {
-                                            if (node2 is XmlElement)
+                                            if (childNode is XmlElement)
                                             {
-                                                if (node2.Name == XML_TORBETOR_SPEED_NUM)
+                                                if (childNode.Name == XML_TORBETOR_SPEED_NUM)
                                                 {
                                                     Int16? nSpeedValue = 0;
-                                                    if (!CConvert.TryParseNullable(node2.InnerText, out nSpeedValue, Int16.TryParse))
+                                                    if (!CConvert.TryParseNullable(childNode.InnerText, out nSpeedValue, Int16.TryParse))
                                                     {
                                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
-                                                            node2.InnerText, XML_TORBETOR_SPEED_NUM, string.Empty));
+                                                            childNode.InnerText, XML_TORBETOR_SPEED_NUM, string.Empty));
                                                         // This continue moves on to the next speed child,
                                                         // not the next element child.
                                                         continue;
@@ -181,13 +181,13 @@ namespace EdlManager
                                                     else
                                                         _elem.SpeedN = nSpeedValue.Value;
                                                 }
-                                                if (node2.Name == XML_TORBETOR_SPEED_DEN)
+                                                if (childNode.Name == XML_TORBETOR_SPEED_DEN)
                                                 {
                                                     Int16? dSpeedValue = 0;
-                                                    if (!CConvert.TryParseNullable(node2.InnerText, out dSpeedValue, Int16.TryParse))
+                                                    if (!CConvert.TryParseNullable(childNode.InnerText, out dSpeedValue, Int16.TryParse))
                                                     {
                                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
-                                                            node2.InnerText, XML_TORBETOR_SPEED_DEN, string.Empty));
+                                                            childNode.InnerText, XML_TORBETOR_SPEED_DEN, string.Empty));
                                                         continue;
                                                     }
                                                     else

@@ -180,8 +180,8 @@ namespace KeywordOperations
                     {
                         // Only trailing spaces are trimmed, so "Goal  " matches "Goal" but " Goal"
                         // does not. The comparison is case-sensitive.
-                        string str = _str.TrimEnd(' ');
-                        if (m_Value == str)
+                        string trimmedValue = _str.TrimEnd(' ');
+                        if (m_Value == trimmedValue)
                         {
                             return true;
                         }
@@ -211,8 +211,8 @@ namespace KeywordOperations
                 // which yields false even if a later element would match.
                 foreach (CDictionaryItem item in _list)
                 {
-                    string str = item.KeywordData.Value;
-                    if (m_Value == str)
+                    string keywordValue = item.KeywordData.Value;
+                    if (m_Value == keywordValue)
                     {
                         return true;
                     }

@@ -407,11 +407,11 @@ namespace KeywordOperations
 				System.Data.SqlClient.SqlDataReader dr=null;
 				try
 				{
-					string str=_search.Trim();
+					string searchText=_search.Trim();
                     string SqlCommand = "";
                     listBox1.Items.Clear();
 
-					if (str.Length==0)
+					if (searchText.Length==0)
 					{
 
 						// The user clause limits rows in both branches. Each sort adds fixed
@@ -474,7 +474,7 @@ namespace KeywordOperations
 						char[] separator = new char[] {' '};
 						// Empty entries from repeated spaces are dropped, so no word becomes
 						// "%%", which would match every row.
-						string[] words=str.ToUpper().Split(separator, StringSplitOptions.RemoveEmptyEntries);
+						string[] words=searchText.ToUpper().Split(separator, StringSplitOptions.RemoveEmptyEntries);
 					    
 						SqlCommand+="SELECT ID, Name, Description, Date FROM KeyWordGrid WHERE "+UserManager.CUserManager.UserManager.KeywordGridClause+" AND (UPPER(Name) LIKE @1 OR UPPER(Description) LIKE @1 ";
 						// Parameter @n is bound to words[n-1], so words are wrapped in % in place
@@ -695,12 +695,12 @@ namespace KeywordOperations
 		{
 			try
 			{
-				string str=txtSearch.Text;
-				str=str.Trim();
-				if (str.Length>0)
+				string searchText=txtSearch.Text;
+				searchText=searchText.Trim();
+				if (searchText.Length>0)
 				{
 					btnSearchCancel.Enabled=true;
-					FillKWGridList(str);
+					FillKWGridList(searchText);
 				}
 				else
 				{

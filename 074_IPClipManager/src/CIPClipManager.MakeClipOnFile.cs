@@ -445,9 +445,9 @@ namespace IPClipManager
 							// with IsProprio true is added further down.
 							string strSql = "INSERT INTO AssetItemAccess(AssetItemID, UserID, IsProprio) VALUES(@1,@2,@3)";
 							int numOfRows = 0;
-							for (int i1 = 0; i1 < _GroupPublished.Length; i1++)
+							for (int groupIndex = 0; groupIndex < _GroupPublished.Length; groupIndex++)
 							{
-								db.Insert(out numOfRows, strSql, assetIt.ID.Value, _GroupPublished[i1], false);
+								db.Insert(out numOfRows, strSql, assetIt.ID.Value, _GroupPublished[groupIndex], false);
 							}
 						}
 
@@ -460,8 +460,8 @@ namespace IPClipManager
 						{
 							if (destID >= 0)
 							{
-								uint num = 0;
-								m_Connection.pAVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(destID, (byte)CIPRemoteConstants.VpeTrackType.eVpeTrackType_VIDEO, assetIt.ID.Value, -1, false, out num);
+								uint checkTicket = 0;
+								m_Connection.pAVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(destID, (byte)CIPRemoteConstants.VpeTrackType.eVpeTrackType_VIDEO, assetIt.ID.Value, -1, false, out checkTicket);
 							}
 						}
 

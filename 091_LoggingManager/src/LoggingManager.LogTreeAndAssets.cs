@@ -651,10 +651,10 @@ namespace LoggingManager
             newEvent.NParentID.Value = _parentLogsheet.ID.Value;
           }
 
-          string str = SaveLogTree(ref newEvent, _name, _insertInMemory);
-          if (str != string.Empty)
+          string saveError = SaveLogTree(ref newEvent, _name, _insertInMemory);
+          if (saveError != string.Empty)
           {
-            CLog.Log.AddError(m_LogType, "frmSelectEventParent, CreateNewLogTreeItem : Logical error : " + str);
+            CLog.Log.AddError(m_LogType, "frmSelectEventParent, CreateNewLogTreeItem : Logical error : " + saveError);
           }
           // The ID is read even when SaveLogTree reported an error.
           id = (int)newEvent.ID;
@@ -690,10 +690,10 @@ namespace LoggingManager
             newEvent.NParentID.Value = _parentLogsheet.ID.Value;
           }
 
-          string str = SaveLogTree(ref newEvent, _name, false);
-          if (str != string.Empty)
+          string saveError = SaveLogTree(ref newEvent, _name, false);
+          if (saveError != string.Empty)
           {
-            id = new TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode(str);
+            id = new TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode(saveError);
           }
           else
           {

@@ -429,14 +429,14 @@ namespace LoggingManager
                                 {
                                     // Num gives each keyword's order within one log and restarts
                                     // at 0 for every log. A byte wraps after 255 keywords.
-                                    byte num = 0;
+                                    byte keywordOrder = 0;
 
                                     foreach (int k in kwID)
                                     {
                                         LogKeyWord lkw = new LogKeyWord();
                                         lkw.LogID.Value = l;
                                         lkw.KWID.Value = k;
-                                        lkw.Num.Value = num++;
+                                        lkw.Num.Value = keywordOrder++;
                                         ((List<DataObjectBase>)tobeins).Add(lkw);
                                     }
                                 }
