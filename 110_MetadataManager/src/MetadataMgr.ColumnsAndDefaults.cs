@@ -23,7 +23,7 @@ namespace MetadataManager
             try
             {
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - checkSessionUFUsed", m_LogType);
-                object obj = null;
+                object usageCount = null;
 
                 if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
@@ -33,13 +33,13 @@ namespace MetadataManager
 
                 string sqlString = "SELECT COUNT(*) AS Expr1 FROM SessionUFs WHERE UFSessionDefinitionID = @1";
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, sqlString, _ufID);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref usageCount, sqlString, _ufID);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - checkSessionUFUsed - Error : Select not OK");
                     return false;
                 }
-                if ((Int32)obj > 0)
+                if ((Int32)usageCount > 0)
                 {
                     return true;
                 }
@@ -73,14 +73,14 @@ namespace MetadataManager
 
         public bool checkGenericUFUsed(string _column)
         {
-            bool b = false;
+            bool isUsed = false;
             try
             {
                 foreach (PROFILETYPE pt in EFFECTIVE_PROFILE_TYPES)
                 {
-                    if (!b)
+                    if (!isUsed)
                     {
-                        b = checkUFUsed(getTableName((byte)pt), _column);
+                        isUsed = checkUFUsed(getTableName((byte)pt), _column);
                     }
                 }
             }
@@ -88,7 +88,7 @@ namespace MetadataManager
             {
                 Log.CLog.Log.AddException(m_LogType, e);
             }
-            return b;
+            return isUsed;
         }
 
         public bool checkUFUsed(string _table, string _column)
@@ -97,7 +97,7 @@ namespace MetadataManager
             try
             {
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - checkUFUsed", m_LogType);
-                object obj = null;
+                object usageCount = null;
 
                 if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
@@ -107,13 +107,13 @@ namespace MetadataManager
 
                 string sqlString = "SELECT COUNT(*) AS Expr1 FROM " + _table + " WHERE " + _column + " IS NOT NULL";
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, sqlString);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref usageCount, sqlString);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - checkUFUsed - Error : Select not OK");
                     return false;
                 }
-                if ((Int32)obj > 0)
+                if ((Int32)usageCount > 0)
                 {
                     return true;
                 }
@@ -340,7 +340,7 @@ namespace MetadataManager
             CIpRemoteDb.CIpRemoteDb _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - getMaxDisplayOrder", m_LogType);
             try
             {
-                object obj = null;
+                object maxDisplayOrder = null;
 
                 if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
@@ -350,16 +350,16 @@ namespace MetadataManager
 
                 string sqlString = "Select Max(DisplayOrder) from ProfileUFs where ProfileID = @1";
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, sqlString, _profileID);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref maxDisplayOrder, sqlString, _profileID);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - getMaxDisplayOrder - Error : Select not OK");
                     return 0;
                 }
 
-                if (obj != null & obj != System.DBNull.Value)
+                if (maxDisplayOrder != null & maxDisplayOrder != System.DBNull.Value)
                 {
-                    return Convert.ToInt32(obj) + 1;
+                    return Convert.ToInt32(maxDisplayOrder) + 1;
                 }
                 return 0;
             }
@@ -391,7 +391,7 @@ namespace MetadataManager
             CIpRemoteDb.CIpRemoteDb _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - getMaxSessionDisplayOrder", m_LogType);
             try
             {
-                object obj = null;
+                object maxDisplayOrder = null;
 
                 if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
@@ -401,16 +401,16 @@ namespace MetadataManager
 
                 string sqlString = "Select Max(DisplayOrder) from SessionUFs where SessionID = @1";
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, sqlString, _sessionID);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref maxDisplayOrder, sqlString, _sessionID);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - getMaxSessionDisplayOrder - Error : Select not OK");
                     return 0;
                 }
 
-                if (obj != null & (obj is System.DBNull) == false)
+                if (maxDisplayOrder != null & (maxDisplayOrder is System.DBNull) == false)
                 {
-                    return Convert.ToInt32(obj) + 1;
+                    return Convert.ToInt32(maxDisplayOrder) + 1;
                 }
                 return 0;
             }

@@ -2851,10 +2851,10 @@ namespace QueryPrint
         private string TruncateValue(PrintPageEventArgs _e, string _value, int _width)
         {
             string returnedValue = "";
-            string size1 = _value;
+            string fittedText = _value;
             try
             {
-                SizeF size = _e.Graphics.MeasureString(size1, m_DocDesigner.PrintFont);
+                SizeF size = _e.Graphics.MeasureString(fittedText, m_DocDesigner.PrintFont);
                 if (_width > 0)
                 {
                     if (size.Width < _width)
@@ -2865,12 +2865,12 @@ namespace QueryPrint
                     {
                         // The loop stops at length 0, so text that cannot fit at all comes out as
                         // just "...".
-                        while (size.Width > _width && size1.Length > 0)
+                        while (size.Width > _width && fittedText.Length > 0)
                         {
-                            size1 = size1.Substring(0, size1.Length - 1);
-                            size = _e.Graphics.MeasureString(size1 + "...", m_DocDesigner.PrintFont);
+                            fittedText = fittedText.Substring(0, fittedText.Length - 1);
+                            size = _e.Graphics.MeasureString(fittedText + "...", m_DocDesigner.PrintFont);
                         }
-                        return size1 + "...";
+                        return fittedText + "...";
                     }
                 }
             }

@@ -181,7 +181,7 @@ namespace XFileManager
                             }
                         }
 
-                        XmlElement node2 = xmlDoc.CreateElement("Job_Dest_File");
+                        XmlElement destFileElem = xmlDoc.CreateElement("Job_Dest_File");
                         String AutonamePath = "";
                         if (_AssetItem.Mode.Value == RenlaNix.CIPRemoteConstants.Mode.NORMAL_MODE)
                         {
@@ -233,25 +233,25 @@ namespace XFileManager
                             }
                         }
 
-                        node2.InnerText = AutonamePath;
-                        jobElem.AppendChild(node2);
+                        destFileElem.InnerText = AutonamePath;
+                        jobElem.AppendChild(destFileElem);
 
                         if (_Target.Type.Value == RenlaNix.CIPRemoteConstants.XFileBackupType.CLEAN_EDIT_DB)
                         {
-                            XmlElement node3 = xmlDoc.CreateElement("Job_CleanEditDB_DSN_Name");
+                            XmlElement dsnElem = xmlDoc.CreateElement("Job_CleanEditDB_DSN_Name");
                             // The three DSN elements are always appended, even when their value is
                             // blank, so the receiver always finds the tags.
                             if (_Target.DSN_DB.Value != null && _Target.DSN_DB.Value.Trim() != "")
-                                node3.InnerText = _Target.DSN_DB.Value;
-                            jobElem.AppendChild(node3);
-                            node3 = xmlDoc.CreateElement("Job_CleanEditDB_DSN_User");
+                                dsnElem.InnerText = _Target.DSN_DB.Value;
+                            jobElem.AppendChild(dsnElem);
+                            dsnElem = xmlDoc.CreateElement("Job_CleanEditDB_DSN_User");
                             if (_Target.DSN_User.Value != null && _Target.DSN_User.Value.Trim() != "")
-                                node3.InnerText = _Target.DSN_User.Value;
-                            jobElem.AppendChild(node3);
-                            node3 = xmlDoc.CreateElement("Job_CleanEditDB_DSN_Password");
+                                dsnElem.InnerText = _Target.DSN_User.Value;
+                            jobElem.AppendChild(dsnElem);
+                            dsnElem = xmlDoc.CreateElement("Job_CleanEditDB_DSN_Password");
                             if (_Target.DSN_Pwd.Value != null && _Target.DSN_Pwd.Value.Trim() != "")
-                                node3.InnerText = _Target.DSN_Pwd.Value;
-                            jobElem.AppendChild(node3);
+                                dsnElem.InnerText = _Target.DSN_Pwd.Value;
+                            jobElem.AppendChild(dsnElem);
                         }
                     }
                 }

@@ -358,10 +358,10 @@ public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _Destin
 							{
 								while (l_SqlDataReader_get_asset_ID.Read())
 								{
-									object obj1 = l_SqlDataReader_get_asset_ID["ID"];
-									if ((obj1 != null) && (obj1 != System.DBNull.Value) && obj1 is System.Int32)
+									object assetItemIDValue = l_SqlDataReader_get_asset_ID["ID"];
+									if ((assetItemIDValue != null) && (assetItemIDValue != System.DBNull.Value) && assetItemIDValue is System.Int32)
 									{
-										l_assetItemIDs.Add((System.Int32)obj1);
+										l_assetItemIDs.Add((System.Int32)assetItemIDValue);
 									}
 								}
 							}
