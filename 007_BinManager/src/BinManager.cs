@@ -4727,13 +4727,13 @@ namespace BinManager
 						m_ManualResetDequeueAVSPEvent.WaitOne(250, true);
 					}
 
-					object obj = null;
+					object queuedEvent = null;
 
 					while (m_AVSPEventQueue.Count != 0)
 					{
-						obj = m_AVSPEventQueue.Dequeue();
+						queuedEvent = m_AVSPEventQueue.Dequeue();
 
-						if (obj != null)
+						if (queuedEvent != null)
 						{
 
 							if (m_StatusThreadDequeueAVSPEvent == UInt16.MaxValue)
@@ -4745,7 +4745,7 @@ namespace BinManager
 								m_StatusThreadDequeueAVSPEvent++;
 							}
 
-							CAVSPEvent ev = (CAVSPEvent)obj;
+							CAVSPEvent ev = (CAVSPEvent)queuedEvent;
 
 							switch (ev.Famille)
 							{

@@ -714,7 +714,7 @@ namespace DragDropManager
             _isTrain = false;
 
             CIpRemoteDb.CIpRemoteDb remoteDb = null;
-            object obj = null;
+            object nameValue = null;
             _name = String.Empty;
 
             try
@@ -724,16 +724,16 @@ namespace DragDropManager
 
                 // TOP 1 with ORDER BY Mode gives the name of the lowest-mode item when several
                 // match. A DBNull name counts as not a train.
-                if (remoteDb.ExecScalar(ref obj,
+                if (remoteDb.ExecScalar(ref nameValue,
                     "SELECT TOP 1 Name FROM AssetItem WHERE AssetID=@1 AND Type=@2 AND IsTrain=@3 AND Online=@4 ORDER BY Mode ASC",
                     true, _assetID, (Byte)CIPRemoteConstants.AssetItemType.Essence, true, (Byte)1) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     ret = true;
 
-                    if (obj != null && obj != System.DBNull.Value && obj is String)
+                    if (nameValue != null && nameValue != System.DBNull.Value && nameValue is String)
                     {
                         _isTrain = true;
-                        _name = (String)obj;
+                        _name = (String)nameValue;
                     }
                 }
             }
@@ -773,7 +773,7 @@ namespace DragDropManager
             _isTrain = false;
 
             CIpRemoteDb.CIpRemoteDb remoteDb = null;
-            object obj = null;
+            object nameValue = null;
             _name = String.Empty;
 
             try
@@ -781,15 +781,15 @@ namespace DragDropManager
                 // check if any of the AssetItem is online or not
                 remoteDb = new CIpRemoteDb.CIpRemoteDb("AssetItemIsATrain", CDragDropManager.m_LogType);
 
-                if (remoteDb.ExecScalar(ref obj,
+                if (remoteDb.ExecScalar(ref nameValue,
                     "SELECT TOP 1 Name FROM AssetItem WHERE ID=@1 AND Type=@2 AND IsTrain=@3 AND Online=@4",
                     true, _assetItemID, (Byte)CIPRemoteConstants.AssetItemType.Essence, true, (Byte)1) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     ret = true;
                     
-                    if (obj != null && obj != System.DBNull.Value && obj is String)
+                    if (nameValue != null && nameValue != System.DBNull.Value && nameValue is String)
                     {
-                        _name = (String)obj;
+                        _name = (String)nameValue;
                         _isTrain = true;
                     }
                 }

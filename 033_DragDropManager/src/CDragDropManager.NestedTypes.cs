@@ -821,7 +821,7 @@ namespace DragDropManager
             CIpRemoteDb.CIpRemoteDb cliprem = null;
             Guid guidOfElem = System.Guid.Empty;
             string query = "";
-            object o = null;
+            object elemGuidValue = null;
             try
             {
                 // A guid already carried by the object is used without any database access.
@@ -852,10 +852,10 @@ namespace DragDropManager
                             query = "Select Guid from PlayerItem where LsmSerialNum = @1 and Num = @2 and Online = @3";
                             // Player items are found by channel serial number and number, limited
                             // to channels in the online state, not by primary key.
-                            if (cliprem.Scalar(ref o, query, _obj.Channel_SerialNumber, _obj.Channel_Num, (byte)CIpChannel.IpChannelState.Online) == TorvoLinReturnCode.General.Default.OK &&
-                                o != null && o != DBNull.Value && o is Guid)
+                            if (cliprem.Scalar(ref elemGuidValue, query, _obj.Channel_SerialNumber, _obj.Channel_Num, (byte)CIpChannel.IpChannelState.Online) == TorvoLinReturnCode.General.Default.OK &&
+                                elemGuidValue != null && elemGuidValue != DBNull.Value && elemGuidValue is Guid)
                             {
-                                guidOfElem = (Guid)o;
+                                guidOfElem = (Guid)elemGuidValue;
                             }
                             break;
                         case ExchangeObjectType.PlaylistItem:
@@ -871,10 +871,10 @@ namespace DragDropManager
                             query = "Select Guid from SourceItem where LsmSerialNum = @1 and Num = @2 and Type = @3 and Online = @4";
                             // Secondary LSM sources are matched on channel identity, channel type
                             // and online state.
-                            if (cliprem.Scalar(ref o, query, _obj.Channel_SerialNumber, _obj.Channel_Num, (byte)CIpChannel.IpChannelType.SecondaryLsm, (byte)CIpChannel.IpChannelState.Online) == TorvoLinReturnCode.General.Default.OK &&
-                                o != null && o != DBNull.Value && o is Guid)
+                            if (cliprem.Scalar(ref elemGuidValue, query, _obj.Channel_SerialNumber, _obj.Channel_Num, (byte)CIpChannel.IpChannelType.SecondaryLsm, (byte)CIpChannel.IpChannelState.Online) == TorvoLinReturnCode.General.Default.OK &&
+                                elemGuidValue != null && elemGuidValue != DBNull.Value && elemGuidValue is Guid)
                             {
-                                guidOfElem = (Guid)o;
+                                guidOfElem = (Guid)elemGuidValue;
                             }
                             break;
                         case ExchangeObjectType.Timeline:
@@ -886,10 +886,10 @@ namespace DragDropManager
                     // for those two types and when no query was chosen.
                     if (guidOfElem == Guid.Empty && query != "" && _obj.Type != ExchangeObjectType.PlayerItem && _obj.Type != ExchangeObjectType.XTClipSourcesItem)
                     {
-                        if (cliprem.Scalar(ref o, query, _obj.PrimaryKey) == TorvoLinReturnCode.General.Default.OK &&
-                            o != null && o != DBNull.Value && o is Guid)
+                        if (cliprem.Scalar(ref elemGuidValue, query, _obj.PrimaryKey) == TorvoLinReturnCode.General.Default.OK &&
+                            elemGuidValue != null && elemGuidValue != DBNull.Value && elemGuidValue is Guid)
                         {
-                            guidOfElem = (Guid)o;
+                            guidOfElem = (Guid)elemGuidValue;
                         }
                     }
                 }

@@ -560,7 +560,7 @@ namespace IPClipManager
         {
             bool ret = false;
             String query = "";
-            object obj = null;
+            object isTrainValue = null;
 
             CIpRemoteDb.CIpRemoteDb db = null;
 
@@ -576,10 +576,10 @@ namespace IPClipManager
 
                 db = new CIpRemoteDb.CIpRemoteDb("IsTrain", m_LogType);
 
-                if (db.ExecScalar(ref obj, query, true, _Id) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                if (db.ExecScalar(ref isTrainValue, query, true, _Id) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
-                    if (obj != null)
-                        ret = (obj.ToString() == true.ToString());
+                    if (isTrainValue != null)
+                        ret = (isTrainValue.ToString() == true.ToString());
                 }
 
             }

@@ -877,14 +877,14 @@ namespace LoggingManager
             try
             {
                 cIpRemoteDB = new CIpRemoteDb.CIpRemoteDb("IsLogsheetDeactivated", m_LogType);
-                object o = null;
-                if (cIpRemoteDB.Scalar(ref o, // out putted object
+                object deactivatedValue = null;
+                if (cIpRemoteDB.Scalar(ref deactivatedValue, // out putted object
                        "SELECT Deactivated FROM Logsheet WHERE ID = @1",
-                     _logsheetID) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && o != null)
+                     _logsheetID) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && deactivatedValue != null)
                 {
                     // The cast assumes the column comes back as a boolean; any other type throws
                     // and is logged, and the result stays false.
-                    ret = (bool)o;
+                    ret = (bool)deactivatedValue;
                 }
             }
             catch (Exception ex)

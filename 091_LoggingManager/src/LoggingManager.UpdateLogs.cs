@@ -369,7 +369,7 @@ namespace LoggingManager
                                 // against existing keywords by trimmed text.
                                 if (_log.Keywords[i].ID.IsNull || _log.Keywords[i].ID.Value <= 0)
                                 {
-                                    object o = null;
+                                    object keywordIDValue = null;
                                     try
                                     {
                                         string Query = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) = @1";
@@ -377,9 +377,9 @@ namespace LoggingManager
 
                                         // The text is compared for equality, so % or _ inside a
                                         // keyword are matched literally.
-                                        if (cIPRemDB.Scalar(ref o, Query, _log.Keywords[i].Value.Value.Trim().ToLower()) == TorvoLinReturnCode.General.Default.OK && o != DBNull.Value && o != null && o is Int32)
+                                        if (cIPRemDB.Scalar(ref keywordIDValue, Query, _log.Keywords[i].Value.Value.Trim().ToLower()) == TorvoLinReturnCode.General.Default.OK && keywordIDValue != DBNull.Value && keywordIDValue != null && keywordIDValue is Int32)
                                         {
-                                            res = (int)o;
+                                            res = (int)keywordIDValue;
                                         }
                                     }
                                     catch (Exception ex)
@@ -711,12 +711,12 @@ namespace LoggingManager
             {
                 cIPRemDB = new CIpRemoteDb.CIpRemoteDb("IsLogDeactivated", m_LogType);
 
-                object o = null;
-                if (cIPRemDB.Scalar(ref o, "SELECT Deactivated FROM Log WHERE ID = @1", _logID) == TorvoLinReturnCode.General.Default.OK && o != null)
+                object deactivatedValue = null;
+                if (cIPRemDB.Scalar(ref deactivatedValue, "SELECT Deactivated FROM Log WHERE ID = @1", _logID) == TorvoLinReturnCode.General.Default.OK && deactivatedValue != null)
                 {
                     // A DBNull column value would make this cast throw; the exception is then
                     // logged and false is returned.
-                    retVal = (bool)o;
+                    retVal = (bool)deactivatedValue;
                 }
             }
             catch (Exception ex)
@@ -757,18 +757,18 @@ namespace LoggingManager
                 {
                     cIPRemDB = new CIpRemoteDb.CIpRemoteDb("IsLogDeactivated", m_LogType);
 
-                    object o = null;
+                    object deactivatedCount = null;
                     string ids = "";
                     _logIDs.ForEach(i => ids += i.ToString() + ",");
                     // This drops the trailing comma. The Count check above guarantees the string
                     // is not empty.
                     ids = ids.Remove(ids.Length - 1);
 
-                    if (cIPRemDB.Scalar(ref o, "SELECT  SUM(CASE WHEN Deactivated = 1 THEN  1 ELSE 0 END)  FROM Log WHERE ID IN (" + ids + ")") == TorvoLinReturnCode.General.Default.OK && o != null)
+                    if (cIPRemDB.Scalar(ref deactivatedCount, "SELECT  SUM(CASE WHEN Deactivated = 1 THEN  1 ELSE 0 END)  FROM Log WHERE ID IN (" + ids + ")") == TorvoLinReturnCode.General.Default.OK && deactivatedCount != null)
                     {
                         // SUM over zero matching rows gives NULL, so a list with no existing IDs
                         // lands in the catch and returns false.
-                        retVal = (int)o > 0;
+                        retVal = (int)deactivatedCount > 0;
                     }
                 }
             }
