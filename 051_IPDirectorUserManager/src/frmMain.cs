@@ -1657,15 +1657,15 @@ namespace IP_Director_User_Manager
                         {
                             // la requete des sous utilisateurs
                             string strQuery = "SELECT Count(0) From UserTree, Users WHERE ParentID = @1 AND ChildID=Users.ID AND Status=@2";
-                            object obj = null;
+                            object enabledMemberCount = null;
                             // Counts the group's members that still have ALIVE status. The
                             // confirmation dialog is shown only when the count comes back as an
                             // int. Otherwise no question is asked and the deletion goes ahead.
-                            m_IpRemoteDb.Scalar(ref obj, strQuery, intItem, (byte)UserManager.TorvoLinUserStatus.Enabled);
-                            if (obj != null && obj != DBNull.Value && obj is int)
+                            m_IpRemoteDb.Scalar(ref enabledMemberCount, strQuery, intItem, (byte)UserManager.TorvoLinUserStatus.Enabled);
+                            if (enabledMemberCount != null && enabledMemberCount != DBNull.Value && enabledMemberCount is int)
                             {
                                 // s'il y a des sous utilisateurs
-                                if ((int)obj != 0)
+                                if ((int)enabledMemberCount != 0)
                                 {
                                     frmQuestionDeleteGroup dlgQuestion = new frmQuestionDeleteGroup();
                                     if (dlgQuestion.ShowDialog(this) != DialogResult.Yes)

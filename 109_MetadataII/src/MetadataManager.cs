@@ -2811,7 +2811,7 @@ namespace MetadataII
         public static bool CheckIfLogSheetProfileIsUsedByLogsheet(LogsheetMetaProfile _LsProfile)
         {
             bool retVal = false;
-            object obj = null;
+            object logsheetCount = null;
             string query = string.Empty;
             CIpRemoteDb.CIpRemoteDb mob_IpRemoteDb = null;
 
@@ -2823,10 +2823,10 @@ namespace MetadataII
                     // field profile and its name all match.
                     query = "SELECT Count(0) FROM Logsheet WHERE AKProfileID = @1 and ProfileID = @2 and MetaProfileName= @3";
                     mob_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("CheckIfLogSheetProfileIsUsedByLogsheet", m_LogType);
-                    if (mob_IpRemoteDb.Scalar(ref obj, query, _LsProfile.AKProfileID.Value, _LsProfile.LogsheetProfileID.Value, _LsProfile.Name.Value) == TorvoLinReturnCode.General.Default.OK)
+                    if (mob_IpRemoteDb.Scalar(ref logsheetCount, query, _LsProfile.AKProfileID.Value, _LsProfile.LogsheetProfileID.Value, _LsProfile.Name.Value) == TorvoLinReturnCode.General.Default.OK)
                     {
                         // Check if a logsheet already exist with the sam profile of Logsheet and Log
-                        if (obj != null && obj != DBNull.Value && (int)obj > 0)
+                        if (logsheetCount != null && logsheetCount != DBNull.Value && (int)logsheetCount > 0)
                         {
                             retVal = true;
                         }
@@ -2935,7 +2935,7 @@ namespace MetadataII
         {
             CIpRemoteDb.CIpRemoteDb mb_IpRemoteDb = null;
             SqlDataReader mob_SqlDataReader = null;
-            object obj = null;
+            object usageCount = null;
             string query = string.Empty;
             bool retVal = false;
 
@@ -2950,11 +2950,11 @@ namespace MetadataII
 
                     if (mb_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
-                        if (mb_IpRemoteDb.Scalar(ref obj, query, _ProfileID) == TorvoLinReturnCode.General.Default.OK)
+                        if (mb_IpRemoteDb.Scalar(ref usageCount, query, _ProfileID) == TorvoLinReturnCode.General.Default.OK)
                         {
-                            if (obj != DBNull.Value)
+                            if (usageCount != DBNull.Value)
                             {
-                                retVal = ((int)obj > 0);
+                                retVal = ((int)usageCount > 0);
                             }
                         }
                     }

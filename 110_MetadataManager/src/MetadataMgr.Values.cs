@@ -298,14 +298,14 @@ namespace MetadataManager
                 string strSQL = "Select CurrentValue from CurrentUFValues where UserID = @1 and UFID = @2 and Type = @3";
                 if (ipRemoteDb.Status == 1)
                 {
-                    object obj = null;
+                    object storedUFValue = null;
 
-                    if (ipRemoteDb.Scalar(ref obj, strSQL, _userID, _ID, _type) == TorvoLinReturnCode.General.Default.OK)
+                    if (ipRemoteDb.Scalar(ref storedUFValue, strSQL, _userID, _ID, _type) == TorvoLinReturnCode.General.Default.OK)
                     {
-                        if (obj != null && !(obj is DBNull))
+                        if (storedUFValue != null && !(storedUFValue is DBNull))
                         {
                             // The CurrentValue column is cast directly to string.
-                            return (string)obj;
+                            return (string)storedUFValue;
                         }
                     }
                     else
@@ -807,7 +807,7 @@ namespace MetadataManager
         /// </summary>
         private object FromStringMetadatValueToObject(string _value, UFTYPE _type)
         {
-            object obj = null;
+            object convertedValue = null;
             try
             {
                 switch (_type)
@@ -815,19 +815,19 @@ namespace MetadataManager
                     case UFTYPE.TEXT:
                     case UFTYPE.COMBO:
                     case UFTYPE.MEMO:
-                        obj = _value;
+                        convertedValue = _value;
                         break;
                     case UFTYPE.NUMBER:
                         if (_value == null || _value.Trim() == "")
                         {
                             // An empty or blank number is saved as 0, not as NULL.
-                            obj = 0;
+                            convertedValue = 0;
                         }
                         else
                         {
                             // Convert.ToInt32 throws on text that is not a number or is outside
                             // the Int32 range. The exception is logged, and null is returned.
-                            obj = Convert.ToInt32(_value);
+                            convertedValue = Convert.ToInt32(_value);
                         }
                         break;
                     case UFTYPE.DATE:
@@ -835,22 +835,22 @@ namespace MetadataManager
                         // The parse result is not checked. If parsing fails, dt keeps whatever
                         // value the utility assigned.
                         RenlaNix.CUtilities.CUtil.DateStringToDateTime(_value, out dt);
-                        obj = dt;
+                        convertedValue = dt;
                         break;
                     case UFTYPE.TC:
                         if (_value == null || _value.Trim() == "")
                         {
                             // A blank timecode is boxed as the Int32 value 0, while a non-blank
                             // one is boxed as an Int64.
-                            obj = 0;
+                            convertedValue = 0;
                         }
                         else
                         {
-                            obj = Convert.ToInt64(_value);
+                            convertedValue = Convert.ToInt64(_value);
                         }
                         break;
                     default:
-                        obj = _value;
+                        convertedValue = _value;
                         break;
                 }
             }
@@ -858,7 +858,7 @@ namespace MetadataManager
             {
                 log.AddException(m_LogType, e);
             }
-            return obj;
+            return convertedValue;
         }
     }
 
