@@ -56,7 +56,7 @@ namespace BatchCommand
             {
                 // The out value from the server call is required by the signature, but nothing
                 // here reads it.
-                uint num;
+                uint ticket;
                 // NOT_OK is only a starting value, because both branches overwrite it. If the call
                 // throws, the outer catch runs instead and no success or failure line is written.
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
@@ -68,13 +68,13 @@ namespace BatchCommand
                 {
                     code =
                         _Avsp.MulticamPlayCommand.Skip(this.m_MachineID, this.m_ApplicationID, this.m_MaskPlayer,
-                            this.m_IDElem, out num);
+                            this.m_IDElem, out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.Skip(this.m_MachineID, this.m_ApplicationID, this.m_TimeStamp,
-                            this.m_MaskPlayer, this.m_IDElem, out num);
+                            this.m_MaskPlayer, this.m_IDElem, out ticket);
                 }
                 // Only an exact OK counts as success. Any other return code is logged as an error
                 // together with the command's arguments, and the command is not retried here.
@@ -148,7 +148,7 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
@@ -156,12 +156,12 @@ namespace BatchCommand
                     // The recording commands take the player mask as a ushort, so the byte mask is
                     // widened. A byte always fits, so mask 5 is sent as 5.
                     code = _Avsp.MulticamRecCommand.StartRec(this.m_MachineID, this.m_ApplicationID,
-                        (ushort)this.m_MaskPlayer, out num);
+                        (ushort)this.m_MaskPlayer, out ticket);
                 }
                 else
                 {
                     code = _Avsp.MulticamRecCommand.StartRec(this.m_MachineID, this.m_ApplicationID, this.m_TimeStamp,
-                        (ushort)this.m_MaskPlayer, out num);
+                        (ushort)this.m_MaskPlayer, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -216,7 +216,7 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
@@ -224,12 +224,12 @@ namespace BatchCommand
                     // Same widening as StartRec: the byte mask goes into the ushort parameter
                     // without loss.
                     code = _Avsp.MulticamRecCommand.StopRec(this.m_MachineID, this.m_ApplicationID,
-                        (ushort)this.m_MaskPlayer, out num);
+                        (ushort)this.m_MaskPlayer, out ticket);
                 }
                 else
                 {
                     code = _Avsp.MulticamRecCommand.StopRec(this.m_MachineID, this.m_ApplicationID, this.m_TimeStamp,
-                        (ushort)this.m_MaskPlayer, out num);
+                        (ushort)this.m_MaskPlayer, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -298,7 +298,7 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
@@ -306,14 +306,14 @@ namespace BatchCommand
                     code =
                         _Avsp.MulticamPlayCommand.SetBlackScreen(this.m_MachineID, this.m_ApplicationID,
                             this.m_MaskPlayer, this.m_Black, this.m_WallColorY, this.m_WallColorU, this.m_WallColorV,
-                            out num);
+                            out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.SetBlackScreen(this.m_MachineID, this.m_ApplicationID,
                             this.m_TimeStamp, this.m_MaskPlayer, this.m_Black, this.m_WallColorY, this.m_WallColorU,
-                            this.m_WallColorV, out num);
+                            this.m_WallColorV, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -396,20 +396,20 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
                 {
                     code =
                         _Avsp.MulticamPlayCommand.ResetInOut(this.m_MachineID, this.m_ApplicationID, this.m_MaskPlayer,
-                            this.m_MaskReset, out num);
+                            this.m_MaskReset, out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.ResetInOut(this.m_MachineID, this.m_ApplicationID, this.m_TimeStamp,
-                            this.m_MaskPlayer, this.m_MaskReset, out num);
+                            this.m_MaskPlayer, this.m_MaskReset, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -476,20 +476,20 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
                 {
                     code =
                         _Avsp.MulticamPlayCommand.SetImgMode(this.m_MachineID, this.m_ApplicationID, this.m_MaskPlayer,
-                            this.m_ImgMode, out num);
+                            this.m_ImgMode, out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.SetImgMode(this.m_MachineID, this.m_ApplicationID, this.m_MaskPlayer,
-                            this.m_ImgMode, out num);
+                            this.m_ImgMode, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -564,7 +564,7 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
@@ -573,13 +573,13 @@ namespace BatchCommand
                     // values must stay within 0 to 255.
                     code =
                         _Avsp.MulticamPlayCommand.setIn(this.m_MachineID, this.m_ApplicationID, this.m_MaskPlayer,
-                            this.m_TimeCode, (byte)this.m_TCType, out num);
+                            this.m_TimeCode, (byte)this.m_TCType, out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.setIn(this.m_MachineID, this.m_ApplicationID, this.m_TimeStamp,
-                            this.m_MaskPlayer, this.m_TimeCode, (byte)this.m_TCType, out num);
+                            this.m_MaskPlayer, this.m_TimeCode, (byte)this.m_TCType, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -656,20 +656,20 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
                 {
                     code =
                         _Avsp.MulticamPlayCommand.setOut(this.m_MachineID, this.m_ApplicationID, this.m_MaskPlayer,
-                            this.m_TimeCode, (byte)this.m_TCType, out num);
+                            this.m_TimeCode, (byte)this.m_TCType, out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.setOut(this.m_MachineID, this.m_ApplicationID, this.m_TimeStamp,
-                            this.m_MaskPlayer, this.m_TimeCode, (byte)this.m_TCType, out num);
+                            this.m_MaskPlayer, this.m_TimeCode, (byte)this.m_TCType, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
@@ -795,7 +795,7 @@ namespace BatchCommand
         {
             // Declared outside the try here, unlike the other Send methods. The result is the
             // same, since only the try block uses them.
-            uint num;
+            uint ticket;
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                 TorvoLinReturnCode.General.Default.NOT_OK;
             try
@@ -812,7 +812,7 @@ namespace BatchCommand
                             _Avsp.MulticamPlayCommand.PreloadTL(this.m_MachineID, this.m_ApplicationID,
                                 this.m_MaskPlayer, this.m_NumTL, this.m_Position, this.m_Field, this.m_ModeSwitch2Diff,
                                 this.m_ModeEdit, this.m_ModeDifft, this.m_Play, this.m_SpeedN, this.m_SpeedD,
-                                this.m_insFIFO, this.m_instance, out num);
+                                this.m_insFIFO, this.m_instance, out ticket);
                     }
                     else
                     {
@@ -820,7 +820,7 @@ namespace BatchCommand
                             _Avsp.MulticamPlayCommand.PreloadTL(this.m_MachineID, this.m_ApplicationID,
                                 this.m_TimeStamp, this.m_MaskPlayer, this.m_NumTL, this.m_Position, this.m_Field,
                                 this.m_ModeSwitch2Diff, this.m_ModeEdit, this.m_ModeDifft, this.m_Play, this.m_SpeedN,
-                                this.m_SpeedD, this.m_insFIFO, this.m_instance, out num);
+                                this.m_SpeedD, this.m_insFIFO, this.m_instance, out ticket);
                     }
                 }
                 else
@@ -831,7 +831,7 @@ namespace BatchCommand
                             _Avsp.MulticamPlayCommand.PreloadTL(this.m_MachineID, this.m_ApplicationID,
                                 this.m_MaskPlayer, this.m_NumTL, this.m_Position, this.m_Field, this.m_ModeSwitch2Diff,
                                 this.m_ModeEdit, this.m_ModeDifft, this.m_Play, this.m_SpeedN, this.m_SpeedD,
-                                this.m_insFIFO, this.m_instance, this.m_userID, out num);
+                                this.m_insFIFO, this.m_instance, this.m_userID, out ticket);
                     }
                     else
                     {
@@ -839,7 +839,7 @@ namespace BatchCommand
                             _Avsp.MulticamPlayCommand.PreloadTL(this.m_MachineID, this.m_ApplicationID,
                                 this.m_TimeStamp, this.m_MaskPlayer, this.m_NumTL, this.m_Position, this.m_Field,
                                 this.m_ModeSwitch2Diff, this.m_ModeEdit, this.m_ModeDifft, this.m_Play, this.m_SpeedN,
-                                this.m_SpeedD, this.m_insFIFO, this.m_instance, this.m_userID, out num);
+                                this.m_SpeedD, this.m_insFIFO, this.m_instance, this.m_userID, out ticket);
                     }
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
@@ -961,20 +961,20 @@ namespace BatchCommand
         {
             try
             {
-                uint num;
+                uint ticket;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode code =
                     TorvoLinReturnCode.General.Default.NOT_OK;
                 if (this.m_TimeStamp == null)
                 {
                     code =
                         _Avsp.MulticamPlayCommand.SetResyncPlayer(this.m_MachineID, this.m_ApplicationID,
-                            this.m_MaskPlayer, this.m_irqToReach, out num);
+                            this.m_MaskPlayer, this.m_irqToReach, out ticket);
                 }
                 else
                 {
                     code =
                         _Avsp.MulticamPlayCommand.SetResyncPlayer(this.m_MachineID, this.m_ApplicationID,
-                            this.m_TimeStamp, this.m_MaskPlayer, this.m_irqToReach, out num);
+                            this.m_TimeStamp, this.m_MaskPlayer, this.m_irqToReach, out ticket);
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
