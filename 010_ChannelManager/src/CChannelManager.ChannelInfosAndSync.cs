@@ -104,24 +104,24 @@ namespace ChannelManager
                                 if (IpDrZalneVel != null)
                                 {
                                     byte type_ = Item.Type.Value;
-                                    byte num = dataReader.GetByte(2);
+                                    byte channelNum = dataReader.GetByte(2);
                                     if (type_ == (byte)ChannelType.Player)
                                     {
                                         // Players index the polled channel list by their 1-based
-                                        // number, so player num 1 reads slot 0. A num of 0 would
+                                        // number, so player channelNum 1 reads slot 0. A channelNum of 0 would
                                         // index -1 and throw, which the outer catch logs before
                                         // the method returns null.
-                                        lockUserID = IpDrZalneVel.IPDirecorZalneVelList[num - 1].Value.LockUserID;
+                                        lockUserID = IpDrZalneVel.IPDirecorZalneVelList[channelNum - 1].Value.LockUserID;
                                         if (lockUserID != 0)
                                         {
                                             isLocked = true;
                                         }
 
-                                        if (IpDrZalneVel.IPDirecorZalneVelList[num - 1].Value.IsPGM)
+                                        if (IpDrZalneVel.IPDirecorZalneVelList[channelNum - 1].Value.IsPGM)
                                         {
                                             pgmPrvMode = Convert.ToByte(CIPRemoteConstants.PgmPrvType.PGM);
                                         }
-                                        else if (IpDrZalneVel.IPDirecorZalneVelList[num - 1].Value.IsPRV)
+                                        else if (IpDrZalneVel.IPDirecorZalneVelList[channelNum - 1].Value.IsPRV)
                                         {
                                             pgmPrvMode = Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV);
                                         }
@@ -132,25 +132,25 @@ namespace ChannelManager
 
                                         // Only players take a roll group from polling. Every other
                                         // channel type keeps the default of 255 set above.
-                                        rollGroup = IpDrZalneVel.IPDirecorZalneVelList[num - 1].Value.RollGroup.Value;
+                                        rollGroup = IpDrZalneVel.IPDirecorZalneVelList[channelNum - 1].Value.RollGroup.Value;
                                     }
                                     else
                                     {
                                         // Non-player channels read the same polled list shifted
-                                        // past the player slots: num 1 reads slot 8 and num 2
+                                        // past the player slots: channelNum 1 reads slot 8 and channelNum 2
                                         // reads slot 9. Player slots therefore occupy indexes 0 to
                                         // 7.
-                                        lockUserID = IpDrZalneVel.IPDirecorZalneVelList[num + 7].Value.LockUserID;
+                                        lockUserID = IpDrZalneVel.IPDirecorZalneVelList[channelNum + 7].Value.LockUserID;
                                         if (lockUserID != 0)
                                         {
                                             isLocked = true;
                                         }
 
-                                        if (IpDrZalneVel.IPDirecorZalneVelList[num + 7].Value.IsPGM)
+                                        if (IpDrZalneVel.IPDirecorZalneVelList[channelNum + 7].Value.IsPGM)
                                         {
                                             pgmPrvMode = Convert.ToByte(CIPRemoteConstants.PgmPrvType.PGM);
                                         }
-                                        else if (IpDrZalneVel.IPDirecorZalneVelList[num + 7].Value.IsPRV)
+                                        else if (IpDrZalneVel.IPDirecorZalneVelList[channelNum + 7].Value.IsPRV)
                                         {
                                             pgmPrvMode = Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV);
                                         }
@@ -427,13 +427,13 @@ namespace ChannelManager
                             while (dataReader.Read())
                             {
                                 string name = "";
-                                byte num = 0;
+                                byte vtrNum = 0;
                                 byte Online = 0;
                                 int ID = 0;
                                 int VtrRoutageMachineNum = 0;
                                 ID = dataReader.GetInt32(0);
                                 VtrRoutageMachineNum = dataReader.GetInt32(1);
-                                num = dataReader.GetByte(2);
+                                vtrNum = dataReader.GetByte(2);
                                 Online = dataReader.GetByte(4);
                                 if (!dataReader.IsDBNull(3))
                                 {
@@ -445,11 +445,11 @@ namespace ChannelManager
                                 VtrInfos AllVtrInfo = StatusPollingClient.GetInfoVtrs((uint)VtrRoutageMachineNum);
                                 // The lock holder is found by matching the polled VtrID against
                                 // the row's Num. With no match, or Num 0, the lock stays at -1.
-                                if (num > 0 && AllVtrInfo != null && AllVtrInfo.ListVtrInfo != null && AllVtrInfo.ListVtrInfo.Length > 0 && num > 0)
+                                if (vtrNum > 0 && AllVtrInfo != null && AllVtrInfo.ListVtrInfo != null && AllVtrInfo.ListVtrInfo.Length > 0 && vtrNum > 0)
                                 {
                                     for (int i = 0; i < AllVtrInfo.ListVtrInfo.Length; i++)
                                     {
-                                        if (AllVtrInfo.ListVtrInfo[i].Value.VtrID.Value == num)
+                                        if (AllVtrInfo.ListVtrInfo[i].Value.VtrID.Value == vtrNum)
                                         {
                                             lockUserID = AllVtrInfo.ListVtrInfo[i].Value.LockUserID;
                                             break;
@@ -457,7 +457,7 @@ namespace ChannelManager
                                     }
                                 }
 
-                                CXTNode Node = new CXTNode(ID, name, num, Online, (byte)ChannelType.Player, (byte)CIPRemoteConstants.LsmChannelType.VTR, state, (short)lockUserID, 0, (uint)VtrRoutageMachineNum, CIPRemoteConstants.Mode.Normal, -1);
+                                CXTNode Node = new CXTNode(ID, name, vtrNum, Online, (byte)ChannelType.Player, (byte)CIPRemoteConstants.LsmChannelType.VTR, state, (short)lockUserID, 0, (uint)VtrRoutageMachineNum, CIPRemoteConstants.Mode.Normal, -1);
                                 ListVTR.Add(Node);
                             }
                             dataReader.Close();

@@ -216,11 +216,11 @@ namespace RecorderControler
             try
             {
                 uint machineId = MachineID;
-                byte num = ChannelNum;
+                byte channelNum = ChannelNum;
                 result = m_RecordersXT.UnlinkToChannel();
                 if (result == TorvoLinReturnCode.General.Default.OK)
                 {
-                    RaiseLinkChanged(machineId, num);
+                    RaiseLinkChanged(machineId, channelNum);
                 }
             }
             catch (Exception ex)

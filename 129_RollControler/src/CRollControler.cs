@@ -933,7 +933,7 @@ namespace RollControler
         }
         public bool DeleteElem(int _idElem)
         {
-            bool flag = false;
+            bool isDeleted = false;
             try
             {
                 if (m_View.getClipListSelectedRows().Count == 1)
@@ -942,7 +942,7 @@ namespace RollControler
                     CPlayerControler _controler = this.GetPlayerControlerConcerned(_IndexDatagrid);
                     if (_controler == null || _controler.InfoPlayer.RollElemPlNum.Value <= 0 || _controler.InfoPlayer.RollModeIsPlaying.Value != (byte)2 || _controler.InfoPlayer.RollElemPlNum.Value != _idElem)
                     {
-                        flag = m_PlaylistControler.DeleteElemForAPI(_idElem);
+                        isDeleted = m_PlaylistControler.DeleteElemForAPI(_idElem);
                     }
                 }
             }
@@ -950,7 +950,7 @@ namespace RollControler
             {
                 CLog.Log.AddException(m_LogType, _error);
             }
-            return flag;
+            return isDeleted;
         }
         public void MouseMove(int X, int Y, MouseButtons _mouseButton)
         {
