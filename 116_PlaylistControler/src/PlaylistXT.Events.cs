@@ -7,10 +7,10 @@ namespace PlaylistControler
     public partial class PlaylistXT
     {
         // backing fields of the events below
-        private PlaylistMoveToOfflineHandler ak;
-        private PlaylistElemHandler am;
-        private PlaylistElemHandler an;
-        private PlaylistElemGroupedEventHandler aq;
+        private PlaylistMoveToOfflineHandler m_PlaylistMoveToOfflineHandler;
+        private PlaylistElemHandler m_PlaylistElemInsertedHandler;
+        private PlaylistElemHandler m_PlaylistElemUpdatedHandler;
+        private PlaylistElemGroupedEventHandler m_PlaylistElemGroupedHandler;
 
         private event PlaylistMoveToOfflineHandler ePlaylistMoveToOffline
         {
@@ -21,19 +21,19 @@ namespace PlaylistControler
                 // was read. Delegates cannot be changed in place, so Delegate.Combine always
                 // returns a new list and the old one stays valid for any caller that is raising
                 // the event at that moment.
-                PlaylistMoveToOfflineHandler ePlaylistMoveToOffline = this.ak;
+                PlaylistMoveToOfflineHandler ePlaylistMoveToOffline = this.m_PlaylistMoveToOfflineHandler;
                 // CompareExchange returns whatever the field held at the moment of the swap. If
                 // another thread changed the field after it was read, that newer value seeds the
                 // next pass, so neither subscription is lost. The loop only ends once a swap has
                 // gone through.
                 while (true)
                 {
-                    PlaylistMoveToOfflineHandler objB = ePlaylistMoveToOffline;
+                    PlaylistMoveToOfflineHandler source = ePlaylistMoveToOffline;
                     // When no one is subscribed the field is null, and Combine(null, value) gives
                     // value itself. A null value leaves the list as it was.
-                    PlaylistMoveToOfflineHandler handler3 = (PlaylistMoveToOfflineHandler) Delegate.Combine(objB, value);
-                    ePlaylistMoveToOffline = Interlocked.CompareExchange<PlaylistMoveToOfflineHandler>(ref this.ak, handler3, objB);
-                    if (ReferenceEquals(ePlaylistMoveToOffline, objB))
+                    PlaylistMoveToOfflineHandler combined = (PlaylistMoveToOfflineHandler) Delegate.Combine(source, value);
+                    ePlaylistMoveToOffline = Interlocked.CompareExchange<PlaylistMoveToOfflineHandler>(ref this.m_PlaylistMoveToOfflineHandler, combined, source);
+                    if (ReferenceEquals(ePlaylistMoveToOffline, source))
                     {
                         break;
                     }
@@ -43,15 +43,15 @@ namespace PlaylistControler
             {
                 // Removal uses the same compare-and-swap retry as add, so concurrent add and
                 // remove calls cannot overwrite each other.
-                PlaylistMoveToOfflineHandler ePlaylistMoveToOffline = this.ak;
+                PlaylistMoveToOfflineHandler ePlaylistMoveToOffline = this.m_PlaylistMoveToOfflineHandler;
                 while (true)
                 {
                     PlaylistMoveToOfflineHandler source = ePlaylistMoveToOffline;
                     // Delegate.Remove takes out the last occurrence of value only. If value is not
                     // in the list, the list comes back unchanged, and removing the last subscriber
                     // leaves the field null.
-                    PlaylistMoveToOfflineHandler handler3 = (PlaylistMoveToOfflineHandler) Delegate.Remove(source, value);
-                    ePlaylistMoveToOffline = Interlocked.CompareExchange<PlaylistMoveToOfflineHandler>(ref this.ak, handler3, source);
+                    PlaylistMoveToOfflineHandler remaining = (PlaylistMoveToOfflineHandler) Delegate.Remove(source, value);
+                    ePlaylistMoveToOffline = Interlocked.CompareExchange<PlaylistMoveToOfflineHandler>(ref this.m_PlaylistMoveToOfflineHandler, remaining, source);
                     if (ReferenceEquals(ePlaylistMoveToOffline, source))
                     {
                         break;
@@ -72,7 +72,7 @@ namespace PlaylistControler
                 {
                     // The add is skipped when value is already in the invocation list, so with
                     // list [A, B], adding A leaves [A, B] and A is never called twice.
-                    if (this.ak == null || Array.IndexOf(this.ak.GetInvocationList(), value) < 0)
+                    if (this.m_PlaylistMoveToOfflineHandler == null || Array.IndexOf(this.m_PlaylistMoveToOfflineHandler.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistMoveToOffline += value;
                     }
@@ -106,14 +106,14 @@ namespace PlaylistControler
         {
             add
             {
-                PlaylistElemHandler ePlaylistElemInserted = this.am;
+                PlaylistElemHandler ePlaylistElemInserted = this.m_PlaylistElemInsertedHandler;
                 while (true)
                 {
-                    PlaylistElemHandler objB = ePlaylistElemInserted;
-                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Combine(objB, value);
+                    PlaylistElemHandler source = ePlaylistElemInserted;
+                    PlaylistElemHandler combined = (PlaylistElemHandler) Delegate.Combine(source, value);
                     // Retries until am has not changed between the read and the swap.
-                    ePlaylistElemInserted = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.am, handler3, objB);
-                    if (ReferenceEquals(ePlaylistElemInserted, objB))
+                    ePlaylistElemInserted = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.m_PlaylistElemInsertedHandler, combined, source);
+                    if (ReferenceEquals(ePlaylistElemInserted, source))
                     {
                         break;
                     }
@@ -121,14 +121,14 @@ namespace PlaylistControler
             }
             remove
             {
-                PlaylistElemHandler ePlaylistElemInserted = this.am;
+                PlaylistElemHandler ePlaylistElemInserted = this.m_PlaylistElemInsertedHandler;
                 while (true)
                 {
                     PlaylistElemHandler source = ePlaylistElemInserted;
                     // Takes out the last occurrence of value; if value is absent, the list is
                     // unchanged.
-                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Remove(source, value);
-                    ePlaylistElemInserted = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.am, handler3, source);
+                    PlaylistElemHandler remaining = (PlaylistElemHandler) Delegate.Remove(source, value);
+                    ePlaylistElemInserted = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.m_PlaylistElemInsertedHandler, remaining, source);
                     if (ReferenceEquals(ePlaylistElemInserted, source))
                     {
                         break;
@@ -147,7 +147,7 @@ namespace PlaylistControler
                 try
                 {
                     // The handler is added only when it is not already in am's invocation list.
-                    if (this.am == null || Array.IndexOf(this.am.GetInvocationList(), value) < 0)
+                    if (this.m_PlaylistElemInsertedHandler == null || Array.IndexOf(this.m_PlaylistElemInsertedHandler.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistElemInserted += value;
                     }
@@ -178,14 +178,14 @@ namespace PlaylistControler
         {
             add
             {
-                PlaylistElemHandler ePlaylistElemUpdated = this.an;
+                PlaylistElemHandler ePlaylistElemUpdated = this.m_PlaylistElemUpdatedHandler;
                 while (true)
                 {
-                    PlaylistElemHandler objB = ePlaylistElemUpdated;
-                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Combine(objB, value);
+                    PlaylistElemHandler source = ePlaylistElemUpdated;
+                    PlaylistElemHandler combined = (PlaylistElemHandler) Delegate.Combine(source, value);
                     // Retries until an has not changed between the read and the swap.
-                    ePlaylistElemUpdated = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.an, handler3, objB);
-                    if (ReferenceEquals(ePlaylistElemUpdated, objB))
+                    ePlaylistElemUpdated = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.m_PlaylistElemUpdatedHandler, combined, source);
+                    if (ReferenceEquals(ePlaylistElemUpdated, source))
                     {
                         break;
                     }
@@ -193,12 +193,12 @@ namespace PlaylistControler
             }
             remove
             {
-                PlaylistElemHandler ePlaylistElemUpdated = this.an;
+                PlaylistElemHandler ePlaylistElemUpdated = this.m_PlaylistElemUpdatedHandler;
                 while (true)
                 {
                     PlaylistElemHandler source = ePlaylistElemUpdated;
-                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Remove(source, value);
-                    ePlaylistElemUpdated = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.an, handler3, source);
+                    PlaylistElemHandler remaining = (PlaylistElemHandler) Delegate.Remove(source, value);
+                    ePlaylistElemUpdated = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.m_PlaylistElemUpdatedHandler, remaining, source);
                     if (ReferenceEquals(ePlaylistElemUpdated, source))
                     {
                         break;
@@ -214,7 +214,7 @@ namespace PlaylistControler
                 try
                 {
                     // The handler is added only when it is not already in an's invocation list.
-                    if (this.an == null || Array.IndexOf(this.an.GetInvocationList(), value) < 0)
+                    if (this.m_PlaylistElemUpdatedHandler == null || Array.IndexOf(this.m_PlaylistElemUpdatedHandler.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistElemUpdated += value;
                     }
@@ -244,14 +244,14 @@ namespace PlaylistControler
         {
             add
             {
-                PlaylistElemGroupedEventHandler ePlaylistElemGrouped = this.aq;
+                PlaylistElemGroupedEventHandler ePlaylistElemGrouped = this.m_PlaylistElemGroupedHandler;
                 while (true)
                 {
-                    PlaylistElemGroupedEventHandler objB = ePlaylistElemGrouped;
-                    PlaylistElemGroupedEventHandler handler3 = (PlaylistElemGroupedEventHandler) Delegate.Combine(objB, value);
+                    PlaylistElemGroupedEventHandler source = ePlaylistElemGrouped;
+                    PlaylistElemGroupedEventHandler combined = (PlaylistElemGroupedEventHandler) Delegate.Combine(source, value);
                     // Retries until aq has not changed between the read and the swap.
-                    ePlaylistElemGrouped = Interlocked.CompareExchange<PlaylistElemGroupedEventHandler>(ref this.aq, handler3, objB);
-                    if (ReferenceEquals(ePlaylistElemGrouped, objB))
+                    ePlaylistElemGrouped = Interlocked.CompareExchange<PlaylistElemGroupedEventHandler>(ref this.m_PlaylistElemGroupedHandler, combined, source);
+                    if (ReferenceEquals(ePlaylistElemGrouped, source))
                     {
                         break;
                     }
@@ -259,12 +259,12 @@ namespace PlaylistControler
             }
             remove
             {
-                PlaylistElemGroupedEventHandler ePlaylistElemGrouped = this.aq;
+                PlaylistElemGroupedEventHandler ePlaylistElemGrouped = this.m_PlaylistElemGroupedHandler;
                 while (true)
                 {
                     PlaylistElemGroupedEventHandler source = ePlaylistElemGrouped;
-                    PlaylistElemGroupedEventHandler handler3 = (PlaylistElemGroupedEventHandler) Delegate.Remove(source, value);
-                    ePlaylistElemGrouped = Interlocked.CompareExchange<PlaylistElemGroupedEventHandler>(ref this.aq, handler3, source);
+                    PlaylistElemGroupedEventHandler remaining = (PlaylistElemGroupedEventHandler) Delegate.Remove(source, value);
+                    ePlaylistElemGrouped = Interlocked.CompareExchange<PlaylistElemGroupedEventHandler>(ref this.m_PlaylistElemGroupedHandler, remaining, source);
                     if (ReferenceEquals(ePlaylistElemGrouped, source))
                     {
                         break;
@@ -280,7 +280,7 @@ namespace PlaylistControler
                 try
                 {
                     // The handler is added only when it is not already in aq's invocation list.
-                    if (this.aq == null || Array.IndexOf(this.aq.GetInvocationList(), value) < 0)
+                    if (this.m_PlaylistElemGroupedHandler == null || Array.IndexOf(this.m_PlaylistElemGroupedHandler.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistElemGrouped += value;
                     }

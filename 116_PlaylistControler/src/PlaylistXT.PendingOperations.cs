@@ -192,9 +192,9 @@ namespace PlaylistControler
                                 " --- (from machine " + (CConnection.MachineGuidFromPseudoGuid(msg_info.MachineID)) +
                                 " app " + (CIpRemoteCom.SocketStaticType)msg_info.ApplicationID + ")");
 
-                        if (m_PlaylistItem != null && m_IsAPIController && an != null && PlaylistElem.GetPLIDByID(playlistElemId) == m_PlaylistItem.ID.Value)
+                        if (m_PlaylistItem != null && m_IsAPIController && m_PlaylistElemUpdatedHandler != null && PlaylistElem.GetPLIDByID(playlistElemId) == m_PlaylistItem.ID.Value)
                         {
-                            CPlaylistControler.doBeginInvoke(an, new object[] { m_PlaylistItem.ID.Value, playlistElemId });
+                            CPlaylistControler.doBeginInvoke(m_PlaylistElemUpdatedHandler, new object[] { m_PlaylistItem.ID.Value, playlistElemId });
                         }
 
                         TreatOperationSucceed(ticketlocal);
@@ -234,9 +234,9 @@ namespace PlaylistControler
 
                         TreatOperationSucceed(ticket);
 
-                        if (am != null)
+                        if (m_PlaylistElemInsertedHandler != null)
                         {
-                            CPlaylistControler.doBeginInvoke(am, new object[] { playlistID, newElemId });
+                            CPlaylistControler.doBeginInvoke(m_PlaylistElemInsertedHandler, new object[] { playlistID, newElemId });
                         }
                     }
                 }
@@ -316,9 +316,9 @@ namespace PlaylistControler
                         }
                         TreatOperationSucceed(ticket);
 
-                        if (aq != null)
+                        if (m_PlaylistElemGroupedHandler != null)
                         {
-                            CPlaylistControler.doBeginInvoke(aq, new object[] { m_PlaylistItem.ID.Value, firstElemGuid, elemGuid, elemGuidWithoutUndoPb });
+                            CPlaylistControler.doBeginInvoke(m_PlaylistElemGroupedHandler, new object[] { m_PlaylistItem.ID.Value, firstElemGuid, elemGuid, elemGuidWithoutUndoPb });
                         }
                     }
                 }
@@ -376,7 +376,7 @@ namespace PlaylistControler
                     if (m_PlaylistItem != null && m_PlaylistItem.ID.Value == plID && nbElements > 0 && more == 0)//Received last
                     {
                         LoadPlaylist(-1, -1, false);
-                        CPlaylistControler.doBeginInvoke(ak, new object[] { m_PlaylistItem.ID.Value });
+                        CPlaylistControler.doBeginInvoke(m_PlaylistMoveToOfflineHandler, new object[] { m_PlaylistItem.ID.Value });
                     }
                 }
             }

@@ -515,9 +515,9 @@ namespace PlaylistControler
 
                     // Optional subscriber; it receives the playlist ID and the entry ID after a
                     // successful save.
-                    if (an != null)
+                    if (m_PlaylistElemUpdatedHandler != null)
                     {
-                        an(_playlistCtrlPlaylistElem.PlaylistItemID.Value, _playlistCtrlPlaylistElem.ID.Value);
+                        m_PlaylistElemUpdatedHandler(_playlistCtrlPlaylistElem.PlaylistItemID.Value, _playlistCtrlPlaylistElem.ID.Value);
                     }
 
                     // case of online element with new clip ID inserted by its inpoint
