@@ -301,9 +301,9 @@ namespace ControlPanelUtils
                                                 // Several loops in one collapsed group get a dotted
                                                 // vertical: 1 px dashes every 2 px between the top
                                                 // and bottom strokes, and no count.
-                                                for (int i2 = height_4 + 2; i2 < height - height_4; i2 += 2)
+                                                for (int dashY = height_4 + 2; dashY < height - height_4; dashY += 2)
                                                 {
-                                                    e.Graphics.DrawLine(LoopPen, new Point(groupRectangle.X, groupRectangle.Y + i2), new Point(groupRectangle.X, groupRectangle.Y + i2 + 1));
+                                                    e.Graphics.DrawLine(LoopPen, new Point(groupRectangle.X, groupRectangle.Y + dashY), new Point(groupRectangle.X, groupRectangle.Y + dashY + 1));
                                                 }
                                                 e.Graphics.DrawLine(LoopPen, new Point(groupRectangle.X + 2, groupRectangle.Y + height - height_4), new Point(groupRectangle.X + 17, groupRectangle.Y + height - height_4));
 
@@ -475,18 +475,18 @@ namespace ControlPanelUtils
                                     // remaining NbRunLoopToExecuted is preferred when it is set
                                     // and non-zero, and NbRunLoop is used otherwise. If no closing
                                     // element follows, the label stays empty.
-                                    for (int i2 = e.RowIndex; i2 < m_CurrentPlaylist.PlaylistElems.Count; i2++)
+                                    for (int elemIndex = e.RowIndex; elemIndex < m_CurrentPlaylist.PlaylistElems.Count; elemIndex++)
                                     {
-                                        if (m_CurrentPlaylist.PlaylistElems[i2].Value.IDLoop.Value > 0 && m_CurrentPlaylist.PlaylistElems[i2].Value.IsLastElemOfLoop.Value)
+                                        if (m_CurrentPlaylist.PlaylistElems[elemIndex].Value.IDLoop.Value > 0 && m_CurrentPlaylist.PlaylistElems[elemIndex].Value.IsLastElemOfLoop.Value)
                                         {
-                                            if (m_CurrentPlaylist.PlaylistElems[i2].Value.NbRunLoopToExecuted.IsNull || m_CurrentPlaylist.PlaylistElems[i2].Value.NbRunLoopToExecuted.Value == 0)
+                                            if (m_CurrentPlaylist.PlaylistElems[elemIndex].Value.NbRunLoopToExecuted.IsNull || m_CurrentPlaylist.PlaylistElems[elemIndex].Value.NbRunLoopToExecuted.Value == 0)
                                             {
-                                                nbRunLoop = "x" + (m_CurrentPlaylist.PlaylistElems[i2].Value.NbRunLoop.Value).ToString();
+                                                nbRunLoop = "x" + (m_CurrentPlaylist.PlaylistElems[elemIndex].Value.NbRunLoop.Value).ToString();
                                                 break;
                                             }
                                             else
                                             {
-                                                nbRunLoop = "x" + (m_CurrentPlaylist.PlaylistElems[i2].Value.NbRunLoopToExecuted.Value).ToString();
+                                                nbRunLoop = "x" + (m_CurrentPlaylist.PlaylistElems[elemIndex].Value.NbRunLoopToExecuted.Value).ToString();
                                                 break;
                                             }
                                         }

@@ -317,13 +317,13 @@ namespace PlaylistControler
 
                 }
                     //For every elem of the tmpList except groups set ID to null
-                foreach (PlaylistCtrlPlaylistElem i1 in tmpList)
+                foreach (PlaylistCtrlPlaylistElem copiedElem in tmpList)
                 {
                     // Non-group elements lose their ID so the pasted copies are new records. Group
                     // headers keep theirs because grpID matching in this method relies on it.
-                    if (i1.ElemType.Value != CIPRemoteConstants.ElemPlsType.PLAYLIST)
+                    if (copiedElem.ElemType.Value != CIPRemoteConstants.ElemPlsType.PLAYLIST)
                     {
-                        i1.ID.SetToNull();
+                        copiedElem.ID.SetToNull();
                     }
                 }
 

@@ -747,9 +747,9 @@ namespace PlaylistControler
                                          toAppendZone)
                                         {
                                             //generate new guid
-                                            for (int i2 = 0; i2 < items.Count; i2++)
+                                            for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
                                             {
-                                                items[i2].ElemGuid.Value = System.Guid.NewGuid();
+                                                items[itemIndex].ElemGuid.Value = System.Guid.NewGuid();
                                             }
                                         }
                                         else
@@ -765,18 +765,18 @@ namespace PlaylistControler
                                                 //you cannot move elements in selection
                                                 return;
                                             }
-                                            for (int i2 = 0; i2 < items.Count; i2++)
+                                            for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
                                             {
                                                 // The selection is consecutive and one item is the
                                                 // insert target itself, so the move would land on
                                                 // its own position. This is a no-op except when
                                                 // group membership changes.
                                                 if (containSeqFromPlaylist &&
-                                                    ((items[i2]).ElemGuid.Value.Equals(newPlaylistElemGuid[m_PlaylistItem.ID.Value])))
+                                                    ((items[itemIndex]).ElemGuid.Value.Equals(newPlaylistElemGuid[m_PlaylistItem.ID.Value])))
                                                 {
 
                                                     //Unselect if on a group element we're appending inside his own group
-                                                    if ((items[i2]).IsInGroupID.Value != idToLink &&
+                                                    if ((items[itemIndex]).IsInGroupID.Value != idToLink &&
                                                         idToLink > 0)
                                                     {
                                                         foreach (PlaylistCtrlPlaylistElem plI in items)
@@ -804,7 +804,7 @@ namespace PlaylistControler
                                                     }
                                                     // When the target is a group-begin, its first member
                                                     // is used to test loop membership.
-                                                    int k = i2;
+                                                    int k = itemIndex;
                                                     bool found = false;
                                                     bool loopfound = false;
                                                     if ((items[k]).ElemType.Value == CIPRemoteConstants.ElemPlsType.GroupBegin)
@@ -813,13 +813,13 @@ namespace PlaylistControler
                                                     }
                                                     // found is true when the selection holds a whole
                                                     // loop, from its first element to its last.
-                                                    for (int i3 = 0; i3 < items.Count; i3++)
+                                                    for (int innerItemIndex = 0; innerItemIndex < items.Count; innerItemIndex++)
                                                     {
-                                                    if ((bool)(m_PlaylistItem.PlaylistElems[(int)(items[i3]).IpdPosition].Value.IsFirstElemOfLoop))
+                                                    if ((bool)(m_PlaylistItem.PlaylistElems[(int)(items[innerItemIndex]).IpdPosition].Value.IsFirstElemOfLoop))
                                                     {
                                                         loopfound = true;
                                                     }
-                                                    if (loopfound && (bool)(m_PlaylistItem.PlaylistElems[(int)(items[i3]).IpdPosition].Value.IsLastElemOfLoop))
+                                                    if (loopfound && (bool)(m_PlaylistItem.PlaylistElems[(int)(items[innerItemIndex]).IpdPosition].Value.IsLastElemOfLoop))
                                                     {
                                                         found = true;
                                                         break;
@@ -854,25 +854,25 @@ namespace PlaylistControler
                                         //If the mouse is over elements that VCP itself is inserting hook or groupbegin to move in group.
                                         //Remove the hook or groupbegin elements from the appended list.
 
-                                        for (int i2 = 0; i2 < items.Count; i2++)
+                                        for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
                                         {
-                                            if (items[i2].ElemType.Value == CIPRemoteConstants.ElemPlsType.GroupBegin)
+                                            if (items[itemIndex].ElemType.Value == CIPRemoteConstants.ElemPlsType.GroupBegin)
                                             {
-                                                if (items[i2].PlaylistItemID.Value == PlaylistItem.ID.Value)
+                                                if (items[itemIndex].PlaylistItemID.Value == PlaylistItem.ID.Value)
                                                 {
                                                     // Dropping a group onto itself does nothing.
-                                                    if (items[i2].ID.Value==idToLink)
+                                                    if (items[itemIndex].ID.Value==idToLink)
                                                     {
                                                         return;
                                                     }
                                                     // When the insert anchor is a group-begin being
                                                     // dissolved, the anchor moves to the next element,
                                                     // or to -1 (append) when it is last.
-                                                    if (idToLinkElem == items[i2].ID.Value)
+                                                    if (idToLinkElem == items[itemIndex].ID.Value)
                                                     {
                                                         for (int z = 0; z < PlaylistItem.PlaylistElems.Count; z++)
                                                         {
-                                                        if (PlaylistItem.PlaylistElems[z].Value.ID.Value == (items[i2]).ID.Value)
+                                                        if (PlaylistItem.PlaylistElems[z].Value.ID.Value == (items[itemIndex]).ID.Value)
                                                         {
 
                                                             if (PlaylistItem.PlaylistElems.Count > (z + 1))
@@ -891,16 +891,16 @@ namespace PlaylistControler
                                                     }
                                                     // Each group is ungrouped at most once per drop, and
                                                     // never the group being joined.
-                                                    if ((elemTreatedInGrp.Contains(items[i2].ID.Value) == false) && items[i2].ID.Value != idToLink)
+                                                    if ((elemTreatedInGrp.Contains(items[itemIndex].ID.Value) == false) && items[itemIndex].ID.Value != idToLink)
                                                     {
-                                                        this.m_PlaylistsXT.UnGroup(items[i2], pOperationGroupGuid);
-                                                        elemTreatedInGrp.Add(items[i2].ID.Value);
+                                                        this.m_PlaylistsXT.UnGroup(items[itemIndex], pOperationGroupGuid);
+                                                        elemTreatedInGrp.Add(items[itemIndex].ID.Value);
                                                     }
                                                     for (int x = 0; x < items.Count; x++)
                                                     {
-                                                        if (items[i2].IsInGroupID.Value == items[i2].ID.Value)
+                                                        if (items[itemIndex].IsInGroupID.Value == items[itemIndex].ID.Value)
                                                         {
-                                                            items[i2].IsInGroupID.Value = 0;
+                                                            items[itemIndex].IsInGroupID.Value = 0;
                                                         }
                                                     }
 
@@ -908,7 +908,7 @@ namespace PlaylistControler
                                                 // Every group-begin is removed, including ones from
                                                 // another playlist. The decrement keeps the scan
                                                 // from skipping the next item.
-                                                items.RemoveAt(i2--);
+                                                items.RemoveAt(itemIndex--);
                                             }
 
                                         }
@@ -938,17 +938,17 @@ namespace PlaylistControler
                                     // group.
                                     Dictionary<int, int> lGroupElemCount = new Dictionary<int, int>();
 
-                                    for (int i2 = 0; i2 < items.Count; i2++)
+                                    for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
                                     {
-                                        if (!items[i2].IsInGroupID.IsNull && items[i2].IsInGroupID.Value > 0)
+                                        if (!items[itemIndex].IsInGroupID.IsNull && items[itemIndex].IsInGroupID.Value > 0)
                                         {
-                                            if (!lGroupElemCount.ContainsKey(items[i2].IsInGroupID.Value))
+                                            if (!lGroupElemCount.ContainsKey(items[itemIndex].IsInGroupID.Value))
                                             {
-                                                lGroupElemCount.Add(items[i2].IsInGroupID.Value, 1);
+                                                lGroupElemCount.Add(items[itemIndex].IsInGroupID.Value, 1);
                                             }
                                             else
                                             {
-                                                lGroupElemCount[items[i2].IsInGroupID.Value]++;
+                                                lGroupElemCount[items[itemIndex].IsInGroupID.Value]++;
                                             }
                                         }
                                     }
@@ -967,20 +967,20 @@ namespace PlaylistControler
                                             lGrpFound = false;
                                             PlaylistCtrlPlaylistElem lGroup = null;
                                             lGrpRealCount = 0;
-                                            for (int i2 = 0; i2 < this.m_PlaylistItem.PlaylistElems.Count; i2++)
+                                            for (int elemIndex = 0; elemIndex < this.m_PlaylistItem.PlaylistElems.Count; elemIndex++)
                                             {
-                                                if (this.m_PlaylistItem.PlaylistElems[i2].Value.IsInGroupID.Value == iGroupCount.Current.Key)
+                                                if (this.m_PlaylistItem.PlaylistElems[elemIndex].Value.IsInGroupID.Value == iGroupCount.Current.Key)
                                                 {
                                                     lGrpRealCount++;
                                                 }
-                                                if (this.m_PlaylistItem.PlaylistElems[i2].Value.ID.Value ==iGroupCount.Current.Key)
+                                                if (this.m_PlaylistItem.PlaylistElems[elemIndex].Value.ID.Value ==iGroupCount.Current.Key)
                                                 {
-                                                    lGroup = this.m_PlaylistItem.PlaylistElems[i2].Value;
+                                                    lGroup = this.m_PlaylistItem.PlaylistElems[elemIndex].Value;
                                                 }
                                             }
-                                            for (int i2 = 0; i2 < items.Count; i2++)
+                                            for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
                                             {
-                                                if (items[i2].ID.Value ==iGroupCount.Current.Key)
+                                                if (items[itemIndex].ID.Value ==iGroupCount.Current.Key)
                                                 {
                                                     lGrpFound = true;
                                                     break;
@@ -999,20 +999,20 @@ namespace PlaylistControler
                                         iGroupCount.Dispose();
                                         if (lGrpToUnGroup.Count > 0)
                                         {
-                                            for (int i2 = 0; i2 < lGrpToUnGroup.Count; i2++)
+                                            for (int groupIndex = 0; groupIndex < lGrpToUnGroup.Count; groupIndex++)
                                             {
                                                 // When the dissolved group-begin is the insert
                                                 // anchor, the anchor moves to the next element, or
                                                 // to -1 when it is last.
-                                                if (idToLinkElem == lGrpToUnGroup[i2].ID.Value)
+                                                if (idToLinkElem == lGrpToUnGroup[groupIndex].ID.Value)
                                                 {
-                                                    for (int i3 = 0; i3 < this.PlaylistItem.PlaylistElems.Count; i3++)
+                                                    for (int elemIndex = 0; elemIndex < this.PlaylistItem.PlaylistElems.Count; elemIndex++)
                                                     {
-                                                        if (this.PlaylistItem.PlaylistElems[i3].Value.ID.Value == lGrpToUnGroup[i2].ID.Value)
+                                                        if (this.PlaylistItem.PlaylistElems[elemIndex].Value.ID.Value == lGrpToUnGroup[groupIndex].ID.Value)
                                                         {
-                                                            if ((i3 + 1) < this.PlaylistItem.PlaylistElems.Count)
+                                                            if ((elemIndex + 1) < this.PlaylistItem.PlaylistElems.Count)
                                                             {
-                                                                idToLinkElem = this.PlaylistItem.PlaylistElems[i3 + 1].Value.ID.Value;
+                                                                idToLinkElem = this.PlaylistItem.PlaylistElems[elemIndex + 1].Value.ID.Value;
                                                                 break;
                                                             }
                                                             else
@@ -1025,12 +1025,12 @@ namespace PlaylistControler
 
                                                 }
 
-                                                if (!elemTreatedInGrp.Contains(lGrpToUnGroup[i2].ID.Value) && 
-                                                    lGrpToUnGroup[i2].ID.Value!= idToLink)
+                                                if (!elemTreatedInGrp.Contains(lGrpToUnGroup[groupIndex].ID.Value) && 
+                                                    lGrpToUnGroup[groupIndex].ID.Value!= idToLink)
                                                 {
-                                                    this.m_PlaylistsXT.UnGroup(lGrpToUnGroup[i2], pOperationGroupGuid);
+                                                    this.m_PlaylistsXT.UnGroup(lGrpToUnGroup[groupIndex], pOperationGroupGuid);
 
-                                                    elemTreatedInGrp.Add(lGrpToUnGroup[i2].ID.Value);
+                                                    elemTreatedInGrp.Add(lGrpToUnGroup[groupIndex].ID.Value);
                                                 }
                                             }
                                         }

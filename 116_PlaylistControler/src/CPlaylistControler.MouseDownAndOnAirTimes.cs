@@ -196,7 +196,7 @@ namespace PlaylistControler
                                             }
 
                                         }
-                                        int i2 = 0;
+                                        int hiddenTagCount = 0;
                                         // Start, stop and unavailable tags take no width in the
                                         // cell, so they are counted here and taken out of the
                                         // width of the tag strip.
@@ -206,14 +206,14 @@ namespace PlaylistControler
                                                 this.PlaylistItem.PlaylistElems[hittest.RowIndex].Value.tags[i].Value.Command.Value == (Int16)CIPRemoteConstants.PlaylistTagCommand.PLTC_START ||
                                                 this.PlaylistItem.PlaylistElems[hittest.RowIndex].Value.tags[i].Value.Command.Value == (Int16)CIPRemoteConstants.PlaylistTagCommand.PLTC_STOP ||
                                                 this.PlaylistItem.PlaylistElems[hittest.RowIndex].Value.tags[i].Value.Command.Value == (Int16)CIPRemoteConstants.PlaylistTagCommand.PLTC_UNAVAILABLE)
-                                                i2++;
+                                                hiddenTagCount++;
                                         }
                                         CreateTagWindow();
                                         // The drawn tags are centred in the cell. With a 120-pixel
                                         // column, 5 tags of which 1 is hidden, and 16-pixel tags,
                                         // the strip starts at 60 - (4*16)/2 = 28 pixels into the
                                         // cell.
-                                        int Centerpixel = m_View.ClipListDataGrid.Columns["Tags"].Width / 2 - ((this.PlaylistItem.PlaylistElems[hittest.RowIndex].Value.tags.Count - i2) * m_TagSizePixels) / 2;
+                                        int Centerpixel = m_View.ClipListDataGrid.Columns["Tags"].Width / 2 - ((this.PlaylistItem.PlaylistElems[hittest.RowIndex].Value.tags.Count - hiddenTagCount) * m_TagSizePixels) / 2;
                                         int rightpixelrange = 0;
                                         if (m_View.ScrollValue == 0)
                                             rightpixelrange = Centerpixel + taglefstcelfpixel;

@@ -544,7 +544,7 @@ namespace PlaylistPanel
                 }
 
                 // sort list
-                listDuration.Sort(delegate(int i1, int i2) { return i1.CompareTo(i2); });
+                listDuration.Sort(delegate(int firstDuration, int secondDuration) { return firstDuration.CompareTo(secondDuration); });
 
                 // add menuitem to list in right order in menu cmsPostRoll
                 string timecode = "";

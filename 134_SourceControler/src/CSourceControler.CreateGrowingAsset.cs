@@ -220,7 +220,7 @@ namespace SourceControler
 
                 #region Make the clips
                 int SourceIDRef;
-                int i1;
+                int sourceItemIndex;
                 List<SourceCtrlSourceItem> liste;
 
                 // If the selection list is empty, this throws. The exception is caught, logged,
@@ -231,28 +231,28 @@ namespace SourceControler
 
                 // One makeClip call is made per run of equal SourceID. For example, SourceIDs
                 // 3,3,5 give two calls: one for [3,3] and one for [5].
-                for (i1 = 0; i1 < _selectedsourceitem.Count; i1++)
+                for (sourceItemIndex = 0; sourceItemIndex < _selectedsourceitem.Count; sourceItemIndex++)
                 {
-                    if (SourceIDRef != _selectedsourceitem[i1].SourceID.Value)
+                    if (SourceIDRef != _selectedsourceitem[sourceItemIndex].SourceID.Value)
                     {
                         // The finished group is flushed before the item that starts the next group
                         // is added.
                         returnvalue.AddRange(makeClip(_videoformat, _cliplist, AssetID, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, liste, GroupGuidStartAtTheSameTime, _KeepGroupGuid, _MakeClipSource, _autoNameAsset, _AutoNameFromIngest));
                         liste.Clear();
 
-                        SourceIDRef = _selectedsourceitem[i1].SourceID.Value;
+                        SourceIDRef = _selectedsourceitem[sourceItemIndex].SourceID.Value;
 
                         // After each group the clip identifiers are nulled, so the next source's
                         // clips do not reuse the IDs set for the previous source.
-                        for (int i2 = 0; i2 < _cliplist.Count; i2++)
+                        for (int clipIndex = 0; clipIndex < _cliplist.Count; clipIndex++)
                         {
-                            _cliplist[i2].LsmID.SetToNull();
-                            _cliplist[i2].ClipLouthID.SetToNull();
-                            _cliplist[i2].VarID.SetToNull();
+                            _cliplist[clipIndex].LsmID.SetToNull();
+                            _cliplist[clipIndex].ClipLouthID.SetToNull();
+                            _cliplist[clipIndex].VarID.SetToNull();
                         }
                     }
 
-                    liste.Add(_selectedsourceitem[i1]);
+                    liste.Add(_selectedsourceitem[sourceItemIndex]);
                 }
 
                 // The loop only flushes when the SourceID changes, so the last group has to be
