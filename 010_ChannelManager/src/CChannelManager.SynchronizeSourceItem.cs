@@ -273,7 +273,7 @@ namespace ChannelManager
         Int32 getNextID(CIpRemoteDb.CIpRemoteDb _ipRemoteDb)
         {
             Int32 id = -1;
-            object obj = null;
+            object maxID = null;
 
             try
             {
@@ -286,13 +286,13 @@ namespace ChannelManager
                 strqueryselect += "UNION ALL ";
                 strqueryselect += "SELECT FillKeyID as tmpID FROM  Player WHERE NOT FillKeyID IS NULL) as AllMSlist ";
 
-                if (_ipRemoteDb.Scalar(ref obj, strqueryselect) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                if (_ipRemoteDb.Scalar(ref maxID, strqueryselect) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     // MAX over empty tables returns DBNull, which is not Int32, so that case falls
                     // through to 1.
-                    if (null != obj && obj is Int32 && Convert.ToInt32(obj) > 0)
+                    if (null != maxID && maxID is Int32 && Convert.ToInt32(maxID) > 0)
                     {
-                        id = Convert.ToInt32(obj) + 1;
+                        id = Convert.ToInt32(maxID) + 1;
                     }
                     else
                     {
@@ -323,7 +323,7 @@ namespace ChannelManager
             bool actionFailed = false;
             Int32 syncId = 0;
             Int32 Position = -1;
-            object obj = null;
+            object scalarResult = null;
             Int32 position = 0;
             Int32 affectedRows = -1;
             string returnCode = null;
@@ -448,13 +448,13 @@ namespace ChannelManager
                                 {
                                     string strTrainListQuery = "SELECT MSListID FROM Asset WHERE ID IN (SELECT AssetID FROM AssetItem, MediaItem WHERE MediaItemID=MediaItem.ID AND SourceItemID IN (SELECT ID FROM SourceItem WHERE LsmSerialNum = @1 AND Num = @2 AND Online = @3 AND Type = @4)  AND IsTrain=1)";
 
-                                    if (ipRemoteDb.Scalar(ref obj, strTrainListQuery,
+                                    if (ipRemoteDb.Scalar(ref scalarResult, strTrainListQuery,
                                         newSourceItem.LsmSerialNum.Value,
                                         newSourceItem.Num.Value,
                                         Convert.ToByte(RenlaNix.CIPRemoteConstants.OnlineStatus.Online),
                                         Convert.ToByte(RenlaNix.CIPRemoteConstants.SourceItemType.Train)) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                     {
-                                        if (obj != null && obj is Int32 && Convert.ToInt32(obj) > 0) trainlist = Convert.ToInt32(obj);
+                                        if (scalarResult != null && scalarResult is Int32 && Convert.ToInt32(scalarResult) > 0) trainlist = Convert.ToInt32(scalarResult);
                                     }
                                 }
                             }
@@ -466,9 +466,9 @@ namespace ChannelManager
                                 // empty group gives 1. For a new group Position stays -1 and
                                 // numbering starts at 0.
                                 string strPositionQuery = "SELECT MAX(MSListPos) AS EXPR1 FROM Source WHERE (MSListID = " + Position.ToString() + ")";
-                                if (ipRemoteDb.Scalar(ref obj, strPositionQuery) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                if (ipRemoteDb.Scalar(ref scalarResult, strPositionQuery) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                 {
-                                    if (null != obj && obj is byte && (byte)obj > 0) position = Convert.ToInt32(obj) + 1;
+                                    if (null != scalarResult && scalarResult is byte && (byte)scalarResult > 0) position = Convert.ToInt32(scalarResult) + 1;
                                     else position = 1;
                                 }
                             }

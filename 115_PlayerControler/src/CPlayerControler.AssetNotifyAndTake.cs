@@ -113,15 +113,15 @@ namespace PlayerControler
                     // change.
                     lock (m_GangedChannelsInfos)
                     {
-                        bool b = false;
+                        bool anyClipUpdated = false;
                         for (int i = 0; i < m_GangedChannelsInfos.Count; i++)
                         {
                             if (m_GangedChannelsInfos[i].ClipForGC.IPClipID == assetItemID && this.GetGCClip(m_GangedChannelsInfos[i], true))
                             {
-                                b = true;
+                                anyClipUpdated = true;
                             }
                         }
-                        if (b)
+                        if (anyClipUpdated)
                         {
                             StaticMatrixFunction.DoBeginInvoke(new DelegateUpdateGC_Infos(m_ChannelView.UpdateGC_Infos), m_GangedChannelsInfos);
                         }

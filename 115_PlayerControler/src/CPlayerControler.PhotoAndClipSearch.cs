@@ -309,13 +309,13 @@ namespace PlayerControler
                             {
                                 if ((clipsList[ii].SourceLouthID != null) && (clipsList[ii].SourceLouthID != ""))
                                 {
-                                    object obj = null;
+                                    object mediaAssetItemID = null;
                                     // For each clip, looks up the online MEDIA item that shares
                                     // its LouthID, and takes that item's name as SourceName. A
                                     // NULL or non-int result leaves SourceName unset.
-                                    if (dblocal.Scalar(ref obj, sqlSelect, clipsList[ii].SourceLouthID, (byte)ENUM_ASSETITEM_STATE.ONLINE, (Byte)ENUM_ASSETITEM_TYPE.MEDIA) == General.Default.OK && (null != obj) && (obj != System.DBNull.Value) && (obj is int))
+                                    if (dblocal.Scalar(ref mediaAssetItemID, sqlSelect, clipsList[ii].SourceLouthID, (byte)ENUM_ASSETITEM_STATE.ONLINE, (Byte)ENUM_ASSETITEM_TYPE.MEDIA) == General.Default.OK && (null != mediaAssetItemID) && (mediaAssetItemID != System.DBNull.Value) && (mediaAssetItemID is int))
                                     {
-                                        clipsList[ii].SourceName = GetClipName((int)obj);
+                                        clipsList[ii].SourceName = GetClipName((int)mediaAssetItemID);
                                     }
                                 }
                                 else

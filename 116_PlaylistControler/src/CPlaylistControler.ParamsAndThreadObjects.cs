@@ -47,13 +47,13 @@ namespace PlaylistControler
             CIpRemoteDb.CIpRemoteDb DB = null;
             bool bRet = false;
 
-            object o = null;
+            object auxAssetItemID = null;
             try
                 {
                 DB = new CIpRemoteDb.CIpRemoteDb("GetDisplayLsmKey", m_LogType);
                 // The item counts as on auxiliary storage only when the query returns a positive
                 // integer ID. A DB error, DBNull or a non-int result all leave the answer false.
-                if (DB.Scalar(ref o, "SELECT AssetItem.ID FROM AssetItem, Storage WHERE ClipLouthID = @1 and Status = @2 and Storage.SerialNumber = AssetItem.LsmSerialNum and Storage.Type=@3 AND Storage.State=@4", _ClipLouthID, (byte)RestoreStatus.BackupDone, (byte)StorageType.Aux, (byte)StorageState.Online) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && o != DBNull.Value && o is int && (int)o > 0)
+                if (DB.Scalar(ref auxAssetItemID, "SELECT AssetItem.ID FROM AssetItem, Storage WHERE ClipLouthID = @1 and Status = @2 and Storage.SerialNumber = AssetItem.LsmSerialNum and Storage.Type=@3 AND Storage.State=@4", _ClipLouthID, (byte)RestoreStatus.BackupDone, (byte)StorageType.Aux, (byte)StorageState.Online) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && auxAssetItemID != DBNull.Value && auxAssetItemID is int && (int)auxAssetItemID > 0)
                     bRet = true;
                 }
             catch (Exception e)
@@ -90,7 +90,7 @@ namespace PlaylistControler
             {
             CIpRemoteDb.CIpRemoteDb DB = null;
 
-            object o = null;
+            object firstElemID = null;
             // The element is created before the query, so the caller always gets a non-null
             // object. If no row matches, it keeps its default fields and LoadFromDBEx is not
             // called.
@@ -99,11 +99,11 @@ namespace PlaylistControler
                 {
                 DB = new CIpRemoteDb.CIpRemoteDb("GetDisplayLsmKey", m_LogType);
                 // Only the row at IpdPosition 0 with SQLStatus 1 is taken as the first element.
-                if (DB.Scalar(ref o, "SELECT ID FROM PlaylistElem where PlaylistItemID = @1 and SQLStatus = @2 and IpdPosition = 0", _plID, (byte)1) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && o != DBNull.Value && o is int && (int)o > 0)
+                if (DB.Scalar(ref firstElemID, "SELECT ID FROM PlaylistElem where PlaylistItemID = @1 and SQLStatus = @2 and IpdPosition = 0", _plID, (byte)1) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && firstElemID != DBNull.Value && firstElemID is int && (int)firstElemID > 0)
                     {
                     // The ID, playlist ID and position are set before LoadFromDBEx, which loads
                     // the rest of the element from them.
-                    elem.ID.Value = (int)o;
+                    elem.ID.Value = (int)firstElemID;
                     elem.PlaylistItemID.Value = _plID;
                     elem.IpdPosition.Value = 0;
                     elem.LoadFromDBEx();
