@@ -45,9 +45,9 @@ using CLog = Log.CLog;
 
 				// Total width of the visible columns, used later to decide whether a header or
 				// loop text must be cut.
-				for (int res = 0; res < ClipListDataGrid.ColumnCount; res++) {
-					if (ClipListDataGrid.Columns[res].Visible) {
-						cellWidth += ClipListDataGrid.Columns[res].Width;
+				for (int columnIndex = 0; columnIndex < ClipListDataGrid.ColumnCount; columnIndex++) {
+					if (ClipListDataGrid.Columns[columnIndex].Visible) {
+						cellWidth += ClipListDataGrid.Columns[columnIndex].Width;
 					}
 				}
 

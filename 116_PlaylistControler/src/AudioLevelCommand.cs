@@ -83,18 +83,18 @@ namespace PlaylistControler
                 // A tag with an empty GUID skips the refresh and is sent as given.
                 if ((m_TagToModify.Value.TagGuid.Value != Guid.Empty))
                 {
-                    for (int b = 0; b < m_plXT.PlaylistItem.PlaylistElems.Count; b++)
+                    for (int elemIndex = 0; elemIndex < m_plXT.PlaylistItem.PlaylistElems.Count; elemIndex++)
                     {
-                        if (m_plXT.PlaylistItem.PlaylistElems[b].Value.ElemGuid.Value == m_ElemPl.ElemGuid.Value)
+                        if (m_plXT.PlaylistItem.PlaylistElems[elemIndex].Value.ElemGuid.Value == m_ElemPl.ElemGuid.Value)
                         {
-                            for (i = 0; i < m_plXT.PlaylistItem.PlaylistElems[b].Value.tags.Count; i++)
+                            for (i = 0; i < m_plXT.PlaylistItem.PlaylistElems[elemIndex].Value.tags.Count; i++)
                             {
-                                if (m_TagToModify.Value.TagGuid.Value == m_plXT.PlaylistItem.PlaylistElems[b].Value.tags[i].Value.TagGuid.Value)
+                                if (m_TagToModify.Value.TagGuid.Value == m_plXT.PlaylistItem.PlaylistElems[elemIndex].Value.tags[i].Value.TagGuid.Value)
                                 {
                                     // Copies the tag number from the live playlist copy of the
                                     // tag, since the tag held by this command may carry a stale
                                     // one.
-                                    m_TagToModify.Value.LsmTagNum.Value = m_plXT.PlaylistItem.PlaylistElems[b].Value.tags[i].Value.LsmTagNum.Value;
+                                    m_TagToModify.Value.LsmTagNum.Value = m_plXT.PlaylistItem.PlaylistElems[elemIndex].Value.tags[i].Value.LsmTagNum.Value;
                                     // These flags mark the fields to be sent with the change, so
                                     // all four go out even if only the number was copied.
                                     m_TagToModify.Value.LsmTagNum.WasChanged = true;
