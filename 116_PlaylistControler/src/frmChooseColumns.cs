@@ -217,17 +217,17 @@ namespace PlaylistControler
                 if (m_IpRemoteDb.Status == 1) //if the database is opened
                 {
                     string strQuery = "SELECT Profile FROM CSVProfile WHERE ID = @1";
-                    object obj = null;
+                    object storedProfile = null;
                     // Only a failed query is logged; an OK result with no row (unknown profile ID)
                     // leaves the dialog at its defaults without a message.
-                    if (m_IpRemoteDb.Scalar(ref obj, strQuery, m_csvProfileID) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (m_IpRemoteDb.Scalar(ref storedProfile, strQuery, m_csvProfileID) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
-                        if (obj != null) //if query was executed successfully
+                        if (storedProfile != null) //if query was executed successfully
                         {
                             // The cast is wrapped so that a non-string column value leaves the
                             // profile empty and nothing is loaded.
                             string strProfile = "";
-                            try { strProfile = (string)obj; }
+                            try { strProfile = (string)storedProfile; }
                             catch { }
                             if (strProfile != "") //check for error
                             {

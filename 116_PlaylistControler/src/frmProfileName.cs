@@ -178,26 +178,26 @@ namespace PlaylistControler
                         if (m_IpRemoteDb.Status == 1)
                         {
                             int count = -1;
-                            object obj = null;
+                            object countResult = null;
                             byte type = 3;
 
                             // Stored names are lower-cased and stripped of trailing blanks before
                             // the comparison. Only profiles whose ApplyTo equals type are counted.
                             string sql = "SELECT Count(ID) FROM CSVProfile WHERE RTRIM(LOWER(Name))=@1 AND ApplyTo=@2";
 
-                            if (m_IpRemoteDb.Scalar(ref obj, 
+                            if (m_IpRemoteDb.Scalar(ref countResult, 
                                                                     sql, 
                                                                     profileName,
                                                                     type) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
-                                if (obj != null)
+                                if (countResult != null)
                                 {
                                     try
                                     {
                                         // If the scalar is not a boxed int, the cast fails
                                         // silently and count stays -1, which is not zero, so the
                                         // close is blocked just as for a duplicate.
-                                        count = (int)obj;
+                                        count = (int)countResult;
                                     }
                                     catch
                                     {}

@@ -690,14 +690,14 @@ namespace PlayerControler.Player
 				{
 					v_Db = new CIpRemoteDb.CIpRemoteDb("PreLoadClipOnLsmID", m_LogType);
 
-					object o = new object();
+					object assetItemIDResult = new object();
 
-					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode iRet = v_Db.Scalar(ref o, "SELECT AssetItem.ID FROM AssetItem WHERE LsmNum = @1 and LsmID = @2 and Camera=@3", v_Num, v_ID, v_Cam);
+					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode iRet = v_Db.Scalar(ref assetItemIDResult, "SELECT AssetItem.ID FROM AssetItem WHERE LsmNum = @1 and LsmID = @2 and Camera=@3", v_Num, v_ID, v_Cam);
 
-					if(iRet == TorvoLinReturnCode.General.Default.OK && o != null)
+					if(iRet == TorvoLinReturnCode.General.Default.OK && assetItemIDResult != null)
 					{
 						// The direct cast assumes AssetItem.ID is an int column.
-						int id = (int)o;
+						int id = (int)assetItemIDResult;
 
 						PreloadClipOnAssetItem(id, _chain, _play, _TC, _TCType, _loadOnTrainIfPossible);
 						bReturn=true;
