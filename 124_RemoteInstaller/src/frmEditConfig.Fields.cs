@@ -12,7 +12,7 @@ using Evnetro;
 
 namespace Remote_Installer
 {
-    // The fields of the controls that InitializeComponent (frmEditConfig.22.cs) creates.
+    // The fields of the controls that InitializeComponent (frmEditConfig.InitializeComponent.cs) creates.
     public partial class frmEditConfig
     {
         private System.ComponentModel.Container components;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Remote_Installer
 {
     // The VarID groups page: the groups (table GroupVarID) with the XTs (storages) in each, the storages without
-    // a group at the root. Save (frmEditConfig.6.cs) writes m_NewGroupVarIDList, m_OldGroupVarIDList,
+    // a group at the root. Save (frmEditConfig.Save.cs) writes m_NewGroupVarIDList, m_OldGroupVarIDList,
     // m_GroupVarIDListToDelete and each storage's GroupVarID.
     public partial class frmEditConfig
     {

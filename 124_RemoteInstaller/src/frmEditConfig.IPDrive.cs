@@ -6,7 +6,7 @@ using RenlaNix;
 
 namespace Remote_Installer
 {
-    // The IP Drive page, filled from the machine's IP Drive configuration (Save, frmEditConfig.6.cs, reads it back).
+    // The IP Drive page, filled from the machine's IP Drive configuration (Save, frmEditConfig.Save.cs, reads it back).
     public partial class frmEditConfig
     {
         private void LoadDataIPDrive()

@@ -8,7 +8,7 @@ using Player = Remote_Installer.Channels.Player;
 namespace Remote_Installer
 {
     // The SDTI networks, and the sources and players whose channels the lo-res association page shows
-    // (LoadDataStorage, LoadDataSourceItem and LoadDataPlayerItem, frmEditConfig.19.cs, attach the rest to them).
+    // (LoadDataStorage, LoadDataSourceItem and LoadDataPlayerItem, frmEditConfig.StorageAndSdti.cs, attach the rest to them).
     public partial class frmEditConfig
     {
         private void LoadDataNetworkStorage()

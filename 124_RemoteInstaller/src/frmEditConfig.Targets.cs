@@ -4,8 +4,8 @@ using RenlaNix;
 
 namespace Remote_Installer
 {
-    // Saving the targets of the kinds other than shared drive (SaveTargetsSharedDrive, frmEditConfig.18.cs, saves
-    // those), from the views that LoadDataTargets* fill (frmEditConfig.16.cs, .17.cs).
+    // Saving the targets of the kinds other than shared drive (SaveTargetsSharedDrive, frmEditConfig.ValidateTargets.cs, saves
+    // those), from the views that LoadDataTargets* fill (frmEditConfig.LoadTargetsByKind.cs, frmEditConfig.LoadValidateTargets.cs).
     public partial class frmEditConfig
     {
         private bool SaveTargetsCE()

@@ -4,7 +4,7 @@ namespace Remote_Installer
 {
     // The controls of the server window: the menu, the machine list (pUCControls), the status strip and the
     // context menus that the labels of the machine list open (database, versions; the workgroup one is
-    // filled when it opens, frmServer.4.cs).
+    // filled when it opens, frmServer.MenuCommands.cs).
     public partial class frmServer
     {
         private System.ComponentModel.IContainer components;
