@@ -154,25 +154,25 @@ namespace TimeLine_Engine
                 CLog.Log.AddLog(m_LogType, "<REPLACE> model.Replace(TleReplaceSettings _ReplaceSettings)");
                 // One delay entry per track, in track order; values are doubled before the ushort
                 // cast, so a setting above 32767 wraps.
-                List<ushort> list = new List<ushort>();
+                List<ushort> trackDelays = new List<ushort>();
                 for (int i = 0; i < base.TimeLine.TrackList.Count; i++)
                 {
                     if (base.TimeLine.TrackList[i].Type == TleTrackType.Video)
                     {
-                        list.Add((ushort)(_ReplaceSettings.VideoDelay * 2));
+                        trackDelays.Add((ushort)(_ReplaceSettings.VideoDelay * 2));
                     }
                     else
                     {
-                        list.Add((ushort)(_ReplaceSettings.AudioDelay * 2));
+                        trackDelays.Add((ushort)(_ReplaceSettings.AudioDelay * 2));
                     }
                 }
                 // Pads the delay list to at least five entries; a timeline with more than five
                 // tracks keeps all of its entries.
-                while (list.Count < 5)
+                while (trackDelays.Count < 5)
                 {
-                    list.Add(0);
+                    trackDelays.Add(0);
                 }
-                List<TimelineReplaceTagArg> list2 = new List<TimelineReplaceTagArg>();
+                List<TimelineReplaceTagArg> replaceTags = new List<TimelineReplaceTagArg>();
                 if (((_ReplaceSettings.GpiIn != null) && (_ReplaceSettings.GpiIn.GpiNum != 0)) && (_ReplaceSettings.GpiIn.GpiType != TimeLineConstants.GPIType.GPI_NONE))
                 {
                     // The tag position is Mark IN shifted by twice OffsetIn and is looked up on
@@ -181,113 +181,113 @@ namespace TimeLine_Engine
                     TleBlock curb = base.TimeLine.TrackList[0].GetBlockAtTC(tc);
                     if (curb != null)
                     {
-                        TimelineReplaceTagArg arg = new TimelineReplaceTagArg();
-                        arg.IRQIn.Value = curb.IRQIn.ToIRQWithDate();
+                        TimelineReplaceTagArg gpiInTag = new TimelineReplaceTagArg();
+                        gpiInTag.IRQIn.Value = curb.IRQIn.ToIRQWithDate();
                         // The offset is measured from the start of the block that holds the tag
                         // position, not from Mark IN.
-                        arg.Offset.Value = TimeCode.SubTimeCode(tc, curb.IRQIn).ToIRQWithDate();
-                        arg.Type.Value = 2;
-                        arg.Param[0] = (byte)_ReplaceSettings.GpiIn.GpiNum;
-                        arg.Param[1] = (byte)_ReplaceSettings.GpiIn.GpiType;
+                        gpiInTag.Offset.Value = TimeCode.SubTimeCode(tc, curb.IRQIn).ToIRQWithDate();
+                        gpiInTag.Type.Value = 2;
+                        gpiInTag.Param[0] = (byte)_ReplaceSettings.GpiIn.GpiNum;
+                        gpiInTag.Param[1] = (byte)_ReplaceSettings.GpiIn.GpiType;
                         // The pulse duration is cut to 16 bits and stored as two bytes in Param[2]
                         // and Param[3], in the byte order Converter returns.
-                        byte[] buffer = RenlaNix.CConvert.Converter.UInt16ToByteArray((ushort)_ReplaceSettings.GpiIn.PulseDuration);
-                        arg.Param[2] = buffer[0];
-                        arg.Param[3] = buffer[1];
-                        arg.TagTrack.Value = TimeLineUtil.ToTracks(curb.Track);
-                        list2.Add(arg);
+                        byte[] gpiInPulse = RenlaNix.CConvert.Converter.UInt16ToByteArray((ushort)_ReplaceSettings.GpiIn.PulseDuration);
+                        gpiInTag.Param[2] = gpiInPulse[0];
+                        gpiInTag.Param[3] = gpiInPulse[1];
+                        gpiInTag.TagTrack.Value = TimeLineUtil.ToTracks(curb.Track);
+                        replaceTags.Add(gpiInTag);
                     }
                 }
                 if (((_ReplaceSettings.GpiOut != null) && (_ReplaceSettings.GpiOut.GpiNum != 0)) && (_ReplaceSettings.GpiOut.GpiType != TimeLineConstants.GPIType.GPI_NONE))
                 {
                     // Subtracting the negated value adds twice OffsetOut to Mark OUT, so a
                     // positive offset moves the tag later.
-                    TimeCode code2 = base.TimeLine.MarkOUTTC - ((long)(-(_ReplaceSettings.OffsetOut * 2)));
-                    TleBlock block2 = base.TimeLine.TrackList[0].GetBlockAtTC(code2);
-                    TimelineReplaceTagArg arg2 = new TimelineReplaceTagArg();
-                    if (block2 != null)
+                    TimeCode gpiOutTC = base.TimeLine.MarkOUTTC - ((long)(-(_ReplaceSettings.OffsetOut * 2)));
+                    TleBlock gpiOutBlock = base.TimeLine.TrackList[0].GetBlockAtTC(gpiOutTC);
+                    TimelineReplaceTagArg gpiOutTag = new TimelineReplaceTagArg();
+                    if (gpiOutBlock != null)
                     {
-                        arg2.IRQIn.Value = block2.IRQIn.ToIRQWithDate();
-                        arg2.Offset.Value = TimeCode.SubTimeCode(code2, block2.IRQIn).ToIRQWithDate();
-                        arg2.TagTrack.Value = TimeLineUtil.ToTracks(block2.Track);
+                        gpiOutTag.IRQIn.Value = gpiOutBlock.IRQIn.ToIRQWithDate();
+                        gpiOutTag.Offset.Value = TimeCode.SubTimeCode(gpiOutTC, gpiOutBlock.IRQIn).ToIRQWithDate();
+                        gpiOutTag.TagTrack.Value = TimeLineUtil.ToTracks(gpiOutBlock.Track);
                     }
                     else
                     {
-                        arg2.IRQIn.Value = base.TimeLine.MarkINTC.ToIRQWithDate();
-                        arg2.Offset.Value = uint.MaxValue;
-                        block2 = base.TimeLine.TrackList[0].GetBlockAtTC(base.TimeLine.MarkINTC);
-                        arg2.TagTrack.Value = TimeLineUtil.ToTracks((block2 != null) ? block2.Track : 0);
+                        gpiOutTag.IRQIn.Value = base.TimeLine.MarkINTC.ToIRQWithDate();
+                        gpiOutTag.Offset.Value = uint.MaxValue;
+                        gpiOutBlock = base.TimeLine.TrackList[0].GetBlockAtTC(base.TimeLine.MarkINTC);
+                        gpiOutTag.TagTrack.Value = TimeLineUtil.ToTracks((gpiOutBlock != null) ? gpiOutBlock.Track : 0);
                     }
-                    arg2.Type.Value = 2;
-                    arg2.Param[0] = (byte)_ReplaceSettings.GpiOut.GpiNum;
-                    arg2.Param[1] = (byte)_ReplaceSettings.GpiOut.GpiType;
-                    byte[] buffer2 = RenlaNix.CConvert.Converter.UInt16ToByteArray((ushort)_ReplaceSettings.GpiOut.PulseDuration);
-                    arg2.Param[2] = buffer2[0];
-                    arg2.Param[3] = buffer2[1];
-                    list2.Add(arg2);
+                    gpiOutTag.Type.Value = 2;
+                    gpiOutTag.Param[0] = (byte)_ReplaceSettings.GpiOut.GpiNum;
+                    gpiOutTag.Param[1] = (byte)_ReplaceSettings.GpiOut.GpiType;
+                    byte[] gpiOutPulse = RenlaNix.CConvert.Converter.UInt16ToByteArray((ushort)_ReplaceSettings.GpiOut.PulseDuration);
+                    gpiOutTag.Param[2] = gpiOutPulse[0];
+                    gpiOutTag.Param[3] = gpiOutPulse[1];
+                    replaceTags.Add(gpiOutTag);
                 }
-                List<int> list3 = base.TimeLine.GetTracksByType(TleTrackType.Audio);
+                List<int> audioTracks = base.TimeLine.GetTracksByType(TleTrackType.Audio);
                 this.m_controller.GetSelectedTracks();
                 // Matrices is indexed by position in the audio track list, not by track number, so
                 // it needs one entry per audio track.
-                for (int j = 0; j < list3.Count; j++)
+                for (int j = 0; j < audioTracks.Count; j++)
                 {
-                    int num3 = list3[j];
+                    int audioTrack = audioTracks[j];
                     // Skips an audio track unless every bit of its track mask is in the current
                     // selection.
-                    if (((TimeLineUtil.ToTracks(num3) & this.m_controller.GetSelectedTracks()) != TimeLineUtil.ToTracks(num3)) || (base.TimeLine.TrackList[num3].Type != TleTrackType.Audio))
+                    if (((TimeLineUtil.ToTracks(audioTrack) & this.m_controller.GetSelectedTracks()) != TimeLineUtil.ToTracks(audioTrack)) || (base.TimeLine.TrackList[audioTrack].Type != TleTrackType.Audio))
                     {
                         continue;
                     }
                     int y = -1;
                     int z = -1;
                     int x = -1;
-                    byte[] buffer3 = null;
-                    GetTrackMonos(num3, out y, out z, out x);
-                    buffer3 = GetSwapElement(y, z);
+                    byte[] currentSwap = null;
+                    GetTrackMonos(audioTrack, out y, out z, out x);
+                    currentSwap = GetSwapElement(y, z);
                     // A routing tag is added only when the requested matrix differs from the
                     // track's current swap element, and it takes effect at Mark IN with a zero
                     // offset.
-                    if (!TleUtil.CompareArrays(_ReplaceSettings.Matrices[j], buffer3))
+                    if (!TleUtil.CompareArrays(_ReplaceSettings.Matrices[j], currentSwap))
                     {
-                        TimelineReplaceTagArg arg3 = new TimelineReplaceTagArg();
-                        arg3.IRQIn.Value = base.TimeLine.MarkINTC.ToIRQWithDate();
-                        arg3.Offset.Value = 0;
-                        arg3.Param = _ReplaceSettings.BuildResultMatrix(y, z);
-                        arg3.TagTrack.Value = TimeLineUtil.ToTracks(num3);
-                        arg3.Type.Value = 1;
-                        list2.Add(arg3);
+                        TimelineReplaceTagArg routingTag = new TimelineReplaceTagArg();
+                        routingTag.IRQIn.Value = base.TimeLine.MarkINTC.ToIRQWithDate();
+                        routingTag.Offset.Value = 0;
+                        routingTag.Param = _ReplaceSettings.BuildResultMatrix(y, z);
+                        routingTag.TagTrack.Value = TimeLineUtil.ToTracks(audioTrack);
+                        routingTag.Type.Value = 1;
+                        replaceTags.Add(routingTag);
                     }
                 }
-                byte num4 = 0;
+                byte muteMask = 0;
                 // When mute follows track selection, the selected-tracks mask is cut to a byte and
                 // used as is; otherwise the first four MuteGroups entries each set one audio mask
                 // bit.
                 if (_ReplaceSettings.IsMuteFollowTrackSelection)
                 {
-                    num4 = (byte)this.m_controller.GetSelectedTracks();
+                    muteMask = (byte)this.m_controller.GetSelectedTracks();
                 }
                 else if (_ReplaceSettings.MuteGroups != null)
                 {
                     if (_ReplaceSettings.MuteGroups[0])
                     {
-                        num4 = (byte)(num4 | TimeLineConstants.MASK_AUDIO_1);
+                        muteMask = (byte)(muteMask | TimeLineConstants.MASK_AUDIO_1);
                     }
                     if (_ReplaceSettings.MuteGroups[1])
                     {
-                        num4 = (byte)(num4 | TimeLineConstants.MASK_AUDIO_2);
+                        muteMask = (byte)(muteMask | TimeLineConstants.MASK_AUDIO_2);
                     }
                     if (_ReplaceSettings.MuteGroups[2])
                     {
-                        num4 = (byte)(num4 | TimeLineConstants.MASK_AUDIO_3);
+                        muteMask = (byte)(muteMask | TimeLineConstants.MASK_AUDIO_3);
                     }
                     if (_ReplaceSettings.MuteGroups[3])
                     {
-                        num4 = (byte)(num4 | TimeLineConstants.MASK_AUDIO_4);
+                        muteMask = (byte)(muteMask | TimeLineConstants.MASK_AUDIO_4);
                     }
                 }
                 CLog.Log.AddLog(m_LogType, "<REPLACE> model.Replace() send command");
-                ReplaceCommand command = new ReplaceCommand(TimeLineConstants.ReplaceMode.MODE_1, _in.ToIRQWithDate(), _out.ToIRQWithDate(), (ushort)_ReplaceSettings.Preroll.ToIRQWithDate(), (ushort)_ReplaceSettings.PostRoll.ToIRQWithDate(), (ushort)_ReplaceSettings.Guardband.ToIRQWithDate(), list, list2, this.m_controller.GetSelectedTracks(), num4);
+                ReplaceCommand command = new ReplaceCommand(TimeLineConstants.ReplaceMode.MODE_1, _in.ToIRQWithDate(), _out.ToIRQWithDate(), (ushort)_ReplaceSettings.Preroll.ToIRQWithDate(), (ushort)_ReplaceSettings.PostRoll.ToIRQWithDate(), (ushort)_ReplaceSettings.Guardband.ToIRQWithDate(), trackDelays, replaceTags, this.m_controller.GetSelectedTracks(), muteMask);
                 command.UseGrowingClip = true;
                 command.UseOverwrite = _TleMakeClipInfo.ReplaceInTL;
                 command.MakeClipInfo = _TleMakeClipInfo;
@@ -295,15 +295,15 @@ namespace TimeLine_Engine
                 // so zero can never be sent as an explicit roll.
                 if (command.PreRoll == 0)
                 {
-                    TimeCode code3 = new TimeCode(TleModel.m_TimeLine.Format);
-                    UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.TLE_REPLACE_PREROLL, ref code3);
-                    command.PreRoll = (ushort)code3.ToIRQWithDate();
+                    TimeCode defaultPreroll = new TimeCode(TleModel.m_TimeLine.Format);
+                    UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.TLE_REPLACE_PREROLL, ref defaultPreroll);
+                    command.PreRoll = (ushort)defaultPreroll.ToIRQWithDate();
                 }
                 if( command.PostRoll == 0)
                 {
-                    TimeCode code4 = new TimeCode(TleModel.m_TimeLine.Format);
-                    UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.TLE_REPLACE_POSTROLL, ref code4);
-                    command.PostRoll = (ushort)code4.ToIRQWithDate();
+                    TimeCode defaultPostroll = new TimeCode(TleModel.m_TimeLine.Format);
+                    UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.TLE_REPLACE_POSTROLL, ref defaultPostroll);
+                    command.PostRoll = (ushort)defaultPostroll.ToIRQWithDate();
                 }
                 // The command is queued only after this check passes; on failure nothing is sent
                 // and the catch-up error is returned.

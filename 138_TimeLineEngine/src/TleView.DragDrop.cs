@@ -29,9 +29,9 @@ namespace TimeLine_Engine
         private void TleView_eMouseHover(object sender, MouseEventArgs e)
         {
             TleBlock tleBlock;
-            TimeCode point = null;
-            int num = -1;
-            string text = "";
+            TimeCode cursorTC = null;
+            int trackIndex = -1;
+            string tooltipText = "";
             try
             {
                 if (this.checkMouseState())
@@ -46,79 +46,78 @@ namespace TimeLine_Engine
                 // form, and the test on e.X compares it with that value directly. So this branch
                 // only works if e.X is already in screen coordinates, which the PointToClient
                 // calls below also assume.
-                System.Drawing.Point point2 = ((Form)StaticMatrixFunction.matrix).PointToScreen(this.panelMute.Location);
-                if (e.X > point2.X && e.X < point2.X + this.panelMute.Width)
+                System.Drawing.Point muteScreenLocation = ((Form)StaticMatrixFunction.matrix).PointToScreen(this.panelMute.Location);
+                if (e.X > muteScreenLocation.X && e.X < muteScreenLocation.X + this.panelMute.Width)
                 {
-                    System.Drawing.Point point3 = this.panelMute.PointToClient(e.Location);
-                    // num receives the track under the cursor. The button rectangles below are
+                    System.Drawing.Point mutePoint = this.panelMute.PointToClient(e.Location);
+                    // trackIndex receives the track under the cursor. The button rectangles below are
                     // placed from that track's origin, so each track row has its own set of
                     // buttons.
-                    this.m_TleZoom.ScreenToWorld(point3.X, point3.Y, out point, out num);
+                    this.m_TleZoom.ScreenToWorld(mutePoint.X, mutePoint.Y, out cursorTC, out trackIndex);
                     // The three button checks are exclusive and run in this order. A point lying
                     // in more than one rectangle gets the first match: swap/zoom, then volume,
                     // then mute.
-                    if (this.m_TleGraphics.IsPointInRect(point3, this.m_TleGraphics.GetButtonRect(TimeLineIcons.timelineIconSwapOrZoom, this.m_TleGraphics.GetTrackOriginFromTrack(num))))
+                    if (this.m_TleGraphics.IsPointInRect(mutePoint, this.m_TleGraphics.GetButtonRect(TimeLineIcons.timelineIconSwapOrZoom, this.m_TleGraphics.GetTrackOriginFromTrack(trackIndex))))
                     {
-                        text += JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_SWAPMUTEZOOM");
-                        this.RecreateTooltip(ToolTipIcon.None, text, "");
+                        tooltipText += JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_SWAPMUTEZOOM");
+                        this.RecreateTooltip(ToolTipIcon.None, tooltipText, "");
                         // The tooltip is drawn 2 pixels right of and below the cursor so that it
                         // does not sit directly under the pointer.
-                        this.m_ToolTip.Show(text.Trim(), this.panelMute, point3.X + 2, point3.Y + 2);
+                        this.m_ToolTip.Show(tooltipText.Trim(), this.panelMute, mutePoint.X + 2, mutePoint.Y + 2);
                     }
                     else
                     {
-                        if (this.m_TleGraphics.IsPointInRect(point3, this.m_TleGraphics.GetButtonRect(TimeLineIcons.timelineIconVolume, this.m_TleGraphics.GetTrackOriginFromTrack(num))))
+                        if (this.m_TleGraphics.IsPointInRect(mutePoint, this.m_TleGraphics.GetButtonRect(TimeLineIcons.timelineIconVolume, this.m_TleGraphics.GetTrackOriginFromTrack(trackIndex))))
                         {
-                            text += JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_VOLUMEAUTO");
-                            this.RecreateTooltip(ToolTipIcon.None, text, "");
-                            this.m_ToolTip.Show(text.Trim(), this.panelMute, point3.X + 2, point3.Y + 2);
+                            tooltipText += JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_VOLUMEAUTO");
+                            this.RecreateTooltip(ToolTipIcon.None, tooltipText, "");
+                            this.m_ToolTip.Show(tooltipText.Trim(), this.panelMute, mutePoint.X + 2, mutePoint.Y + 2);
                         }
                         else
                         {
-                            if (this.m_TleGraphics.IsPointInRect(point3, this.m_TleGraphics.GetButtonRect(TimeLineIcons.timelineIconMute, this.m_TleGraphics.GetTrackOriginFromTrack(num))))
+                            if (this.m_TleGraphics.IsPointInRect(mutePoint, this.m_TleGraphics.GetButtonRect(TimeLineIcons.timelineIconMute, this.m_TleGraphics.GetTrackOriginFromTrack(trackIndex))))
                             {
-                                text += JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_MUTE");
-                                this.RecreateTooltip(ToolTipIcon.None, text, "");
-                                this.m_ToolTip.Show(text.Trim(), this.panelMute, point3.X + 2, point3.Y + 2);
+                                tooltipText += JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_MUTE");
+                                this.RecreateTooltip(ToolTipIcon.None, tooltipText, "");
+                                this.m_ToolTip.Show(tooltipText.Trim(), this.panelMute, mutePoint.X + 2, mutePoint.Y + 2);
                             }
                         }
                     }
                 }
                 else
                 {
-                    System.Drawing.Point point4 = this.m_DrawControl.PointToClient(e.Location);
+                    System.Drawing.Point drawPoint = this.m_DrawControl.PointToClient(e.Location);
                     // This is the band between the timeline header plus the upper selection-box
                     // zone and the bottom of the control minus the lower zone. Block info is shown
                     // only there, and only when no drag or edit action is in progress.
-                    if (point4.Y > this.m_TleGraphics.TLHeight + this.m_TleGraphics.SelectionBoxZoneUpperHeight && point4.Y < this.m_TleGraphics.TotalHeight - this.m_TleGraphics.SelectionBoxZoneLowerHeight && this.m_Action == TleAction.None)
+                    if (drawPoint.Y > this.m_TleGraphics.TLHeight + this.m_TleGraphics.SelectionBoxZoneUpperHeight && drawPoint.Y < this.m_TleGraphics.TotalHeight - this.m_TleGraphics.SelectionBoxZoneLowerHeight && this.m_Action == TleAction.None)
                     {
                         if (TleView.DebugStatus.GetFlag(TleView.DebugClass.TOOLTIPS))
                         {
-                            this.m_TleZoom.ScreenToWorld(point4.X, point4.Y, out point, out num);
-                            if (point != null)
+                            this.m_TleZoom.ScreenToWorld(drawPoint.X, drawPoint.Y, out cursorTC, out trackIndex);
+                            if (cursorTC != null)
                             {
                                 TleBlock tleBlock2;
-                                // GetBlockAtTC indexes TrackList with num from ScreenToWorld. If
-                                // num is out of range for the list, the exception goes to the
+                                // GetBlockAtTC indexes TrackList with trackIndex from ScreenToWorld. If
+                                // trackIndex is out of range for the list, the exception goes to the
                                 // catch below and no tooltip appears.
-                                tleBlock = this.m_model.TimeLine.TrackList[num].GetBlockAtTC(point, out tleBlock2);
+                                tleBlock = this.m_model.TimeLine.TrackList[trackIndex].GetBlockAtTC(cursorTC, out tleBlock2);
                                 // Many lines below dereference Elem and its fields, so a block
                                 // without an element shows nothing.
                                 if (tleBlock != null && tleBlock.Elem != null)
                                 {
-                                    string text2 = "";
-                                    text += "Block info:\n";
-                                    text = text + "\nb.ClipName: " + tleBlock.ClipName;
-                                    text = text + "\nb.ClipLimitIn: " + tleBlock.ClipLimitIn;
-                                    text = text + "\nb.ClipLimitOut: " + tleBlock.ClipLimitOut;
-                                    text = text + "\nb.ColorIndex: " + tleBlock.ColorIndex;
-                                    object obj = text;
+                                    string tagOffsetsText = "";
+                                    tooltipText += "Block info:\n";
+                                    tooltipText = tooltipText + "\nb.ClipName: " + tleBlock.ClipName;
+                                    tooltipText = tooltipText + "\nb.ClipLimitIn: " + tleBlock.ClipLimitIn;
+                                    tooltipText = tooltipText + "\nb.ClipLimitOut: " + tleBlock.ClipLimitOut;
+                                    tooltipText = tooltipText + "\nb.ColorIndex: " + tleBlock.ColorIndex;
                                     // Each IRQ-based value is printed three ways: as its default
                                     // text, as ToIRQ in decimal, and as ToIRQ in hex. For example,
                                     // an IRQ of 255 reads "(255 0xFF)".
-                                    text = string.Concat(new object[]
+                                    tooltipText = string.Concat(new object[]
                                     {
-                                        obj, 
+                                        tooltipText, 
                                         "\nb.IRQIn: ", 
                                         tleBlock.IRQIn, 
                                         " (", 
@@ -127,10 +126,9 @@ namespace TimeLine_Engine
                                         tleBlock.IRQIn.ToIRQ().ToString("X"), 
                                         ")"
                                     });
-                                    object obj2 = text;
-                                    text = string.Concat(new object[]
+                                    tooltipText = string.Concat(new object[]
                                     {
-                                        obj2, 
+                                        tooltipText, 
                                         "\nb.FieldDuration: ", 
                                         tleBlock.FieldDuration, 
                                         " (", 
@@ -139,10 +137,9 @@ namespace TimeLine_Engine
                                         tleBlock.FieldDuration.ToIRQ().ToString("X"), 
                                         ")"
                                     });
-                                    object obj3 = text;
-                                    text = string.Concat(new object[]
+                                    tooltipText = string.Concat(new object[]
                                     {
-                                        obj3, 
+                                        tooltipText, 
                                         "\nb.IRQDuration: ", 
                                         tleBlock.IRQDuration, 
                                         " (", 
@@ -151,64 +148,62 @@ namespace TimeLine_Engine
                                         tleBlock.IRQDuration.ToIRQ().ToString("X"), 
                                         ")"
                                     });
-                                    text = text + "\nb.ElementName: " + tleBlock.ElementName;
-                                    text = text + "\nb.TCIn: " + tleBlock.TCIn;
-                                    text = text + "\nb.TCOut: " + tleBlock.TCOut;
-                                    text = text + "\nb.Elem.SpeedN: " + tleBlock.Elem.SpeedN.Value;
-                                    text = text + "\nb.Elem.SpeedD: " + tleBlock.Elem.SpeedD.Value;
-                                    text = text + "\nb.IPClipID: " + tleBlock.IPClipID;
-                                    text = text + "\nb.IsBlackClip: " + tleBlock.IsBlackClip;
-                                    text = text + "\nb.IsLastBC: " + tleBlock.IsLastBC;
-                                    text = text + "\nb.Track: " + tleBlock.Track;
+                                    tooltipText = tooltipText + "\nb.ElementName: " + tleBlock.ElementName;
+                                    tooltipText = tooltipText + "\nb.TCIn: " + tleBlock.TCIn;
+                                    tooltipText = tooltipText + "\nb.TCOut: " + tleBlock.TCOut;
+                                    tooltipText = tooltipText + "\nb.Elem.SpeedN: " + tleBlock.Elem.SpeedN.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.SpeedD: " + tleBlock.Elem.SpeedD.Value;
+                                    tooltipText = tooltipText + "\nb.IPClipID: " + tleBlock.IPClipID;
+                                    tooltipText = tooltipText + "\nb.IsBlackClip: " + tleBlock.IsBlackClip;
+                                    tooltipText = tooltipText + "\nb.IsLastBC: " + tleBlock.IsLastBC;
+                                    tooltipText = tooltipText + "\nb.Track: " + tleBlock.Track;
                                     if (tleBlock.Effect != null)
                                     {
-                                        text = text + "\nb.Effect.Type: " + tleBlock.Effect.Type;
+                                        tooltipText = tooltipText + "\nb.Effect.Type: " + tleBlock.Effect.Type;
                                     }
-                                    text += "\n\nBlock element:\n";
-                                    text = text + "\nb.Elem.SynchronizeGUID: " + tleBlock.Elem.SynchronizeGUID;
-                                    text = text + "\nb.Elem.BackColor: " + tleBlock.Elem.BackColor;
-                                    text = text + "\nb.Elem.Black: " + tleBlock.Elem.Black;
-                                    text = text + "\nb.Elem.ClipID: " + tleBlock.Elem.ClipID;
-                                    text = text + "\nb.Elem.ClipLouthID: " + tleBlock.Elem.ClipLouthID.Value;
-                                    text = text + "\nb.Elem.ClipLimitIn: " + tleBlock.Elem.ClipLimitIn;
-                                    text = text + "\nb.Elem.ClipLimitOut: " + tleBlock.Elem.ClipLimitOut;
-                                    text = text + "\nb.Elem.EffectType: " + tleBlock.Elem.EffectType.Value;
-                                    text = text + "\nb.Elem.ElemLabel: " + tleBlock.Elem.ElemLabel;
-                                    text = text + "\nb.Elem.FieldShortIn: " + tleBlock.Elem.FieldShortIn.Value;
-                                    text = text + "\nb.Elem.FieldShortOut: " + tleBlock.Elem.FieldShortOut.Value;
+                                    tooltipText += "\n\nBlock element:\n";
+                                    tooltipText = tooltipText + "\nb.Elem.SynchronizeGUID: " + tleBlock.Elem.SynchronizeGUID;
+                                    tooltipText = tooltipText + "\nb.Elem.BackColor: " + tleBlock.Elem.BackColor;
+                                    tooltipText = tooltipText + "\nb.Elem.Black: " + tleBlock.Elem.Black;
+                                    tooltipText = tooltipText + "\nb.Elem.ClipID: " + tleBlock.Elem.ClipID;
+                                    tooltipText = tooltipText + "\nb.Elem.ClipLouthID: " + tleBlock.Elem.ClipLouthID.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.ClipLimitIn: " + tleBlock.Elem.ClipLimitIn;
+                                    tooltipText = tooltipText + "\nb.Elem.ClipLimitOut: " + tleBlock.Elem.ClipLimitOut;
+                                    tooltipText = tooltipText + "\nb.Elem.EffectType: " + tleBlock.Elem.EffectType.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.ElemLabel: " + tleBlock.Elem.ElemLabel;
+                                    tooltipText = tooltipText + "\nb.Elem.FieldShortIn: " + tleBlock.Elem.FieldShortIn.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.FieldShortOut: " + tleBlock.Elem.FieldShortOut.Value;
                                     // The element's TCIn and TCOut are cast to
                                     // DataPrimitif<TimeCode> so that the wrapped time code is
                                     // printed rather than the wrapper object.
-                                    text = text + "\nb.Elem.TCIn: " + ((DataPrimitif<TimeCode>)tleBlock.Elem.TCIn).Value;
-                                    text = text + "\nb.Elem.TCOut: " + ((DataPrimitif<TimeCode>)tleBlock.Elem.TCOut).Value;
-                                    text = text + "\nb.Elem.ForeColor: " + tleBlock.Elem.ForeColor;
-                                    text = text + "\nb.Elem.ID: " + tleBlock.Elem.ID.Value;
-                                    object obj4 = text;
-                                    text = string.Concat(new object[]
+                                    tooltipText = tooltipText + "\nb.Elem.TCIn: " + ((DataPrimitif<TimeCode>)tleBlock.Elem.TCIn).Value;
+                                    tooltipText = tooltipText + "\nb.Elem.TCOut: " + ((DataPrimitif<TimeCode>)tleBlock.Elem.TCOut).Value;
+                                    tooltipText = tooltipText + "\nb.Elem.ForeColor: " + tleBlock.Elem.ForeColor;
+                                    tooltipText = tooltipText + "\nb.Elem.ID: " + tleBlock.Elem.ID.Value;
+                                    tooltipText = string.Concat(new object[]
                                     {
-                                        obj4, 
+                                        tooltipText, 
                                         "\nb.Elem.IRQIn: ", 
                                         tleBlock.Elem.IRQIn.Value, 
                                         " (", 
                                         tleBlock.Elem.IRQIn.Value.ToString("X"), 
                                         ")"
                                     });
-                                    text = text + "\nb.Elem.LsmElemNum: " + tleBlock.Elem.LsmElemNum.Value;
-                                    text = text + "\nb.Elem.LsmTimeLineNum: " + tleBlock.Elem.LsmTimeLineNum.Value;
-                                    text = text + "\nb.Elem.LsmTrackNum: " + tleBlock.Elem.LsmTrackNum.Value;
-                                    text = text + "\nb.Elem.LsmID: " + tleBlock.Elem.LsmID.Value;
-                                    text = text + "\nb.Elem.LsmSerialNum: " + tleBlock.Elem.LsmSerialNum.Value;
-                                    text = text + "\nb.Elem.Muted: " + tleBlock.Elem.Muted;
-                                    text = text + "\nb.Elem.SpeedN: " + tleBlock.Elem.SpeedN.Value;
-                                    text = text + "\nb.Elem.SpeedD: " + tleBlock.Elem.SpeedD.Value;
-                                    text = text + "\nb.Elem.SQLStatus: " + tleBlock.Elem.SQLStatus.Value;
-                                    text = text + "\nb.Elem.Status: " + tleBlock.Elem.Status.Value;
-                                    text = text + "\nb.Elem.Synchro: " + tleBlock.Elem.Synchro.Value;
-                                    text = text + "\nb.Elem.TimelineTrackID: " + tleBlock.Elem.TimelineTrackID.Value;
-                                    object obj5 = text;
-                                    text = string.Concat(new object[]
+                                    tooltipText = tooltipText + "\nb.Elem.LsmElemNum: " + tleBlock.Elem.LsmElemNum.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.LsmTimeLineNum: " + tleBlock.Elem.LsmTimeLineNum.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.LsmTrackNum: " + tleBlock.Elem.LsmTrackNum.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.LsmID: " + tleBlock.Elem.LsmID.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.LsmSerialNum: " + tleBlock.Elem.LsmSerialNum.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.Muted: " + tleBlock.Elem.Muted;
+                                    tooltipText = tooltipText + "\nb.Elem.SpeedN: " + tleBlock.Elem.SpeedN.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.SpeedD: " + tleBlock.Elem.SpeedD.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.SQLStatus: " + tleBlock.Elem.SQLStatus.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.Status: " + tleBlock.Elem.Status.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.Synchro: " + tleBlock.Elem.Synchro.Value;
+                                    tooltipText = tooltipText + "\nb.Elem.TimelineTrackID: " + tleBlock.Elem.TimelineTrackID.Value;
+                                    tooltipText = string.Concat(new object[]
                                     {
-                                        obj5, 
+                                        tooltipText, 
                                         "\nb.Elem.TLVersion: ", 
                                         tleBlock.Elem.TLVersion.Value, 
                                         "\n"
@@ -218,199 +213,199 @@ namespace TimeLine_Engine
                                     // 0..FieldDuration are wrapped in parentheses. For example,
                                     // with a duration of 100, offsets 10 and 150 print as "2 =>
                                     // 10,(150)".
-                                    text += "\nb.Elem.TagsGPI: { ";
+                                    tooltipText += "\nb.Elem.TagsGPI: { ";
                                     if (tleBlock.Elem.TagsGPI != null)
                                     {
-                                        text2 = tleBlock.Elem.TagsGPI.Count + " => ";
+                                        tagOffsetsText = tleBlock.Elem.TagsGPI.Count + " => ";
                                         foreach (TimelineTag current in tleBlock.Elem.TagsGPI)
                                         {
-                                            bool flag;
+                                            bool isOutsideBlock;
                                             // The upper bound comes from ToIRQWithDate, cast from
                                             // unsigned to long so that the comparison with a
                                             // signed offset cannot wrap. A negative offset is
                                             // always flagged.
                                             if (current.Offset.Value < 0 || current.Offset.Value > (long)((ulong)tleBlock.FieldDuration.ToIRQWithDate()))
                                             {
-                                                flag = true;
+                                                isOutsideBlock = true;
                                             }
                                             else
                                             {
-                                                flag = false;
+                                                isOutsideBlock = false;
                                             }
-                                            if (flag)
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += "(";
+                                                tagOffsetsText += "(";
                                             }
-                                            string previousText = text2;
-                                            int num2 = current.Offset.Value;
-                                            text2 = previousText + num2.ToString();
-                                            if (flag)
+                                            string previousText = tagOffsetsText;
+                                            int offsetValue = current.Offset.Value;
+                                            tagOffsetsText = previousText + offsetValue.ToString();
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += ")";
+                                                tagOffsetsText += ")";
                                             }
-                                            text2 += ",";
+                                            tagOffsetsText += ",";
                                         }
                                         // Removes the trailing comma added after the last offset.
                                         // An empty list keeps "0 => " with nothing after it.
-                                        text2 = text2.TrimEnd(new char[]
+                                        tagOffsetsText = tagOffsetsText.TrimEnd(new char[]
                                         {
                                             ','
                                         });
                                     }
                                     else
                                     {
-                                        text2 = "NULL";
+                                        tagOffsetsText = "NULL";
                                     }
-                                    text = text + text2 + "}";
-                                    text += "\nb.Elem.TagsLevelIn: { ";
+                                    tooltipText = tooltipText + tagOffsetsText + "}";
+                                    tooltipText += "\nb.Elem.TagsLevelIn: { ";
                                     if (tleBlock.Elem.TagsLevelIn != null)
                                     {
-                                        text2 = tleBlock.Elem.TagsLevelIn.Count + " => ";
+                                        tagOffsetsText = tleBlock.Elem.TagsLevelIn.Count + " => ";
                                         foreach (TimelineTag current2 in tleBlock.Elem.TagsLevelIn)
                                         {
-                                            bool flag;
+                                            bool isOutsideBlock;
                                             if (current2.Offset.Value < 0 || current2.Offset.Value > (long)((ulong)tleBlock.FieldDuration.ToIRQWithDate()))
                                             {
-                                                flag = true;
+                                                isOutsideBlock = true;
                                             }
                                             else
                                             {
-                                                flag = false;
+                                                isOutsideBlock = false;
                                             }
-                                            if (flag)
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += "(";
+                                                tagOffsetsText += "(";
                                             }
-                                            text2 += current2.Offset.Value.ToString();
-                                            if (flag)
+                                            tagOffsetsText += current2.Offset.Value.ToString();
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += ")";
+                                                tagOffsetsText += ")";
                                             }
-                                            text2 += ",";
+                                            tagOffsetsText += ",";
                                         }
-                                        text2 = text2.TrimEnd(new char[]
+                                        tagOffsetsText = tagOffsetsText.TrimEnd(new char[]
                                         {
                                             ','
                                         });
                                     }
                                     else
                                     {
-                                        text2 = "NULL";
+                                        tagOffsetsText = "NULL";
                                     }
-                                    text = text + text2 + "}";
-                                    text += "\nb.Elem.TagsSwap: { ";
+                                    tooltipText = tooltipText + tagOffsetsText + "}";
+                                    tooltipText += "\nb.Elem.TagsSwap: { ";
                                     if (tleBlock.Elem.TagsSwap != null)
                                     {
-                                        text2 = tleBlock.Elem.TagsSwap.Count + " => ";
+                                        tagOffsetsText = tleBlock.Elem.TagsSwap.Count + " => ";
                                         foreach (TimelineTag current3 in tleBlock.Elem.TagsSwap)
                                         {
-                                            bool flag;
+                                            bool isOutsideBlock;
                                             if (current3.Offset.Value < 0 || current3.Offset.Value > (long)((ulong)tleBlock.FieldDuration.ToIRQWithDate()))
                                             {
-                                                flag = true;
+                                                isOutsideBlock = true;
                                             }
                                             else
                                             {
-                                                flag = false;
+                                                isOutsideBlock = false;
                                             }
-                                            if (flag)
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += "(";
+                                                tagOffsetsText += "(";
                                             }
-                                            text2 += current3.Offset.Value.ToString();
-                                            if (flag)
+                                            tagOffsetsText += current3.Offset.Value.ToString();
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += ")";
+                                                tagOffsetsText += ")";
                                             }
-                                            text2 += ",";
+                                            tagOffsetsText += ",";
                                         }
-                                        text2 = text2.TrimEnd(new char[]
+                                        tagOffsetsText = tagOffsetsText.TrimEnd(new char[]
                                         {
                                             ','
                                         });
                                     }
                                     else
                                     {
-                                        text2 = "NULL";
+                                        tagOffsetsText = "NULL";
                                     }
-                                    text = text + text2 + "}";
-                                    text += "\nb.Elem.TagsEffectGPI: { ";
+                                    tooltipText = tooltipText + tagOffsetsText + "}";
+                                    tooltipText += "\nb.Elem.TagsEffectGPI: { ";
                                     if (tleBlock.Elem.TagsEffectGPI != null)
                                     {
-                                        text2 = tleBlock.Elem.TagsEffectGPI.Count + " => ";
+                                        tagOffsetsText = tleBlock.Elem.TagsEffectGPI.Count + " => ";
                                         foreach (TimelineTag current4 in tleBlock.Elem.TagsEffectGPI)
                                         {
-                                            bool flag;
+                                            bool isOutsideBlock;
                                             if (current4.Offset.Value < 0 || current4.Offset.Value > (long)((ulong)tleBlock.FieldDuration.ToIRQWithDate()))
                                             {
-                                                flag = true;
+                                                isOutsideBlock = true;
                                             }
                                             else
                                             {
-                                                flag = false;
+                                                isOutsideBlock = false;
                                             }
-                                            if (flag)
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += "(";
+                                                tagOffsetsText += "(";
                                             }
-                                            text2 += current4.Offset.Value.ToString();
-                                            if (flag)
+                                            tagOffsetsText += current4.Offset.Value.ToString();
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += ")";
+                                                tagOffsetsText += ")";
                                             }
-                                            text2 += ",";
+                                            tagOffsetsText += ",";
                                         }
-                                        text2 = text2.TrimEnd(new char[]
+                                        tagOffsetsText = tagOffsetsText.TrimEnd(new char[]
                                         {
                                             ','
                                         });
                                     }
                                     else
                                     {
-                                        text2 = "NULL";
+                                        tagOffsetsText = "NULL";
                                     }
-                                    text = text + text2 + "}";
-                                    text += "\nb.Elem.Locators: { ";
+                                    tooltipText = tooltipText + tagOffsetsText + "}";
+                                    tooltipText += "\nb.Elem.Locators: { ";
                                     if (tleBlock.Elem.Locators != null)
                                     {
-                                        text2 = tleBlock.Elem.Locators.Count + " => ";
+                                        tagOffsetsText = tleBlock.Elem.Locators.Count + " => ";
                                         foreach (TimelineTag current5 in tleBlock.Elem.Locators)
                                         {
-                                            bool flag;
+                                            bool isOutsideBlock;
                                             if (current5.Offset.Value < 0 || current5.Offset.Value > (long)((ulong)tleBlock.FieldDuration.ToIRQWithDate()))
                                             {
-                                                flag = true;
+                                                isOutsideBlock = true;
                                             }
                                             else
                                             {
-                                                flag = false;
+                                                isOutsideBlock = false;
                                             }
-                                            if (flag)
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += "(";
+                                                tagOffsetsText += "(";
                                             }
-                                            text2 += current5.Offset.Value.ToString();
-                                            if (flag)
+                                            tagOffsetsText += current5.Offset.Value.ToString();
+                                            if (isOutsideBlock)
                                             {
-                                                text2 += ")";
+                                                tagOffsetsText += ")";
                                             }
-                                            text2 += ",";
+                                            tagOffsetsText += ",";
                                         }
-                                        text2 = text2.TrimEnd(new char[]
+                                        tagOffsetsText = tagOffsetsText.TrimEnd(new char[]
                                         {
                                             ','
                                         });
                                     }
                                     else
                                     {
-                                        text2 = "NULL";
+                                        tagOffsetsText = "NULL";
                                     }
-                                    text = text + text2 + "}";
+                                    tooltipText = tooltipText + tagOffsetsText + "}";
                                     // The multi-line text goes into the tooltip as it is. Trim
                                     // only strips the leading and trailing whitespace before
                                     // showing it.
-                                    this.RecreateTooltip(ToolTipIcon.Info, text, "Block info");
-                                    this.m_ToolTip.Show(text.Trim(), this.m_DrawControl, point4.X + 1, point4.Y);
+                                    this.RecreateTooltip(ToolTipIcon.Info, tooltipText, "Block info");
+                                    this.m_ToolTip.Show(tooltipText.Trim(), this.m_DrawControl, drawPoint.X + 1, drawPoint.Y);
                                 }
                             }
                         }
@@ -419,7 +414,7 @@ namespace TimeLine_Engine
                     {
                         // This is the timeline header band above the tracks. Locators or GPI tags
                         // are looked up here, depending on the switcher.
-                        if (point4.Y < this.m_TleGraphics.TLHeight && point4.Y > 0)
+                        if (drawPoint.Y < this.m_TleGraphics.TLHeight && drawPoint.Y > 0)
                         {
                             TleDataClasses.TleBlock tleBlock3;
                             if (this.m_LocatorsGpiSwitcherValue)
@@ -427,7 +422,7 @@ namespace TimeLine_Engine
                                 // Only the X position matters in this band. Every track is
                                 // searched at the same time code, and the first track with a
                                 // matching tag wins.
-                                TimeCode timeCode = this.m_TleZoom.ScreenXToWorldX(point4.X);
+                                TimeCode timeCode = this.m_TleZoom.ScreenXToWorldX(drawPoint.X);
                                 TimelineTag timelineTag = null;
                                 tleBlock3 = null;
                                 foreach (TleTrack current6 in this.m_model.TimeLine.TrackList)
@@ -440,11 +435,11 @@ namespace TimeLine_Engine
                                             // The tag's position is the block's TCIn plus the tag
                                             // offset, converted to IRQ and then to a screen X.
                                             // This lets the hit test work in pixels.
-                                            int num3 = this.m_TleZoom.WorldXToScreenX(tleBlock.TC2IRQ(tleBlock.TCIn + (long)current7.Offset.Value));
+                                            int locatorScreenX = this.m_TleZoom.WorldXToScreenX(tleBlock.TC2IRQ(tleBlock.TCIn + (long)current7.Offset.Value));
                                             // The hit tolerance is twice the magnet grip in pixels
                                             // on each side. For example, with a grip of 5, a tag
                                             // at x=200 is hit for x from 191 to 209.
-                                            if (Math.Abs(point4.X - num3) < this.m_controller.TleConfig.MagnetGrip * 2)
+                                            if (Math.Abs(drawPoint.X - locatorScreenX) < this.m_controller.TleConfig.MagnetGrip * 2)
                                             {
                                                 timelineTag = current7;
                                                 break;
@@ -464,20 +459,20 @@ namespace TimeLine_Engine
                                 // tag kinds found here produce no tooltip.
                                 if (tleBlock3 != null && timelineTag != null && timelineTag.ExtendedType != null && timelineTag.ExtendedType is Locator)
                                 {
-                                    text = ((Locator)timelineTag.ExtendedType).Description.Value;
+                                    tooltipText = ((Locator)timelineTag.ExtendedType).Description.Value;
                                     // An empty description still produces a tooltip, so the user
                                     // can see that a locator exists there.
-                                    if (text == "")
+                                    if (tooltipText == "")
                                     {
-                                        text = "<no description>";
+                                        tooltipText = "<no description>";
                                     }
-                                    this.RecreateTooltip(ToolTipIcon.Info, text, "Locator description");
-                                    this.m_ToolTip.Show(text.Trim(), this.m_DrawControl, point4.X + 1, point4.Y);
+                                    this.RecreateTooltip(ToolTipIcon.Info, tooltipText, "Locator description");
+                                    this.m_ToolTip.Show(tooltipText.Trim(), this.m_DrawControl, drawPoint.X + 1, drawPoint.Y);
                                 }
                             }
                             else
                             {
-                                TimeCode timeCode = this.m_TleZoom.ScreenXToWorldX(point4.X);
+                                TimeCode timeCode = this.m_TleZoom.ScreenXToWorldX(drawPoint.X);
                                 TimelineTag timelineTag2 = null;
                                 tleBlock3 = null;
                                 foreach (TleTrack current8 in this.m_model.TimeLine.TrackList)
@@ -487,8 +482,8 @@ namespace TimeLine_Engine
                                     {
                                         foreach (TimelineTag current9 in tleBlock.Elem.TagsGPI)
                                         {
-                                            int num4 = this.m_TleZoom.WorldXToScreenX(tleBlock.TC2IRQ(tleBlock.TCIn + (long)current9.Offset.Value));
-                                            if (Math.Abs(point4.X - num4) < this.m_controller.TleConfig.MagnetGrip * 2)
+                                            int gpiScreenX = this.m_TleZoom.WorldXToScreenX(tleBlock.TC2IRQ(tleBlock.TCIn + (long)current9.Offset.Value));
+                                            if (Math.Abs(drawPoint.X - gpiScreenX) < this.m_controller.TleConfig.MagnetGrip * 2)
                                             {
                                                 timelineTag2 = current9;
                                                 break;
@@ -505,28 +500,28 @@ namespace TimeLine_Engine
                                 {
                                     // Param[0] holds the GPI number and Param[1] holds its type.
                                     // The code assumes Param has at least two entries.
-                                    int num5 = timelineTag2.Param[0];
+                                    int gpiNumber = timelineTag2.Param[0];
                                     TimeLineConstants.GPIType gPIType = (TimeLineConstants.GPIType)timelineTag2.Param[1];
-                                    string text3 = "A";
+                                    string trackLabel = "A";
                                     // Track 0 is labelled V. Any other track is labelled A
                                     // followed by its number, so track 2 shows as A2.
                                     if (tleBlock3.Track == 0)
                                     {
-                                        text3 = "V";
+                                        trackLabel = "V";
                                     }
                                     else
                                     {
-                                        text3 = text3 + tleBlock3.Track;
+                                        trackLabel = trackLabel + tleBlock3.Track;
                                     }
-                                    text = string.Concat(new object[]
+                                    tooltipText = string.Concat(new object[]
                                     {
                                         JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_GPI"),
                                         " ",
-                                        num5,
+                                        gpiNumber,
                                         "\n",
                                         JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_ONTRACK"),
                                         " ",
-                                        text3,
+                                        trackLabel,
                                         "\n",
                                         JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_TYPE"),
                                         " ",
@@ -539,9 +534,9 @@ namespace TimeLine_Engine
                                     {
                                         TimeCode timeCode2 = new TimeCode(this.m_model.TimeLine.Format);
                                         timeCode2.SetIRQ(tleBlock3.TC2IRQ(tleBlock3.TCIn + (long)timelineTag2.Offset.Value));
-                                        text = string.Concat(new object[]
+                                        tooltipText = string.Concat(new object[]
                                         {
-                                            text,
+                                            tooltipText,
                                             "\n\nIRQ: ",
                                             timeCode2,
                                             "\nOffset: ",
@@ -550,8 +545,8 @@ namespace TimeLine_Engine
                                             (tleBlock3.TCIn + (long)timelineTag2.Offset.Value).ToString()
                                         });
                                     }
-                                    this.RecreateTooltip(ToolTipIcon.Info, text, JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_GPIINFO"));
-                                    this.m_ToolTip.Show(text.Trim(), this.m_DrawControl, point4.X + 1, point4.Y);
+                                    this.RecreateTooltip(ToolTipIcon.Info, tooltipText, JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_GPIINFO"));
+                                    this.m_ToolTip.Show(tooltipText.Trim(), this.m_DrawControl, drawPoint.X + 1, drawPoint.Y);
                                 }
                             }
                         }
@@ -598,14 +593,14 @@ namespace TimeLine_Engine
                             // an action object.
                             if (this.m_Action == TleAction.DragAssetItem && this.m_ActionObject != null)
                             {
-                                int num;
+                                int trackIndex;
                                 TimeCode timeCode;
                                 System.Drawing.Point point = this.m_DrawControl.PointToClient(new System.Drawing.Point(e.X, e.Y));
-                                this.m_TleZoom.ScreenToWorld(point.X, point.Y, out timeCode, out num);
+                                this.m_TleZoom.ScreenToWorld(point.X, point.Y, out timeCode, out trackIndex);
                                 // The time code under the cursor is passed to SetEven before it
                                 // becomes the current position.
                                 this.m_model.SetEven(timeCode);
-                                this.DoSetCurrentTC(timeCode, num, false);
+                                this.DoSetCurrentTC(timeCode, trackIndex, false);
                                 this.DisplayEffectsWithTempo();
                                 // Inside the scroll zone at either edge, the scroll timer is
                                 // started in that direction (true means left) and the method
@@ -711,18 +706,18 @@ namespace TimeLine_Engine
                     {
                         if (this.m_model.TimeLine != null)
                         {
-                            TimeCode timeCode = null;
-                            TimeCode timeCode2 = null;
+                            TimeCode timelineStart = null;
+                            TimeCode timelineEnd = null;
                             // Only the second extreme point is used. A merge appends the dropped
                             // timeline at that end point. It is cloned so the merge cannot change
                             // the time code returned here.
-                            this.m_model.TimeLine.GetExtremePoints(false, out timeCode, out timeCode2);
+                            this.m_model.TimeLine.GetExtremePoints(false, out timelineStart, out timelineEnd);
                             // Holding Ctrl merges without asking. Otherwise a dialog decides: Yes
                             // replaces the timeline by loading the dropped one, No merges it, and
                             // any other answer cancels the drop.
                             if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                             {
-                                this.m_controller.ITimeLineController.Merge(cExchangeObject.PrimaryKey, (TimeCode)timeCode2.Clone());
+                                this.m_controller.ITimeLineController.Merge(cExchangeObject.PrimaryKey, (TimeCode)timelineEnd.Clone());
                             }
                             else
                             {
@@ -737,7 +732,7 @@ namespace TimeLine_Engine
                                 {
                                     if (dialogResult == DialogResult.No)
                                     {
-                                        this.m_controller.ITimeLineController.Merge(cExchangeObject.PrimaryKey, (TimeCode)timeCode2.Clone());
+                                        this.m_controller.ITimeLineController.Merge(cExchangeObject.PrimaryKey, (TimeCode)timelineEnd.Clone());
                                     }
                                     else
                                     {
@@ -778,23 +773,23 @@ namespace TimeLine_Engine
                     if ((cExchangeObject.Type == ExchangeObjectType.TYPE_TIMELINEITEM || cExchangeObject.Type == ExchangeObjectType.TYPE_CLIP || cExchangeObject.Type == ExchangeObjectType.TYPE_PROGRAM) && this.m_Action == TleAction.DragAssetItem && this.m_ActionObject != null && this.m_ActionObject.ActionObjectList[0] != null && this.m_ActionObject.ActionObjectList[0] != null && this.m_controller.TleModeManager.IsEditMode && !this.m_controller.TleModeManager.IsReplaceMode && this.m_model.TimeLine != null)
                     {
                         TleBlock tleBlock = this.m_ActionObject.ActionObjectList[0];
-                        DialogResult dialogResult2 = DialogResult.OK;
+                        DialogResult growingClipResult = DialogResult.OK;
                         // A DiffStatus of 16 together with an empty TCOut asks for an out point
                         // through the growing-clip dialog. Cancelling it skips the insertion, but
                         // the drag state is still reset.
                         if (tleBlock.Elem.DiffStatus.Value == 16 && tleBlock.TCOut == TimeCode.Empty)
                         {
                             FormGrowingClip formGrowingClip = new FormGrowingClip(this.m_model.TimeLine.Format);
-                            dialogResult2 = formGrowingClip.ShowDialog(this.m_controller.ITimeLineController.IWin32Window);
+                            growingClipResult = formGrowingClip.ShowDialog(this.m_controller.ITimeLineController.IWin32Window);
                             this.m_controller.setFocus();
-                            if (dialogResult2 == DialogResult.OK)
+                            if (growingClipResult == DialogResult.OK)
                             {
                                 this.m_controller.SetGCOut(formGrowingClip, tleBlock);
                             }
                             formGrowingClip.Dispose();
                         }
-                        bool flag2 = false;
-                        if (dialogResult2 == DialogResult.OK)
+                        bool isInserted = false;
+                        if (growingClipResult == DialogResult.OK)
                         {
                             if (cExchangeObject.Type == ExchangeObjectType.TYPE_TIMELINEITEM)
                             {
@@ -807,14 +802,14 @@ namespace TimeLine_Engine
                                     // the dropped element. Other assets use the action object's
                                     // source track offset and 65535 for the audio track value.
                                     // Each insertion gets a new GUID.
-                                    flag2 = this.m_controller.PerformInsertAssetItem(this.m_ActionObject, (ushort)timelineElem.SourceTracks, (ushort)timelineElem.AudioTracks, true, Guid.NewGuid().ToString());
+                                    isInserted = this.m_controller.PerformInsertAssetItem(this.m_ActionObject, (ushort)timelineElem.SourceTracks, (ushort)timelineElem.AudioTracks, true, Guid.NewGuid().ToString());
                                 }
                             }
                             else
                             {
                                 if (this.m_ActionObject.CurrentY != TleUtil.EmptyPoint.Y)
                                 {
-                                    flag2 = this.m_controller.PerformInsertAssetItem(this.m_ActionObject, this.m_ActionObject.TrackOffsetSource, 65535, true, Guid.NewGuid().ToString());
+                                    isInserted = this.m_controller.PerformInsertAssetItem(this.m_ActionObject, this.m_ActionObject.TrackOffsetSource, 65535, true, Guid.NewGuid().ToString());
                                 }
                             }
                         }
@@ -827,7 +822,7 @@ namespace TimeLine_Engine
                             this.Cursor = Cursors.Default;
                         }
                         this.m_ActionObject = null;
-                        if (flag2)
+                        if (isInserted)
                         {
                             // Marks are cleared only after a successful insertion.
                             this.m_controller.clearMarks();

@@ -143,14 +143,14 @@ namespace TimeLine_Engine
 								// Outside the marks the click works on the single block under the
 								// cursor: it either grabs an existing level point or picks the
 								// level line segment beneath it.
-								TleBlock block2 = this.m_model.TimeLine.TrackList[this.m_FullTrack].GetBlockAtTC(tc);
-								if (block2 != null && block2.Elem != null && block2.Elem.TagsLevelIn == null)
+								TleBlock blockUnderCursor = this.m_model.TimeLine.TrackList[this.m_FullTrack].GetBlockAtTC(tc);
+								if (blockUnderCursor != null && blockUnderCursor.Elem != null && blockUnderCursor.Elem.TagsLevelIn == null)
 								{
-									block2.Elem.TagsLevelIn = new List<TimelineTag>();
+									blockUnderCursor.Elem.TagsLevelIn = new List<TimelineTag>();
 								}
-								if ((block2 != null)
-								 && (block2.Elem != null)
-								 && block2.Online && block2.Is100PC())
+								if ((blockUnderCursor != null)
+								 && (blockUnderCursor.Elem != null)
+								 && blockUnderCursor.Online && blockUnderCursor.Is100PC())
 								{
 									TimelineTag currentTag = null;
 									TimeCode tmpTC = new TimeCode(this.m_model.TimeLine.Format);
@@ -165,12 +165,12 @@ namespace TimeLine_Engine
 									// TrackAreaStart.
 									int audioRange = this.AudioRangesPerTrack[m_FullTrack].Y - this.AudioRangesPerTrack[m_FullTrack].X;
 									float ratioHeight = (float) m_TleGraphics.FullTrack.Height / (float) audioRange;
-									if (block2.Elem.TagsLevelIn != null)
+									if (blockUnderCursor.Elem.TagsLevelIn != null)
 									{
-										for (int i = 0; i < block2.Elem.TagsLevelIn.Count; i++)
+										for (int i = 0; i < blockUnderCursor.Elem.TagsLevelIn.Count; i++)
 										{
-											TimelineTag tag = block2.Elem.TagsLevelIn[i];
-											tmpTC.SetIRQ(block2.TC2IRQ(block2.TCIn + tag.Offset.Value));
+											TimelineTag tag = blockUnderCursor.Elem.TagsLevelIn[i];
+											tmpTC.SetIRQ(blockUnderCursor.TC2IRQ(blockUnderCursor.TCIn + tag.Offset.Value));
 											// TC Conversion
 											valueDB = (float) CConvert.Converter.ByteArrayToInt16(new byte[] { tag.Param[0], tag.Param[1] }) / 100;
 											index = this.m_TleZoom.WorldXToScreenX(tmpTC);
@@ -190,14 +190,14 @@ namespace TimeLine_Engine
 									if (currentTag != null)
 									{
 										this.m_Action = TleAction.MoveTagAudioLevel;
-										this.m_ActionObject = new TleActionObject(block2);
+										this.m_ActionObject = new TleActionObject(blockUnderCursor);
 										this.m_ActionObject.TimelineTag = currentTag;
 									}
 									// a level line drew between fader levels ?
 									else
 									{
 										List<TleBlock> selectedBlockList = new List<TleBlock>();
-										selectedBlockList.Add(block2);
+										selectedBlockList.Add(blockUnderCursor);
 										this.m_Action = TleAction.BeforeMoveTagAudioLevelLine;
 										this.m_ActionObject = new TleActionObject(e);
 										this.m_ActionObject.ActionObjectList = selectedBlockList;
@@ -208,27 +208,27 @@ namespace TimeLine_Engine
 										// temporary point at the block start at 0 dB acts as the
 										// left end of the first segment. It is only used for hit
 										// testing and is not added to TagsLevelIn.
-										if (block2.Elem.TagsLevelIn == null 
-										 || block2.Elem.TagsLevelIn.Count <= 0
-										 || block2.Elem.TagsLevelIn[0].Offset != 0) {
+										if (blockUnderCursor.Elem.TagsLevelIn == null 
+										 || blockUnderCursor.Elem.TagsLevelIn.Count <= 0
+										 || blockUnderCursor.Elem.TagsLevelIn[0].Offset != 0) {
 											tmpTag = new TimelineTag();
-											tmpTag.IRQIn.Value = block2.IRQIn.ToIRQ();
+											tmpTag.IRQIn.Value = blockUnderCursor.IRQIn.ToIRQ();
 											tmpTag.Offset.Value = 0;
 											tmpTag.Param = TimeLineUtil.ShortToByteParam((short) 0);
 											tmpTag.SerialNum.Value = this.m_model.TimeLine.TimeLineReference.LsmSerialNum.Value;
 											tmpTag.TimelineNum.Value = (ushort) this.m_model.TimeLine.TimeLineReference.LsmTimeLineNum.Value;
-											tmpTag.TrackNum.Value = TimeLineUtil.ToTracks(block2.Track);
+											tmpTag.TrackNum.Value = TimeLineUtil.ToTracks(blockUnderCursor.Track);
 											tmpTag.Type.Value = 8;
 											valueDB = 0;
 											valueDB = 0;
-											index = this.m_TleZoom.WorldXToScreenX(block2.IRQIn);
+											index = this.m_TleZoom.WorldXToScreenX(blockUnderCursor.IRQIn);
 											tmpX = ((this.AudioRangesPerTrack[m_FullTrack].Y - valueDB) * ratioHeight) + m_TleGraphics.TrackAreaStart;
 											oldPoint = new PointF(index, tmpX);
 											oldTag = tmpTag;
 										}
 										float distance = 0;
 										bool checkIsNear = false;
-										if (block2.Elem.TagsLevelIn != null)
+										if (blockUnderCursor.Elem.TagsLevelIn != null)
 										{
 											
 											// Each stored point and the one before it form a
@@ -236,10 +236,10 @@ namespace TimeLine_Engine
 											// line, and inside the segment's bounding circle,
 											// selects both end points so the whole segment can be
 											// dragged.
-											for (int i = 0; i < block2.Elem.TagsLevelIn.Count; i++)
+											for (int i = 0; i < blockUnderCursor.Elem.TagsLevelIn.Count; i++)
 											{
-												tmpTag = block2.Elem.TagsLevelIn[i];
-												tmpTC.SetIRQ(block2.TC2IRQ(block2.TCIn + tmpTag.Offset.Value));
+												tmpTag = blockUnderCursor.Elem.TagsLevelIn[i];
+												tmpTC.SetIRQ(blockUnderCursor.TC2IRQ(blockUnderCursor.TCIn + tmpTag.Offset.Value));
 												// TC Conversion
 												valueDB = (float) CConvert.Converter.ByteArrayToInt16(new byte[] { tmpTag.Param[0], tmpTag.Param[1] }) / 100;
 												index = this.m_TleZoom.WorldXToScreenX(tmpTC);
@@ -256,8 +256,8 @@ namespace TimeLine_Engine
 													{
 														if (checkIsNear)
 														{
-															this.m_ActionObject.TimelineTags.Add(new TleTagSelection(oldTag, block2));
-															this.m_ActionObject.TimelineTags.Add(new TleTagSelection(tmpTag, block2));
+															this.m_ActionObject.TimelineTags.Add(new TleTagSelection(oldTag, blockUnderCursor));
+															this.m_ActionObject.TimelineTags.Add(new TleTagSelection(tmpTag, blockUnderCursor));
 														}
 													}
 												}
@@ -271,25 +271,25 @@ namespace TimeLine_Engine
 										// closes the final segment. Here the raw short is read
 										// first and divided by 100 only after Param is built, so
 										// Param keeps the hundredths.
-										if (block2.Elem.TagsLevelIn == null 
-										 || block2.Elem.TagsLevelIn.Count <= 0
-										 || block2.Elem.TagsLevelIn[block2.Elem.TagsLevelIn.Count - 1].Offset != block2.FieldDuration.ToIRQ()) {
+										if (blockUnderCursor.Elem.TagsLevelIn == null 
+										 || blockUnderCursor.Elem.TagsLevelIn.Count <= 0
+										 || blockUnderCursor.Elem.TagsLevelIn[blockUnderCursor.Elem.TagsLevelIn.Count - 1].Offset != blockUnderCursor.FieldDuration.ToIRQ()) {
 											tmpTag = new TimelineTag();
-											tmpTag.IRQIn.Value = block2.IRQIn.ToIRQ();
-											tmpTag.Offset.Value = (int) block2.FieldDuration.ToIRQ();
+											tmpTag.IRQIn.Value = blockUnderCursor.IRQIn.ToIRQ();
+											tmpTag.Offset.Value = (int) blockUnderCursor.FieldDuration.ToIRQ();
 											tmpTag.SerialNum.Value = this.m_model.TimeLine.TimeLineReference.LsmSerialNum.Value;
 											tmpTag.TimelineNum.Value = (ushort) this.m_model.TimeLine.TimeLineReference.LsmTimeLineNum.Value;
-											tmpTag.TrackNum.Value = TimeLineUtil.ToTracks(block2.Track);
+											tmpTag.TrackNum.Value = TimeLineUtil.ToTracks(blockUnderCursor.Track);
 											tmpTag.Type.Value = 8;
-											if (block2.Elem.TagsLevelIn != null && block2.Elem.TagsLevelIn.Count > 0) {
-												TimelineTag lastTagLevelIn = block2.Elem.TagsLevelIn[block2.Elem.TagsLevelIn.Count - 1];
+											if (blockUnderCursor.Elem.TagsLevelIn != null && blockUnderCursor.Elem.TagsLevelIn.Count > 0) {
+												TimelineTag lastTagLevelIn = blockUnderCursor.Elem.TagsLevelIn[blockUnderCursor.Elem.TagsLevelIn.Count - 1];
 												valueDB = (float) TimeLineUtil.ByteParamToShort(lastTagLevelIn.Param, 0);
 											} else {
 												valueDB = 0;
 											}
 											tmpTag.Param = TimeLineUtil.ShortToByteParam((short) valueDB);
 											valueDB /= 100;
-											index = this.m_TleZoom.WorldXToScreenX(block2.IRQIn + block2.FieldDuration);
+											index = this.m_TleZoom.WorldXToScreenX(blockUnderCursor.IRQIn + blockUnderCursor.FieldDuration);
 											tmpX = ((this.AudioRangesPerTrack[m_FullTrack].Y - valueDB) * ratioHeight) + m_TleGraphics.TrackAreaStart;
 											if (oldPoint.X != float.NaN)
 											{
@@ -303,8 +303,8 @@ namespace TimeLine_Engine
 												{
 													if (checkIsNear)
 													{
-														this.m_ActionObject.TimelineTags.Add(new TleTagSelection(oldTag, block2));
-														this.m_ActionObject.TimelineTags.Add(new TleTagSelection(tmpTag, block2));
+														this.m_ActionObject.TimelineTags.Add(new TleTagSelection(oldTag, blockUnderCursor));
+														this.m_ActionObject.TimelineTags.Add(new TleTagSelection(tmpTag, blockUnderCursor));
 													}
 												}
 											}

@@ -366,12 +366,12 @@ namespace TimeLine_Engine
 												if (m_controller.TleModeManager.SelectedSwapTagsContains(timelineTag))
 												{
 													var alpha = 128;
-													using (Brush b1 = new System.Drawing.Drawing2D.LinearGradientBrush(rect,
+													using (Brush selectionBrush = new System.Drawing.Drawing2D.LinearGradientBrush(rect,
 														Color.FromArgb(alpha, m_controller.TleConfig.SelectionColor),
 														Color.FromArgb(alpha, m_controller.TleConfig.LightSelectionColor),
 														System.Drawing.Drawing2D.LinearGradientMode.Vertical))
 													{
-														G.FillRectangle(b1, rect);
+														G.FillRectangle(selectionBrush, rect);
 													}
 												}
 											}

@@ -104,13 +104,13 @@ namespace TimeLine_Engine
                     // order of tracksVideo. Any slots after the last video track stay null.
                     byte[][] refRefAudioEssencePresent = new byte[m_model.TimeLine.TrackList.Count][];
                     List<int> tracksVideo = m_model.TimeLine.GetTracksByType(TleTrackType.Video);
-                    int i2 = 0;
+                    int videoTrackSlot = 0;
 
                     foreach (int track in tracksVideo)
                     {
                         TleModel.GetTrackMonos(track, out refBegin, out refMid, out refEnd);
-                        refRefAudioEssencePresent[i2] = TleModel.GetSwapElement(refBegin, refMid);
-                        i2++;
+                        refRefAudioEssencePresent[videoTrackSlot] = TleModel.GetSwapElement(refBegin, refMid);
+                        videoTrackSlot++;
                     }
 
                     // Update Replace settings

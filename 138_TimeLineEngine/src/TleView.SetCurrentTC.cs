@@ -106,19 +106,19 @@ namespace TimeLine_Engine
                             int deltaY = y - y1;
                             m_ActionObject.TrackOffset = deltaY;
 
-                            foreach (TleBlock b1 in m_ActionObject.ActionObjectList) {
+                            foreach (TleBlock movedBlock in m_ActionObject.ActionObjectList) {
                                 // A drag is refused if any selected block would land outside the
                                 // track list. For example, a block on track 0 with deltaY of -1
                                 // gives -1 and sets Error. The return skips the SetEven pass at
                                 // the end, so CurrentTC keeps the raw pointer value.
-                                if (b1.Track + deltaY < 0 || b1.Track + deltaY >= m_model.TimeLine.TrackList.Count) {
+                                if (movedBlock.Track + deltaY < 0 || movedBlock.Track + deltaY >= m_model.TimeLine.TrackList.Count) {
                                     m_ActionObject.Error = true;
                                     return;
                                 }
                                 // Blocks may only move between tracks of the same Type. One
                                 // mismatch in the selection rejects the whole move, not just that
                                 // block.
-                                if (m_model.TimeLine.TrackList[b1.Track].Type != m_model.TimeLine.TrackList[b1.Track + deltaY].Type) {
+                                if (m_model.TimeLine.TrackList[movedBlock.Track].Type != m_model.TimeLine.TrackList[movedBlock.Track + deltaY].Type) {
                                     m_ActionObject.Error = true;
                                     return;
                                 }
@@ -1041,14 +1041,14 @@ namespace TimeLine_Engine
                                                 // largest value and never clamps.
                                                 tcLeft.SetIRQ(uint.MaxValue);
                                             } else {
-                                                uint i1 = b.TC2IRQ(b.ClipLimitOut);
+                                                uint clipLimitOutIRQ = b.TC2IRQ(b.ClipLimitOut);
 
                                                 // A TC2IRQ result of uint.MaxValue is read as no
                                                 // mapping and becomes 0.
-                                                if (i1 == uint.MaxValue)
+                                                if (clipLimitOutIRQ == uint.MaxValue)
 
-                                                    i1 = 0;
-                                                tcLeft.SetIRQ(i1);
+                                                    clipLimitOutIRQ = 0;
+                                                tcLeft.SetIRQ(clipLimitOutIRQ);
                                             }
 
                                             // The limit is only enforced when it is not negative,
@@ -1305,12 +1305,12 @@ namespace TimeLine_Engine
                                                 // stops the edge from moving back.
                                                 tcRight.SetIRQ(0);
                                             } else {
-                                                uint i1 = b.TC2IRQ(b.ClipLimitIn);
+                                                uint clipLimitInIRQ = b.TC2IRQ(b.ClipLimitIn);
 
-                                                if (i1 == uint.MaxValue)
+                                                if (clipLimitInIRQ == uint.MaxValue)
 
-                                                    i1 = 0;
-                                                tcRight.SetIRQ(i1);
+                                                    clipLimitInIRQ = 0;
+                                                tcRight.SetIRQ(clipLimitInIRQ);
                                             }
 
                                             if (tcRight.Negative == false
