@@ -132,7 +132,7 @@ namespace IngestController
             string strQuery = "";
             List<int> arrCategoryId = new List<int>();
             int ID = -1, id = -1;
-            object obj = null;
+            object assetCount = null;
             try
             {
                 db = new CIpRemoteDb.CIpRemoteDb("btnSave_Click", m_LogType);
@@ -183,9 +183,9 @@ namespace IngestController
                 {
                     // This counts the assets that still point at any category about to be deleted.
                     strQuery = "Select count(*) from Asset where Category in (select ID from Category where ID " + strDeleted + ")";
-                    if (db.Scalar(ref obj, strQuery) == TorvoLinReturnCode.General.Default.OK)
+                    if (db.Scalar(ref assetCount, strQuery) == TorvoLinReturnCode.General.Default.OK)
                     {
-                        if (obj != null && obj is int && (int)obj != 0)
+                        if (assetCount != null && assetCount is int && (int)assetCount != 0)
                         {
                             ErrorManager.CErrorManager.ErrorManager.AddError(this, ErrorManager.ErrorCode.IngestScheduler.CannotDeleteCategory, new object[] { });
                             // Returning here leaves the dialog open, and the finally block still

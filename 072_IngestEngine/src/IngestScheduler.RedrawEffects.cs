@@ -48,14 +48,14 @@ namespace IngestEngine
             int index2;
             int index3;
             int index4;
-            SolidBrush brush3;
+            SolidBrush actionBrush;
             int stringLength;
             int xPos;
             Point pt;
             MouseMoveEventArgs end;
             MouseMoveEventArgs start;
             List<TleTrackInstance> ltsel;
-            int i2;
+            int subTrackIndex;
             SourceItem _sourceItem;
             bool isDouble;
             int k3;
@@ -285,7 +285,7 @@ namespace IngestEngine
                                     // Ghost colour and transparency come from TleConfig, so every
                                     // preview style follows the same configuration. The brush is
                                     // created per block and disposed at the end of each iteration.
-                                    brush3 = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
+                                    actionBrush = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
                                     // Length is the clip's duration converted to pixels at the
                                     // current zoom.
                                     length = TleZoom.instance.WorldXToPixels(TimeCode.GetDuration(m_ActionObject.clip.TCOut, m_ActionObject.clip.TCIn));
@@ -370,7 +370,7 @@ namespace IngestEngine
                                     // The fill and the black outline are drawn as two separate
                                     // passes over the same rounded shape. The height is one pixel
                                     // less than the sub-track so adjacent blocks do not touch.
-                                    TleLibraryBitmaps.instance.DrawRoundedBlock(g, brush3, null, xPos,
+                                    TleLibraryBitmaps.instance.DrawRoundedBlock(g, actionBrush, null, xPos,
                                         subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[index3].Track].subTracksHeights[listeRedPreview[index3].SubTrack] - 1);
                                     TleLibraryBitmaps.instance.DrawRoundedBlock(g, null, Pens.Black, xPos,
                                         subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[index3].Track].subTracksHeights[listeRedPreview[index3].SubTrack] - 1);
@@ -396,7 +396,7 @@ namespace IngestEngine
                                                 xPos + 4, subTrackY + TleGraphics.instance.Tracks[listeRedPreview[index3].Track].subTracksHeights[listeRedPreview[index3].SubTrack] - TleGraphics.instance.Fonts[4].Height - 4);
                                     }
 
-                                    brush3.Dispose();
+                                    actionBrush.Dispose();
                                 }
                             }
                         }
@@ -517,11 +517,11 @@ namespace IngestEngine
                                     continue;
                                 }
 
-                                for (i2 = 0; i2 < m_model.Timeline.TrackList[listeRedPreview[index].Track].ListSourceItem.Count; i2++)
+                                for (subTrackIndex = 0; subTrackIndex < m_model.Timeline.TrackList[listeRedPreview[index].Track].ListSourceItem.Count; subTrackIndex++)
                                 {
                                     isDouble = false;
 
-                                    _sourceItem = m_model.Timeline.TrackList[listeRedPreview[index].Track].ListSourceItem[i2];
+                                    _sourceItem = m_model.Timeline.TrackList[listeRedPreview[index].Track].ListSourceItem[subTrackIndex];
                                     if (_sourceItem.Type.Value != CIPRemoteConstants.SourceItemType.ENHMEDIA)
                                     {
                                         continue;
@@ -531,7 +531,7 @@ namespace IngestEngine
                                     // preview list.
                                     for (k3 = 0; k3 < listeRedPreview.Count; k3++)
                                     {
-                                        if (listeRedPreview[k3].SubTrack == i2 && listeRedPreview[k3].Track == listeRedPreview[index].Track)
+                                        if (listeRedPreview[k3].SubTrack == subTrackIndex && listeRedPreview[k3].Track == listeRedPreview[index].Track)
                                         {
                                             isDouble = true;
                                             break;
@@ -540,16 +540,16 @@ namespace IngestEngine
 
                                     if (!isDouble)
                                     {
-                                        if (m_model.Timeline.VisibleTracks.Contains(new TleTrackInstance(listeRedPreview[index].Track, i2)))
+                                        if (m_model.Timeline.VisibleTracks.Contains(new TleTrackInstance(listeRedPreview[index].Track, subTrackIndex)))
                                         {
                                             visTrackNum = 0;
-                                            if (TleGraphics.instance.IsSubTrackVisible(listeRedPreview[index].Track, i2, out visTrackNum))
+                                            if (TleGraphics.instance.IsSubTrackVisible(listeRedPreview[index].Track, subTrackIndex, out visTrackNum))
                                             {
-                                                listeRedPreview.Add(new IngestScheduler.InternalEffectData(listeRedPreview[index].Track, i2));
+                                                listeRedPreview.Add(new IngestScheduler.InternalEffectData(listeRedPreview[index].Track, subTrackIndex));
                                             }
                                         }
 
-                                        m_CurrentDestinationSourceItems.Add(m_model.Timeline.TrackList[listeRedPreview[index].Track].ListSourceItem[i2]);
+                                        m_CurrentDestinationSourceItems.Add(m_model.Timeline.TrackList[listeRedPreview[index].Track].ListSourceItem[subTrackIndex]);
                                     }
                                 }
                             }
@@ -560,7 +560,7 @@ namespace IngestEngine
                                 // to place the block.
                                 TleGraphics.instance.IsTrackVisible(listeRedPreview[visTrackNum].Track, out trackTop);
 
-                                brush3 = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
+                                actionBrush = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
 
                                 // The Point is used as a pair of x positions: X holds the start
                                 // and Y holds the end, both relative to the timeline area.
@@ -580,7 +580,7 @@ namespace IngestEngine
                                 if (length < TleLibraryBitmaps.ROUNDSIZE * 2)
                                     length = TleLibraryBitmaps.ROUNDSIZE * 2;
 
-                                TleLibraryBitmaps.instance.DrawRoundedBlock(g, brush3, null, pt.X,
+                                TleLibraryBitmaps.instance.DrawRoundedBlock(g, actionBrush, null, pt.X,
                                         subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - 1);
                                 TleLibraryBitmaps.instance.DrawRoundedBlock(g, null, Pens.Black, pt.X,
                                         subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - 1);
@@ -610,7 +610,7 @@ namespace IngestEngine
                                         pt.Y, subTrackY + TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - TleGraphics.instance.Fonts[4].Height - 4);
                                 }
 
-                                brush3.Dispose();
+                                actionBrush.Dispose();
                             }
                         }
                     }
@@ -681,7 +681,7 @@ namespace IngestEngine
                             {
                                 if (TleGraphics.instance.IsTrackVisible(listeRedPreview[visTrackNum].Track, out trackTop))
                                 {
-                                    brush3 = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
+                                    actionBrush = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
 
                                     // For a left resize, the left edge follows the mouse timecode
                                     // while the right edge stays at the clip's TCOut.
@@ -698,7 +698,7 @@ namespace IngestEngine
                                     if (length < TleLibraryBitmaps.ROUNDSIZE * 2)
                                         length = TleLibraryBitmaps.ROUNDSIZE * 2;
 
-                                    TleLibraryBitmaps.instance.DrawRoundedBlock(g, brush3, null, pt.X,
+                                    TleLibraryBitmaps.instance.DrawRoundedBlock(g, actionBrush, null, pt.X,
                                             subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - 1);
                                     TleLibraryBitmaps.instance.DrawRoundedBlock(g, null, Pens.Black, pt.X,
                                             subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - 1);
@@ -731,7 +731,7 @@ namespace IngestEngine
                                         }
                                     }
 
-                                    brush3.Dispose();
+                                    actionBrush.Dispose();
                                 }
                             }
                         }
@@ -805,7 +805,7 @@ namespace IngestEngine
                             {
                                 if (TleGraphics.instance.IsTrackVisible(listeRedPreview[visTrackNum].Track, out trackTop))
                                 {
-                                    brush3 = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
+                                    actionBrush = new SolidBrush(Color.FromArgb(TleConfig.instance.ActionBlockAlpha, TleConfig.instance.ActionBlockColor));
 
                                     // For a right resize, the left edge stays at the clip's TCIn
                                     // while the right edge follows the mouse timecode.
@@ -822,7 +822,7 @@ namespace IngestEngine
                                     if (length < TleLibraryBitmaps.ROUNDSIZE * 2)
                                         length = TleLibraryBitmaps.ROUNDSIZE * 2;
 
-                                    TleLibraryBitmaps.instance.DrawRoundedBlock(g, brush3, null, pt.X,
+                                    TleLibraryBitmaps.instance.DrawRoundedBlock(g, actionBrush, null, pt.X,
                                             subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - 1);
                                     TleLibraryBitmaps.instance.DrawRoundedBlock(g, null, Pens.Black, pt.X,
                                             subTrackY, length, TleGraphics.instance.Tracks[listeRedPreview[visTrackNum].Track].subTracksHeights[listeRedPreview[visTrackNum].SubTrack] - 1);
@@ -854,7 +854,7 @@ namespace IngestEngine
                                         }
                                     }
 
-                                    brush3.Dispose();
+                                    actionBrush.Dispose();
                                 }
                             }
                         }

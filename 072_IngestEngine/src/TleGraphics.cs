@@ -82,9 +82,9 @@ namespace IngestEngine
                     m_Tracks = null;
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
         }
 
@@ -179,9 +179,9 @@ namespace IngestEngine
 
                 m_Action = TleAction.None;
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
         }
         #endregion
@@ -290,9 +290,9 @@ namespace IngestEngine
                         }
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
         }
 
@@ -322,9 +322,9 @@ namespace IngestEngine
                 if (nheight >= m_GapBetweenTracks)
                     nheight -= m_GapBetweenTracks; //remove last gap
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return nheight;
         }
@@ -380,9 +380,9 @@ namespace IngestEngine
                     }
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return tti;
         }
@@ -422,9 +422,9 @@ namespace IngestEngine
                     return _Y > 0;
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return false;
         }
@@ -458,9 +458,9 @@ namespace IngestEngine
                     return totalHgt > 0 && (_Y > -totalHgt && _Y < m_CanvasHeight - m_TLHeight);
                 }
             }
-            catch (Exception ex21) 
+            catch (Exception exception) 
             { 
-                Log.CLog.Log.AddException(m_LogType, ex21); 
+                Log.CLog.Log.AddException(m_LogType, exception); 
             }
             return false;
         }
@@ -475,9 +475,9 @@ namespace IngestEngine
             {
                 return IsTrackVisible(_track, out y);
             }
-            catch (Exception ex21) 
+            catch (Exception exception) 
             { 
-                Log.CLog.Log.AddException(m_LogType, ex21); 
+                Log.CLog.Log.AddException(m_LogType, exception); 
             }
             return false;
         }
@@ -502,9 +502,9 @@ namespace IngestEngine
                     }
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return bRedraw;
         }
@@ -531,9 +531,9 @@ namespace IngestEngine
                     }
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return bRedraw;
         }
@@ -554,9 +554,9 @@ namespace IngestEngine
                     m_Tracks[_track].subTracksFiltered[_subtrack] = _filtered;
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return bRedraw;
         }
@@ -580,9 +580,9 @@ namespace IngestEngine
                     }
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return bRedraw;
         }
@@ -605,9 +605,9 @@ namespace IngestEngine
                     }
                 }
             }
-            catch (Exception ex21)
+            catch (Exception exception)
             {
-                Log.CLog.Log.AddException(m_LogType, ex21);
+                Log.CLog.Log.AddException(m_LogType, exception);
             }
             return bRedraw;
         }
@@ -622,7 +622,7 @@ namespace IngestEngine
             {
                 return _p.X >= _r.Left && _p.X <= _r.Right && _p.Y >= _r.Top && _p.Y <= _r.Bottom;
             }
-            catch (Exception ex21) { Log.CLog.Log.AddException(m_LogType, ex21); }
+            catch (Exception exception) { Log.CLog.Log.AddException(m_LogType, exception); }
             return false;
         }
 
@@ -636,7 +636,7 @@ namespace IngestEngine
             {
                 return new Rectangle(_r.X + _xOffset, _r.Y + _yOffset, _r.Width, _r.Height);
             }
-            catch (Exception ex21) { Log.CLog.Log.AddException(m_LogType, ex21); }
+            catch (Exception exception) { Log.CLog.Log.AddException(m_LogType, exception); }
             return Rectangle.Empty;
         }
 
@@ -654,7 +654,7 @@ namespace IngestEngine
                 using (LinearGradientBrush brush = new LinearGradientBrush(rect, _col, colb, LinearGradientMode.Vertical))
                     _g.FillRectangle(brush, rect);
             }
-            catch (Exception ex21) { Log.CLog.Log.AddException(m_LogType, ex21); }
+            catch (Exception exception) { Log.CLog.Log.AddException(m_LogType, exception); }
         }
 
         #endregion
@@ -776,9 +776,9 @@ namespace IngestEngine
                         rightPanel = new Bitmap(TleGraphics.instance.RightPanelWidth, nTotalHgt);
                     }
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
             }
             /// <summary>
@@ -817,9 +817,9 @@ namespace IngestEngine
                     trackRef.Dispose();
                     trackRef = null;
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
             }
 
@@ -838,9 +838,9 @@ namespace IngestEngine
                             height += subTracksHeights[s];
                     }
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
                 return height;
             }
@@ -862,9 +862,9 @@ namespace IngestEngine
                             height += subTracksHeights[s];
                     }
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
                 return height;
             }
@@ -875,9 +875,9 @@ namespace IngestEngine
                 {
                     return subTracks[_subtrack] != null && subTracksVisible[_subtrack] && !subTracksFiltered[_subtrack];
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
                 return false;
             }
@@ -900,9 +900,9 @@ namespace IngestEngine
                     }
                     return count;
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
                 return 0;
             }
@@ -942,9 +942,9 @@ namespace IngestEngine
                             break;
                     }
                 }
-                catch (Exception ex21)
+                catch (Exception exception)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex21);
+                    Log.CLog.Log.AddException(m_LogType, exception);
                 }
             }
         }

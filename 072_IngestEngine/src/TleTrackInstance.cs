@@ -49,12 +49,12 @@ namespace IngestEngine
         /// </summary>
         public TleTrackInstance Clone()
         {
-            TleTrackInstance obj = new TleTrackInstance();
-            obj.track = this.track;
-            obj.subTrack = this.subTrack;
-			obj.sourceItemReference = this.sourceItemReference;
+            TleTrackInstance copy = new TleTrackInstance();
+            copy.track = this.track;
+            copy.subTrack = this.subTrack;
+			copy.sourceItemReference = this.sourceItemReference;
 
-            return obj;
+            return copy;
         }
 
         /// <summary>

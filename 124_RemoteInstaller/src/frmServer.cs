@@ -183,16 +183,16 @@ namespace Remote_Installer
                                 }
                             }
 
-                            for (int i100 = 0; i100 < m_alUCClient.Count; i100++)
+                            for (int clientIndex = 0; clientIndex < m_alUCClient.Count; clientIndex++)
                             {
-                                if (iPdGroup.ToLower() != m_alUCClient[i100].WorkGroup.ToLower())
+                                if (iPdGroup.ToLower() != m_alUCClient[clientIndex].WorkGroup.ToLower())
                                 {
                                     // The LocalServer version check runs once per workgroup, so
                                     // its flag is reset whenever a new group starts.
                                     iOnlyOneDbServer = false;
                                     a_iRemovedKey.Clear();
                                     a_iRemoved2Key.Clear();
-                                    iPdGroup = m_alUCClient[i100].WorkGroup;
+                                    iPdGroup = m_alUCClient[clientIndex].WorkGroup;
                                     iiNumWorkGroup++;
                                     int iNumberOfClientOnWorkGroup = 0;
                                     iWorkGroupPanel = new Panel();
@@ -338,10 +338,10 @@ namespace Remote_Installer
 
                                     // The first client of the group decides which database server
                                     // and name the group is expected to use.
-                                    iDbServer = m_alUCClient[i100].DataBaseServer;
+                                    iDbServer = m_alUCClient[clientIndex].DataBaseServer;
                                     iDbServerName = "";
-                                    if (m_alUCClient[i100].DataBase != null)
-                                        iDbServerName = m_alUCClient[i100].DataBase.DataBaseName;
+                                    if (m_alUCClient[clientIndex].DataBase != null)
+                                        iDbServerName = m_alUCClient[clientIndex].DataBase.DataBaseName;
                                     // The database label is added only when the first client
                                     // reports a server. With no server, no conflict check runs for
                                     // this group.
@@ -389,9 +389,9 @@ namespace Remote_Installer
                                     }
                                     pUCControls.Controls.Add(iWorkGroupPanel);
                                     // This inner loop uses up every following client of the same
-                                    // workgroup, compared case-insensitively. When it exits, i100
+                                    // workgroup, compared case-insensitively. When it exits, clientIndex
                                     // points at the first client of the next group, or at Count.
-                                    for (; i100 < m_alUCClient.Count && iPdGroup.ToLower() == m_alUCClient[i100].WorkGroup.ToLower(); i100++)
+                                    for (; clientIndex < m_alUCClient.Count && iPdGroup.ToLower() == m_alUCClient[clientIndex].WorkGroup.ToLower(); clientIndex++)
                                     {
                                         // Clients are compared only when the group has both a
                                         // server and a database name.
@@ -403,32 +403,32 @@ namespace Remote_Installer
                                             // conflict wins over a version warning.
                                             if (iIpdLabel.BackGroundColorFrom == Color.YellowGreen || iIpdLabel.BackGroundColorFrom == Color.Orange)
                                             {
-                                                string iClientDbName = m_alUCClient[i100].DataBase != null ? m_alUCClient[i100].DataBase.DataBaseName : "";
-                                                if (iDbServer.ToLower() != m_alUCClient[i100].DataBaseServer.ToLower() || (m_alUCClient[i100].DataBase != null && iDbServerName.ToLower() != iClientDbName.ToLower()))
+                                                string iClientDbName = m_alUCClient[clientIndex].DataBase != null ? m_alUCClient[clientIndex].DataBase.DataBaseName : "";
+                                                if (iDbServer.ToLower() != m_alUCClient[clientIndex].DataBaseServer.ToLower() || (m_alUCClient[clientIndex].DataBase != null && iDbServerName.ToLower() != iClientDbName.ToLower()))
                                                 {
                                                     iIpdLabel.BackGroundColorFrom = Color.Red;
                                                     iIpdLabel.LabelForeColor = Color.White;
                                                     iIpdLabel.Text = "Database conflict on this WorkGroup";
                                                     CLog.Log.AddLog(m_LogType, "-------Database conflict on workgroup '" + iPdGroup + "'----->>");
-                                                    CLog.Log.AddLog(m_LogType, "Client is '" + m_alUCClient[i100].MachineName + "' - IP=" + m_alUCClient[i100].MachineIP);
-                                                    CLog.Log.AddLog(m_LogType, "GroupDataBaseServer '" + iDbServer.ToLower() + "' != (m_alUCClient[i]).DataBaseServer '" + m_alUCClient[i100].DataBaseServer.ToLower() + "'");
+                                                    CLog.Log.AddLog(m_LogType, "Client is '" + m_alUCClient[clientIndex].MachineName + "' - IP=" + m_alUCClient[clientIndex].MachineIP);
+                                                    CLog.Log.AddLog(m_LogType, "GroupDataBaseServer '" + iDbServer.ToLower() + "' != (m_alUCClient[i]).DataBaseServer '" + m_alUCClient[clientIndex].DataBaseServer.ToLower() + "'");
                                                     CLog.Log.AddLog(m_LogType, "-------  OU   --------");
                                                     CLog.Log.AddLog(m_LogType, "GroupDataBaseServerName '" + iDbServerName.ToLower() + "' != (m_alUCClient[i]).DataBase.DataBaseName '" + iClientDbName.ToLower() + "'");
                                                     CLog.Log.AddLog(m_LogType, "<<------------");
                                                     this.toolStripStatusLabelDatabase.BackColor = Color.Red;
                                                     this.toolStripStatusLabelDatabase.ToolTipText = "Database conflict on workgroup '" + iPdGroup + "'";
                                                 }
-                                                else if (m_alUCClient[i100].ClientMode == ClientModes.LocalServer && !iOnlyOneDbServer)
+                                                else if (m_alUCClient[clientIndex].ClientMode == ClientModes.LocalServer && !iOnlyOneDbServer)
                                                 {
                                                     iOnlyOneDbServer = true;
-                                                    if (string.Compare(m_alUCClient[i100].RealServerDataBaseVersion, m_alUCClient[i100].IpDirectorConfigDatabaseVersion, true) != 0)
+                                                    if (string.Compare(m_alUCClient[clientIndex].RealServerDataBaseVersion, m_alUCClient[clientIndex].IpDirectorConfigDatabaseVersion, true) != 0)
                                                     {
                                                         iIpdLabel.BackGroundColorFrom = Color.Orange;
                                                         iIpdLabel.LabelForeColor = Color.White;
-                                                        iIpdLabel.Text = "Wrong DB version on " + m_alUCClient[i100].DataBaseServer;
+                                                        iIpdLabel.Text = "Wrong DB version on " + m_alUCClient[clientIndex].DataBaseServer;
                                                         CLog.Log.AddLog(m_LogType, "------------>>");
                                                         CLog.Log.AddLog(m_LogType, iIpdLabel.Text);
-                                                        CLog.Log.AddLog(m_LogType, "RealServerDataBaseVersion '" + m_alUCClient[i100].RealServerDataBaseVersion + "' != IpDirectorConfigDatabaseVersion '" + m_alUCClient[i100].IpDirectorConfigDatabaseVersion + "'");
+                                                        CLog.Log.AddLog(m_LogType, "RealServerDataBaseVersion '" + m_alUCClient[clientIndex].RealServerDataBaseVersion + "' != IpDirectorConfigDatabaseVersion '" + m_alUCClient[clientIndex].IpDirectorConfigDatabaseVersion + "'");
 
                                                         CLog.Log.AddLog(m_LogType, "<<------------");
                                                     }
@@ -441,9 +441,9 @@ namespace Remote_Installer
                                             // apart, below a 40-pixel header. For example, with a
                                             // height of 30 the third client (index 2) goes at y =
                                             // 2*31+40 = 102.
-                                            m_alUCClient[i100].Location = new Point(10, (iNumberOfClientOnWorkGroup * (ucClient.DefaultHeight + 1)) + 40);
-                                            m_alUCClient[i100].BackColor = CUClientBackColor;
-                                            iWorkGroupPanel.Controls.Add(m_alUCClient[i100]);
+                                            m_alUCClient[clientIndex].Location = new Point(10, (iNumberOfClientOnWorkGroup * (ucClient.DefaultHeight + 1)) + 40);
+                                            m_alUCClient[clientIndex].BackColor = CUClientBackColor;
+                                            iWorkGroupPanel.Controls.Add(m_alUCClient[clientIndex]);
                                         }
                                         // The count goes up even for a collapsed group, so the
                                         // machine count label is still correct.
@@ -477,12 +477,12 @@ namespace Remote_Installer
                                     // If the inner loop reached the end of the list, stop here.
                                     // Otherwise the decrement below would step back onto the last
                                     // client.
-                                    if (i100 == m_alUCClient.Count)
+                                    if (clientIndex == m_alUCClient.Count)
                                         break;
                                     // Step back one because the outer for statement increments
-                                    // i100. Without this, the first client of each following
+                                    // clientIndex. Without this, the first client of each following
                                     // workgroup would be skipped.
-                                    i100--;
+                                    clientIndex--;
                                 }
                                 // After each group the panel grows by 10, and so does the running
                                 // offset, which leaves a gap between groups.
