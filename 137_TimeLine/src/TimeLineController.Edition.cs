@@ -104,12 +104,12 @@ namespace TimeLine
                 // only in the upper bits still count as the same format. The format is read from
                 // the timecode that the clip marks as primary: time-of-day when it is TC_SOURCE,
                 // user timecode otherwise.
-                byte num = (primaryTCElem == CIPRemoteConstants.TC_PRIMARY.TC_SOURCE) ? ((byte)(((byte)elemClipTodTcIn.VideoFormat) & 7)) : ((byte)(((byte)elemClipUserTcIn.VideoFormat) & 7));
-                byte num2 = (primaryTCNewElem == CIPRemoteConstants.TC_PRIMARY.TC_SOURCE) ? ((byte)(((byte)newElemClipTodTcIn.VideoFormat) & 7)) : ((byte)(((byte)newElemClipUserTcIn.VideoFormat) & 7));
+                byte elemVideoFormat = (primaryTCElem == CIPRemoteConstants.TC_PRIMARY.TC_SOURCE) ? ((byte)(((byte)elemClipTodTcIn.VideoFormat) & 7)) : ((byte)(((byte)elemClipUserTcIn.VideoFormat) & 7));
+                byte newElemVideoFormat = (primaryTCNewElem == CIPRemoteConstants.TC_PRIMARY.TC_SOURCE) ? ((byte)(((byte)newElemClipTodTcIn.VideoFormat) & 7)) : ((byte)(((byte)newElemClipUserTcIn.VideoFormat) & 7));
                 // Returns true only when both clips' primary timecodes give the same masked
                 // format. Any exception, for example a null timecode for the primary type, is
                 // logged and gives false.
-                return (num == num2);
+                return (elemVideoFormat == newElemVideoFormat);
             }
             catch (Exception ex)
             {

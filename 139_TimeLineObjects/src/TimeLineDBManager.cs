@@ -768,9 +768,9 @@ namespace TimeLineObjects
                     return;
                 }
 
-                object obj = null;
+                object ownerUserId = null;
                 strUpdate = "Select UserID from TimeLineAccess where TimeLineID = @1 and IsProprio = @2";
-                if (dbMan.Scalar(ref obj,
+                if (dbMan.Scalar(ref ownerUserId,
 					                strUpdate,
 					                tlIDSource,
 									true) != TorvoLinReturnCode.General.Default.OK)
@@ -778,13 +778,13 @@ namespace TimeLineObjects
                     CLog.Log.AddError(m_LogType, "Timeline - CopyTimelineOwner - Error while select TimeLineAccess");
                 }
                 // The owner access row is copied only when the source has one; a failed select
-                // leaves obj null and skips the insert.
-                if (obj != null)
+                // leaves ownerUserId null and skips the insert.
+                if (ownerUserId != null)
                 {
                     strUpdate = "Insert into TimeLineAccess (UserID, TimeLineID, IsProprio) values (@1,@2,@3)";
                     if (dbMan.Insert(out result,
 						                strUpdate,
-						                Convert.ToInt32(obj),
+						                Convert.ToInt32(ownerUserId),
 						                tlIDDest,
 										true) != TorvoLinReturnCode.General.Default.OK)
                     {

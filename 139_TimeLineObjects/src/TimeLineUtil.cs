@@ -79,18 +79,18 @@ namespace TimeLineObjects
 		/// </summary>
 		public static ushort ToTracks(List<int> _tracks)
 		{
-			ushort num = 0;
+			ushort trackMask = 0;
 			try
 			{
 				foreach (int _track in _tracks)
 				{
-					num = (ushort)(num | ToTracks(_track));
+					trackMask = (ushort)(trackMask | ToTracks(_track));
 				}
 			}
 			catch
 			{
 			}
-			return num;
+			return trackMask;
 		}
 
 		/// <summary>
@@ -217,13 +217,13 @@ namespace TimeLineObjects
 		{
 			try
 			{
-				byte[] array = new byte[(int)TimelineTag.TAG_MAX_PARAM_SIZE];
-				byte[] array2 = CConvert.Converter.Int16ToByteArray(_value);
-				for (int index = 0; index < array.Length; index++)
+				byte[] tagParams = new byte[(int)TimelineTag.TAG_MAX_PARAM_SIZE];
+				byte[] valueBytes = CConvert.Converter.Int16ToByteArray(_value);
+				for (int index = 0; index < tagParams.Length; index++)
 				{
-					array[index] = array2[index % 2];
+					tagParams[index] = valueBytes[index % 2];
 				}
-				return array;
+				return tagParams;
 			}
 			catch (Exception exception)
 			{
@@ -241,14 +241,14 @@ namespace TimeLineObjects
 		{
 			try
 			{
-				int num = _mono * 2;
-				if (num < _param.Length)
+				int paramIndex = _mono * 2;
+				if (paramIndex < _param.Length)
 				{
 					CConvert converter = CConvert.Converter;
 					return converter.ByteArrayToInt16(new byte[2]
 					{
-						_param[num],
-						_param[num + 1]
+						_param[paramIndex],
+						_param[paramIndex + 1]
 					}) / 100f;
 				}
 			}
@@ -267,13 +267,13 @@ namespace TimeLineObjects
 		{
 			try
 			{
-				int num = _mono * 2;
-				if (num < _param.Length)
+				int paramIndex = _mono * 2;
+				if (paramIndex < _param.Length)
 				{
 					return CConvert.Converter.ByteArrayToInt16(new byte[2]
 					{
-						_param[num],
-						_param[num + 1]
+						_param[paramIndex],
+						_param[paramIndex + 1]
 					});
 				}
 			}

@@ -556,8 +556,8 @@ namespace TimeLinePlayer
               else
                 parent = StaticMatrixFunction.FormMatrix;
               CExchangeObjects objList = new CExchangeObjects(parent);
-              CExchangeObject obj = new CExchangeObject();
-              obj.Type = ExchangeObjectType.Timeline_Element;
+              CExchangeObject dragElement = new CExchangeObject();
+              dragElement.Type = ExchangeObjectType.Timeline_Element;
               // Runs once only: the flag is cleared before the restore, so later drags keep the
               // element's current values.
               if (m_GetBack)
@@ -566,12 +566,12 @@ namespace TimeLinePlayer
                 m_currentElement.TCIn.Value = (TimeCode)m_LastTCInOnPlayer.Clone();
                 m_currentElement.TCOut.Value = (TimeCode)m_LastTCOutOnPlayer.Clone();
               }
-              obj.Timeline_item = m_currentElement;
+              dragElement.Timeline_item = m_currentElement;
 
               // on actualise le diff status au cas ou il aurait été changé pendant le hold à gauche
               m_currentElement.DiffStatus.Value = m_timelinecontroller.PlayerControler2.CurrentAssetItem.DiffStatus.Value;
 
-              objList.Add(obj);
+              objList.Add(dragElement);
 
               ((Control)sender).DoDragDrop(objList, DragDropEffects.All);
             }

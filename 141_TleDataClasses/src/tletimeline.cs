@@ -1095,30 +1095,30 @@ namespace TleDataClasses
                 block = m_TrackList[_track].GetBlockAtTC(block.IRQIn + block.IRQDuration);
                 if (block != null) blocks.Add(block);
 
-                foreach (TleBlock block2 in blocks)
+                foreach (TleBlock candidateBlock in blocks)
                 {
-                    bool isAudioTrack = m_TrackList[block2.Track].Type == TleTrackType.Audio;
+                    bool isAudioTrack = m_TrackList[candidateBlock.Track].Type == TleTrackType.Audio;
                     // On audio tracks only effect type 2 counts as a transition; on other tracks
                     // any type but 1 counts.
-                    if (block2.Effect != null && ((isAudioTrack && block2.Effect.Type == 2) || (!isAudioTrack && block2.Effect.Type != 1)))
+                    if (candidateBlock.Effect != null && ((isAudioTrack && candidateBlock.Effect.Type == 2) || (!isAudioTrack && candidateBlock.Effect.Type != 1)))
                     {
                         //compute in, out time codes
-                        if (block2.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.End)
+                        if (candidateBlock.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.End)
                         {
-                            curBlockIn = TimeCode.SubTimeCode(block2.IRQIn, block2.Effect.Duration);
-                            curBlockOut = (TimeCode)block2.IRQIn.Clone();
+                            curBlockIn = TimeCode.SubTimeCode(candidateBlock.IRQIn, candidateBlock.Effect.Duration);
+                            curBlockOut = (TimeCode)candidateBlock.IRQIn.Clone();
                         }
-                        else if (block2.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.Start)
+                        else if (candidateBlock.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.Start)
                         {
-                            curBlockIn = (TimeCode)block2.IRQIn.Clone();
-                            curBlockOut = TimeCode.AddTimeCode(block2.IRQIn, block2.Effect.Duration);
+                            curBlockIn = (TimeCode)candidateBlock.IRQIn.Clone();
+                            curBlockOut = TimeCode.AddTimeCode(candidateBlock.IRQIn, candidateBlock.Effect.Duration);
                         }
                         else
                         {
                             //should be middle
-                            int durMulti2 = (int)(block2.Effect.Duration.ToIRQWithDate()) / 2;
-                            curBlockIn = block2.IRQIn - durMulti2;
-                            curBlockOut = block2.IRQIn + durMulti2;
+                            int durMulti2 = (int)(candidateBlock.Effect.Duration.ToIRQWithDate()) / 2;
+                            curBlockIn = candidateBlock.IRQIn - durMulti2;
+                            curBlockOut = candidateBlock.IRQIn + durMulti2;
                         }
 
                         if (_tc >= curBlockIn && _tc <= curBlockOut)
@@ -1144,29 +1144,29 @@ namespace TleDataClasses
             try
             {
                 TimeCode curBlockOut, curBlockIn, _tc;
-                foreach (TleBlock block2 in _blocks)
+                foreach (TleBlock candidateBlock in _blocks)
                 {
-                    _tc = block2.IRQIn;
-                    bool isAudioTrack = m_TrackList[block2.Track].Type == TleTrackType.Audio;
-                    if (block2.Effect != null && ((isAudioTrack && block2.Effect.Type == 2) || (!isAudioTrack && block2.Effect.Type != 1)))
+                    _tc = candidateBlock.IRQIn;
+                    bool isAudioTrack = m_TrackList[candidateBlock.Track].Type == TleTrackType.Audio;
+                    if (candidateBlock.Effect != null && ((isAudioTrack && candidateBlock.Effect.Type == 2) || (!isAudioTrack && candidateBlock.Effect.Type != 1)))
                     {
                         //compute in, out time codes
-                        if (block2.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.End)
+                        if (candidateBlock.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.End)
                         {
-                            curBlockIn = TimeCode.SubTimeCode(block2.IRQIn, block2.Effect.Duration);
-                            curBlockOut = (TimeCode)block2.IRQIn.Clone();
+                            curBlockIn = TimeCode.SubTimeCode(candidateBlock.IRQIn, candidateBlock.Effect.Duration);
+                            curBlockOut = (TimeCode)candidateBlock.IRQIn.Clone();
                         }
-                        else if (block2.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.Start)
+                        else if (candidateBlock.Effect.Pos == TimeLineObjects.TimeLineConstants.EffectPosition.Start)
                         {
-                            curBlockIn = (TimeCode)block2.IRQIn.Clone();
-                            curBlockOut = TimeCode.AddTimeCode(block2.IRQIn, block2.Effect.Duration);
+                            curBlockIn = (TimeCode)candidateBlock.IRQIn.Clone();
+                            curBlockOut = TimeCode.AddTimeCode(candidateBlock.IRQIn, candidateBlock.Effect.Duration);
                         }
                         else
                         {
                             //should be middle
-                            int durMulti2 = (int)(block2.Effect.Duration.ToIRQWithDate()) / 2;
-                            curBlockIn = block2.IRQIn - durMulti2;
-                            curBlockOut = block2.IRQIn + durMulti2;
+                            int durMulti2 = (int)(candidateBlock.Effect.Duration.ToIRQWithDate()) / 2;
+                            curBlockIn = candidateBlock.IRQIn - durMulti2;
+                            curBlockOut = candidateBlock.IRQIn + durMulti2;
                         }
 
                         if (_tc >= curBlockIn && _tc <= curBlockOut)
@@ -1189,7 +1189,7 @@ namespace TleDataClasses
             {
                 TimeCode curBlockOut, curBlockIn, _tc;
                 List<TleBlock> blocks = new List<TleBlock>();
-                TleBlock block2;
+                TleBlock followingBlock;
 
                 // Collects each tagged block together with the block that starts where it ends,
                 // skipping duplicates.
@@ -1202,10 +1202,10 @@ namespace TleDataClasses
                             blocks.Add(tag.block);
                         }
 
-                        block2 = m_TrackList[tag.block.Track].GetBlockAtTC(tag.block.IRQIn + tag.block.IRQDuration);
-                        if (block2 != null && !blocks.Contains(block2))
+                        followingBlock = m_TrackList[tag.block.Track].GetBlockAtTC(tag.block.IRQIn + tag.block.IRQDuration);
+                        if (followingBlock != null && !blocks.Contains(followingBlock))
                         {
-                            blocks.Add(block2);
+                            blocks.Add(followingBlock);
                         }
                     }
                 }

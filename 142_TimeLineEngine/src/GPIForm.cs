@@ -70,7 +70,7 @@ namespace TimeLine_Engine
 				try
 				{
 					int track = m_Track;
-					int num = m_Num;
+					int outputNumber = m_Num;
 					GPIType type;
 					if (m_Type == -1)
 					{
@@ -80,7 +80,7 @@ namespace TimeLine_Engine
 					{
 						type = (GPIType)m_Type;
 					}
-					return new TleClipGPI(track, num, type, m_pulseDureation);
+					return new TleClipGPI(track, outputNumber, type, m_pulseDureation);
 				}
 				catch (Exception ex)
 				{
@@ -353,23 +353,23 @@ namespace TimeLine_Engine
 
 					// Param[0] holds the output number. Mixed values leave the box empty, which
 					// the close handler takes as "keep each tag's own number".
-					int num = -1;
+					int commonOutputNumber = -1;
 					for (int i = 0; i < m_ModifyArray.Length; i++)
 					{
 						if (i == 0)
 						{
-							num = m_ModifyArray[i].tag.Param[0];
+							commonOutputNumber = m_ModifyArray[i].tag.Param[0];
 						}
 						else
 						{
-							if (m_ModifyArray[i].tag.Param[0] != num)
+							if (m_ModifyArray[i].tag.Param[0] != commonOutputNumber)
 							{
-								num = -1;
+								commonOutputNumber = -1;
 								break;
 							}
 						}
 					}
-					if (num == -1)
+					if (commonOutputNumber == -1)
 					{
 						cboNum.Text = "";
 					}
@@ -377,7 +377,7 @@ namespace TimeLine_Engine
 					{
 						// The item is matched by its output number, since only enabled outputs
 						// are listed.
-						cboNum.SelectedItem = num;
+						cboNum.SelectedItem = commonOutputNumber;
 					}
 
 					// Param[1] holds the type byte and is matched against the GPIType items by
