@@ -97,11 +97,11 @@ namespace TimeLine_Engine
                             this.m_TleZoom.ScreenToWorld(drawPoint.X, drawPoint.Y, out cursorTC, out trackIndex);
                             if (cursorTC != null)
                             {
-                                TleBlock tleBlock2;
+                                TleBlock previousBlock;
                                 // GetBlockAtTC indexes TrackList with trackIndex from ScreenToWorld. If
                                 // trackIndex is out of range for the list, the exception goes to the
                                 // catch below and no tooltip appears.
-                                tleBlock = this.m_model.TimeLine.TrackList[trackIndex].GetBlockAtTC(cursorTC, out tleBlock2);
+                                tleBlock = this.m_model.TimeLine.TrackList[trackIndex].GetBlockAtTC(cursorTC, out previousBlock);
                                 // Many lines below dereference Elem and its fields, so a block
                                 // without an element shows nothing.
                                 if (tleBlock != null && tleBlock.Elem != null)
@@ -416,7 +416,7 @@ namespace TimeLine_Engine
                         // are looked up here, depending on the switcher.
                         if (drawPoint.Y < this.m_TleGraphics.TLHeight && drawPoint.Y > 0)
                         {
-                            TleDataClasses.TleBlock tleBlock3;
+                            TleDataClasses.TleBlock taggedBlock;
                             if (this.m_LocatorsGpiSwitcherValue)
                             {
                                 // Only the X position matters in this band. Every track is
@@ -424,7 +424,7 @@ namespace TimeLine_Engine
                                 // matching tag wins.
                                 TimeCode timeCode = this.m_TleZoom.ScreenXToWorldX(drawPoint.X);
                                 TimelineTag timelineTag = null;
-                                tleBlock3 = null;
+                                taggedBlock = null;
                                 foreach (TleTrack current6 in this.m_model.TimeLine.TrackList)
                                 {
                                     tleBlock = current6.GetBlockAtTC(timeCode);
@@ -451,13 +451,13 @@ namespace TimeLine_Engine
                                     // element are skipped.
                                     if (timelineTag != null)
                                     {
-                                        tleBlock3 = tleBlock;
+                                        taggedBlock = tleBlock;
                                         break;
                                     }
                                 }
                                 // A tag is only shown when its extended type is a Locator. Other
                                 // tag kinds found here produce no tooltip.
-                                if (tleBlock3 != null && timelineTag != null && timelineTag.ExtendedType != null && timelineTag.ExtendedType is Locator)
+                                if (taggedBlock != null && timelineTag != null && timelineTag.ExtendedType != null && timelineTag.ExtendedType is Locator)
                                 {
                                     tooltipText = ((Locator)timelineTag.ExtendedType).Description.Value;
                                     // An empty description still produces a tooltip, so the user
@@ -474,7 +474,7 @@ namespace TimeLine_Engine
                             {
                                 TimeCode timeCode = this.m_TleZoom.ScreenXToWorldX(drawPoint.X);
                                 TimelineTag timelineTag2 = null;
-                                tleBlock3 = null;
+                                taggedBlock = null;
                                 foreach (TleTrack current8 in this.m_model.TimeLine.TrackList)
                                 {
                                     tleBlock = current8.GetBlockAtTC(timeCode);
@@ -492,11 +492,11 @@ namespace TimeLine_Engine
                                     }
                                     if (timelineTag2 != null)
                                     {
-                                        tleBlock3 = tleBlock;
+                                        taggedBlock = tleBlock;
                                         break;
                                     }
                                 }
-                                if (tleBlock3 != null && timelineTag2 != null)
+                                if (taggedBlock != null && timelineTag2 != null)
                                 {
                                     // Param[0] holds the GPI number and Param[1] holds its type.
                                     // The code assumes Param has at least two entries.
@@ -505,13 +505,13 @@ namespace TimeLine_Engine
                                     string trackLabel = "A";
                                     // Track 0 is labelled V. Any other track is labelled A
                                     // followed by its number, so track 2 shows as A2.
-                                    if (tleBlock3.Track == 0)
+                                    if (taggedBlock.Track == 0)
                                     {
                                         trackLabel = "V";
                                     }
                                     else
                                     {
-                                        trackLabel = trackLabel + tleBlock3.Track;
+                                        trackLabel = trackLabel + taggedBlock.Track;
                                     }
                                     tooltipText = string.Concat(new object[]
                                     {
@@ -532,17 +532,17 @@ namespace TimeLine_Engine
                                     // raw offset, and TCIn plus offset.
                                     if (TleConfig.DEBUG_INFOS)
                                     {
-                                        TimeCode timeCode2 = new TimeCode(this.m_model.TimeLine.Format);
-                                        timeCode2.SetIRQ(tleBlock3.TC2IRQ(tleBlock3.TCIn + (long)timelineTag2.Offset.Value));
+                                        TimeCode tagIRQTC = new TimeCode(this.m_model.TimeLine.Format);
+                                        tagIRQTC.SetIRQ(taggedBlock.TC2IRQ(taggedBlock.TCIn + (long)timelineTag2.Offset.Value));
                                         tooltipText = string.Concat(new object[]
                                         {
                                             tooltipText,
                                             "\n\nIRQ: ",
-                                            timeCode2,
+                                            tagIRQTC,
                                             "\nOffset: ",
                                             timelineTag2.Offset.Value,
                                             "\nTC: ",
-                                            (tleBlock3.TCIn + (long)timelineTag2.Offset.Value).ToString()
+                                            (taggedBlock.TCIn + (long)timelineTag2.Offset.Value).ToString()
                                         });
                                     }
                                     this.RecreateTooltip(ToolTipIcon.Info, tooltipText, JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_VIEW_TOOLTIP_GPIINFO"));

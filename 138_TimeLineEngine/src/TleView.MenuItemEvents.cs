@@ -590,12 +590,12 @@ namespace TimeLine_Engine
 			{
 				if (sender is NumericUpDown)
 				{
-					NumericUpDown num = (NumericUpDown)sender;
+					NumericUpDown rangeBox = (NumericUpDown)sender;
 
 					// The range is written only when the control's Tag is true and the current
 					// track has an entry. Both min and max are copied from the two controls,
 					// whichever one raised the event.
-					if (num.Tag is bool && ((bool)num.Tag) && this.AudioRangesPerTrack != null && this.AudioRangesPerTrack.Length > m_FullTrack)
+					if (rangeBox.Tag is bool && ((bool)rangeBox.Tag) && this.AudioRangesPerTrack != null && this.AudioRangesPerTrack.Length > m_FullTrack)
 					{
 						this.AudioRangesPerTrack[m_FullTrack].X = (int)numMin.Value;
 						this.AudioRangesPerTrack[m_FullTrack].Y = (int)numMax.Value;
