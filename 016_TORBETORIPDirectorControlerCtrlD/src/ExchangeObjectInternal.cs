@@ -215,10 +215,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     
                     if (m_ExchangeObject.PlayListItem != null)
                     {
-                        ICtrlIpdBasedPlaylistItemInternal temp0 = CtrlFactory.Instance.CreateCtrlIpdBasedPlaylistItem("CtrlData") as ICtrlIpdBasedPlaylistItemInternal;
-                        temp0.From(m_ExchangeObject.PlayListItem);
+                        ICtrlIpdBasedPlaylistItemInternal playlistItem = CtrlFactory.Instance.CreateCtrlIpdBasedPlaylistItem("CtrlData") as ICtrlIpdBasedPlaylistItemInternal;
+                        playlistItem.From(m_ExchangeObject.PlayListItem);
                         
-                        this.PlaylistItem = temp0;
+                        this.PlaylistItem = playlistItem;
                     }
                     else
                     {
@@ -227,9 +227,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                     if (m_ExchangeObject.PlayListItem_item != null)
                     {
-                        ICtrlIpdBasedPlaylistElemInternal temp1 = CtrlFactory.Instance.CreateCtrlIpdBasedPlaylistElem("CtrlData") as ICtrlIpdBasedPlaylistElemInternal;
-                        temp1.From(m_ExchangeObject.PlayListItem_item);
-                        this.PlayListItem_item = temp1;
+                        ICtrlIpdBasedPlaylistElemInternal playlistElemItem = CtrlFactory.Instance.CreateCtrlIpdBasedPlaylistElem("CtrlData") as ICtrlIpdBasedPlaylistElemInternal;
+                        playlistElemItem.From(m_ExchangeObject.PlayListItem_item);
+                        this.PlayListItem_item = playlistElemItem;
                     }
                     else
                     {
@@ -240,10 +240,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     {
                         // The node is created without a parent, so the converted tree starts at
                         // this element.
-                        ICtrlNestedSetTreeNodeInternal<ICtrlIpdBasedPlaylistElem, ICtrlIpdBasedPlaylistElemInternal, ILogicIpdBasedPlaylistElem> temp2 =
+                        ICtrlNestedSetTreeNodeInternal<ICtrlIpdBasedPlaylistElem, ICtrlIpdBasedPlaylistElemInternal, ILogicIpdBasedPlaylistElem> playlistElemNode =
                         CtrlFactoryInternal.Instance.CreateICtrlNestedSetTreeNode<ICtrlIpdBasedPlaylistElem, ICtrlIpdBasedPlaylistElemInternal, ILogicIpdBasedPlaylistElem>("exchangeObject", null);
-                        temp2.From(m_ExchangeObject.PlaylistElem);
-                        this.PlaylistElem = temp2;
+                        playlistElemNode.From(m_ExchangeObject.PlaylistElem);
+                        this.PlaylistElem = playlistElemNode;
                     }
                     else
                     {
@@ -252,9 +252,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                     if (m_ExchangeObject.Timeline_item != null)
                     {
-                        ICtrlDataTimelineElemInternal temp3 = Controler.CtrlFactoryInternal.Instance.CreateICtrlDataTimelineElemInternal("CtrlData");
-                        temp3.From(m_ExchangeObject.Timeline_item);
-                        this.Timeline_item = temp3;
+                        ICtrlDataTimelineElemInternal timelineElem = Controler.CtrlFactoryInternal.Instance.CreateICtrlDataTimelineElemInternal("CtrlData");
+                        timelineElem.From(m_ExchangeObject.Timeline_item);
+                        this.Timeline_item = timelineElem;
                     }
                     else
                     {
@@ -265,10 +265,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     {
                         // The batch item is created with this exchange object passed to the
                         // factory, unlike the playlist wrappers, which get only a name string.
-                        ICtrlBatchItemInternal temp10 = (ICtrlBatchItemInternal)CtrlFactory.Instance.CreateICtrlBatchItem(GetType().Name);
+                        ICtrlBatchItemInternal batchItem = (ICtrlBatchItemInternal)CtrlFactory.Instance.CreateICtrlBatchItem(GetType().Name);
 
-                        temp10.From(m_ExchangeObject.BatchItem);
-                        this.BatchItem = temp10;
+                        batchItem.From(m_ExchangeObject.BatchItem);
+                        this.BatchItem = batchItem;
                     }
                     else
                     {
@@ -281,9 +281,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                     if (m_ExchangeObject.KeywordTreeElem != null)
                     {
-                        ICtrlNestedSetTreeNodeInternal<ICtrlDictionaryItem, ICtrlDictionaryItemInternal, ILogicKeywordTreeElem> temp11 = CtrlFactoryInternal.Instance.CreateICtrlNestedSetTreeNode<ICtrlDictionaryItem, ICtrlDictionaryItemInternal, ILogicKeywordTreeElem>("CtrlData", null);
-                        temp11.From(m_ExchangeObject.KeywordTreeElem);
-                        this.KeywordTreeElem = temp11;
+                        ICtrlNestedSetTreeNodeInternal<ICtrlDictionaryItem, ICtrlDictionaryItemInternal, ILogicKeywordTreeElem> keywordTreeNode = CtrlFactoryInternal.Instance.CreateICtrlNestedSetTreeNode<ICtrlDictionaryItem, ICtrlDictionaryItemInternal, ILogicKeywordTreeElem>("CtrlData", null);
+                        keywordTreeNode.From(m_ExchangeObject.KeywordTreeElem);
+                        this.KeywordTreeElem = keywordTreeNode;
                     }
                     else
                     {
@@ -292,9 +292,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                     if (m_ExchangeObject.Keyword != null)
                     {
-                        ICtrlKeywordInternal temp12 = CtrlFactory.Instance.CreateICtrlKeyword("CtrlData") as ICtrlKeywordInternal;
-                        temp12.From(m_ExchangeObject.Keyword);
-                        this.Keyword = temp12;
+                        ICtrlKeywordInternal keyword = CtrlFactory.Instance.CreateICtrlKeyword("CtrlData") as ICtrlKeywordInternal;
+                        keyword.From(m_ExchangeObject.Keyword);
+                        this.Keyword = keyword;
                     }
                     else
                     {

@@ -47,7 +47,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             {
 
 
-                string assembly1 = "";
+                string assemblyName = "";
                 object bindingPath              = comboBox.GetValue(EnumProperty);
                 object exceptPath               = comboBox.GetValue(ExceptProperty);
 
@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                                     if (values.Length == 2)
                                     {
                                         if (values[0].ToLower() == "assembly")
-                                            assembly1 = values[1];
+                                            assemblyName = values[1];
                                     }
                                 }
                                 else
@@ -83,17 +83,17 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             bindingPathString = codes[0];
                     }
                     string[] arrays = bindingPathString.Split('.');
-                    if (arrays.Length > 3 || assembly1 != "")
+                    if (arrays.Length > 3 || assemblyName != "")
                     {
-                        if (assembly1 == "")
-                            assembly1 = arrays[3];
-                        Type   type = Type.GetType(System.Reflection.Assembly.CreateQualifiedName(assembly1, bindingPathString));
-                        Array values2 = Enum.GetValues(type);
+                        if (assemblyName == "")
+                            assemblyName = arrays[3];
+                        Type   type = Type.GetType(System.Reflection.Assembly.CreateQualifiedName(assemblyName, bindingPathString));
+                        Array enumValues = Enum.GetValues(type);
                         if (string.IsNullOrEmpty(exceptPathString) == false)
                         {
                             string[] exceptPathStringTable = exceptPathString.Split(';');
                             ArrayList valuesfiltered = new ArrayList();
-                            foreach (object value in values2)
+                            foreach (object value in enumValues)
                             {
                                 if (exceptPathStringTable.Contains(value.ToString()) == false)
                                 {
@@ -104,7 +104,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         }
                         else
                         {
-                            comboBox.ItemsSource = values2;
+                            comboBox.ItemsSource = enumValues;
                         }
                         object resItemTemplate = comboBox.TryFindResource("EnumComboItemTemplate");
                         if (resItemTemplate != null)

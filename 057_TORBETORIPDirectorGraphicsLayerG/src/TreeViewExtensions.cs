@@ -379,8 +379,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 for (var i = 0; i < itemControl.Items.Count; i++)
 
                 {
-                    var i1 = generator.ContainerFromIndex(i) as TreeViewItem;
-                    if (i1 != null)
+                    var treeViewItem = generator.ContainerFromIndex(i) as TreeViewItem;
+                    if (treeViewItem != null)
                     {
                         // With no list given, every realized item is cleared. Otherwise only items
                         // whose data is in _toUnselect are cleared, and items in _toSelect are
@@ -389,19 +389,19 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             ||
                             (_toUnselect != null && _toUnselect.Contains(itemControl.Items[i])))
                         {
-                            SetIsSelected(i1,
+                            SetIsSelected(treeViewItem,
                                           false);
-                            i1.IsSelected = false;
+                            treeViewItem.IsSelected = false;
                         }
                         if (_toSelect != null && _toSelect.Contains(itemControl.Items[i]))
                         {
-                            SetIsSelected(i1,
+                            SetIsSelected(treeViewItem,
                                           true);
                         }
                         // The walk recurses into every realized child regardless of expansion.
                         // Items without a generated container are skipped along with their
                         // subtrees.
-                        UnSelect(i1,
+                        UnSelect(treeViewItem,
                                  _toUnselect,
                                  _toSelect);
                     }

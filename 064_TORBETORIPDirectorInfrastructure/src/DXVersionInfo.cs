@@ -35,23 +35,23 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// </summary>
         public static int[] GetLiteralDXVersion()
         {
-            int[] numArray = new int[4];
+            int[] versionNumbers = new int[4];
             try
             {
                 using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\DirectX"))
                 {
                     if (registryKey == (RegistryKey)null)
-                        return numArray;
-                    string str = registryKey.GetValue("Version", (object)null) as string;
-                    if (str == null)
-                        return numArray;
+                        return versionNumbers;
+                    string versionString = registryKey.GetValue("Version", (object)null) as string;
+                    if (versionString == null)
+                        return versionNumbers;
                     // Empty parts are dropped, so "4..09.00.0904" still yields four parts.
-                    string[] strArray = str.Split(new string[1] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                    if (strArray.Length != 4)
-                        return numArray;
+                    string[] versionParts = versionString.Split(new string[1] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                    if (versionParts.Length != 4)
+                        return versionNumbers;
                     for (int index = 0; index < 4; ++index)
-                        numArray[index] = int.Parse(strArray[index]);
-                    return numArray;
+                        versionNumbers[index] = int.Parse(versionParts[index]);
+                    return versionNumbers;
                 }
             }
             catch

@@ -48,10 +48,10 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             this.m_Handle = new IPEvent<IPTimerResetEvent<T>, T>(_IPEventThreated);
             this.m_WorkingThread = new IPThread((ThreadStart)(() =>
             {
-                bool flag = true;
+                bool keepRunning = true;
                 try
                 {
-                    while (flag)
+                    while (keepRunning)
                     {
                         try
                         {
@@ -84,7 +84,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                         }
                         catch (ThreadAbortException)
                         {
-                            flag = false;
+                            keepRunning = false;
                         }
                         catch (Exception ex)
                         {

@@ -459,38 +459,38 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         public static byte GetNumBasedOnNumIndex(byte _numIndex)
         {
             // Inverse of GetNumIndexBasedOnNum. Positions 1..6 give 1, 2, 4, 8, 16 and 32.
-            byte num = 0;
+            byte numBit = 0;
             try
             {
                 // Any other index gives 0. The two tables must be edited together.
                 switch (_numIndex)
                 {
                     case 1:
-                        num = 1;
+                        numBit = 1;
                         break;
 
                     case 2:
-                        num = 2;
+                        numBit = 2;
                         break;
 
                     case 3:
-                        num = 4;
+                        numBit = 4;
                         break;
 
                     case 4:
-                        num = 8;
+                        numBit = 8;
                         break;
 
                     case 5:
-                        num = 16;
+                        numBit = 16;
                         break;
 
                     case 6:
-                        num = 32;
+                        numBit = 32;
                         break;
 
                     default:
-                        num = 0;
+                        numBit = 0;
                         break;
                 }
             }
@@ -498,7 +498,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             {
                 LogManager.Instance.AddException(error);
             }
-            return num;
+            return numBit;
         }
 
         /// <summary>
