@@ -227,7 +227,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// <returns>object clone Of Object</returns>
         public object Clone()
         {
-            object o = (object)null;
+            object o = null;
 
             try
             {

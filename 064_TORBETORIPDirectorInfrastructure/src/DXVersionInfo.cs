@@ -40,9 +40,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             {
                 using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\DirectX"))
                 {
-                    if (registryKey == (RegistryKey)null)
+                    if (registryKey == null)
                         return versionNumbers;
-                    string versionString = registryKey.GetValue("Version", (object)null) as string;
+                    string versionString = registryKey.GetValue("Version", null) as string;
                     if (versionString == null)
                         return versionNumbers;
                     // Empty parts are dropped, so "4..09.00.0904" still yields four parts.

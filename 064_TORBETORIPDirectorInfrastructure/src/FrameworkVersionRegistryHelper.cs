@@ -26,11 +26,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             if (_root == null)
                 throw new ArgumentNullException("root");
 
-            _value = (object)null;
+            _value = null;
             RegistryKey registryKey = _root;
             if (!string.IsNullOrEmpty(_key_name))
                 registryKey = _root.OpenSubKey(_key_name, false);
-            if (registryKey == (RegistryKey)null)
+            if (registryKey == null)
                 return false;
             try
             {
@@ -70,25 +70,25 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
         public static bool IsFX40FullInstalled()
         {
-            object _value = (object)null;
+            object _value = null;
             return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, "Software\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full", "Install", out _value) && IsInstalledValue(_value);
         }
 
         public static bool IsFX40ClientInstalled()
         {
-            object _value = (object)null;
+            object _value = null;
             return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, "Software\\Microsoft\\NET Framework Setup\\NDP\\v4\\Client", "Install", out _value) && IsInstalledValue(_value);
         }
 
         public static bool IsFX35Installed()
         {
-            object _value = (object)null;
+            object _value = null;
             return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, "Software\\Microsoft\\NET Framework Setup\\NDP\\v3.5", "Install", out _value) && IsInstalledValue(_value);
         }
 
         public static bool IsFX30Installed()
         {
-            object _value = (object)null;
+            object _value = null;
             // For 3.0 the InstallSuccess flag sits under the Setup subkey, while its SP value is read
             // from the v3.0 key itself.
             return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, g_szNetfx30RegKeyName, g_szNetfx30RegValueName, out _value) && IsInstalledValue(_value);
@@ -96,7 +96,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
         public static bool IsFX20Installed()
         {
-            object _value = (object)null;
+            object _value = null;
             return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, "Software\\Microsoft\\NET Framework Setup\\NDP\\v2.0.50727", "Install", out _value) && IsInstalledValue(_value);
         }
 
@@ -132,7 +132,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// </summary>
         private static int GetFXSpLevel(string _regKeyName, string _regValueName)
         {
-            object _value = (object)null;
+            object _value = null;
             if (! FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, _regKeyName, _regValueName, out _value))
                 return 0;
             try

@@ -75,7 +75,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                                 // instead of being lost.
                                 this.m_RefreshThreadReset.Reset();
                                 if (this.m_Handle.IsSubscriber)
-                                    this.m_Handle.RaiseEvent((IPTimerResetEvent<T>)this, this.m_Value);
+                                    this.m_Handle.RaiseEvent(this, this.m_Value);
                             }
                             finally
                             {

@@ -12,15 +12,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         public static string UTF8ByteArrayToString(byte[] characters)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            string constructedString = encoding.GetString(characters);
-            return constructedString;
+            return encoding.GetString(characters);
         }
 
         public static byte[] StringToUTF8ByteArray(String pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
     }
 }

@@ -649,7 +649,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                                 byte[] tempByteData = Encoding.Unicode.GetBytes((string)(Object)Value);
                                 // The prefix is the UTF-16 byte count, not the character count:
                                 // "abc" gives 4 bytes of prefix holding 6, then 6 bytes of text.
-                                byteData.AddRange(BitConverter.GetBytes((int)tempByteData.Length));
+                                byteData.AddRange(BitConverter.GetBytes(tempByteData.Length));
                                 byteData.AddRange(tempByteData);
                             }
                             else
