@@ -187,8 +187,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 		/// </summary>
 		public object Clone()
 		{
-			ICtrlBlockInternal ret = Controler.CtrlFactoryInternal.Instance.CreateICtrlBlockInternal(LOG_CALLER_NAME);
-			return ret;
+			return Controler.CtrlFactoryInternal.Instance.CreateICtrlBlockInternal(LOG_CALLER_NAME);
 		}
 
 		#endregion

@@ -736,8 +736,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         public Boolean Equals(ILogicDCTake other)
         {
             // Compares the stored logic source, not this object's current field values.
-            var bRes = SourceDCTake != null && SourceDCTake.Equals(other);
-            return bRes;
+            return SourceDCTake != null && SourceDCTake.Equals(other);
         }
     }
 }

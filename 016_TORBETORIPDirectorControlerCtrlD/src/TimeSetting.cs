@@ -74,8 +74,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         public object Clone()
         {
-            TimeSetting ret = new TimeSetting(m_Value);
-            return ret;
+            return new TimeSetting(m_Value);
         }
 
         /// <summary>

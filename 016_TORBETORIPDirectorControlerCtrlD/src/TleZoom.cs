@@ -390,8 +390,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			{
 				if (GetCurrentZoomInterval().Units != 0)
 				{
-					int result = System.Convert.ToInt32(Math.Ceiling(((double)_timecode.Units) / GetCurrentZoomInterval().Units * ((double)(m_Scale))));
-					return result;
+					return System.Convert.ToInt32(Math.Ceiling(((double)_timecode.Units) / GetCurrentZoomInterval().Units * ((double)(m_Scale))));
 				}
 			}
 			catch (Exception ex)

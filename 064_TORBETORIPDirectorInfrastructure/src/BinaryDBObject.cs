@@ -248,8 +248,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// <returns>object encoded Data to save in DataBase</returns>
         public object ToDBMethod()
         {
-            byte[] array = ToDB();
-            return array;
+            return ToDB();
         }
        
         /// <summary>

@@ -140,8 +140,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// <returns>object encoded Data to save in DataBase</returns>
         public object ToDBMethod()
         {
-            long longDateTime = ToDB();
-            return longDateTime;
+            return ToDB();
         }
 
         public void FromDBMethod(object _value)

@@ -9,8 +9,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
     #region IInfraMonitoringRemoteObject Members
     public int GetIDSession()
     {
-      int res = InfraStaticPublic.Instance.Monitoring.GetNewIDSession();
-      return res;
+      return InfraStaticPublic.Instance.Monitoring.GetNewIDSession();
     }
     public void FreeIDSession(int _idSession)
     {

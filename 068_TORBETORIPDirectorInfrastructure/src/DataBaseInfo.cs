@@ -156,8 +156,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
         /// </summary>
         public IDataBaseInfo Clone(string _newName, string _newVersion)
         {
-            DataBaseInfo _dbInfo = new DataBaseInfo(this.m_Server, _newName, this.m_UserName, this.m_Password, this.m_TimeOut, _newVersion, this.m_Periode);
-            return _dbInfo;
+            return new DataBaseInfo(this.m_Server, _newName, this.m_UserName, this.m_Password, this.m_TimeOut, _newVersion, this.m_Periode);
         }
     }
 }

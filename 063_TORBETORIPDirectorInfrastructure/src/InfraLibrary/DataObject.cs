@@ -173,8 +173,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
         object ICloneable.Clone()
         {
-            DataObject<T> result = new DataObject<T>(this);
-            return result;
+            return new DataObject<T>(this);
         }
 
         /// <summary>

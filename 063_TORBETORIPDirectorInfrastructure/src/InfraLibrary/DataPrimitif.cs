@@ -224,8 +224,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         // ------------------------------------------------------------------------
         public DataPrimitif<T> Clone()
         {
-            DataPrimitif<T> result = new DataPrimitif<T>(this);
-            return result;
+            return new DataPrimitif<T>(this);
         }
         // ------------------------------------------------------------------------
         /// <summary>
@@ -600,8 +599,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         // ------------------------------------------------------------------------
         object ICloneable.Clone()
         {
-            DataPrimitif<T> result = new DataPrimitif<T>(this);
-            return result;
+            return new DataPrimitif<T>(this);
         }
         public virtual byte[] ToByte()
         {
