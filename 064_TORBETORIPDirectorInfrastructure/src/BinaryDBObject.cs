@@ -227,7 +227,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// <returns>object clone Of Object</returns>
         public object Clone()
         {
-            object o = (object)null;
+            object o = null;
 
             try
             {
@@ -248,8 +248,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// <returns>object encoded Data to save in DataBase</returns>
         public object ToDBMethod()
         {
-            byte[] array = ToDB();
-            return array;
+            return ToDB();
         }
        
         /// <summary>
