@@ -112,7 +112,7 @@ public partial class MulticamTimeLineCommand : AVSPEncoder
 
         public const byte CMD_TIMELINE_MERGE = 0x43;
 
-        // The names MulticamTimeLineCommand.5 gives the family, the commands (air edit: per switcher),
+        // The names MulticamTimeLineCommand.ElemEdits.cs gives the family, the commands (air edit: per switcher),
         // the timestamp flag of the command byte and the FIFO flag byte.
         private static class Protocol
         {

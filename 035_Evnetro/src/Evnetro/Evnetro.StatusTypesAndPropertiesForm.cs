@@ -52,7 +52,7 @@ namespace Evnetro
 			CE = Edit, TLCE = Edit
 		}
 
-		/// <summary>Event commands received through IpClientEvnetroNotify (IDX numbers of the list in Evnetro.5.cs).</summary>
+		/// <summary>Event commands received through IpClientEvnetroNotify (IDX numbers of the list in Evnetro.AttachInfoInTags.cs).</summary>
 		private enum EventType : byte
 		{
 			NewProduction = 1,
