@@ -368,7 +368,7 @@ namespace CAVSP
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ecRetVal = TorvoLinReturnCode.General.Default.OK;
             object[] aDecodeObjectData = null;
             int ipt = (int)_DataBufferIn.OffsetForDecode;
-            int itd = (int)0;
+            int itd = 0;
             bool blnInfoFieldSelector = false;
             byte[] _buffer = _DataBufferIn.ByteData;
             int iRet;

@@ -128,7 +128,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 	{
 #region CMD_GET_INFO_PLAY_V1
 		case CMD_GET_INFO_PLAY_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte);
 			break;
 #endregion
@@ -136,7 +136,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_JUMP_V1 et CMD_STEP_V1
 		case CMD_JUMP_V1:
 		case CMD_STEP_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_Int32);
 			break;
@@ -151,7 +151,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 		case CMD_TXT_CLEAR_V1:
 		case CMD_GET_AUDIO_OUTPUT_LEVEL_V1:   
 		case CMD_SET_LOOP_CLIP_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte);
 			break;
@@ -159,7 +159,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_SET_BLACK_SCREEN_V1
 		case CMD_SET_BLACK_SCREEN_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte,
@@ -170,7 +170,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_TXT_SET_V1
 		case CMD_TXT_SET_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte,
@@ -182,7 +182,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region	CMD_TXT_VALID_V1
 		case CMD_TXT_VALID_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_byte);
@@ -192,7 +192,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region	CMD_LIVE_V1
 		case CMD_LIVE_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_IDLSMEx);
 			break;
@@ -200,7 +200,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region	CMD_PLAY_V1
 		case CMD_PLAY_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_Int16,
 				AVSPEncoder.AVSP_UInt16);
@@ -209,7 +209,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region	CMD_PRELOAD_CLIP_V1
 		case CMD_PRELOAD_CLIP_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_IDLSMEx,
 				AVSPEncoder.AVSP_UInt32,
@@ -224,7 +224,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region	CMD_PRELOAD_CLIP_BY_TC_V1
 		case CMD_PRELOAD_CLIP_BY_TC_V1:
-			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+			_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 				AVSPEncoder.AVSP_byte,
 				AVSPEncoder.AVSP_IDLSMEx,
 				AVSPEncoder.AVSP_TimeCode,
@@ -244,7 +244,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 			// Playlist and timeline preload replies share one layout, so one decode serves both
 			// commands.
 			case CMD_PRELOAD_TL_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_Int16,
@@ -258,7 +258,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 			/**-------------------------------------------------------------------------------**/
 #region	CMD_TAKE_V1
 			case CMD_TAKE_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_CTakeInfos);
 
@@ -268,7 +268,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_CHAIN_V1 et CMD_SYNC_FROM_V1
 			case CMD_CHAIN_V1:
 			case CMD_SYNC_FROM_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_IDLSMEx,
 					AVSPEncoder.AVSP_Int32,
@@ -283,7 +283,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_NEXT_V1, CMD_SKIP_V1 (une seule val UInt32)
 			case CMD_NEXT_V1:
 			case CMD_SKIP_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_UInt32);
 				break;
@@ -292,14 +292,14 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_STOP_PLAY_V1, CMD_SNAP_TO_LIVE_V1 (une seule valeur byte)
 			case CMD_STOP_PLAY_V1:
 			case CMD_SNAP_TO_LIVE_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte);
 				break;
 #endregion
 
 #region CMD_SET_LIMIT_V1
 			case CMD_SET_LIMIT_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_Int32,
@@ -310,7 +310,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_SET_IN_V1 et CMD_SET_OUT_V1
 			case CMD_SET_IN_V1:
 			case CMD_SET_OUT_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_TimeCode,
 					AVSPEncoder.AVSP_byte);
@@ -319,7 +319,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_RESET_IN_OUT_V1
 			case CMD_RESET_IN_OUT_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_byte);
 				break;
@@ -328,14 +328,14 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_GET_INFO_TIME_LINE_V1
 			case CMD_GET_INFO_TIME_LINE_V1:
 				// This reply carries no field after the common header.
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam
 					);
 				break;
 #endregion
 
 #region CMD_SET_PLST_POSTROLL_V1
 			case CMD_SET_PLST_POSTROLL_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_UInt16,
 					AVSPEncoder.AVSP_Boolean
@@ -346,7 +346,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #region CMD_START_AS_RUN_LOG_V1 et CMD_STOP_AS_RUN_LOG_V1
 			case CMD_START_AS_RUN_LOG_V1:
 			case CMD_STOP_AS_RUN_LOG_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte
 					);
 				break;
@@ -354,7 +354,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_SET_PLST_POSTROLL_DURATION_V1
 			case CMD_SET_PLST_POSTROLL_DURATION_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_UInt16
 					);
@@ -364,7 +364,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_SET_PLST_END_CUE_V1
 			case CMD_SET_PLST_END_CUE_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_Boolean
 					);
@@ -373,7 +373,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_SET_PLST_END_CUE_PARAMS_V1
 			case CMD_SET_PLST_END_CUE_PARAMS_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_byte,
@@ -384,7 +384,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_SET_PLST_END_CUE_PREROLL_V1
 			case CMD_SET_PLST_END_CUE_PREROLL_V1:
-				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, (bool) false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint) 0, (byte) 0, (uint) 0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_UInt16
 					);
@@ -392,7 +392,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 #endregion
 #region CMD_TIMELINE_PLAYSYNC_V1
 			case CMD_TIMELINE_PLAYSYNC_V1:
-				_rReturnCode = Decode((uint)0, (byte)0, (uint)0, (bool)false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint)0, (byte)0, (uint)0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_UInt32,
@@ -404,7 +404,7 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 
 #region CMD_SET_PLST_RESYNC_PLAYER_V1
 			case CMD_SET_PLST_RESYNC_PLAYER_V1:
-				_rReturnCode = Decode((uint)0, (byte)0, (uint)0, (bool)false, _CDataBufferIn, out _rParam,
+				_rReturnCode = Decode((uint)0, (byte)0, (uint)0, false, _CDataBufferIn, out _rParam,
 					AVSPEncoder.AVSP_byte,
 					AVSPEncoder.AVSP_UInt32
 					);

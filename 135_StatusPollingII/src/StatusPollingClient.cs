@@ -597,7 +597,7 @@ namespace StatusPollingII
 
                     // The event carries code 0 and a single DragDropChannel, so a subscriber can
                     // tell which channel changed.
-                    RaiseEvent_eRegisteredChannelsChanged(new CEventData((int)0, new object[] { _data }));
+                    RaiseEvent_eRegisteredChannelsChanged(new CEventData(0, new object[] { _data }));
                 }
             }
             catch (Exception err)
@@ -655,7 +655,7 @@ namespace StatusPollingII
 
                     // Unregistering sends the same payload shape as registering. Subscribers have
                     // to query the current state to tell whether the channel was added or removed.
-                    RaiseEvent_eRegisteredChannelsChanged(new CEventData((int)0, new object[] { _data }));
+                    RaiseEvent_eRegisteredChannelsChanged(new CEventData(0, new object[] { _data }));
                 }
             }
             catch (Exception err)
@@ -805,7 +805,7 @@ namespace StatusPollingII
                     // ChannelType 0 marks a record channel.
                     _data.ChannelType = 0;
 
-                    RaiseEvent_eRegisteredChannelsChanged(new CEventData((int)0, new object[] { _data }));
+                    RaiseEvent_eRegisteredChannelsChanged(new CEventData(0, new object[] { _data }));
                 }
             }
             catch (Exception err)
@@ -863,7 +863,7 @@ namespace StatusPollingII
                     _data.ChannelNum = Convert.ToByte(RecChannelNumber);
                     _data.ChannelType = 0;
 
-                    RaiseEvent_eRegisteredChannelsChanged(new CEventData((int)0, new object[] { _data }));
+                    RaiseEvent_eRegisteredChannelsChanged(new CEventData(0, new object[] { _data }));
                 }
             }
             catch (Exception err)
@@ -904,7 +904,7 @@ namespace StatusPollingII
                 if (myCode == TorvoLinReturnCode.General.Default.OK)
                 {
                     // on notifie le changement
-                    RaiseEvent_eRegisteredChannelsChanged(new CEventData((int)0));
+                    RaiseEvent_eRegisteredChannelsChanged(new CEventData(0));
                 }
                 return (myCode);
             }
