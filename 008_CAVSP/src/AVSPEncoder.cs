@@ -372,7 +372,7 @@ namespace CAVSP
             bool blnInfoFieldSelector = false;
             byte[] _buffer = _DataBufferIn.ByteData;
             int iRet;
-            string str = "";
+            string decodedText = "";
 
             // A non-zero MachineID and ApplicationID mean this message answers a request, so the
             // field selector stored when that request was sent is looked up by machine,
@@ -500,22 +500,22 @@ namespace CAVSP
                                 byte[] d_temptToDecode = new byte[iRet];
                                 System.Array.Copy(_buffer, ipt, d_temptToDecode, 0, iRet);
 
-                                str = "";
-                                str = CConvert.Converter.ByteArrayToString(UsedUnicode, d_temptToDecode);
+                                decodedText = "";
+                                decodedText = CConvert.Converter.ByteArrayToString(UsedUnicode, d_temptToDecode);
 
                                 // The field has a fixed width, so the text is cut at the first
                                 // NUL. When the NUL is at index 0, i is 0 and nothing is cut, so
                                 // the full decoded string is kept, padding included.
                                 if (iRet > 0)
                                 {
-                                    int i = str.IndexOf('\0');
+                                    int i = decodedText.IndexOf('\0');
                                     if (i > 0)
                                     {
-                                        str = str.Substring(0, i);
+                                        decodedText = decodedText.Substring(0, i);
                                     }
                                 }
 
-                                aDecodeObjectData[itd] = str;
+                                aDecodeObjectData[itd] = decodedText;
                                 ipt += iRet;
                                 itd = (byte)(itd + 1);
                                 break;
@@ -528,22 +528,22 @@ namespace CAVSP
                                 byte[] dToDecode = new byte[iRet];
                                 System.Array.Copy(_buffer, ipt, dToDecode, 0, iRet);
 
-                                str = "";
+                                decodedText = "";
                                 // This type is always decoded as Unicode, whatever UsedUnicode
                                 // says. The prefix must therefore be an even byte count: 6 bytes
                                 // give 3 characters.
-                                str = RenlaNix.CConvert.Converter.ByteArrayToString(true, dToDecode);
+                                decodedText = RenlaNix.CConvert.Converter.ByteArrayToString(true, dToDecode);
 
                                 if (iRet > 0)
                                 {
-                                    int i = str.IndexOf('\0');
+                                    int i = decodedText.IndexOf('\0');
                                     if (i > 0)
                                     {
-                                        str = str.Substring(0, i);
+                                        decodedText = decodedText.Substring(0, i);
                                     }
                                 }
 
-                                aDecodeObjectData[itd] = str;
+                                aDecodeObjectData[itd] = decodedText;
                                 ipt += iRet;
                                 itd = (byte)(itd + 1);
                                 break;
@@ -1455,9 +1455,9 @@ namespace CAVSP
 
                                     for (int iNbr = 0; iNbr < ((string[])aDecodeObjectData[itd]).Length; iNbr++)                                    
                                     {
-                                        str = "";
-                                        ipt = CConvert.Converter.ByteArrayToString(out str, ipt , _buffer);
-                                        ((string[])aDecodeObjectData[itd])[iNbr] = str;
+                                        decodedText = "";
+                                        ipt = CConvert.Converter.ByteArrayToString(out decodedText, ipt , _buffer);
+                                        ((string[])aDecodeObjectData[itd])[iNbr] = decodedText;
                                     }
                                     itd = (byte)(itd + 1);
                                     break;

@@ -1269,7 +1269,7 @@ namespace CAVSP
             {
                 m_ManualResetEventDequeueBufferIn.Set();
             }
-            catch (Exception e1) { CLog.Log.AddException(m_LogType, e1); }
+            catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
         }
 
         /// <summary>
@@ -1884,17 +1884,17 @@ namespace CAVSP
 
                 byte byteTempFamilyId;
                 // get the current assembly
-                Assembly asm1 = Assembly.GetCallingAssembly();
+                Assembly callingAssembly = Assembly.GetCallingAssembly();
                 //  etape 1 - Scan des classes filles de AVSPEncoder
                 // Get its types.
-                Type[] types2 = asm1.GetTypes();
-                foreach (Type type2 in types2)
+                Type[] assemblyTypes = callingAssembly.GetTypes();
+                foreach (Type assemblyType in assemblyTypes)
                 {
-                    if (type2.IsSubclassOf(typeof(AVSPEncoder)))
+                    if (assemblyType.IsSubclassOf(typeof(AVSPEncoder)))
                     {
                         //  je suis un décodeur/encodeur... Oui oui
                         byteTempFamilyId = 0;
-                        FieldInfo fi = type2.GetField("FAMILLE_NUM");
+                        FieldInfo fi = assemblyType.GetField("FAMILLE_NUM");
                         if (fi != null)
                         {
                             // The cast to byte requires FAMILLE_NUM to be stored as a byte; any
@@ -1903,11 +1903,11 @@ namespace CAVSP
                             byteTempFamilyId = (byte)fi.GetValue(null);
                             stubListDetails = new Dictionary<byte, string>();
 
-                            strPair = new KeyValuePair<string, Dictionary<byte, string>>(type2.Name, stubListDetails);
+                            strPair = new KeyValuePair<string, Dictionary<byte, string>>(assemblyType.Name, stubListDetails);
                             m_AvspDebugMessageFamillies.Add(byteTempFamilyId, strPair);
 
                             // scan all defined class fields
-                            FieldInfo[] test = type2.GetFields();
+                            FieldInfo[] test = assemblyType.GetFields();
                             foreach (FieldInfo item in test)
                             {
 

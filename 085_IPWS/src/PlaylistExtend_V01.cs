@@ -566,16 +566,16 @@ namespace IPWS
         /// </summary>
         public static string GetRequestOnAir(this wsPlaylist_V01 _wsPlaylist_V01, Guid _PlaylistElemGuid)
         {
-            string str = string.Empty;
+            string query = string.Empty;
             try
             {
-                str = "SELECT PlaylistItem.*,Playlist.* FROM Playlist,PlaylistItem,PlaylistElem   WHERE Playlist.ID = PlaylistItem.PlayListID AND PlaylistItem.ID = PlaylistElem.PlaylistItemID AND PlaylistElem.Guid = '" + _PlaylistElemGuid.ToString() + "' ";
+                query = "SELECT PlaylistItem.*,Playlist.* FROM Playlist,PlaylistItem,PlaylistElem   WHERE Playlist.ID = PlaylistItem.PlayListID AND PlaylistItem.ID = PlaylistElem.PlaylistItemID AND PlaylistElem.Guid = '" + _PlaylistElemGuid.ToString() + "' ";
             }
             catch (Exception exception)
             {
                 CLog.Log.AddException(m_LogType, exception);
             }
-            return str;
+            return query;
         }
 
         /// <summary>
