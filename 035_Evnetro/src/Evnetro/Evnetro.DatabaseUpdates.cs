@@ -461,17 +461,17 @@ namespace Evnetro
                     }
 
                     // Channel
-                    string obj;
+                    string channelName;
                     // A serial number or channel of 0 means no player. The same test decides below
                     // whether m_PlayerInfo is created. UpdateDBWithPlayerInfo writes 0/0 for a tag
                     // without a player, which lands back here as "no channel".
                     if (serialNumber > 0 && channelNum > 0)
                     {
-                        obj = GetChannelName(serialNumber, channelNum);
+                        channelName = GetChannelName(serialNumber, channelNum);
                     }
                     else
                     {
-                        obj = "";
+                        channelName = "";
                     }
 
                     // The argument order must follow the grid's column order. The returned index
@@ -486,7 +486,7 @@ namespace Evnetro
                         GetStatusString(metaData.Status),
                         GetNumero_ProductionBeforeSlash(metaData.Numero_Production),
                         metaData.UniqueID,
-                        obj);
+                        channelName);
                     if (Ret > -1)
                     {
                         Tag tag = new Tag(metaData, strID, EraseTimer.m_EraseAfterMinutes);
@@ -503,7 +503,7 @@ namespace Evnetro
                             tag.m_PlayerInfo = new CExchangeObject();
                             tag.m_PlayerInfo.Channel_Num = channelNum;
                             tag.m_PlayerInfo.Channel_SerialNumber = serialNumber;
-                            tag.m_PlayerInfo.Channel_Name = obj;
+                            tag.m_PlayerInfo.Channel_Name = channelName;
                         }
                         dataGridView1.Rows[Ret].Tag = tag;
                         // If the same ID appears on several rows, the last one wins the restored

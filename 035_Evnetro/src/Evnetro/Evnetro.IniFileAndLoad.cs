@@ -360,28 +360,28 @@ namespace Evnetro
                     return;
                 }
 
-                OpenFileDialog dialog1 = new OpenFileDialog();
+                OpenFileDialog asRunLogDialog = new OpenFileDialog();
 
                 // The last folder is reused only while it still exists, otherwise the dialog picks
                 // its own start folder.
                 if ((m_LastDirectory != "") && System.IO.Directory.Exists(m_LastDirectory))
                 {
-                    dialog1.InitialDirectory = m_LastDirectory;
+                    asRunLogDialog.InitialDirectory = m_LastDirectory;
                 }
 
-                dialog1.Filter = JallaDex.JallaDex.RsxMgr.GetString("EVNETRO_MENUASSOC_ASRUNLOG") + " (*.txt)|*.txt";
-                dialog1.FilterIndex = 0;
-                dialog1.AddExtension = true;
-                dialog1.Multiselect = false;
-                dialog1.Title = JallaDex.JallaDex.RsxMgr.GetString("EVNETRO_MENUASSOC_ASRUNLOG");
+                asRunLogDialog.Filter = JallaDex.JallaDex.RsxMgr.GetString("EVNETRO_MENUASSOC_ASRUNLOG") + " (*.txt)|*.txt";
+                asRunLogDialog.FilterIndex = 0;
+                asRunLogDialog.AddExtension = true;
+                asRunLogDialog.Multiselect = false;
+                asRunLogDialog.Title = JallaDex.JallaDex.RsxMgr.GetString("EVNETRO_MENUASSOC_ASRUNLOG");
 
-                if (dialog1.ShowDialog(this) == DialogResult.OK)
+                if (asRunLogDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    if (dialog1.FileName.Length > 0)
+                    if (asRunLogDialog.FileName.Length > 0)
                     {
                         Tag theTag = (Tag)m_RowUnderMouse.Tag;
 
-                        string fullFileName = dialog1.FileName;
+                        string fullFileName = asRunLogDialog.FileName;
                         // The attachment id is reset to 0 and the type switched, so the entry now
                         // points to the text file rather than any earlier attachment.
                         theTag.m_IDPJ = 0;
@@ -403,7 +403,7 @@ namespace Evnetro
                     }
                 }
 
-                dialog1.Dispose();
+                asRunLogDialog.Dispose();
 
             }
             catch (Exception e)

@@ -408,9 +408,9 @@ namespace Evnetro
 					 
 					m_Separator = GetSeparator();
 				}
-				catch(Exception e2)
+				catch(Exception ex)
 				{
-					CLog.Log.AddException(m_LogType, e2);
+					CLog.Log.AddException(m_LogType, ex);
 				}
 				// This handler is also attached in WakeUp, and only Sleep detaches it. Any earlier
 				// attach is removed first, so the handler stays registered once.

@@ -573,8 +573,8 @@ namespace MonitoringManager.MonitoringGUI
 			try
 			{
 				ContextMenuStrip strip = (ContextMenuStrip)sender;
-				IpdLabel sender2 = (IpdLabel)strip.SourceControl;
-				if (sender2 == lblScheduler)
+				IpdLabel sourceLabel = (IpdLabel)strip.SourceControl;
+				if (sourceLabel == lblScheduler)
 				{
 					t = SoftwareType.IpdScheduler;
 					// LocalMode counts as not running here, unlike on host change, so no detail
@@ -584,7 +584,7 @@ namespace MonitoringManager.MonitoringGUI
 						bRun = false;
 					}
 				}
-				else if (sender2 == lblSynchro)
+				else if (sourceLabel == lblSynchro)
 				{
 					t = SoftwareType.SynchroDBManager;
 					if (m_currentClient.SynchroDBConfig.Status != EnumStatus.Running)
@@ -592,7 +592,7 @@ namespace MonitoringManager.MonitoringGUI
 						bRun = false;
 					}
 				}
-				else if (sender2 == this.lRoutage)
+				else if (sourceLabel == this.lRoutage)
 				{
 					t = SoftwareType.RoutingManager;
 					if (m_currentClient.RoutageConfig.Status != EnumStatus.Running)
@@ -600,7 +600,7 @@ namespace MonitoringManager.MonitoringGUI
 						bRun = false;
 					}
 				}
-				else if (sender2 == this.lblVTR)
+				else if (sourceLabel == this.lblVTR)
 				{
 					t = SoftwareType.VTRManager;
 					if (m_currentClient.VtrEngineConfig.Status != EnumStatus.Running)
@@ -608,7 +608,7 @@ namespace MonitoringManager.MonitoringGUI
 						bRun = false;
 					}
 				}
-				else if (sender2 == this.lblIpDirector)
+				else if (sourceLabel == this.lblIpDirector)
 				{
 					t = SoftwareType.IPDirector;
 					if (m_currentClient.IPDirectorConfig.Status != EnumStatus.Running)
@@ -616,7 +616,7 @@ namespace MonitoringManager.MonitoringGUI
 						bRun = false;
 					}
 				}
-				else if (sender2 == this.lblDriveDetection)
+				else if (sourceLabel == this.lblDriveDetection)
 				{
 					t = SoftwareType.IPDriveDetection;
 					if (m_currentClient.IPDriveConfig.Status != EnumStatus.Running)
@@ -624,7 +624,7 @@ namespace MonitoringManager.MonitoringGUI
 						bRun = false;
 					}
 				}
-				else if (sender2 == this.lblIPDirectorAPI)
+				else if (sourceLabel == this.lblIPDirectorAPI)
 				{
 					t = SoftwareType.IPDirectorAPI;
 					if (m_currentClient.IPDriveConfig.Status != EnumStatus.Running)
