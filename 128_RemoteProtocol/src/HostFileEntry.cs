@@ -36,17 +36,17 @@ namespace RemoteProtocol
 
         public override string ToString()
         {
-            string str = "";
+            string displayText = "";
             if(HostName == "")
-                str = "Unkwown Name";
+                displayText = "Unkwown Name";
             else
-                str = HostName;
-            str += " --- ";
+                displayText = HostName;
+            displayText += " --- ";
             if(IPAddress == "")
-                str += "Unkwown IP";
+                displayText += "Unkwown IP";
             else
-                str += IPAddress;
-            return str;
+                displayText += IPAddress;
+            return displayText;
         }
 	
         // permet de comparer sur les parties valides

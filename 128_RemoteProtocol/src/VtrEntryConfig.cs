@@ -42,18 +42,18 @@ namespace RemoteProtocol
         {
             if (obj is VtrEntryConfig)
             {
-                VtrEntryConfig obj2 = (VtrEntryConfig)obj;
+                VtrEntryConfig otherEntry = (VtrEntryConfig)obj;
                 // Description is left out, so entries differing only in description are equal.
                 // GetHashCode is not overridden.
-                if ((obj2.ComPort == this.ComPort) && 
-                    (obj2.Name == this.Name) &&
-                    (obj2.ID == this.ID) &&
-                    (obj2.BaudRate == this.BaudRate) && 
-                    (obj2.RecorderSerialNumber == this.RecorderSerialNumber) &&
-                    (obj2.RecorderNumber == this.RecorderNumber) &&
-                    (obj2.DataBits == this.DataBits) &&
-                    (obj2.StopBits == this.StopBits) &&
-                    (obj2.Parity == this.Parity))
+                if ((otherEntry.ComPort == this.ComPort) && 
+                    (otherEntry.Name == this.Name) &&
+                    (otherEntry.ID == this.ID) &&
+                    (otherEntry.BaudRate == this.BaudRate) && 
+                    (otherEntry.RecorderSerialNumber == this.RecorderSerialNumber) &&
+                    (otherEntry.RecorderNumber == this.RecorderNumber) &&
+                    (otherEntry.DataBits == this.DataBits) &&
+                    (otherEntry.StopBits == this.StopBits) &&
+                    (otherEntry.Parity == this.Parity))
                     return true;
                 else return false;
             }

@@ -691,15 +691,15 @@ namespace RemoteManager.RemoteB.IHM
                     {
                         // The array grows by one per missing storage, keeping existing entries in
                         // their order.
-                        RenlaNix.CLsmInfo[] tmp1 = new RenlaNix.CLsmInfo[mySourceRecorders.Length + 1];
+                        RenlaNix.CLsmInfo[] enlargedRecorders = new RenlaNix.CLsmInfo[mySourceRecorders.Length + 1];
                         for (Int32 i = 0; i < mySourceRecorders.Length; i++)
                         {
-                            tmp1[i] = mySourceRecorders[i];
+                            enlargedRecorders[i] = mySourceRecorders[i];
                         }
                         mySourceRecorders = new CLsmInfo[mySourceRecorders.Length + 1];
-                        for (Int32 i = 0; i < tmp1.Length; i++)
+                        for (Int32 i = 0; i < enlargedRecorders.Length; i++)
                         {
-                            mySourceRecorders[i] = tmp1[i];
+                            mySourceRecorders[i] = enlargedRecorders[i];
                         }
                         mySourceRecorders[mySourceRecorders.Length - 1] = mySourcePlayers[p];
                     }

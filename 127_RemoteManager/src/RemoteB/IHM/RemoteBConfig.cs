@@ -133,16 +133,16 @@ namespace RemoteManager.RemoteB.IHM
                     m_SendToList.AutoRefresh = false;
                     gbDestination.Controls.Add(m_SendToList);
 
-                    TreeNode node1 = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE"), 5, 5);
-                    TreeNode node2 = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN"));
-                    node1.ImageIndex = 5;
-                    node1.Name = "";
-                    node1.SelectedImageIndex = 5;
-                    node1.Text = JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE");
-                    node2.ImageIndex = 0;
-                    node2.Name = "";
-                    node2.Text = JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN");
-                    m_SendToList.Nodes.AddRange(new TreeNode[] { node1, node2 });
+                    TreeNode archiveNode = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE"), 5, 5);
+                    TreeNode schedulerBinNode = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN"));
+                    archiveNode.ImageIndex = 5;
+                    archiveNode.Name = "";
+                    archiveNode.SelectedImageIndex = 5;
+                    archiveNode.Text = JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE");
+                    schedulerBinNode.ImageIndex = 0;
+                    schedulerBinNode.Name = "";
+                    schedulerBinNode.Text = JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN");
+                    m_SendToList.Nodes.AddRange(new TreeNode[] { archiveNode, schedulerBinNode });
                     m_SendToList.SelectedImageIndex = 0;
 
                     // The saved selection is applied to this list, and the same saved list is
@@ -181,16 +181,16 @@ namespace RemoteManager.RemoteB.IHM
                     m_SendToListNearLine.AutoRefresh = false;
                     gbDestination.Controls.Add(m_SendToListNearLine);
 
-                    TreeNode node3 = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE"), 5, 5);
-                    TreeNode node4 = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN"));
-                    node3.ImageIndex = 5;
-                    node3.Name = "";
-                    node3.SelectedImageIndex = 5;
-                    node3.Text = JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE");
-                    node4.ImageIndex = 0;
-                    node4.Name = "";
-                    node4.Text = JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN");
-                    m_SendToListNearLine.Nodes.AddRange(new TreeNode[] { node3, node4 });
+                    TreeNode nearlineArchiveNode = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE"), 5, 5);
+                    TreeNode nearlineSchedulerBinNode = new TreeNode(JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN"));
+                    nearlineArchiveNode.ImageIndex = 5;
+                    nearlineArchiveNode.Name = "";
+                    nearlineArchiveNode.SelectedImageIndex = 5;
+                    nearlineArchiveNode.Text = JallaDex.JallaDex.RsxMgr.GetString("VTR_DEFAULT_ARCHIVE");
+                    nearlineSchedulerBinNode.ImageIndex = 0;
+                    nearlineSchedulerBinNode.Name = "";
+                    nearlineSchedulerBinNode.Text = JallaDex.JallaDex.RsxMgr.GetString("SCHEDULER_BIN");
+                    m_SendToListNearLine.Nodes.AddRange(new TreeNode[] { nearlineArchiveNode, nearlineSchedulerBinNode });
                     m_SendToListNearLine.SelectedImageIndex = 0;
 
                     if (m_RemoteB != null && m_RemoteB.SendToList.Count > 0)
