@@ -1700,23 +1700,23 @@ namespace JalreDor
 
             CIpRemoteDb.CIpRemoteDb _pDB = null;
             SqlDataReader _pSqlReader = null;
-            object obj;
+            object synchroManagingValue;
             bool _error,_ret;
             try
             {
                 _pDB = new CIpRemoteDb.CIpRemoteDb("GetNumRoutageSynchroDBManagingThisLsm", m_LogType);
 
-                obj = null;
+                synchroManagingValue = null;
                 _error = false;
                 _numRoutageSynchroDB = 0;
 
                 if (!_error)
                 {
-                    if (_pDB.Scalar(ref obj, "SELECT TOP 1 SynchroManaging FROM RessourceManagement WHERE RessourceID IN(SELECT ID FROM  Storage WHERE SerialNumber = @1) AND RessourceType=@2 AND SynchroManaging!=-1", _LsmSerialNum, 1) == (int)TorvoLinReturnCode.General.Default.OK)
+                    if (_pDB.Scalar(ref synchroManagingValue, "SELECT TOP 1 SynchroManaging FROM RessourceManagement WHERE RessourceID IN(SELECT ID FROM  Storage WHERE SerialNumber = @1) AND RessourceType=@2 AND SynchroManaging!=-1", _LsmSerialNum, 1) == (int)TorvoLinReturnCode.General.Default.OK)
                     {
-                        if (obj != null && obj.Equals(DBNull.Value) == false)
+                        if (synchroManagingValue != null && synchroManagingValue.Equals(DBNull.Value) == false)
                         {
-                            _numRoutageSynchroDB = (uint)(int)obj;
+                            _numRoutageSynchroDB = (uint)(int)synchroManagingValue;
                         }
                         else
                         {

@@ -1097,20 +1097,20 @@ namespace JalreDor
 
             try
             {
-                List list1 = new List(0, "Sdti Network");
-                list1.AddCommand(0, "Reset");
-                list1.AddColumn("Num User");
-                list1.AddColumn("Machine Id");
-                list1.AddColumn("Network Id");
-                list1.AddColumn("Type Machine");
-                list1.AddColumn("Name");
-                list1.AddColumn("LTC");
-                list1.AddColumn("IpAddress 1");
-                list1.AddColumn("Port 1");
-                list1.AddColumn("IpAddress 2");
-                list1.AddColumn("Port 2 ");
-                list1.AddColumn("User");
-                list1.AddColumn("Pass");
+                List sdtiNetworkList = new List(0, "Sdti Network");
+                sdtiNetworkList.AddCommand(0, "Reset");
+                sdtiNetworkList.AddColumn("Num User");
+                sdtiNetworkList.AddColumn("Machine Id");
+                sdtiNetworkList.AddColumn("Network Id");
+                sdtiNetworkList.AddColumn("Type Machine");
+                sdtiNetworkList.AddColumn("Name");
+                sdtiNetworkList.AddColumn("LTC");
+                sdtiNetworkList.AddColumn("IpAddress 1");
+                sdtiNetworkList.AddColumn("Port 1");
+                sdtiNetworkList.AddColumn("IpAddress 2");
+                sdtiNetworkList.AddColumn("Port 2 ");
+                sdtiNetworkList.AddColumn("User");
+                sdtiNetworkList.AddColumn("Pass");
 
 
                 lock (m_SdtiNetworkDatas)
@@ -1119,13 +1119,13 @@ namespace JalreDor
                     White = !White;
                     if (White == true)
                     {
-                        list1.AddRow(System.Drawing.Color.White, _SdtiNetworkData.NumUser.Value.ToString(), _SdtiNetworkData.MachineID.Value.ToString(), _SdtiNetworkData.NetworkId.Value.ToString(), _SdtiNetworkData.TypeMachine.Value.ToString(), _SdtiNetworkData.Name.Value.ToString(),
+                        sdtiNetworkList.AddRow(System.Drawing.Color.White, _SdtiNetworkData.NumUser.Value.ToString(), _SdtiNetworkData.MachineID.Value.ToString(), _SdtiNetworkData.NetworkId.Value.ToString(), _SdtiNetworkData.TypeMachine.Value.ToString(), _SdtiNetworkData.Name.Value.ToString(),
                                     StatusPollingClient.GetMasterLTCOfMachine(_SdtiNetworkData.MachineID.Value).ToStringWithDate(),
                             _SdtiNetworkData.IpAddress.ToString(), _SdtiNetworkData.Port.ToString(), _SdtiNetworkData.IpAddress2.ToString(), _SdtiNetworkData.Port2.ToString(), _SdtiNetworkData.User.ToString(), _SdtiNetworkData.Pass.ToString());
                     }
                     else
                     {
-                        list1.AddRow(System.Drawing.Color.LightGray, _SdtiNetworkData.NumUser.Value.ToString(), _SdtiNetworkData.MachineID.Value.ToString(), _SdtiNetworkData.NetworkId.Value.ToString(), _SdtiNetworkData.TypeMachine.Value.ToString(), _SdtiNetworkData.Name.Value.ToString(),
+                        sdtiNetworkList.AddRow(System.Drawing.Color.LightGray, _SdtiNetworkData.NumUser.Value.ToString(), _SdtiNetworkData.MachineID.Value.ToString(), _SdtiNetworkData.NetworkId.Value.ToString(), _SdtiNetworkData.TypeMachine.Value.ToString(), _SdtiNetworkData.Name.Value.ToString(),
                                     StatusPollingClient.GetMasterLTCOfMachine(_SdtiNetworkData.MachineID.Value).ToStringWithDate(),
                             _SdtiNetworkData.IpAddress.ToString(), _SdtiNetworkData.Port.ToString(), _SdtiNetworkData.IpAddress2.ToString(), _SdtiNetworkData.Port2.ToString(), _SdtiNetworkData.User.ToString(), _SdtiNetworkData.Pass.ToString());
                     }
@@ -1143,7 +1143,7 @@ namespace JalreDor
                     {
                         _Grid.AddValue("Netork " + valuePair.Key.ToString(), valuePair.Value.ToString());
                     }
-                    _List.AddList(list1);
+                    _List.AddList(sdtiNetworkList);
                 }
             }
             catch (Exception Ex)

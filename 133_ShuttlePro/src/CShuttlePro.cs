@@ -1189,22 +1189,22 @@ namespace ShuttlePro
                 // The high byte of _JogShuttle is the jog position and the low byte is the shuttle
                 // position; for example 0x05FE gives jog 5 and shuttle 0xFE, which maps to reverse
                 // step 2.
-                byte byte1 = Convert.ToByte((_JogShuttle & 0xFF00) >> 8);
-                byte byte2 = Convert.ToByte(_JogShuttle & 0x00FF);
+                byte jogPosition = Convert.ToByte((_JogShuttle & 0xFF00) >> 8);
+                byte shuttlePosition = Convert.ToByte(_JogShuttle & 0x00FF);
 
                 // Callbacks that repeat the last jog/shuttle word are ignored, so only a change in
                 // position produces an event.
                 if (m_PreviousJogShuttle != _JogShuttle)
                 {
                     m_PreviousJogShuttle = _JogShuttle;
-                    if (m_PreviousShuttle != byte2)
+                    if (m_PreviousShuttle != shuttlePosition)
                     {
 
                         // The shuttle byte is signed in two's complement: 0x01 to 0x07 are forward
                         // steps 1 to 7 and 0xFF down to 0xF9 are reverse steps 1 to 7. Any other
                         // value leaves buttonEvent unchanged, so no shuttle event is queued for
                         // it.
-                        switch (byte2)
+                        switch (shuttlePosition)
                         {
                             case 0x00:
                                 buttonEvent = buttonconstants.EVENT_SHUTTLE_CENTERED;
@@ -1271,7 +1271,7 @@ namespace ShuttlePro
                     // The jog is a free-running counter, so only the direction of change matters.
                     // A lower value than before means reverse. Wrap-around is not handled: moving
                     // from 255 to 0 reads as reverse.
-                    if (m_PreviousJog != byte1)
+                    if (m_PreviousJog != jogPosition)
                     {
                         // The first jog change after start-up or after SetLink only records the
                         // position. The stored previous value (initially 7) may not match the
@@ -1283,14 +1283,14 @@ namespace ShuttlePro
                             // If the jog and the shuttle change in the same callback, the jog
                             // event overwrites the shuttle event and only one of the two is
                             // queued.
-                            if (m_PreviousJog > byte1)
+                            if (m_PreviousJog > jogPosition)
                                 buttonEvent = buttonconstants.EVENT_JOG_REWARD;
                             else
                                 buttonEvent = buttonconstants.EVENT_JOG_FORWARD;
                         }
                     }
-                    newShuttle = byte2;
-                    newJog = byte1;
+                    newShuttle = shuttlePosition;
+                    newJog = jogPosition;
 
                     // The previous values are stored even when no event came out of them, so an
                     // unmapped shuttle value is never retried.

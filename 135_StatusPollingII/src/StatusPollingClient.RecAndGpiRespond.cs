@@ -46,38 +46,38 @@ namespace StatusPollingII
                         // The 16-bit selector is built from the first two selector bytes, in the
                         // byte order CConvert uses.
                         ushort ui16FieldSelector = CConvert.Converter.ByteArrayToUInt16(new byte[] { infoRecordersNewValue.FieldSelector[0], infoRecordersNewValue.FieldSelector[1] });
-                        for (int i2 = 0; i2 < s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList.Length; i2++)
+                        for (int recorderIndex = 0; recorderIndex < s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList.Length; recorderIndex++)
                         {
                             // A recorder is updated only when its bit is set in both the reply's
                             // field selector and the machine's channel-present mask. For example,
                             // selector 0x0005 with present mask 0x0004 updates only recorder 2.
                             // Recorders from index 16 on are never updated, since both masks are
                             // 16-bit.
-                            if ((ui16FieldSelector & ui16ChannelPresent & (1 << i2)) != 0)
+                            if ((ui16FieldSelector & ui16ChannelPresent & (1 << recorderIndex)) != 0)
                             {
-                                if (infoRecordersNewValue.InfoRecorderList[i2].Value.Tc.Value.PrimaryTc.Value.IsNull)
+                                if (infoRecordersNewValue.InfoRecorderList[recorderIndex].Value.Tc.Value.PrimaryTc.Value.IsNull)
                                 {
                                     // A null primary timecode is only logged. The recorder's value
                                     // is still stored and its status still compared.
-                                    CLog.Log.AddLog(s_LogType, "Multicam Error - TC value = 0 on recorder " + i2 + " on field " + infoRecordersNewValue.InfoRecorderList[i2].Value.Field.ToString());
+                                    CLog.Log.AddLog(s_LogType, "Multicam Error - TC value = 0 on recorder " + recorderIndex + " on field " + infoRecordersNewValue.InfoRecorderList[recorderIndex].Value.Field.ToString());
                                 }
                                 // The old value must be read before ForceValue overwrites the
                                 // cached entry. Otherwise the status comparison below would always
                                 // match and listeners would never be signalled.
-                                InfoRecorder oldInfoRecorder = s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[i2].Value;
-                                s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[i2].ForceValue = infoRecordersNewValue.InfoRecorderList[i2].Value;
+                                InfoRecorder oldInfoRecorder = s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[recorderIndex].Value;
+                                s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[recorderIndex].ForceValue = infoRecordersNewValue.InfoRecorderList[recorderIndex].Value;
                                 // The sync-reference flag uses the same selector test, but against
                                 // the machine's sync-ref mask rather than the present mask.
-                                s_XtInfoPolling[uiRoutageNum].aInfoRecorderCalculcated[i2].SetValue(infoRecordersNewValue.InfoRecorderList[i2].Value.Tc.Value, (ui16FieldSelector & ui16ChannelSyncRef & (1 << i2)) != 0);
-                                if (oldInfoRecorder.Status.Value != s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[i2].Value.Status)
+                                s_XtInfoPolling[uiRoutageNum].aInfoRecorderCalculcated[recorderIndex].SetValue(infoRecordersNewValue.InfoRecorderList[recorderIndex].Value.Tc.Value, (ui16FieldSelector & ui16ChannelSyncRef & (1 << recorderIndex)) != 0);
+                                if (oldInfoRecorder.Status.Value != s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[recorderIndex].Value.Status)
                                 {
                                     DragDropChannel ddc = new DragDropChannel();
                                     ddc.RoutageMachineNum = uiRoutageNum;
                                     // Listeners get 1-based channel numbers, so recorder index 0
                                     // is reported as channel 1.
-                                    ddc.ChannelNum = Convert.ToByte(i2 + 1);
+                                    ddc.ChannelNum = Convert.ToByte(recorderIndex + 1);
                                     ddc.ChannelType = 0;
-                                    RaiseEvent_recorderPropertyChanged_Status(new CEventData(0, new object[] { ddc, s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[i2].Value.Status.Value }));
+                                    RaiseEvent_recorderPropertyChanged_Status(new CEventData(0, new object[] { ddc, s_XtInfoPolling[uiRoutageNum].InfoRecorders.InfoRecorderList[recorderIndex].Value.Status.Value }));
                                 }
                             }
                         }
@@ -112,11 +112,11 @@ namespace StatusPollingII
                     // Only the first selector byte is read, so only inputs 0 to 7 can ever be
                     // updated. Higher bits shift out of the byte mask.
                     byte ui8ChannelPresent = infoGpiIn.FieldSelector[0];
-                    for (int i2 = 0; i2 < s_XtInfoPolling[uiRoutageNum].InfoGpiIns.InfoGPIInList.Length; i2++)
+                    for (int gpiInIndex = 0; gpiInIndex < s_XtInfoPolling[uiRoutageNum].InfoGpiIns.InfoGPIInList.Length; gpiInIndex++)
                     {
-                        if ((ui8ChannelPresent & (1 << i2)) != 0)
+                        if ((ui8ChannelPresent & (1 << gpiInIndex)) != 0)
                         {
-                            s_XtInfoPolling[uiRoutageNum].InfoGpiIns.InfoGPIInList[i2].ForceValue = infoGpiIn.InfoGPIInList[i2].Value;
+                            s_XtInfoPolling[uiRoutageNum].InfoGpiIns.InfoGPIInList[gpiInIndex].ForceValue = infoGpiIn.InfoGPIInList[gpiInIndex].Value;
                         }
                     }
                     // GPI input replies are counted without any machine-configuration check,
@@ -147,11 +147,11 @@ namespace StatusPollingII
                     // Same rule as for inputs: only outputs 0 to 7 can be updated from this single
                     // selector byte.
                     byte ui8ChannelPresent = infoGpiOut.FieldSelector[0];
-                    for (int i2 = 0; i2 < s_XtInfoPolling[uiRoutageNum].InfoGpiOuts.InfoGPIOutList.Length; i2++)
+                    for (int gpiOutIndex = 0; gpiOutIndex < s_XtInfoPolling[uiRoutageNum].InfoGpiOuts.InfoGPIOutList.Length; gpiOutIndex++)
                     {
-                        if ((ui8ChannelPresent & (1 << i2)) != 0)
+                        if ((ui8ChannelPresent & (1 << gpiOutIndex)) != 0)
                         {
-                            s_XtInfoPolling[uiRoutageNum].InfoGpiOuts.InfoGPIOutList[i2].ForceValue = infoGpiOut.InfoGPIOutList[i2].Value;
+                            s_XtInfoPolling[uiRoutageNum].InfoGpiOuts.InfoGPIOutList[gpiOutIndex].ForceValue = infoGpiOut.InfoGPIOutList[gpiOutIndex].Value;
                         }
                     }
                     // This counts each matching reply, even when no selector bit was set.

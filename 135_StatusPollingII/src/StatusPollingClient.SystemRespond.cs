@@ -270,8 +270,8 @@ namespace StatusPollingII
 						// FieldSelector is a little-endian bitmask: bytes are swapped before
 						// conversion and bit i says whether channel i is included in this message.
 						// Channels whose bit is clear keep their previous values.
-						UInt16 num = RenlaNix.CConvert.Converter.ByteArrayToUInt16(new Byte[] { testValues.FieldSelector[1], testValues.FieldSelector[0] });
-						if ((num & (1 << i)) != 0)
+						UInt16 channelMask = RenlaNix.CConvert.Converter.ByteArrayToUInt16(new Byte[] { testValues.FieldSelector[1], testValues.FieldSelector[0] });
+						if ((channelMask & (1 << i)) != 0)
 						{
 							// The old value is read before ForceValue overwrites it so each field
 							// can be compared and an event raised only for fields that changed.
