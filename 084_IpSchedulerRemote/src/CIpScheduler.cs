@@ -171,11 +171,11 @@ namespace IpSchedulerRemote
                         {
                             if (xn.Name.ToLower() == "database")
                             {
-                                foreach (XmlNode xn2 in xn.ChildNodes)
+                                foreach (XmlNode databaseChildNode in xn.ChildNodes)
                                 {
-                                    if (xn2.Name.ToLower() == "version")
+                                    if (databaseChildNode.Name.ToLower() == "version")
                                     {
-                                        m_DatabaseVersion = xn2.InnerText;
+                                        m_DatabaseVersion = databaseChildNode.InnerText;
                                     }
                                 }
                             }

@@ -287,59 +287,59 @@ namespace IPWS
                                 // year, month or day is out of range, and that aborts the rest of
                                 // the load.
                                 string LTCLimitIn = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc5 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc5.FromDB(Convert.ToUInt64(LTCLimitIn));
-                                _wsClipDetails_V01.LTCLimitIn = tc5.ToString();
-                                _wsClipDetails_V01.LTCLimitInDate = new DateTime(tc5.Year, tc5.Month, tc5.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode ltcLimitInTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                ltcLimitInTc.FromDB(Convert.ToUInt64(LTCLimitIn));
+                                _wsClipDetails_V01.LTCLimitIn = ltcLimitInTc.ToString();
+                                _wsClipDetails_V01.LTCLimitInDate = new DateTime(ltcLimitInTc.Year, ltcLimitInTc.Month, ltcLimitInTc.Day);
                                 break;
                             case "AssetItemTodLimitOut":
                                 string LTCLimitOut = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc6 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc6.FromDB(Convert.ToUInt64(LTCLimitOut));
-                                _wsClipDetails_V01.LTCLimitOut = tc6.ToString();
-                                _wsClipDetails_V01.LTCLimitOutDate = new DateTime(tc6.Year, tc6.Month, tc6.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode ltcLimitOutTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                ltcLimitOutTc.FromDB(Convert.ToUInt64(LTCLimitOut));
+                                _wsClipDetails_V01.LTCLimitOut = ltcLimitOutTc.ToString();
+                                _wsClipDetails_V01.LTCLimitOutDate = new DateTime(ltcLimitOutTc.Year, ltcLimitOutTc.Month, ltcLimitOutTc.Day);
                                 break;
                             case "AssetItemTodTCIn":
                                 string LTCIn = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc7 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc7.FromDB(Convert.ToUInt64(LTCIn));
-                                _wsClipDetails_V01.LTCIn = tc7.ToString();
-                                _wsClipDetails_V01.LTCInDate = new DateTime(tc7.Year, tc7.Month, tc7.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode ltcInTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                ltcInTc.FromDB(Convert.ToUInt64(LTCIn));
+                                _wsClipDetails_V01.LTCIn = ltcInTc.ToString();
+                                _wsClipDetails_V01.LTCInDate = new DateTime(ltcInTc.Year, ltcInTc.Month, ltcInTc.Day);
                                 break;
                             case "AssetItemTodTCOut":
                                 string LTCOut = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc8 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc8.FromDB(Convert.ToUInt64(LTCOut));
-                                _wsClipDetails_V01.LTCOut = tc8.ToString();
-                                _wsClipDetails_V01.LTCOutDate = new DateTime(tc8.Year, tc8.Month, tc8.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode ltcOutTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                ltcOutTc.FromDB(Convert.ToUInt64(LTCOut));
+                                _wsClipDetails_V01.LTCOut = ltcOutTc.ToString();
+                                _wsClipDetails_V01.LTCOutDate = new DateTime(ltcOutTc.Year, ltcOutTc.Month, ltcOutTc.Day);
                                 break;
                             case "AssetItemUserLimitIn":
                                 string ULimitIn = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc9 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc9.FromDB(Convert.ToUInt64(ULimitIn));
-                                _wsClipDetails_V01.UserLimitIn = tc9.ToString();
-                                _wsClipDetails_V01.UserLimitInDate = new DateTime(tc9.Year, tc9.Month, tc9.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode userLimitInTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                userLimitInTc.FromDB(Convert.ToUInt64(ULimitIn));
+                                _wsClipDetails_V01.UserLimitIn = userLimitInTc.ToString();
+                                _wsClipDetails_V01.UserLimitInDate = new DateTime(userLimitInTc.Year, userLimitInTc.Month, userLimitInTc.Day);
                                 break;
                             case "AssetItemUserLimitOut":
                                 string ULimitOut = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc10 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc10.FromDB(Convert.ToUInt64(ULimitOut));
-                                _wsClipDetails_V01.UserLimitOut = tc10.ToString();
-                                _wsClipDetails_V01.UserLimitOutDate = new DateTime(tc10.Year, tc10.Month, tc10.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode userLimitOutTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                userLimitOutTc.FromDB(Convert.ToUInt64(ULimitOut));
+                                _wsClipDetails_V01.UserLimitOut = userLimitOutTc.ToString();
+                                _wsClipDetails_V01.UserLimitOutDate = new DateTime(userLimitOutTc.Year, userLimitOutTc.Month, userLimitOutTc.Day);
                                 break;
                             case "AssetItemUserTCIn":
                                 string UTCIn = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc11 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc11.FromDB(Convert.ToUInt64(UTCIn));
-                                _wsClipDetails_V01.UserTCIn = tc11.ToString();
-                                _wsClipDetails_V01.UserTCInDate = new DateTime(tc11.Year, tc11.Month, tc11.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode userTcInTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                userTcInTc.FromDB(Convert.ToUInt64(UTCIn));
+                                _wsClipDetails_V01.UserTCIn = userTcInTc.ToString();
+                                _wsClipDetails_V01.UserTCInDate = new DateTime(userTcInTc.Year, userTcInTc.Month, userTcInTc.Day);
                                 break;
                             case "AssetItemUserTCOut":
                                 string UTCOut = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc12 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc12.FromDB(Convert.ToUInt64(UTCOut));
-                                _wsClipDetails_V01.UserTCOut = tc12.ToString();
-                                _wsClipDetails_V01.UserTCOutDate = new DateTime(tc12.Year, tc12.Month, tc12.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode userTcOutTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                userTcOutTc.FromDB(Convert.ToUInt64(UTCOut));
+                                _wsClipDetails_V01.UserTCOut = userTcOutTc.ToString();
+                                _wsClipDetails_V01.UserTCOutDate = new DateTime(userTcOutTc.Year, userTcOutTc.Month, userTcOutTc.Day);
                                 break;
                             case "AssetGuid":
                                 _wsClipDetails_V01.AssetID = _Reader.GetGuid(i);
@@ -427,28 +427,28 @@ namespace IPWS
                                 break;
                             case "LimitDuration":
                                 string limitDur = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc1 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode limitDurationTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 // A duration that decodes to TimeCode.Empty leaves LimitDuration
                                 // unset rather than writing an empty timecode string.
-                                tc1.SetIRQ(Convert.ToUInt32(limitDur));
-                                if (tc1 != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
+                                limitDurationTc.SetIRQ(Convert.ToUInt32(limitDur));
+                                if (limitDurationTc != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
                                 {
-                                    _wsClipDetails_V01.LimitDuration = tc1.ToString();
+                                    _wsClipDetails_V01.LimitDuration = limitDurationTc.ToString();
                                 }
                                 break;
                             case "LimitIn":
                                 string limitIn = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc2 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc2.FromDB(Convert.ToUInt64(limitIn));
-                                _wsClipDetails_V01.LimitIn = tc2.ToString();
-                                _wsClipDetails_V01.LimitInDate = new DateTime(tc2.Year, tc2.Month, tc2.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode limitInTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                limitInTc.FromDB(Convert.ToUInt64(limitIn));
+                                _wsClipDetails_V01.LimitIn = limitInTc.ToString();
+                                _wsClipDetails_V01.LimitInDate = new DateTime(limitInTc.Year, limitInTc.Month, limitInTc.Day);
                                 break;
                             case "LimitOut":
                                 string limitOut = _Reader.GetValue(i).ToString();
-                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc3 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
-                                tc3.FromDB(Convert.ToUInt64(limitOut));
-                                _wsClipDetails_V01.LimitOut = tc3.ToString();
-                                _wsClipDetails_V01.LimitOutDate = new DateTime(tc3.Year, tc3.Month, tc3.Day);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode limitOutTc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
+                                limitOutTc.FromDB(Convert.ToUInt64(limitOut));
+                                _wsClipDetails_V01.LimitOut = limitOutTc.ToString();
+                                _wsClipDetails_V01.LimitOutDate = new DateTime(limitOutTc.Year, limitOutTc.Month, limitOutTc.Day);
                                 break;
                             case "LsmID":
                                 _wsClipDetails_V01.LsmID = _Reader.GetString(i);
