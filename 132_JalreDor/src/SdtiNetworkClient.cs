@@ -1184,8 +1184,8 @@ namespace JalreDor
         /// </summary>
         private void RefreshDirectoryHierarchy()
         {
-            bool f1 = false;
-            bool f2 = false;
+            bool onlineTreeRefreshed = false;
+            bool offlineTreeRefreshed = false;
 
             try
             {
@@ -1212,17 +1212,17 @@ namespace JalreDor
                                                               " ORDER BY [Left]";
 
                         CLog.Log.AddLog(m_LogType, "Refresh directory tree : " + strSql);
-                        f1 = m_DirectoryTree.RefreshFromDB();
-                        f2 = m_DirectoryTreeOffline.RefreshFromDB();
+                        onlineTreeRefreshed = m_DirectoryTree.RefreshFromDB();
+                        offlineTreeRefreshed = m_DirectoryTreeOffline.RefreshFromDB();
                         // The change event is raised only when both trees reload. If either fails,
                         // listeners are not told about a half-updated state.
-                        if (f1 && f2 != false)
+                        if (onlineTreeRefreshed && offlineTreeRefreshed != false)
                         {
                             PerformDirectoryHierarchyChanged();
                         }
                         else
                         {
-                            CLog.Log.AddCritical(m_LogType, string.Format("Cannot refresh directory hierarchy (refreshFromDB:{0} - refreshFromDBOffline:{1})", f1, f2));
+                            CLog.Log.AddCritical(m_LogType, string.Format("Cannot refresh directory hierarchy (refreshFromDB:{0} - refreshFromDBOffline:{1})", onlineTreeRefreshed, offlineTreeRefreshed));
                         }
                     }
                     else

@@ -1961,75 +1961,75 @@ namespace StatusPollingII
 					}
 
 					
-					XmlDocument doc1 = new XmlDocument();
+					XmlDocument liveBitDocument = new XmlDocument();
 					XmlElement rootElement;
 					XmlElement tempElement, playlistInfo, clipInfo;
                     
-					rootElement = doc1.CreateElement("playlist_livebit");                                                             
+					rootElement = liveBitDocument.CreateElement("playlist_livebit");                                                             
 
-					doc1.AppendChild(rootElement);
+					liveBitDocument.AppendChild(rootElement);
 
-					tempElement = doc1.CreateElement("on-air_datetime");
+					tempElement = liveBitDocument.CreateElement("on-air_datetime");
 					tempElement.InnerText = _lbi.OnAirDate.Trim();
 					rootElement.AppendChild(tempElement);
 
-					playlistInfo = doc1.CreateElement("playlist_info");
+					playlistInfo = liveBitDocument.CreateElement("playlist_info");
 
 					rootElement.AppendChild(playlistInfo);
 
-					tempElement = doc1.CreateElement("varID");
+					tempElement = liveBitDocument.CreateElement("varID");
 					tempElement.InnerText = _lbi.plVarID;
 					playlistInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("umID");
+					tempElement = liveBitDocument.CreateElement("umID");
 					tempElement.InnerText = _lbi.plUmID;
 					playlistInfo.AppendChild(tempElement);	
 
-					tempElement = doc1.CreateElement("name");
+					tempElement = liveBitDocument.CreateElement("name");
 					tempElement.InnerText = _lbi.plName;
 					playlistInfo.AppendChild(tempElement);	
 
-					tempElement = doc1.CreateElement("PlaylistStatus");
+					tempElement = liveBitDocument.CreateElement("PlaylistStatus");
 					tempElement.InnerText = _lbi.playlistStatus;
 					playlistInfo.AppendChild(tempElement);
 					
 
-					clipInfo = doc1.CreateElement("clip_info");
+					clipInfo = liveBitDocument.CreateElement("clip_info");
 					rootElement.AppendChild(clipInfo);
 
-					tempElement = doc1.CreateElement("umID");
+					tempElement = liveBitDocument.CreateElement("umID");
 					tempElement.InnerText = _lbi.clipUmID;
 					clipInfo.AppendChild(tempElement);
 		
-					tempElement = doc1.CreateElement("varID");
+					tempElement = liveBitDocument.CreateElement("varID");
 					tempElement.InnerText = _lbi.clipVarID;
 					clipInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("name");
+					tempElement = liveBitDocument.CreateElement("name");
 					tempElement.InnerText = _lbi.clipName;
 					clipInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("lsmid");
+					tempElement = liveBitDocument.CreateElement("lsmid");
 					tempElement.InnerText = _lbi.clipLsmID;
 					clipInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("position");
+					tempElement = liveBitDocument.CreateElement("position");
 					tempElement.InnerText = _lbi.clipPosition.ToString();
 					clipInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("IpdPosition");
+					tempElement = liveBitDocument.CreateElement("IpdPosition");
 					tempElement.InnerText = _lbi.ipdPosition.ToString();
 					clipInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("speedN");
+					tempElement = liveBitDocument.CreateElement("speedN");
 					tempElement.InnerText = _lbi.clipSpeedN.ToString();
 					clipInfo.AppendChild(tempElement);
 
-					tempElement = doc1.CreateElement("speedD");
+					tempElement = liveBitDocument.CreateElement("speedD");
 					tempElement.InnerText = _lbi.clipSpeedD.ToString();
 					clipInfo.AppendChild(tempElement);
 						
-					doc1.SaveTorbetor(filePath);
+					liveBitDocument.SaveTorbetor(filePath);
 				}
 			}
 			catch (Exception ex) 
