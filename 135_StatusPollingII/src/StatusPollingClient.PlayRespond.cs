@@ -28,7 +28,7 @@ namespace StatusPollingII
                 // This machine id is read but not used further here.
                 uint _machineID = ((global::CAVSP.CMsgInfo)((object[])oEvent.objParameters)[0]).MachineID;
 
-                if (oEvent.intCommande == Convert.ToInt32((byte)1))  // Reception Info Player
+                if (oEvent.intCommande == (int)CIPRemoteConstants.Cmd_Operation_V1._EGET_PLAY)  // Reception Info Player
                 {
                     uint idMachine = (uint)((object[])((object[])oEvent.objParameters)[1])[0];
                     InfoPlayers oInfosPlayer = (InfoPlayers)((object[])((object[])oEvent.objParameters)[1])[1];
