@@ -394,7 +394,7 @@ namespace RemoteManager
             } 
         }
 
-        public void SaveChannel(string _Port, int _Device, int _ChannelNum, int p, byte p_3)
+        public void SaveChannel(string _Port, int _Device, int _ChannelNum, int _ChannelSN, byte _ChannelId)
         {
             CIpRemoteDb.CIpRemoteDb db = null;
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret = TorvoLinReturnCode.General.Default.NOT_OK;
@@ -408,8 +408,8 @@ namespace RemoteManager
                 // The int goes to ChannelSN and the byte to ChannelId, for the same row key as
                 // Save.
                 ret = db.Update(out NbRowsAffect, "update RemotePChannelConfig set ChannelSN = @1, ChannelId = @2 where MachineGuid = @3 and ComPort = @4 and Num = @5 and ChannelNum = @6",
-                    p,
-                    p_3,
+                    _ChannelSN,
+                    _ChannelId,
                     m_MachineGuid,
                     _Port,
                     _Device,

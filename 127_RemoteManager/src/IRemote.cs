@@ -25,7 +25,7 @@ namespace RemoteManager
         void SetToConnect(bool _con);
         bool IsConnected();
 
-        void LoadCommands(System.Data.SqlClient.SqlDataReader channelDataReader, int p);
+        void LoadCommands(System.Data.SqlClient.SqlDataReader channelDataReader, int channelIndex);
 
         /// <summary>
         /// Signalling this event is left to the implementation and its callers.

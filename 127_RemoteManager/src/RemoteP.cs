@@ -535,15 +535,15 @@ namespace RemoteManager
         }
 
         /// <summary>
-        /// p is the 0-based channel index. An out-of-range value is logged and ignored.
+        /// channelIndex is the 0-based channel index. An out-of-range value is logged and ignored.
         /// </summary>
         public void LoadCommands(
-          SqlDataReader channelDataReader, int p)
+          SqlDataReader channelDataReader, int channelIndex)
         {
 
             try
             {
-                m_RemotePChannelList[p].LoadCommands(channelDataReader);
+                m_RemotePChannelList[channelIndex].LoadCommands(channelDataReader);
             }
             catch (Exception a_Exception)
             {
