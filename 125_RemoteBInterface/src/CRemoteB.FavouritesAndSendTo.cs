@@ -728,26 +728,26 @@ using CLog = Log.CLog;
                     m_SoftLockActif = false;
                     m_RemoteBController.SendCommand(new SetWheelBrake(WheelBrake.WHEEL_BRAKE_OFF));
                 }
-                RemoteKey spinKey1 = RemoteKey.UNKNOWN; //spin cw1
-                RemoteKey spinKey2 = RemoteKey.UNKNOWN; //spin ccw1
+                RemoteKey spinClockwiseKey = RemoteKey.UNKNOWN; //spin cw1
+                RemoteKey spinCounterClockwiseKey = RemoteKey.UNKNOWN; //spin ccw1
                 Dictionary<RemoteKey, CIPRemoteConstants.RemoteBAction> currentDico = m_ActionsDico;
                 foreach (KeyValuePair<RemoteKey, CIPRemoteConstants.RemoteBAction> _pair in currentDico)
                 {
                     if (_pair.Value == CIPRemoteConstants.RemoteBAction.SPIN_CW1)
-                        spinKey1 = _pair.Key;
+                        spinClockwiseKey = _pair.Key;
                     if (_pair.Value == CIPRemoteConstants.RemoteBAction.SPIN_CCW1)
-                        spinKey2 = _pair.Key;
+                        spinCounterClockwiseKey = _pair.Key;
 
-                    if (spinKey1 != RemoteKey.UNKNOWN && spinKey2 != RemoteKey.UNKNOWN)
+                    if (spinClockwiseKey != RemoteKey.UNKNOWN && spinCounterClockwiseKey != RemoteKey.UNKNOWN)
                         break;
                 }
 
-                if (spinKey1 != RemoteKey.UNKNOWN && spinKey2 != RemoteKey.UNKNOWN)
+                if (spinClockwiseKey != RemoteKey.UNKNOWN && spinCounterClockwiseKey != RemoteKey.UNKNOWN)
                 {
-                    m_RemoteBController.SendCommand(new SetLed(spinKey1, LedColor.LED_OFF, LedBlink.LED_BLINKING_OFF));
-                    m_RemoteBController.SendCommand(new SetLed(spinKey2, LedColor.LED_OFF, LedBlink.LED_BLINKING_OFF));
-                    // spinKey1 is sent off twice; spinKey2 only once.
-                    m_RemoteBController.SendCommand(new SetLed(spinKey1, LedColor.LED_OFF, LedBlink.LED_BLINKING_OFF));
+                    m_RemoteBController.SendCommand(new SetLed(spinClockwiseKey, LedColor.LED_OFF, LedBlink.LED_BLINKING_OFF));
+                    m_RemoteBController.SendCommand(new SetLed(spinCounterClockwiseKey, LedColor.LED_OFF, LedBlink.LED_BLINKING_OFF));
+                    // spinClockwiseKey is sent off twice; spinCounterClockwiseKey only once.
+                    m_RemoteBController.SendCommand(new SetLed(spinClockwiseKey, LedColor.LED_OFF, LedBlink.LED_BLINKING_OFF));
                 }
                 if (_Shift)
                 {

@@ -149,11 +149,11 @@ namespace RemoteBInterface
                 newForm.Type.Value = 32; // Type correspond au code appliqué a la classe : CRemoteB;
                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_WHEELMODE, ((byte)m_CurrentWheelMode).ToString()));
                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FAVOURITE_OVERRIDE, m_IsInFavouriteMode.ToString()));
-                // lsmKey1, lsmKey2 and channelType are declared outside the loop and reset for
+                // keyChannelSerialNum, keyChannelNum and channelType are declared outside the loop and reset for
                 // each key. A key whose entry has neither a player nor a source item therefore
                 // writes -1, -1 and 0.
-                int lsmKey1 = -1;
-                int lsmKey2 = -1;
+                int keyChannelSerialNum = -1;
+                int keyChannelNum = -1;
                 byte channelType = (byte)0;
 
                 // The save reads only the normal dictionary, never the favourite one. Favourite
@@ -165,16 +165,16 @@ namespace RemoteBInterface
                     // The function keys are contiguous from KEY_1, so fkey_Id 0 maps to KEY_1 and
                     // the last index maps to KEY_1 + nbChannelMax - 1.
                     RemoteKey fKey = (RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1);
-                    lsmKey1 = -1;
-                    lsmKey2 = -1;
+                    keyChannelSerialNum = -1;
+                    keyChannelNum = -1;
                     channelType = (byte)0;
 
                     if (fKeyChannelLocalDico.ContainsKey(fKey))
                     {
                         if (fKeyChannelLocalDico[fKey].PlayerItem != null)
                         {
-                            lsmKey1 = fKeyChannelLocalDico[fKey].PlayerItem.LsmSerialNum.Value;
-                            lsmKey2 = fKeyChannelLocalDico[fKey].PlayerItem.Num.Value;
+                            keyChannelSerialNum = fKeyChannelLocalDico[fKey].PlayerItem.LsmSerialNum.Value;
+                            keyChannelNum = fKeyChannelLocalDico[fKey].PlayerItem.Num.Value;
                             // Type code 2 marks a player channel and 1 a recorder channel.
                             // InitLayout reads back these same literal numbers, so both sides must
                             // change together if the codes ever move.
@@ -182,8 +182,8 @@ namespace RemoteBInterface
                         }
                         else if (fKeyChannelLocalDico[fKey].SourceItem != null)
                         {
-                            lsmKey1 = fKeyChannelLocalDico[fKey].SourceItem.LsmSerialNum.Value;
-                            lsmKey2 = fKeyChannelLocalDico[fKey].SourceItem.Num.Value;
+                            keyChannelSerialNum = fKeyChannelLocalDico[fKey].SourceItem.LsmSerialNum.Value;
+                            keyChannelNum = fKeyChannelLocalDico[fKey].SourceItem.Num.Value;
                             channelType = (byte)1; //Do no use CIPRemoteConstants.ItemType because it can be changed 
                         }
 
@@ -193,33 +193,33 @@ namespace RemoteBInterface
                         switch (fkey_Id + (byte)RemoteKey.KEY_1)
                         {
                             case 2:
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELSN, lsmKey1.ToString()));
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELNUM, lsmKey2.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELSN, keyChannelSerialNum.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELNUM, keyChannelNum.ToString()));
                                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELTYPE, channelType.ToString()));
                                 break;
                             case 3:
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELSN, lsmKey1.ToString()));
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELNUM, lsmKey2.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELSN, keyChannelSerialNum.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELNUM, keyChannelNum.ToString()));
                                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELTYPE, channelType.ToString()));
                                 break;
                             case 4:
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY3_CHANNELSN, lsmKey1.ToString()));
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY3_CHANNELNUM, lsmKey2.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY3_CHANNELSN, keyChannelSerialNum.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY3_CHANNELNUM, keyChannelNum.ToString()));
                                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY3_CHANNELTYPE, channelType.ToString()));
                                 break;
                             case 5:
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY4_CHANNELSN, lsmKey1.ToString()));
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY4_CHANNELNUM, lsmKey2.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY4_CHANNELSN, keyChannelSerialNum.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY4_CHANNELNUM, keyChannelNum.ToString()));
                                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY4_CHANNELTYPE, channelType.ToString()));
                                 break;
                             case 6:
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY5_CHANNELSN, lsmKey1.ToString()));
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY5_CHANNELNUM, lsmKey2.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY5_CHANNELSN, keyChannelSerialNum.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY5_CHANNELNUM, keyChannelNum.ToString()));
                                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY5_CHANNELTYPE, channelType.ToString()));
                                 break;
                             case 7:
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY6_CHANNELSN, lsmKey1.ToString()));
-                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY6_CHANNELNUM, lsmKey2.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY6_CHANNELSN, keyChannelSerialNum.ToString()));
+                                newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY6_CHANNELNUM, keyChannelNum.ToString()));
                                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY6_CHANNELTYPE, channelType.ToString()));
                                 break;
                         }

@@ -308,19 +308,19 @@ using CLog = Log.CLog;
                 }
                 if (m_RemoteB != null)
                 {
-                    foreach (RemoteBCommand command2 in CPlayerControler.GetAllOcxPlayerRemoteB())
+                    foreach (RemoteBCommand remoteBOcxCommand in CPlayerControler.GetAllOcxPlayerRemoteB())
                     {
-                        ShuttleProChannel channel2 = new ShuttleProChannel(true) {
-                            Name = { Value = command2.PlayerName },
+                        ShuttleProChannel remoteBOcxChannel = new ShuttleProChannel(true) {
+                            Name = { Value = remoteBOcxCommand.PlayerName },
                             LsmSerialNumber = { Value = 0 },
                             RoutageMachineNum = { Value = (uint) 0 },
                             Num = { Value = (byte) 0 },
-                            RemoteBCommand = command2
+                            RemoteBCommand = remoteBOcxCommand
                         };
                         this.datagridViewClipList.Rows.Add();
-                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = channel2.ToString();
-                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = channel2;
-                        if (command2 == m_RemoteB.RemoteBCommandOCX)
+                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = remoteBOcxChannel.ToString();
+                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = remoteBOcxChannel;
+                        if (remoteBOcxCommand == m_RemoteB.RemoteBCommandOCX)
                         {
                             index = this.datagridViewClipList.Rows.Count - 1;
                         }
@@ -330,7 +330,7 @@ using CLog = Log.CLog;
                 {
                     foreach (CChannelSummaryInfos infos in info.Channels)
                     {
-                        ShuttleProChannel channel3 = new ShuttleProChannel(true) {
+                        ShuttleProChannel xtChannel = new ShuttleProChannel(true) {
                             Name = { Value = infos.ChannelName },
                             LsmSerialNumber = { Value = info.LsmSerialNum },
                             RoutageMachineNum = { Value = info.RoutageMachineNum },
@@ -338,18 +338,18 @@ using CLog = Log.CLog;
                             ShuttleProCommand = null
                         };
                         this.datagridViewClipList.Rows.Add();
-                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = channel3.ToString();
-                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = channel3;
+                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = xtChannel.ToString();
+                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = xtChannel;
                         // For Remote B, only the machine number is compared and the first match
                         // wins. An OCX match found earlier takes precedence over these rows.
                         if (m_RemoteB != null)
                         {
-                            if ((channel3.RoutageMachineNum.Value == m_RemoteB.PlayerControler.CurrentChannelInfo.LsmSerialNumber) && (index == -1))
+                            if ((xtChannel.RoutageMachineNum.Value == m_RemoteB.PlayerControler.CurrentChannelInfo.LsmSerialNumber) && (index == -1))
                             {
                                 index = this.datagridViewClipList.Rows.Count - 1;
                             }
                         }
-                        else if ((((m_ShuttlePro != null) && (channel3.RoutageMachineNum.Value == m_ShuttlePro.PlayerControler.CurrentChannelInfo.LsmSerialNumber)) && (channel3.Num.Value == _MyPlayer)) && (index == -1))
+                        else if ((((m_ShuttlePro != null) && (xtChannel.RoutageMachineNum.Value == m_ShuttlePro.PlayerControler.CurrentChannelInfo.LsmSerialNumber)) && (xtChannel.Num.Value == _MyPlayer)) && (index == -1))
                         {
                             index = this.datagridViewClipList.Rows.Count - 1;
                         }
@@ -357,14 +357,14 @@ using CLog = Log.CLog;
                 }
                 // The "< NONE >" entry is always added, so RowCount is at least 1 and the check
                 // below never skips the selection. LsmSerialNumber -1 marks this row.
-                ShuttleProChannel channel4 = new ShuttleProChannel(true);
-                channel4.RoutageMachineNum.Value = 0;
-                channel4.Num.Value = 0;
-                channel4.Name.Value = "< " + JallaDex.JallaDex.RsxMgr.GetString("NONE") + " >";
-                channel4.LsmSerialNumber.Value = -1;
+                ShuttleProChannel noneChannel = new ShuttleProChannel(true);
+                noneChannel.RoutageMachineNum.Value = 0;
+                noneChannel.Num.Value = 0;
+                noneChannel.Name.Value = "< " + JallaDex.JallaDex.RsxMgr.GetString("NONE") + " >";
+                noneChannel.LsmSerialNumber.Value = -1;
                 this.datagridViewClipList.Rows.Add();
-                this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = channel4.ToString();
-                this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = channel4;
+                this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = noneChannel.ToString();
+                this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = noneChannel;
                 if (this.datagridViewClipList.RowCount != 0)
                 {
                     if (index == -1)
@@ -412,16 +412,16 @@ using CLog = Log.CLog;
                 {
                     foreach (CChannelSummaryInfos infos in info.Channels)
                     {
-                        CTrainInfo info2 = new CTrainInfo();
-                        info2.Name = infos.ChannelName;
-                        info2.SerialNum = info.LsmSerialNum;
+                        CTrainInfo trainInfo = new CTrainInfo();
+                        trainInfo.Name = infos.ChannelName;
+                        trainInfo.SerialNum = info.LsmSerialNum;
                         // Throws if a channel has an empty Camera list. The exception is logged
                         // and the rows added so far remain, with none selected.
-                        info2.Camera = infos.Camera[0];
+                        trainInfo.Camera = infos.Camera[0];
                         this.datagridViewClipList.Rows.Add();
-                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = info2.ToString();
-                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = info2;
-                        if ((_MyTrain.LsmSerialNum == info2.SerialNum) && (_MyTrain.Camera == info2.Camera))
+                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Cells[0].Value = trainInfo.ToString();
+                        this.datagridViewClipList.Rows[this.datagridViewClipList.Rows.Count - 1].Tag = trainInfo;
+                        if ((_MyTrain.LsmSerialNum == trainInfo.SerialNum) && (_MyTrain.Camera == trainInfo.Camera))
                         {
                             rowIndex = this.datagridViewClipList.Rows.Count - 1;
                         }
