@@ -534,8 +534,8 @@ namespace Evnetro
                     StaticMatrixFunction.DoInvoke(delegateDoWithInt, m_StudioID);
                     CCShowDelegate.DelegateDo delegateDo = new CCShowDelegate.DelegateDo(PerformClickOnSelectedRow);
                     StaticMatrixFunction.DoInvoke(delegateDo);
-                    CCShowDelegate.DelegateDo delegateDo2 = new CCShowDelegate.DelegateDo(SetEveryRowToItsMatchingColour);
-                    StaticMatrixFunction.DoInvoke(delegateDo2);
+                    CCShowDelegate.DelegateDo setRowColoursDelegate = new CCShowDelegate.DelegateDo(SetEveryRowToItsMatchingColour);
+                    StaticMatrixFunction.DoInvoke(setRowColoursDelegate);
                 }
             }
             catch (Exception ex)

@@ -641,7 +641,7 @@ namespace Evnetro
 
 		private bool GetCodeBin(ref META_DATA_PROD metadataprod, int iDBin)
 		{
-			SqlDataReader sqlDataReader1 = null;
+			SqlDataReader dataReader = null;
 
 			if(metadataprod==null)
 			{
@@ -660,7 +660,7 @@ namespace Evnetro
 				string _query;
 			
 				_query = "SELECT Name FROM Bin WHERE ID = @1";
-				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref sqlDataReader1, _query, iDBin);
+				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref dataReader, _query, iDBin);
 			
 				if(returnCode != TorvoLinReturnCode.General.Default.OK)
 				{
@@ -669,11 +669,11 @@ namespace Evnetro
 			
 				// If no bin matches the ID, Code_BIN is left unchanged and the method still
 				// returns true. If several bins match, the last one wins.
-				while (sqlDataReader1.Read())
+				while (dataReader.Read())
 				{
-					if (!sqlDataReader1.IsDBNull(0))
+					if (!dataReader.IsDBNull(0))
 					{
-						metadataprod.Code_BIN = ((SqlString)sqlDataReader1.GetSqlValue(0)).ToString().Trim();
+						metadataprod.Code_BIN = ((SqlString)dataReader.GetSqlValue(0)).ToString().Trim();
 					}
 					else
 					{
@@ -682,9 +682,9 @@ namespace Evnetro
 				}
 				// The reader is closed on the success path as well as in finally. Setting it to
 				// null keeps the finally block from closing it a second time.
-				if (sqlDataReader1 != null)
+				if (dataReader != null)
 				{
-					sqlDataReader1.Close();sqlDataReader1 = null;
+					dataReader.Close();dataReader = null;
 				}
 
 				return true;
@@ -696,9 +696,9 @@ namespace Evnetro
 			finally
 			{
 				try{
-					if (sqlDataReader1 != null)
+					if (dataReader != null)
 					{
-						sqlDataReader1.Close();sqlDataReader1 = null;
+						dataReader.Close();dataReader = null;
 					}
 				}
 				catch
@@ -711,7 +711,7 @@ namespace Evnetro
 		
 		private bool GetPlayListName(ref string playListName, ref byte numUser, ref short playListNumber, int pk)
 		{
-			SqlDataReader sqlDataReader1 = null;
+			SqlDataReader dataReader = null;
 
 			// Callers must pass a non-null string. A null argument is treated as a failure rather
 			// than as "no name yet", and the string then stays null.
@@ -739,18 +739,18 @@ namespace Evnetro
 				string _query;
 			
 				_query = "SELECT PlaylistItem.Name, Storage.NumUser, PlaylistItem.LsmPlaylistNum FROM PlaylistItem INNER JOIN Storage ON Storage.SerialNumber = PlaylistItem.LsmSerialNum WHERE (PlaylistItem.ID = @1)";
-				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref sqlDataReader1, _query, pk);
+				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref dataReader, _query, pk);
 			
 				if(returnCode != TorvoLinReturnCode.General.Default.OK)
 				{
 					throw new ApplicationException(m_IpdConnection.pIpRemoteDb.QueryForDebug);
 				}
 			
-				while (sqlDataReader1.Read())
+				while (dataReader.Read())
 				{
-					if (!sqlDataReader1.IsDBNull(0))
+					if (!dataReader.IsDBNull(0))
 					{
-						playListName = ((SqlString)sqlDataReader1.GetSqlValue(0)).ToString().Trim();
+						playListName = ((SqlString)dataReader.GetSqlValue(0)).ToString().Trim();
 					}
 					else
 					{
@@ -758,17 +758,17 @@ namespace Evnetro
 						// gets a non-empty name when a row is found.
 						playListName = Convert.ToString(pk);
 					}
-					if (!sqlDataReader1.IsDBNull(1))
+					if (!dataReader.IsDBNull(1))
 					{
-						numUser = ((SqlByte)sqlDataReader1.GetSqlValue(1)).Value;
+						numUser = ((SqlByte)dataReader.GetSqlValue(1)).Value;
 					}
 					else
 					{
 						numUser = 0;
 					}
-					if (!sqlDataReader1.IsDBNull(2))
+					if (!dataReader.IsDBNull(2))
 					{
-						playListNumber = ((SqlInt16)sqlDataReader1.GetSqlValue(2)).Value;
+						playListNumber = ((SqlInt16)dataReader.GetSqlValue(2)).Value;
 					}
 					else
 					{
@@ -783,9 +783,9 @@ namespace Evnetro
 				{
 					playListName = "Clip-List ID: "+ Convert.ToString(pk);
 				}
-				if (sqlDataReader1 != null)
+				if (dataReader != null)
 				{
-					sqlDataReader1.Close();sqlDataReader1 = null;
+					dataReader.Close();dataReader = null;
 				}
 				return true;
 			}
@@ -796,16 +796,16 @@ namespace Evnetro
 			}
 			finally
 			{
-				if (sqlDataReader1 != null)
+				if (dataReader != null)
 				{
-					sqlDataReader1.Close();sqlDataReader1 = null;
+					dataReader.Close();dataReader = null;
 				}
 			}
 		}
 
 		private bool GetClipInfo(ref META_DATA_PROD metadataprod, ref int lsmSerialNum, ref short lsmID,  int PK)
 		{
-			SqlDataReader sqlDataReader1 = null;
+			SqlDataReader dataReader = null;
 			TorvoLinCode returnCode;
 			string _query;
 			byte videoFormat = 0;
@@ -839,7 +839,7 @@ namespace Evnetro
 			{
 
 				_query = "SELECT AssetItem.VideoFormat, ClipLouthID, ClipMaterialID, LimitIn, LimitOut, TCIn, TCOut, TCDuration, AssetItem.Name, LsmSerialNum, LsmID, Camera FROM Asset JOIN AssetItem ON Asset.ID = AssetItem.AssetID WHERE AssetItem.ID = @1";
-				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref sqlDataReader1, _query, PK);
+				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref dataReader, _query, PK);
 			
 				if( returnCode != TorvoLinReturnCode.General.Default.OK)
 				{
@@ -851,11 +851,11 @@ namespace Evnetro
 				// If several rows match, the last one wins, because each row overwrites the same
 				// fields. If none match, the fields keep the cleared defaults and the method still
 				// returns true.
-				while (sqlDataReader1.Read())
+				while (dataReader.Read())
 				{
-					if (!sqlDataReader1.IsDBNull(0))
+					if (!dataReader.IsDBNull(0))
 					{
-						videoFormat = ((SqlByte)sqlDataReader1.GetSqlValue(0)).Value;
+						videoFormat = ((SqlByte)dataReader.GetSqlValue(0)).Value;
 					}
 					else
 					{
@@ -866,29 +866,29 @@ namespace Evnetro
 						videoFormat = 9;
 					}
 
-					if (!sqlDataReader1.IsDBNull(1))
+					if (!dataReader.IsDBNull(1))
 					{
-						metadataprod.IDLouth = ((SqlString)sqlDataReader1.GetSqlValue(1)).ToString().Trim();
+						metadataprod.IDLouth = ((SqlString)dataReader.GetSqlValue(1)).ToString().Trim();
 					}
 					else
 					{
 						metadataprod.IDLouth = "";
 					}
-					if (!sqlDataReader1.IsDBNull(2))
+					if (!dataReader.IsDBNull(2))
 					{
-						metadataprod.IDMateriel = ((SqlString)sqlDataReader1.GetSqlValue(2)).ToString().Trim();
+						metadataprod.IDMateriel = ((SqlString)dataReader.GetSqlValue(2)).ToString().Trim();
 					}
 					else
 					{
 						metadataprod.IDMateriel = "";
 					}
-					if (!sqlDataReader1.IsDBNull(3))
+					if (!dataReader.IsDBNull(3))
 					{
 						// A fresh TimeCode is created for each column so that no value set by the
 						// previous column carries over. Each one uses the video format read from
 						// column 0 of the same row.
 						tc = new TimeCode(videoFormat);
-						long limitIn = sqlDataReader1.GetInt64(3);
+						long limitIn = dataReader.GetInt64(3);
 						// The database stores these timecodes as signed 64-bit values. They are
 						// cast to ulong for FromDB, so a negative stored value would become a very
 						// large unsigned number.
@@ -899,10 +899,10 @@ namespace Evnetro
 					{
 						metadataprod.SOM = "";
 					}
-					if (!sqlDataReader1.IsDBNull(4))
+					if (!dataReader.IsDBNull(4))
 					{
 						tc = new TimeCode(videoFormat);
-						long limitOut = sqlDataReader1.GetInt64(4);
+						long limitOut = dataReader.GetInt64(4);
 						tc.FromDB((ulong)limitOut);
 						metadataprod.EOM = tc.ToString();
 					}
@@ -910,10 +910,10 @@ namespace Evnetro
 					{
 						metadataprod.EOM = "";
 					}
-					if (!sqlDataReader1.IsDBNull(5))
+					if (!dataReader.IsDBNull(5))
 					{
 						tc = new TimeCode(videoFormat);
-						long tcIn = sqlDataReader1.GetInt64(5);
+						long tcIn = dataReader.GetInt64(5);
 						tc.FromDB((ulong)tcIn);
 						metadataprod.MarkIn = tc.ToString();
 					}
@@ -921,10 +921,10 @@ namespace Evnetro
 					{
 						metadataprod.MarkIn = "";
 					}
-					if (!sqlDataReader1.IsDBNull(6))
+					if (!dataReader.IsDBNull(6))
 					{
 						tc = new TimeCode(videoFormat);
-						long tcOut = sqlDataReader1.GetInt64(6);
+						long tcOut = dataReader.GetInt64(6);
 						tc.FromDB((ulong)tcOut);
 						metadataprod.MarkOut = tc.ToString();
 					}
@@ -932,9 +932,9 @@ namespace Evnetro
 					{
 						metadataprod.MarkOut = "";
 					}
-					if (!sqlDataReader1.IsDBNull(7))
+					if (!dataReader.IsDBNull(7))
 					{
-						int durationClip = ((SqlInt32)sqlDataReader1.GetSqlValue(7)).Value;
+						int durationClip = ((SqlInt32)dataReader.GetSqlValue(7)).Value;
 						tc = new TimeCode(videoFormat);
 						// The duration is read as a 32-bit integer and loaded with SetIRQ, not
 						// with FromDB as the four timecodes above are. Keep the column type and
@@ -948,9 +948,9 @@ namespace Evnetro
 					}
 
 
-					if (!sqlDataReader1.IsDBNull(8))
+					if (!dataReader.IsDBNull(8))
 					{
-						metadataprod.NomClip = ((SqlString)sqlDataReader1.GetSqlValue(8)).ToString().Trim();
+						metadataprod.NomClip = ((SqlString)dataReader.GetSqlValue(8)).ToString().Trim();
 					}
 					else
 					{
@@ -958,26 +958,26 @@ namespace Evnetro
 					}
 					// A NULL serial number or ID keeps the zero set at the top, so zero means "not
 					// known" to the caller.
-					if (!sqlDataReader1.IsDBNull(9))
+					if (!dataReader.IsDBNull(9))
 					{
-						lsmSerialNum = ((SqlInt32)sqlDataReader1.GetSqlValue(9)).Value;			
+						lsmSerialNum = ((SqlInt32)dataReader.GetSqlValue(9)).Value;			
 					}
-					if (!sqlDataReader1.IsDBNull(10))
+					if (!dataReader.IsDBNull(10))
 					{
-						lsmID = ((SqlInt16)sqlDataReader1.GetSqlValue(10)).Value;			
+						lsmID = ((SqlInt16)dataReader.GetSqlValue(10)).Value;			
 					}
-					if (!sqlDataReader1.IsDBNull(11))
+					if (!dataReader.IsDBNull(11))
 					{
-						metadataprod.Job_Src_Cam = ((SqlString)sqlDataReader1.GetSqlValue(11)).ToString().Trim();
+						metadataprod.Job_Src_Cam = ((SqlString)dataReader.GetSqlValue(11)).ToString().Trim();
 					}
 					else
 					{
 						metadataprod.Job_Src_Cam = "?";
 					}
 				}
-				if (sqlDataReader1 != null)
+				if (dataReader != null)
 				{
-					sqlDataReader1.Close();sqlDataReader1 = null;
+					dataReader.Close();dataReader = null;
 				}
 
 				return true;
@@ -989,9 +989,9 @@ namespace Evnetro
 			finally
 			{
 				try{
-					if (sqlDataReader1 != null)
+					if (dataReader != null)
 					{
-						sqlDataReader1.Close();sqlDataReader1 = null;
+						dataReader.Close();dataReader = null;
 					}
 				}
 				catch
@@ -1003,7 +1003,7 @@ namespace Evnetro
 		}
 		private bool GetTimelineInfo(ref META_DATA_PROD metadataprod, ref string _editName, ref string _plstFile, int PK)
 		{
-			SqlDataReader sqlDataReader1 = null;
+			SqlDataReader dataReader = null;
 
 			_editName = "";
 			_plstFile = "";
@@ -1034,7 +1034,7 @@ namespace Evnetro
 				string _query;
 
 				_query = "SELECT Name, PlstFile FROM CleanEditTimeline WHERE ID = @1";
-				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref sqlDataReader1, _query, PK);
+				returnCode = m_IpdConnection.pIpRemoteDb.Select(ref dataReader, _query, PK);
 			
 				if( returnCode != TorvoLinReturnCode.General.Default.OK)
 				{
@@ -1044,15 +1044,15 @@ namespace Evnetro
 
 				// Only the first matching row is read. If there is no row, the method returns true
 				// with empty names.
-				if (sqlDataReader1.Read())
+				if (dataReader.Read())
 				{
-					if (!sqlDataReader1.IsDBNull(0))
+					if (!dataReader.IsDBNull(0))
 					{
-						_editName = sqlDataReader1.GetString(0).Trim();
+						_editName = dataReader.GetString(0).Trim();
 					}
-					if (!sqlDataReader1.IsDBNull(1))
+					if (!dataReader.IsDBNull(1))
 					{
-						_plstFile = sqlDataReader1.GetString(1).Trim();
+						_plstFile = dataReader.GetString(1).Trim();
 					}
 					if(metadataprod!=null)
 					{
@@ -1060,9 +1060,9 @@ namespace Evnetro
 					}
 				}
 				
-				if (sqlDataReader1 != null)
+				if (dataReader != null)
 				{
-					sqlDataReader1.Close();sqlDataReader1 = null;
+					dataReader.Close();dataReader = null;
 				}
 
 				return true;
@@ -1074,9 +1074,9 @@ namespace Evnetro
 			finally
 			{
 				try{
-					if (sqlDataReader1 != null)
+					if (dataReader != null)
 					{
-						sqlDataReader1.Close();sqlDataReader1 = null;
+						dataReader.Close();dataReader = null;
 					}
 				}
 				catch
