@@ -1184,8 +1184,8 @@ namespace JalreDor
         /// </summary>
         private void RefreshDirectoryHierarchy()
         {
-            bool f1 = false;
-            bool f2 = false;
+            bool onlineTreeRefreshed = false;
+            bool offlineTreeRefreshed = false;
 
             try
             {
@@ -1212,17 +1212,17 @@ namespace JalreDor
                                                               " ORDER BY [Left]";
 
                         CLog.Log.AddLog(m_LogType, "Refresh directory tree : " + strSql);
-                        f1 = m_DirectoryTree.RefreshFromDB();
-                        f2 = m_DirectoryTreeOffline.RefreshFromDB();
+                        onlineTreeRefreshed = m_DirectoryTree.RefreshFromDB();
+                        offlineTreeRefreshed = m_DirectoryTreeOffline.RefreshFromDB();
                         // The change event is raised only when both trees reload. If either fails,
                         // listeners are not told about a half-updated state.
-                        if (f1 && f2 != false)
+                        if (onlineTreeRefreshed && offlineTreeRefreshed != false)
                         {
                             PerformDirectoryHierarchyChanged();
                         }
                         else
                         {
-                            CLog.Log.AddCritical(m_LogType, string.Format("Cannot refresh directory hierarchy (refreshFromDB:{0} - refreshFromDBOffline:{1})", f1, f2));
+                            CLog.Log.AddCritical(m_LogType, string.Format("Cannot refresh directory hierarchy (refreshFromDB:{0} - refreshFromDBOffline:{1})", onlineTreeRefreshed, offlineTreeRefreshed));
                         }
                     }
                     else
@@ -1700,23 +1700,23 @@ namespace JalreDor
 
             CIpRemoteDb.CIpRemoteDb _pDB = null;
             SqlDataReader _pSqlReader = null;
-            object obj;
+            object synchroManagingValue;
             bool _error,_ret;
             try
             {
                 _pDB = new CIpRemoteDb.CIpRemoteDb("GetNumRoutageSynchroDBManagingThisLsm", m_LogType);
 
-                obj = null;
+                synchroManagingValue = null;
                 _error = false;
                 _numRoutageSynchroDB = 0;
 
                 if (!_error)
                 {
-                    if (_pDB.Scalar(ref obj, "SELECT TOP 1 SynchroManaging FROM RessourceManagement WHERE RessourceID IN(SELECT ID FROM  Storage WHERE SerialNumber = @1) AND RessourceType=@2 AND SynchroManaging!=-1", _LsmSerialNum, 1) == (int)TorvoLinReturnCode.General.Default.OK)
+                    if (_pDB.Scalar(ref synchroManagingValue, "SELECT TOP 1 SynchroManaging FROM RessourceManagement WHERE RessourceID IN(SELECT ID FROM  Storage WHERE SerialNumber = @1) AND RessourceType=@2 AND SynchroManaging!=-1", _LsmSerialNum, 1) == (int)TorvoLinReturnCode.General.Default.OK)
                     {
-                        if (obj != null && obj.Equals(DBNull.Value) == false)
+                        if (synchroManagingValue != null && synchroManagingValue.Equals(DBNull.Value) == false)
                         {
-                            _numRoutageSynchroDB = (uint)(int)obj;
+                            _numRoutageSynchroDB = (uint)(int)synchroManagingValue;
                         }
                         else
                         {
