@@ -31,8 +31,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					_infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistItemInformation", m_LogType);
 					// The subquery must return at most one row; more than one owner row for an
 					// item makes the statement fail, which is logged and reported as NOT_OK.
-					string str = "SELECT TOP 1 Login, Name, Surname FROM Users WHERE ID =(SELECT UserID FROM AssetItemAccess WHERE AssetItemID=@1 AND IsProprio=1)";
-					if (_infraRemoteDB.Select(ref _sqlDataReader, str, new object[] { _AssetItemID }) == ReturnCode.OK)
+					string query = "SELECT TOP 1 Login, Name, Surname FROM Users WHERE ID =(SELECT UserID FROM AssetItemAccess WHERE AssetItemID=@1 AND IsProprio=1)";
+					if (_infraRemoteDB.Select(ref _sqlDataReader, query, new object[] { _AssetItemID }) == ReturnCode.OK)
 					{
 						if (_sqlDataReader.Read())
 						{
@@ -114,10 +114,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					_infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckStorageGetId", m_LogType);
 					if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
 					{
-						string str = "SELECT UserID FROM AssetItemAccess WHERE AssetItemID=@1 AND IsProprio=0";
+						string query = "SELECT UserID FROM AssetItemAccess WHERE AssetItemID=@1 AND IsProprio=0";
 						// A select that fails while connected leaves the result at its initial
 						// NOT_OK.
-						if (_infraRemoteDB.Select(ref _sqlDataReader, str, new object[] { _AssetItemID }) == ReturnCode.OK)
+						if (_infraRemoteDB.Select(ref _sqlDataReader, query, new object[] { _AssetItemID }) == ReturnCode.OK)
 						{
 							while (_sqlDataReader.Read())
 							{
@@ -184,8 +184,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					_infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateUserID", m_LogType);
 					if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
 					{
-						string str = "UPDATE AssetItemAccess SET UserID = @1 WHERE AssetItemID = @2 AND IsProprio = @3";
-						return _infraRemoteDB.Update(str, new object[] { _newUserID, _assetItemID, _isProprio });
+						string query = "UPDATE AssetItemAccess SET UserID = @1 WHERE AssetItemID = @2 AND IsProprio = @3";
+						return _infraRemoteDB.Update(query, new object[] { _newUserID, _assetItemID, _isProprio });
 					}
 				}
 				catch (Exception exception)

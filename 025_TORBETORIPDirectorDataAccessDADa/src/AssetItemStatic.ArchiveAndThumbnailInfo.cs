@@ -261,103 +261,103 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 						retCode = sql.Select(ref reader, sqlCommand, CIPRemoteConstants.StorageState.OFF, CIPRemoteConstants.OnlineStatus.ONLINE, CIPRemoteConstants.AssetItemMaster.ASSETITEM_FROM_MEDIAITEM);
 						if (retCode == ReturnCode.OK)
 						{
-							List<IDACreateThumbnailInfo> list1 = new List<IDACreateThumbnailInfo>();
+							List<IDACreateThumbnailInfo> thumbnailInfos = new List<IDACreateThumbnailInfo>();
 							while (reader.Read())
 							{
-								IDACreateThumbnailInfo data1 = FactoryPrivate.Instance.CreateCreateThumbnailInfo();
-								data1.AssetitemID = reader.GetInt32(0);
+								IDACreateThumbnailInfo thumbnailInfo = FactoryPrivate.Instance.CreateCreateThumbnailInfo();
+								thumbnailInfo.AssetitemID = reader.GetInt32(0);
 								if (reader.IsDBNull(1) == false)
 								{
-									data1.ClipMaterialID = reader.GetString(1);
+									thumbnailInfo.ClipMaterialID = reader.GetString(1);
 								}
 								if (reader.IsDBNull(2) == false)
 								{
-									data1.ClipLouthID = reader.GetString(2);
+									thumbnailInfo.ClipLouthID = reader.GetString(2);
 								}
 								if (reader.IsDBNull(3) == false)
 								{
-									data1.XTNumUser = reader.GetByte(3);
+									thumbnailInfo.XTNumUser = reader.GetByte(3);
 								}
 								else
 								{
 									// A NULL NumUser is stored as 0, so callers never see a
 									// leftover value.
-									data1.XTNumUser = 0;
+									thumbnailInfo.XTNumUser = 0;
 								}
 								if (reader.IsDBNull(4) == false)
 								{
-									data1.LsmID = reader.GetInt16(4);
+									thumbnailInfo.LsmID = reader.GetInt16(4);
 								}
 								if (reader.IsDBNull(5) == false)
 								{
-									data1.Camera = reader.GetString(5);
+									thumbnailInfo.Camera = reader.GetString(5);
 								}
 								if (reader.IsDBNull(6) == false)
 								{
-									data1.VideoFormat = reader.GetByte(6);
+									thumbnailInfo.VideoFormat = reader.GetByte(6);
 									// Only the low three bits hold the format; for example, 0x0B
 									// becomes 3. Higher bits are dropped before the value is used
 									// to build TimeCodes.
-									data1.VideoFormat = (byte)(data1.VideoFormat & 0x7);
+									thumbnailInfo.VideoFormat = (byte)(thumbnailInfo.VideoFormat & 0x7);
 								}
 								// The TimeCodes are built after VideoFormat is masked, so they use
 								// the masked format. If column 6 is NULL, they use whatever
 								// VideoFormat the new object already holds.
-								data1.AssetItemTodTCIn = new TimeCode(data1.VideoFormat);
-								data1.AssetItemTodTCIn.FromDB((ulong)reader.GetInt64(7));
+								thumbnailInfo.AssetItemTodTCIn = new TimeCode(thumbnailInfo.VideoFormat);
+								thumbnailInfo.AssetItemTodTCIn.FromDB((ulong)reader.GetInt64(7));
 								if (reader.IsDBNull(9) == false)
 								{
-									data1.MSListID = reader.GetInt32(9);
+									thumbnailInfo.MSListID = reader.GetInt32(9);
 								}
-								data1.AssetItemTodLimitIn = new TimeCode(data1.VideoFormat);
-								data1.AssetItemTodLimitIn.FromDB((ulong)reader.GetInt64(10));
-								data1.AssetItemTodLimitOut = new TimeCode(data1.VideoFormat);
-								data1.AssetItemTodLimitOut.FromDB((ulong)reader.GetInt64(11));
+								thumbnailInfo.AssetItemTodLimitIn = new TimeCode(thumbnailInfo.VideoFormat);
+								thumbnailInfo.AssetItemTodLimitIn.FromDB((ulong)reader.GetInt64(10));
+								thumbnailInfo.AssetItemTodLimitOut = new TimeCode(thumbnailInfo.VideoFormat);
+								thumbnailInfo.AssetItemTodLimitOut.FromDB((ulong)reader.GetInt64(11));
 								if (reader.IsDBNull(12) == false)
 								{
-									data1.IpAddress = reader.GetString(12);
+									thumbnailInfo.IpAddress = reader.GetString(12);
 								}
 								if (reader.IsDBNull(13) == false)
 								{
-									data1.Port = reader.GetInt32(13);
+									thumbnailInfo.Port = reader.GetInt32(13);
 								}
 								if (reader.IsDBNull(14) == false)
 								{
-									data1.IpAddress2 = reader.GetString(14);
+									thumbnailInfo.IpAddress2 = reader.GetString(14);
 								}
 								if (reader.IsDBNull(15) == false)
 								{
-									data1.Port2 = reader.GetInt32(15);
+									thumbnailInfo.Port2 = reader.GetInt32(15);
 								}
 								if (reader.IsDBNull(16) == false)
 								{
-									data1.User = reader.GetString(16);
+									thumbnailInfo.User = reader.GetString(16);
 								}
 								if (reader.IsDBNull(17) == false)
 								{
-									data1.Pass = reader.GetString(17);
+									thumbnailInfo.Pass = reader.GetString(17);
 								}
 								if (reader.IsDBNull(18) == false)
 								{
-									data1.SerialNumber = reader.GetInt32(18);
+									thumbnailInfo.SerialNumber = reader.GetInt32(18);
 								}
 								if (reader.IsDBNull(19) == false)
 								{
-									data1.Type = (CIPRemoteConstants.AssetItemType)reader.GetByte(19);
+									thumbnailInfo.Type = (CIPRemoteConstants.AssetItemType)reader.GetByte(19);
 								}
 								if (reader.IsDBNull(20) == false)
 								{
 									// FullPath is trimmed because the stored path may carry
 									// padding spaces.
-									data1.FullPath = reader.GetString(20).Trim();
+									thumbnailInfo.FullPath = reader.GetString(20).Trim();
 								}
 								if (reader.IsDBNull(21) == false)
 								{
-									data1.DiffStatus = reader.GetByte(21);
+									thumbnailInfo.DiffStatus = reader.GetByte(21);
 								}
-								list1.Add(data1);
+								thumbnailInfos.Add(thumbnailInfo);
 							}
-							returnValue.ReturnValue = list1;
+							returnValue.ReturnValue = thumbnailInfos;
 							returnValue.ReturnCode = ReturnCode.OK;
 						}
 						if (reader != null)

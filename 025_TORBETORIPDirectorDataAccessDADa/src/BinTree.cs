@@ -50,8 +50,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				// Ancestors are the rows whose interval encloses the target's, the bin itself
 				// included; ordering by width descending gives root first and the requested bin
 				// last.
-				string str = string.Format("SELECT tree.* FROM {0} tree, (SELECT [Left], [Right] FROM {0} WHERE ID = @1) target\r\n                                     WHERE tree.[Left] <= target.[Left]\r\n                                     AND tree.[Right] >= target.[Right]\r\n                                     ORDER BY tree.[Right]-tree.[Left] DESC", ((Bin)RootElement).TableName);
-				returnCodeGeneric = ((IDAPrivateDataObject<IDABin>)DAFactory.Instance.CreateIDABin(m_LogType)).SelectFromDB(str, new object[] { _BinID }, false);
+				string query = string.Format("SELECT tree.* FROM {0} tree, (SELECT [Left], [Right] FROM {0} WHERE ID = @1) target\r\n                                     WHERE tree.[Left] <= target.[Left]\r\n                                     AND tree.[Right] >= target.[Right]\r\n                                     ORDER BY tree.[Right]-tree.[Left] DESC", ((Bin)RootElement).TableName);
+				returnCodeGeneric = ((IDAPrivateDataObject<IDABin>)DAFactory.Instance.CreateIDABin(m_LogType)).SelectFromDB(query, new object[] { _BinID }, false);
 			}
 			catch (Exception exception)
 			{
@@ -63,19 +63,19 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 		public bool RefreshFromDB(IDAUserManager _userManager)
 		{
-			bool flag = false;
+			bool isRefreshed = false;
 			try
 			{
 				// The user manager is not checked for null here; a null argument throws, is
 				// logged, and the method returns false without refreshing.
 				SQLQuery = string.Format(BinTree.s_QueryWithUserManager, _userManager.BinClause);
-				flag = RefreshFromDB();
+				isRefreshed = RefreshFromDB();
 			}
 			catch (Exception exception)
 			{
 				InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
 			}
-			return flag;
+			return isRefreshed;
 		}
 	}
 }

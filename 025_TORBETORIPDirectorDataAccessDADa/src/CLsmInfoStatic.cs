@@ -50,13 +50,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					{
 						// Starting at zero assumes no recorder has serial number 0; such a
 						// recorder would never open an entry and would cause an index error.
-						uint num = 0;
+						uint currentLsmSerialNum = 0;
 						int count = -1;
 						while (_sqlDataReader.Read())
 						{
 							// A new serial number closes the previous recorder by flushing its
 							// collected channels before starting the next entry.
-							if ((long)num != (long)_sqlDataReader.GetInt32(0))
+							if ((long)currentLsmSerialNum != (long)_sqlDataReader.GetInt32(0))
 							{
 								if (count > -1)
 								{
@@ -65,7 +65,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 								}
 								IDACLsmInfo dACLsmInfo = DAFactory.Instance.CreateIDACLsmInfo("ClsmInfoStatis.GEtRecorderChannels");
 								dACLsmInfo.LsmSerialNum = (uint)_sqlDataReader.GetInt32(0);
-								num = dACLsmInfo.LsmSerialNum;
+								currentLsmSerialNum = dACLsmInfo.LsmSerialNum;
 								dACLsmInfo.Name = string.Concat(_sqlDataReader.GetByte(7).ToString(), "_", _sqlDataReader.GetString(1).Trim());
 								// Pads a single-digit NumUser with a leading zero, so 3_Name
 								// becomes 03_Name and names sort as text in user order.

@@ -64,7 +64,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         public ReturnCodeGeneric<int> CheckAssetItemWithMediaMatID(IDAAssetItem assetItem)
         {
-            object obj = null;
+            object countResult = null;
             ReturnCodeGeneric<int> retour = new ReturnCodeGeneric<int>(ReturnCode.NOT_OK, default(int));
 
             IInfraRemoteDb iInfraRemoteDb = null;
@@ -78,16 +78,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // for this ClipLouthID yet; @1 is the ClipLouthID and @2 the AssetID.
                 string command = "SELECT COUNT(1) FROM LogsheetAsset WHERE AssetID=@2 AND Not EXISTS  ( SELECT 0 from LogsheetAssetMaterielID WHERE LogsheetAsset.LogsheetID=LogsheetID AND MaterielID = @1 )";
 
-                if (iInfraRemoteDb.ExecScalar(ref  obj,
+                if (iInfraRemoteDb.ExecScalar(ref  countResult,
                                               command,
                                               false,
                                               assetItem.ClipLouthID.Value,
                                               assetItem.AssetID.Value) == ReturnCode.OK &&
-                    obj != null &&
-                    obj != DBNull.Value &&
-                    obj is int)
+                    countResult != null &&
+                    countResult != DBNull.Value &&
+                    countResult is int)
                 {
-                    Int32 nb = (int)obj;
+                    Int32 nb = (int)countResult;
 
                     retour.ReturnCode = ReturnCode.OK;
 
@@ -166,7 +166,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
             IDADBTransaction dbTrans = null;
             SqlDataReader dr = null;
-            object obj = null, obj2 = null;
+            object logsheetAssetCount = null, mediaIdResult = null;
             int LogsheetRelevantMediaID = -1;
 
             try
@@ -212,13 +212,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // sharing the LouthID the same one is always chosen.
                                 unSql = "SELECT TOP 1 MediaID FROM MediaItem WHERE LouthID=@1 order by Online, ID";
                                 if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
-                                    ref obj2,
+                                    ref mediaIdResult,
                                     unSql,
                                     assetItem.SourceLouthID.Value) == ReturnCode.OK)
                                 {
-                                    if (obj2 != null && obj2 != DBNull.Value && obj2 is int)
+                                    if (mediaIdResult != null && mediaIdResult != DBNull.Value && mediaIdResult is int)
                                     {
-                                        LogsheetRelevantMediaID = (int)obj2;
+                                        LogsheetRelevantMediaID = (int)mediaIdResult;
                                     }
                                 }
 
@@ -232,16 +232,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     unSql = "SELECT TOP 1 MediaID FROM MediaItem where LouthID IN" +
                                             "(SELECT SourceLouthID FROM AssetItem WHERE AssetID=@1 and Type=@2) AND Type=@3 AND Online=@4";
                                     if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
-                                        ref obj2,
+                                        ref mediaIdResult,
                                         unSql,
                                         assetItem.AssetID.Value,
                                         (byte)CIPRemoteConstants.AssetItemType.Clip,
                                         (byte)CIPRemoteConstants.MediaItemType.Media,
                                         (byte)CIPRemoteConstants.OnlineStatus.Offline) == ReturnCode.OK)
                                     {
-                                        if (obj2 != null && obj2 != DBNull.Value && obj2 is int)
+                                        if (mediaIdResult != null && mediaIdResult != DBNull.Value && mediaIdResult is int)
                                         {
-                                            LogsheetRelevantMediaID = (int)obj2;
+                                            LogsheetRelevantMediaID = (int)mediaIdResult;
                                             media.ID.Value = LogsheetRelevantMediaID;
                                         }
                                     }
@@ -301,8 +301,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                         // The LogsheetAsset row is inserted only when none exists for this
                         // logsheet and asset, which keeps the pair unique.
-                        if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(ref obj, unSql, LogsheetID, assetItem.AssetID.Value) == ReturnCode.OK &&
-                            obj != DBNull.Value && (Int32)obj <= 0)
+                        if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(ref logsheetAssetCount, unSql, LogsheetID, assetItem.AssetID.Value) == ReturnCode.OK &&
+                            logsheetAssetCount != DBNull.Value && (Int32)logsheetAssetCount <= 0)
                         {
                             string command = "Insert into LogsheetAsset (LogsheetID,AssetID,LogsheetRelevantMediaID,ProtectedMedia,Deactivated) Values (@1,@2,@3,@4,@5)";
 
@@ -789,11 +789,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 dbTrans = DAFactory.Instance.CreateIDADBTransaction("CheckIfProtectMedia");
 
-                string str = "Select count(0) from LogsheetAsset where AssetID = @1";
+                string query = "Select count(0) from LogsheetAsset where AssetID = @1";
 
                 Object o = null;
                 if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
-                    ref  o, str, _assetId) == ReturnCode.OK &&
+                    ref  o, query, _assetId) == ReturnCode.OK &&
                     o != DBNull.Value &&
                     o is Int32 &&
                     (Int32)o > 0)

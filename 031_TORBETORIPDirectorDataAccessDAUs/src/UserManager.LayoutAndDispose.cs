@@ -127,7 +127,7 @@ internal partial class UserManager : IDAUserManager, IDisposable
 
     public int GetSourceItemIDFromRecorder(uint _SerialNumber, byte _Num)
     {
-        int num = -1;
+        int sourceItemID = -1;
         IInfraRemoteDb infraRemoteDb = null;
         SqlDataReader sqlDataReader = null;
         string key = string.Empty;
@@ -144,11 +144,11 @@ internal partial class UserManager : IDAUserManager, IDisposable
                 {
                     if (s_SourceItemIDFromRecorder.ContainsKey(key))
                     {
-                        num = s_SourceItemIDFromRecorder[key];
+                        sourceItemID = s_SourceItemIDFromRecorder[key];
                     }
                 }
                 // A cached value is never -1, so -1 here means a miss and the database is queried.
-                if (num == -1)
+                if (sourceItemID == -1)
                 {
                     infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceItemIDFromRecorder", m_LogType);
                     if (infraRemoteDb.Status == InfraEnumStatus.STATUS_CONNECTION)
@@ -156,13 +156,13 @@ internal partial class UserManager : IDAUserManager, IDisposable
                         object obj = null;
                         if (infraRemoteDb.Scalar(ref obj, "SELECT ID FROM SourceItem WHERE LsmSerialNum=@1 AND Num=@2 AND Type=@3", (int)_SerialNumber, _Num, 2) == ReturnCode.OK && obj != null && obj != DBNull.Value)
                         {
-                            num = Convert.ToInt32(obj);
+                            sourceItemID = Convert.ToInt32(obj);
                             lock (s_SourceItemIDFromRecorder)
                             {
                                 // Add throws if another thread cached the same key between the two
                                 // locks; that exception is logged and the ID already read is still
                                 // returned.
-                                s_SourceItemIDFromRecorder.Add(key, num);
+                                s_SourceItemIDFromRecorder.Add(key, sourceItemID);
                             }
                         }
                         if (sqlDataReader != null)
@@ -198,13 +198,13 @@ internal partial class UserManager : IDAUserManager, IDisposable
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex2);
             }
         }
-        return num;
+        return sourceItemID;
     }
 
     public CIPRemoteConstants.LSM_Video GetDominantVideoFormat()
     {
         // Default format returned when there is no connection, no online clip, or the query fails.
-        byte b = 1;
+        byte videoFormat = 1;
         IInfraRemoteDb infraRemoteDb = null;
         SqlDataReader sqlDataReader = null;
         try
@@ -213,18 +213,18 @@ internal partial class UserManager : IDAUserManager, IDisposable
             if (infraRemoteDb.Status != InfraEnumStatus.STATUS_CONNECTION)
             {
                 // Masked the same way as a database value; 1 & 7 is still 1.
-                return (CIPRemoteConstants.LSM_Video)(b & 7);
+                return (CIPRemoteConstants.LSM_Video)(videoFormat & 7);
             }
             object obj = null;
             // The HAVING-free GROUP BY yields one row per format; COUNT(VideoFormat) gives that
             // format's row count, e.g. three rows of format 4 give 3, and a format of 0 is counted
             // too. The NULL group counts 0, so it never wins.
-            string text = "SELECT TOP 1 VideoFormat, COUNT(VideoFormat) AS NbOfRows FROM AssetItem WHERE Online = @1 GROUP BY VideoFormat ORDER BY NbOfRows DESC";
-            if (infraRemoteDb.Scalar(ref obj, text, 1) == ReturnCode.OK && obj != null && obj != DBNull.Value)
+            string formatQuery = "SELECT TOP 1 VideoFormat, COUNT(VideoFormat) AS NbOfRows FROM AssetItem WHERE Online = @1 GROUP BY VideoFormat ORDER BY NbOfRows DESC";
+            if (infraRemoteDb.Scalar(ref obj, formatQuery, 1) == ReturnCode.OK && obj != null && obj != DBNull.Value)
             {
                 // Scalar reads only the first column, VideoFormat, so the count column only orders
                 // the rows; the mask keeps the low three bits before the cast.
-                b = (byte)(Convert.ToByte(obj) & 7);
+                videoFormat = (byte)(Convert.ToByte(obj) & 7);
             }
             if (sqlDataReader != null)
             {
@@ -256,9 +256,9 @@ internal partial class UserManager : IDAUserManager, IDisposable
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex2);
             }
         }
-        // Here b is unmasked only when it still holds the default; every database value was masked
+        // Here videoFormat is unmasked only when it still holds the default; every database value was masked
         // above.
-        return (CIPRemoteConstants.LSM_Video)b;
+        return (CIPRemoteConstants.LSM_Video)videoFormat;
     }
 
     /// <summary>
