@@ -178,7 +178,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetName", m_LogType);
         if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
-          // 22-08-2007: Jira PS40-866 GUI Retrieving Name Value of AssetItem in PrepareTrimMessage
+          // 22-08-2007: GUI Retrieving Name Value of AssetItem in PrepareTrimMessage
           string sql =
             "select Asset.Name from AssetItem, Asset " +
             "where Asset.ID=AssetID AND LsmSerialNum=@1 and LsmID=@2 and Camera=@3 And Type = @4";
@@ -485,7 +485,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         sql += "   AND LogAsset.AssetID = AssetItem.AssetID ";
         sql += "   AND AssetItem.OnLine = 1 ";	                 //Added because AssetItem is on ASSET_ITEM_ONLINE
         sql += "   AND AssetItem.Status = 1 ";                   // and AssetItem is Fully Created
-        sql += "   AND AssetItem.Mode = @2 ";        // Added because PS-353
+        sql += "   AND AssetItem.Mode = @2 ";        // Added to filter on the mode
         // When _UseRightClause is true, the user clause is added to each branch of the UNION
         // separately, so both sets are filtered. _CurrentUserManager is used only if
         // _UseRightClause is true.
@@ -501,7 +501,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         sql += "   AND AssetItem.IsTrain = 1 ";				// PS 465 Bug in report
         sql += "   AND AssetItem.OnLine = 1 ";	 
         sql += "   AND AssetItem.Status = 1 ";
-        sql += "   AND AssetItem.Mode = @2 ";        // Added because PS-353
+        sql += "   AND AssetItem.Mode = @2 ";        // Added to filter on the mode
         if (_UseRightClause) sql += " AND " + _CurrentUserManager.AssetItemClause;
         sql += " ) ";
         // ProtectedMedia and IsPreview come from LEFT OUTER JOINs and can be NULL. In SQL Server,

@@ -257,7 +257,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                            " SourceItem " +	
                            "SET " +
                                " PlayerLiveTrainLsmSN = LsmSerialNum, " +
-                               "PlayerLiveTrainCamera = CAST(CHAR(ASCII('A') + Num - 1) AS nchar(1)) " +			// bug 10740: Forcer le Num avec le Camera de LSM
+                               "PlayerLiveTrainCamera = CAST(CHAR(ASCII('A') + Num - 1) AS nchar(1)) " +			// Forcer le Num avec le Camera de LSM
                            "WHERE "  +
                                " Type = @1" +
                                " AND Online = @2" +

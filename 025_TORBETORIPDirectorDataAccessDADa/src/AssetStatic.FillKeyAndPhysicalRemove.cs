@@ -775,7 +775,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         ///**********************************************************************************
         /// <summary>
         /// UpdateGuid
-        /// This method is used to set new Guids. Used only for CXT4453 - ticket 811
+        /// This method is used to set new Guids.
         /// </summary>
         /// <param name="_id">int</param>
         /// <param name="_newGuid">Guid</param>

@@ -247,7 +247,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return l_myValue;
         }
 
-        // IPD7-7948
         // Method to update the thumbnail path where the hipres and lowres thumbnails are stored
         // and also to update the time stamp for last updated
         public ReturnCodeGeneric<int> UpdateThumbnailTCRefPathByPlaylistElemID(int _playlistElemIdId, string _ThumbnailTCRefPath)
@@ -507,7 +506,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
         /// <summary>
-        /// IPD-1381: GetVideoBorneIn
+        /// GetVideoBorneIn
         /// </summary>
         public ReturnCodeGeneric<System.Nullable<int>> GetVideoBorneIn(int _PlaylistItemID, short _Position, CIPRemoteConstants.ElemPlsType _ElemType)
         {
@@ -554,7 +553,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
         /// <summary>
-        /// IPD-2541 :Enhance time performance while displaying e-library
+        /// Enhance time performance while displaying e-library
         /// get Videoborne by using LSM Serial number and LSM Playlist number
         /// </summary>
         public ReturnCodeGeneric<List<System.Nullable<int>>> GetVideoBorneIn(uint _PlayerMachineID, short _NumPlst)
@@ -653,7 +652,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// IPD-2541 :Enhance time performance while displaying e-library
+        /// Enhance time performance while displaying e-library
         /// get Videoborne by using LSM Serial number and LSM Playlist number
         /// </summary>
         public ReturnCodeGeneric<List<System.Nullable<int>>> GetVideoBorneIn(uint _PlayerMachineID, short _NumPlst, Guid _elemGuid)
@@ -744,6 +743,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             return l_myValue;
         }
-        //IPD-1381: End
+        // End of the GetVideoBorneIn methods
     }
 }

@@ -92,8 +92,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         #endregion
 
         #region LoadClipInfoInElemPls
-        // IPD-41153 - Déplacement de méthodes dans la classe statique   =>  Loader.LoadClipInfoInElemPls
-        //IPD-41175 - MulticamClipID rename to IPClipID
+        // Déplacement de méthodes dans la classe statique   =>  Loader.LoadClipInfoInElemPls
+        // MulticamClipID rename to IPClipID
         //CR-AW2049 :  « Durée » valeur virtuelle
         public IDAIpdBasedPlaylistElem LoadClipInfoInElemPls(int _clipID, bool _OperationComeFromIP)
         {
@@ -112,7 +112,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // empty element built above with no error logged.
                 if (aIpRemoteDb.Status == InfraEnumStatus.CONNECTED && _clipID > 0)
                 {
-                    //IPD-41175 - MulticamClipID rename to IPClipID
+                    // MulticamClipID rename to IPClipID
                     aSQLstringLCIIEP = "";
                     aSQLstringLCIIEP = "select distinct BorneIn,BorneOut,TCIn,TCOut,ClipLouthID, Asset.Name,ProtectIn, ProtectOut,";
                     aSQLstringLCIIEP += " Asset.Guid, AssetItem.VarID,AssetItem.Type, AssetItem.VideoFormat,AssetItem.Mode ";
@@ -169,7 +169,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             {
                                 instPlsElem.ClipLouthID.Value = aDataReader.GetString(4);
                             }
-                            // IPD-41508
                             instPlsElem.AssetItemID.Value = _clipID;
                             // Column 5 (Asset.Name) is read only when not null; a null name
                             // leaves the clip name unset.
@@ -200,7 +199,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             if (!aDataReader.IsDBNull(9))
                             {
                                 aIdentifiantPlsElem.VarID.Value = aDataReader.GetString(9).Trim();
-                                // IPD-41508
                                 instPlsElem.VarID.Value = aDataReader.GetString(9).Trim();
                             }
 
@@ -211,10 +209,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                             instPlsElem.IdentifiantPlaylistElems.Add(aIdentifiantPlsElem);
 
-                            //IPD-41511 - Bouton Split Clip : Concept d'id multicam reste actif
-                            // IPD-41508
+                            // Bouton Split Clip : Concept d'id multicam reste actif
                             instPlsElem.AssetItemID.Value = _clipID;
-                            //IPD-44729 - Dans le cas d'un Multicam ou d'un Virtual Clip sans ClipLouth
+                            // Dans le cas d'un Multicam ou d'un Virtual Clip sans ClipLouth
                             if ((CIPRemoteConstants.ItemType)aDataReader.GetByte(10) == CIPRemoteConstants.ItemType.MULTI_CAMERA_ANGLE ||
                                 (CIPRemoteConstants.ItemMode)aDataReader.GetByte(12) == CIPRemoteConstants.ItemMode.VIRTUAL)
                             {
@@ -540,7 +537,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         #endregion
 
         #region GetGrowingElemByAssetItemIdAndFieldOut
-        // IPD-45269 : Impossible de modifier une playlist contenant des liens
+        // Impossible de modifier une playlist contenant des liens
         public ReturnCodeGeneric<List<IDAIpdBasedPlaylistElem>> GetGrowingElemByAssetItemIdAndFieldOut(int _assetItemId, uint _fieldOut)
         {
             string aSqlRequest = string.Empty;

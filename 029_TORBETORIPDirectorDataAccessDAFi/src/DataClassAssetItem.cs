@@ -750,7 +750,6 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         }
                         else
                         {
-                            //AJOUT Bug #1978
                             if (!Collec.Datas.ContainsKey(SonColumn.DisplayedName))
                             {
                                 // The presence check and the added value both use DisplayedName.

@@ -115,7 +115,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 // argument, so the select list must put the timeline ID first.
                 DataReturn = FactoryPrivate.Instance.CreateIDAGridManagedData((int)_Reader.GetInt32(0), false, false, Level, (int)_Reader.GetInt32(0), Type, DAElementType.VideoSegment);
 
-                //Jira IPD-799 Use the videoformat information of the timeline to determine the nb of bytes to keep.
+                // Use the videoformat information of the timeline to determine the nb of bytes to keep.
                 try
                 {
                     if (!_Reader.IsDBNull(GetIndexColumnName("VideoFormat", _ColumnPosition)))

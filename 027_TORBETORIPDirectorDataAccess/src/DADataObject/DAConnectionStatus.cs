@@ -1,6 +1,5 @@
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
-    //ft#3595
     internal enum DAConnectionStatus
     {
         /// <summary>

@@ -149,7 +149,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         List<IDAAsset> FillAsset { get; }
         List<IDAAssetItem> AssetItems { get; }
 
-        // FT#3124 - PAM LAST FIX - Export Disabled
+        // PAM LAST FIX - Export Disabled
         #region Exclusion flags for VIM IN files
 
         DataPrimitif<Boolean> ExcludeAssociationLog { get; }
@@ -157,7 +157,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         #endregion
 
-        // FT#3142 - LAST ASSOCIATION VARID FIX
+        // LAST ASSOCIATION VARID FIX
         #region Exclusion flag for Association of VarId
 
         DataPrimitif<Boolean> ExcludeAssociationVarID { get; }

@@ -238,7 +238,7 @@ namespace TORBETOR.IPDirector.DataAccess
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("isLockedAndWithWho", m_LogType);
                     if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
-                        // Mantis #8637: Add WithWho function
+                        // Add WithWho function
                         string sqlCommand = "SELECT TOP 1 LockedBy, Users.Login FROM KeywordGrid JOIN Users ON LockedBy = Users.ID WHERE KeywordGrid.ID= @1";
                         returnCodeMethod.ReturnCode = l_ipRemoteDb.Select(ref l_oSqlReader, sqlCommand, _KeywordGridId);
                         if (returnCodeMethod == ReturnCode.OK && l_oSqlReader.HasRows && l_oSqlReader.Read())
@@ -1237,7 +1237,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 // string.
                 if (_ThirdParty_ID.IPD_IsNullOrEmpty())
                 {
-                    // Mantis #5177, si le guid est null, la BDD en génère automatiquement un nouveau
+                    // Si le guid est null, la BDD en génère automatiquement un nouveau
                     currentGridGuid = null;
                 }
                 else
