@@ -241,7 +241,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             cs.AssetVirtualDisplayLsmKey = m_DataReader.IsDBNull(7) ? null : m_DataReader.GetString(7).Trim();
                             cs.AssetVirtualLsmID = m_DataReader.IsDBNull(8) ? (short?)null : m_DataReader.GetInt16(8);
                             cs.AssetVirtualLsmSerialNum = m_DataReader.IsDBNull(9) ? (uint?)null : (uint)m_DataReader.GetInt32(9);
-                            cs.AssetVirtualCamera = m_DataReader.IsDBNull(10) ? null : (String)m_DataReader.GetString(10);
+                            cs.AssetVirtualCamera = m_DataReader.IsDBNull(10) ? null : m_DataReader.GetString(10);
                             cs.AssetItemVarID = m_DataReader.IsDBNull(11) ? null : m_DataReader.GetString(11).Trim();
                             cs.AssetItemClipLouthID = m_DataReader.IsDBNull(12) ? null : m_DataReader.GetString(12).Trim();
                             // A null Guid column is reported as Guid.Empty rather than null.

@@ -666,7 +666,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             if (!reader.IsDBNull(0))
                                 _VirtualLsmSerialNum = (uint)reader.GetInt32(0);
                             if (!reader.IsDBNull(1))
-                                _VirtualLsmID = (short)reader.GetInt16(1);
+                                _VirtualLsmID = reader.GetInt16(1);
                             // Convert.ToChar(string) accepts only a one-character string. Any
                             // other length throws, which is caught below and returns false.
                             if (!reader.IsDBNull(2))

@@ -1890,7 +1890,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                             if (!sqldrReturnReader.IsDBNull(3))
                             {
-                                retValue.ItPos = ((short)sqldrReturnReader.GetInt16(3));
+                                retValue.ItPos = sqldrReturnReader.GetInt16(3);
                                 retValue.ItPos += 1;
                             }
 
@@ -1901,7 +1901,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                             if (!sqldrReturnReader.IsDBNull(5))
                             {
-                                retValue.IpdPos = ((short)sqldrReturnReader.GetInt16(5));
+                                retValue.IpdPos = sqldrReturnReader.GetInt16(5);
                                 retValue.IpdPos += 1;
                             }
                         }

@@ -1455,7 +1455,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 							
 							// The stored mode byte is folded to two values: 0 maps to ACR00 and
 							// any other value maps to ACR01.
@@ -1601,7 +1601,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 							
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -2059,7 +2059,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 							
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -2217,7 +2217,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 							
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -2401,7 +2401,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -2556,7 +2556,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -2711,7 +2711,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 							
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -2870,7 +2870,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(12))
 								player.FillKeyPos.Value = data.GetByte(12);
 
-							player.PlayerID.Value = (int)data.GetInt32(13);
+							player.PlayerID.Value = data.GetInt32(13);
 							
 							if (data.GetByte(14) == 0)
 								player.Mode.Value = CIPRemoteConstants.Mode.ACR00;
@@ -3048,7 +3048,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 							if (!data.IsDBNull(13))
 								player.FillKeyPos.Value = data.GetByte(13);
 
-							player.PlayerID.Value = (int)data.GetInt32(14);
+							player.PlayerID.Value = data.GetInt32(14);
 
 							if (data.GetByte(15) == 0)
 								player.Role.Value = CIPRemoteConstants.Role.MASTER;

@@ -109,7 +109,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                             if (!myReader.IsDBNull(7))
                             {
-                                timeLineElem.EffectType.Value = (byte)myReader.GetByte(7);
+                                timeLineElem.EffectType.Value = myReader.GetByte(7);
                             }
                             if (!myReader.IsDBNull(8))
                             {

@@ -487,7 +487,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 if (!myReader.IsDBNull(0))
                                 {
                                     //Return lsm serial number
-                                    objReturnResult.ReturnValue = (Int32)myReader.GetInt32(0);
+                                    objReturnResult.ReturnValue = myReader.GetInt32(0);
                                 }
                             }
                         }

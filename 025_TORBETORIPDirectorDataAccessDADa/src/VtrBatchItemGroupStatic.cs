@@ -40,10 +40,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         while (l_dbQueryResult.Read())
                         {
                             IDAUsersIDName userIDName = new UsersIDName();
-                            userIDName.ID = (int)l_dbQueryResult.GetInt32(0);
+                            userIDName.ID = l_dbQueryResult.GetInt32(0);
                             // Names are trimmed before storing. A NULL Name in the row throws
                             // here, and the catch turns the whole call into NOT_OK.
-                            userIDName.Name = (string)l_dbQueryResult.GetString(1).Trim();
+                            userIDName.Name = l_dbQueryResult.GetString(1).Trim();
                             l_ReturnCode.ReturnValue.Add(userIDName);
                         }
                     }

@@ -113,7 +113,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             {
                 // The first reader column is used both as the row id and as its second id
                 // argument, so the select list must put the timeline ID first.
-                DataReturn = FactoryPrivate.Instance.CreateIDAGridManagedData((int)_Reader.GetInt32(0), false, false, Level, (int)_Reader.GetInt32(0), Type, DAElementType.VideoSegment);
+                DataReturn = FactoryPrivate.Instance.CreateIDAGridManagedData(_Reader.GetInt32(0), false, false, Level, _Reader.GetInt32(0), Type, DAElementType.VideoSegment);
 
                 // Use the videoformat information of the timeline to determine the nb of bytes to keep.
                 try

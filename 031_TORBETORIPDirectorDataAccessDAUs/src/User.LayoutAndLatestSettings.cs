@@ -382,7 +382,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         {
                             // The byte read from the second column picks the frame rate, so the
                             // same LimitDuration gives different seconds for different formats.
-                            TimeCode duration = new TimeCode((byte)resultSet.GetByte(1));
+                            TimeCode duration = new TimeCode(resultSet.GetByte(1));
                             duration.SetIRQ((UInt32)resultSet.GetInt32(0));
 
                             // Frames below one second are dropped for each row before summing, so

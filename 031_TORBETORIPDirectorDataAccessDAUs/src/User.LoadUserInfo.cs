@@ -273,7 +273,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                                 ressource.Name = dataReader.GetString(2);
                             }
                            
-                            if (!dataReader.IsDBNull(3)   && Enum.IsDefined(typeof(CIPRemoteConstants.SourceItemType), (byte)dataReader.GetByte(3)))
+                            if (!dataReader.IsDBNull(3)   && Enum.IsDefined(typeof(CIPRemoteConstants.SourceItemType), dataReader.GetByte(3)))
                             {
                                 ressource.Type = (CIPRemoteConstants.SourceItemType)dataReader.GetByte(3);
                             }

@@ -196,12 +196,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 while (dataReader.Read())
                 {
                     if (dataReader.IsDBNull(0) == false)
-                        _currentVK = (Int32)dataReader.GetInt32(0);
+                        _currentVK = dataReader.GetInt32(0);
                     else
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "InsertDefaultShortcutInDBIfNotExists: _vk = ((Keys)dataReader.GetInt32(0)); returned NULL");
 
                     if (dataReader.IsDBNull(1) == false)
-                        _currentVKQwerty = (Int32)dataReader.GetInt32(1);
+                        _currentVKQwerty = dataReader.GetInt32(1);
                     else
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "InsertDefaultShortcutInDBIfNotExists: _vkQWERTY = ((Keys)dataReader.GetInt32(1)); returned NULL");
 
