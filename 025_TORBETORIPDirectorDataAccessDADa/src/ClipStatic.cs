@@ -791,12 +791,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 string query = "Select count(0) from LogsheetAsset where AssetID = @1";
 
-                Object o = null;
+                Object logsheetAssetCount = null;
                 if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
-                    ref  o, query, _assetId) == ReturnCode.OK &&
-                    o != DBNull.Value &&
-                    o is Int32 &&
-                    (Int32)o > 0)
+                    ref  logsheetAssetCount, query, _assetId) == ReturnCode.OK &&
+                    logsheetAssetCount != DBNull.Value &&
+                    logsheetAssetCount is Int32 &&
+                    (Int32)logsheetAssetCount > 0)
                 {
                     protectedMedia = true;
                 }

@@ -84,30 +84,30 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             string ret = "";
             try
             {
-                string str = "";
+                string hexAddress = "";
                 string str_Decoded = "";
                 UInt32 uint32_Decoded = 0;
                 // Convert the integer value to a string representing the enter IP address.
-                str = string.Format("{0:X8}", _value);
+                hexAddress = string.Format("{0:X8}", _value);
                 // Create the string of the IP address (automatically extracts all the octects from the integer).
-                if (str.Length >= 8)
+                if (hexAddress.Length >= 8)
                 {
                     // Decode bytes from right to left.
-                    str_Decoded = str.Substring(str.Length - 2, 2);
+                    str_Decoded = hexAddress.Substring(hexAddress.Length - 2, 2);
                     // The X8 format always gives eight hex digits for a uint, so each
                     // two-character slice is one byte and the length check always passes.
                     uint32_Decoded = Convert.ToUInt32(str_Decoded, 16);
                     ret += uint32_Decoded.ToString();
                     // Decode the next byte.
-                    str_Decoded = str.Substring(str.Length - 4, 2);
+                    str_Decoded = hexAddress.Substring(hexAddress.Length - 4, 2);
                     uint32_Decoded = Convert.ToUInt32(str_Decoded, 16);
                     ret += "." + uint32_Decoded.ToString();
                     // Decode the next byte.
-                    str_Decoded = str.Substring(str.Length - 6, 2);
+                    str_Decoded = hexAddress.Substring(hexAddress.Length - 6, 2);
                     uint32_Decoded = Convert.ToUInt32(str_Decoded, 16);
                     ret += "." + uint32_Decoded.ToString();
                     // Decode the next byte.
-                    str_Decoded = str.Substring(str.Length - 8, 2);
+                    str_Decoded = hexAddress.Substring(hexAddress.Length - 8, 2);
                     uint32_Decoded = Convert.ToUInt32(str_Decoded, 16);
                     ret += "." + uint32_Decoded.ToString();
                 }

@@ -824,7 +824,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 		public int GetCorrespondingAssetItem()
 		{
 			IInfraRemoteDb infraRemoteDb = null;
-			object obj = null;
+			object assetItemIdResult = null;
 			int id = -1;
 
 			try
@@ -832,14 +832,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCorrespondingAssetItem", m_LogType);
 					// Arguments bind in @1, @2, @3 order: this object's ID, the ACQ type and the
 					// ON_LINE status, both enums cast to int.
-					if (infraRemoteDb.Scalar(out obj, "Select TOP 1 ID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)",
+					if (infraRemoteDb.Scalar(out assetItemIdResult, "Select TOP 1 ID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)",
 						ID.Value, (int)CIPRemoteConstants.AssetItemType.ACQ, (int)CIPRemoteConstants.OnlineStatus.ON_LINE) == ReturnCode.OK)
 					{
 						// A null, a DBNull or a non-int scalar leaves id at -1, so -1 means "not
 						// found" as well as "error".
-						if (obj != null && obj != DBNull.Value && obj is int)
+						if (assetItemIdResult != null && assetItemIdResult != DBNull.Value && assetItemIdResult is int)
 						{
-							id = (int)obj;
+							id = (int)assetItemIdResult;
 						}
 					}
 			}
@@ -875,21 +875,21 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 		public int GetCorrespondingAsset()
 		{
 			IInfraRemoteDb infraRemoteDb = null;
-			object obj = null;
+			object assetIdResult = null;
 			int id = -1;
 
 			try
 			{
 				infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCorrespondingAsset", m_LogType);
 				// Arguments bind in @1, @2, @3 order: ID, the ACQ type and the ON_LINE status.
-				if (infraRemoteDb.Scalar(out obj, "Select TOP 1 AssetID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)",
+				if (infraRemoteDb.Scalar(out assetIdResult, "Select TOP 1 AssetID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)",
 					ID.Value, (int)CIPRemoteConstants.AssetItemType.ACQ, (int)CIPRemoteConstants.OnlineStatus.ON_LINE) == ReturnCode.OK)
 				{
 					// AssetID must come back as an int. Any other type, a null or a DBNull gives
 					// -1.
-					if (obj != null && obj != DBNull.Value && obj is int)
+					if (assetIdResult != null && assetIdResult != DBNull.Value && assetIdResult is int)
 					{
-						id = (int)obj;
+						id = (int)assetIdResult;
 					}
 				}
 			}

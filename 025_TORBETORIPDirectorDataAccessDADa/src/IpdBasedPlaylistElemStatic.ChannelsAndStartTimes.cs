@@ -793,7 +793,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             string request = string.Empty;
             IInfraRemoteDb m_IDB = null;
             ReturnCode result = ReturnCode.NOT_OK;
-            object obj = null;
+            object videoFormatResult = null;
             ReturnCodeGeneric<byte> retVal = new ReturnCodeGeneric<byte>(ReturnCode.NOT_OK, 0);
 
             try
@@ -805,16 +805,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // necessarily the one that plays first.
                     request = @"SELECT TOP 1 AssetItem.VideoFormat FROM AssetItem,IpdBasedPlaylistElem WHERE AssetItem.ClipLouthID = IpdBasedPlaylistElem.ClipLouthID "+
                                 @" AND IpdBasedPlaylistElem.ElemType=@1 AND IpdBasedPlaylistElem.IpdBasedPlaylistItemID=@2";
-                    result = m_IDB.Scalar(ref obj, request, new object[]
+                    result = m_IDB.Scalar(ref videoFormatResult, request, new object[]
                                                                 {CIPRemoteConstants.ElemPlsType.Clip,_plID});
 
                     // A non-byte or null value leaves 0, but ReturnCode is still copied from the
                     // query, so an empty playlist gives OK with format 0.
-                    if (result == ReturnCode.OK && obj != null && obj is byte)
+                    if (result == ReturnCode.OK && videoFormatResult != null && videoFormatResult is byte)
                     {
                         // Only the low three bits hold the format: for example 0x0D & 7 gives 5,
                         // which is why the upper bits are dropped.
-                        retVal.ReturnValue = (byte)((byte)obj &7);
+                        retVal.ReturnValue = (byte)((byte)videoFormatResult &7);
                     }
                     retVal.ReturnCode = result;
                  }

@@ -167,17 +167,17 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetId", m_LogType);
                 if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
-                    object obj = null;
+                    object exportPathCount = null;
                     // COUNT returns an int, which is the only type accepted below. Any other type,
                     // null or DBNull is treated as a failure.
-                    ReturnCode c = remoteDb.Scalar(ref obj, sQuery.ToString());
+                    ReturnCode c = remoteDb.Scalar(ref exportPathCount, sQuery.ToString());
                     if (c != null)
                     {
                         iReturn.ReturnCode = c;
                     }
-                    if (iReturn == ReturnCode.OK && obj != null && obj != DBNull.Value && obj is int)
+                    if (iReturn == ReturnCode.OK && exportPathCount != null && exportPathCount != DBNull.Value && exportPathCount is int)
                     {
-                        iReturn.ReturnValue = (int)obj;
+                        iReturn.ReturnValue = (int)exportPathCount;
                     }
                     else
                     {

@@ -299,17 +299,17 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     String sqlSelect = "SELECT DISTINCT 1 FROM syscolumns WHERE id IN (SELECT id FROM sysobjects WHERE xtype = 'U' AND [name] LIKE 'UFAsset_%') AND name = @1;";
 
                     // Execute Query on Database
-                    Object obj = null;
-                    if (infraRemoteDb.Scalar(ref obj, sqlSelect, _columnName) != ReturnCode.OK)
+                    Object existsResult = null;
+                    if (infraRemoteDb.Scalar(ref existsResult, sqlSelect, _columnName) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "MetaDataStatic - IsColumnExists - error ");
                         retValue.ReturnValue = false;
                         return retValue;
                     }
 
-                    // When no row comes back, obj is not DBNull. Convert.ToInt32 turns a null into
+                    // When no row comes back, existsResult is not DBNull. Convert.ToInt32 turns a null into
                     // 0, so the result is false.
-                    if (obj != DBNull.Value && Convert.ToInt32(obj) == 1)
+                    if (existsResult != DBNull.Value && Convert.ToInt32(existsResult) == 1)
                     {
                         retValue.ReturnValue = true;
                     }

@@ -376,7 +376,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 		{
 			// Définition de la taille du tableau de byte résultat.
 			List<byte> bArray = new List<byte>();
-			string str;
+			string fieldText;
 			UInt32 tmpUInt = 0;
 
 			try
@@ -406,10 +406,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 				// Timeline Name
 				if (m_Name.WasChanged == true)
-					str = m_Name.Value;
+					fieldText = m_Name.Value;
 				else
-					str = string.Empty; // default value
-				bArray.AddRange(StringExtend.IPD_ToByteArray(str, CIPRemoteConstants.TimelineNameSize, out _unicodeCodage));
+					fieldText = string.Empty; // default value
+				bArray.AddRange(StringExtend.IPD_ToByteArray(fieldText, CIPRemoteConstants.TimelineNameSize, out _unicodeCodage));
 
 				// Test du drapeau de codage
 				if (_unicodeCodage == true)
@@ -420,10 +420,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 				// VarID
 				if (m_VarID.WasChanged == true)
-					str = m_VarID.Value;
+					fieldText = m_VarID.Value;
 				else
-					str = string.Empty; // default value
-				bArray.AddRange(StringExtend.IPD_ToByteArray(str, CIPRemoteConstants.TimelineVarIDSize, out _unicodeCodage));
+					fieldText = string.Empty; // default value
+				bArray.AddRange(StringExtend.IPD_ToByteArray(fieldText, CIPRemoteConstants.TimelineVarIDSize, out _unicodeCodage));
 				
 				// ReadOnly
 				if (m_ReadOnly.WasChanged == true)

@@ -1122,21 +1122,21 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     {
                         if (FactoryPrivate.Instance.Token2SQL.ContainsMagicChaf(valueToLower))
                         {
-                            string str;
+                            string fullTextCriteria;
 
-                            str = SQLHelper.GenerateFullTextCriteriaTrick(columnName, valueToLower, _useThesaurus ,false);
+                            fullTextCriteria = SQLHelper.GenerateFullTextCriteriaTrick(columnName, valueToLower, _useThesaurus ,false);
 
                             // Si une mask est fournit, alors l'appliquer au contenu de la requête
                             if (String.IsNullOrEmpty(_column.Field[0].FunctionFullText))
                             {
 
                                 sqlTokenDetail.Operator = DASQLTokenDetailOperator.DA_SQL_TOKEN_DETAIL_OPERATOR_LIKE;
-                                sqlTokenDetail.SQL = "(" + str + ")";
+                                sqlTokenDetail.SQL = "(" + fullTextCriteria + ")";
                             }
                             else
                             {
                                 sqlTokenDetail.Operator = DASQLTokenDetailOperator.DA_SQL_TOKEN_DETAIL_OPERATOR_OTHER;
-                                sqlTokenDetail.SQL = String.Format(_column.Field[0].FunctionFullText, str);
+                                sqlTokenDetail.SQL = String.Format(_column.Field[0].FunctionFullText, fullTextCriteria);
                             }
 
                             if (_requestListUnion != null)
@@ -1195,21 +1195,21 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     {
                         if (FactoryPrivate.Instance.Token2SQL.ContainsMagicChaf(_value))
                         {
-                            string str;
+                            string fullTextCriteria;
 
-                            str = SQLHelper.GenerateFullTextCriteriaTrick(columnName, valueToLower, _useThesaurus ,true);
+                            fullTextCriteria = SQLHelper.GenerateFullTextCriteriaTrick(columnName, valueToLower, _useThesaurus ,true);
 
                             // Si une mask est fournit, alors l'appliquer au contenu de la requête
                             if (String.IsNullOrEmpty(_column.Field[0].FunctionFullText))
                             {
 
                                 sqlTokenDetail.Operator = DASQLTokenDetailOperator.DA_SQL_TOKEN_DETAIL_OPERATOR_LIKE;
-                                sqlTokenDetail.SQL = "(" + str + ")";
+                                sqlTokenDetail.SQL = "(" + fullTextCriteria + ")";
                             }
                             else
                             {
                                 sqlTokenDetail.Operator = DASQLTokenDetailOperator.DA_SQL_TOKEN_DETAIL_OPERATOR_OTHER;
-                                sqlTokenDetail.SQL = String.Format(_column.Field[0].FunctionFullText, str);
+                                sqlTokenDetail.SQL = String.Format(_column.Field[0].FunctionFullText, fullTextCriteria);
                             }
 
                             if (_requestListUnion != null)
@@ -1258,8 +1258,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     if (_column.Field[0].SearchFullText && !String.IsNullOrEmpty(_column.Field[0].FunctionFullText))
                     {
                         sqlTokenDetail.Operator = DASQLTokenDetailOperator.DA_SQL_TOKEN_DETAIL_OPERATOR_OTHER;
-                        string str = "(RTRIM(" + columnName + ") LIKE N'%" + _value + "' ESCAPE '&') OR (" + columnName + " LIKE N'%" + _value + " %' ESCAPE '&')";
-                        sqlTokenDetail.SQL = String.Format(_column.Field[0].FunctionFullText, str);
+                        string likeCriteria = "(RTRIM(" + columnName + ") LIKE N'%" + _value + "' ESCAPE '&') OR (" + columnName + " LIKE N'%" + _value + " %' ESCAPE '&')";
+                        sqlTokenDetail.SQL = String.Format(_column.Field[0].FunctionFullText, likeCriteria);
                     }
                     else
                     {

@@ -446,13 +446,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
                 if (infraDbLocal.Status == InfraEnumStatus.OK)
                 {
-                    object obj = null;
+                    object dictionaryID = null;
                     strSQL = "SELECT LatestDico FROM UserParams WHERE UserID=@1";
                     // The type check means a column stored with another numeric type also falls
                     // back to -1.
-                    if (infraDbLocal.Scalar(ref obj, strSQL, ID) == ReturnCode.OK && obj != null && obj != DBNull.Value && obj is Int32)
+                    if (infraDbLocal.Scalar(ref dictionaryID, strSQL, ID) == ReturnCode.OK && dictionaryID != null && dictionaryID != DBNull.Value && dictionaryID is Int32)
                     {
-                        return (int)obj;
+                        return (int)dictionaryID;
                     }
 
                     // Close cursor
@@ -578,11 +578,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
                 if (infraDbLocal.Status == InfraEnumStatus.OK)
                 {
-                    object obj = null;
+                    object keywordGridID = null;
                     strSQL = "SELECT LatestKwGrid FROM UserParams WHERE UserID=@1";
-                    if (infraDbLocal.Scalar(ref obj, strSQL, ID) == ReturnCode.OK && obj != null && obj != DBNull.Value && obj is Int32)
+                    if (infraDbLocal.Scalar(ref keywordGridID, strSQL, ID) == ReturnCode.OK && keywordGridID != null && keywordGridID != DBNull.Value && keywordGridID is Int32)
                     {
-                        return (int)obj;
+                        return (int)keywordGridID;
                     }
 
                     // Close cursor
@@ -773,11 +773,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
                 if (infraDbLocal.Status == InfraEnumStatus.OK)
                 {
-                    object obj = null;
+                    object audioOutputConfig = null;
                     strSQL = "SELECT LatestPlayerAudioOutputConfig FROM UserParams WHERE UserID=@1";
-                    if (infraDbLocal.Scalar(ref obj, strSQL, ID) == ReturnCode.OK && obj != null && obj != DBNull.Value && obj is String)
+                    if (infraDbLocal.Scalar(ref audioOutputConfig, strSQL, ID) == ReturnCode.OK && audioOutputConfig != null && audioOutputConfig != DBNull.Value && audioOutputConfig is String)
                     {
-                        return (String)obj;
+                        return (String)audioOutputConfig;
                     }
 
                     // Close cursor
@@ -834,11 +834,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 if (infraDbLocal.Status == InfraEnumStatus.OK)
                 {
                     // Search for Layout parameters
-                    object obj = null;
+                    object layoutID = null;
                     strSQL = "SELECT LatestLayout FROM UserParams WHERE UserID=@1";
-                    if (infraDbLocal.Scalar(ref obj, strSQL, ID) == ReturnCode.OK && obj != null && obj != DBNull.Value && obj is Int32)
+                    if (infraDbLocal.Scalar(ref layoutID, strSQL, ID) == ReturnCode.OK && layoutID != null && layoutID != DBNull.Value && layoutID is Int32)
                     {
-                        return (int)obj;
+                        return (int)layoutID;
                     }
 
                     // Close cursor

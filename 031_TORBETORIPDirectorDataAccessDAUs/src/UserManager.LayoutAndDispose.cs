@@ -84,12 +84,12 @@ internal partial class UserManager : IDAUserManager, IDisposable
             {
                 return result;
             }
-            object obj = null;
+            object assetItemIdResult = null;
             // The serial number is passed as int, so values above int.MaxValue reach the database
             // as negative numbers; this assumes the column was written the same way.
-            if (infraRemoteDb.Scalar(ref obj, "SELECT ID FROM AssetItem WHERE LsmSerialNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@5 ", (int)_SerialNumber, _LsmID, _Camera.ToString(), 1, 1) == ReturnCode.OK && obj != null && obj != DBNull.Value)
+            if (infraRemoteDb.Scalar(ref assetItemIdResult, "SELECT ID FROM AssetItem WHERE LsmSerialNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@5 ", (int)_SerialNumber, _LsmID, _Camera.ToString(), 1, 1) == ReturnCode.OK && assetItemIdResult != null && assetItemIdResult != DBNull.Value)
             {
-                result = Convert.ToInt32(obj);
+                result = Convert.ToInt32(assetItemIdResult);
             }
             if (sqlDataReader != null)
             {
@@ -153,10 +153,10 @@ internal partial class UserManager : IDAUserManager, IDisposable
                     infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceItemIDFromRecorder", m_LogType);
                     if (infraRemoteDb.Status == InfraEnumStatus.STATUS_CONNECTION)
                     {
-                        object obj = null;
-                        if (infraRemoteDb.Scalar(ref obj, "SELECT ID FROM SourceItem WHERE LsmSerialNum=@1 AND Num=@2 AND Type=@3", (int)_SerialNumber, _Num, 2) == ReturnCode.OK && obj != null && obj != DBNull.Value)
+                        object sourceItemIdResult = null;
+                        if (infraRemoteDb.Scalar(ref sourceItemIdResult, "SELECT ID FROM SourceItem WHERE LsmSerialNum=@1 AND Num=@2 AND Type=@3", (int)_SerialNumber, _Num, 2) == ReturnCode.OK && sourceItemIdResult != null && sourceItemIdResult != DBNull.Value)
                         {
-                            sourceItemID = Convert.ToInt32(obj);
+                            sourceItemID = Convert.ToInt32(sourceItemIdResult);
                             lock (s_SourceItemIDFromRecorder)
                             {
                                 // Add throws if another thread cached the same key between the two
@@ -215,16 +215,16 @@ internal partial class UserManager : IDAUserManager, IDisposable
                 // Masked the same way as a database value; 1 & 7 is still 1.
                 return (CIPRemoteConstants.LSM_Video)(videoFormat & 7);
             }
-            object obj = null;
+            object videoFormatResult = null;
             // The HAVING-free GROUP BY yields one row per format; COUNT(VideoFormat) gives that
             // format's row count, e.g. three rows of format 4 give 3, and a format of 0 is counted
             // too. The NULL group counts 0, so it never wins.
             string formatQuery = "SELECT TOP 1 VideoFormat, COUNT(VideoFormat) AS NbOfRows FROM AssetItem WHERE Online = @1 GROUP BY VideoFormat ORDER BY NbOfRows DESC";
-            if (infraRemoteDb.Scalar(ref obj, formatQuery, 1) == ReturnCode.OK && obj != null && obj != DBNull.Value)
+            if (infraRemoteDb.Scalar(ref videoFormatResult, formatQuery, 1) == ReturnCode.OK && videoFormatResult != null && videoFormatResult != DBNull.Value)
             {
                 // Scalar reads only the first column, VideoFormat, so the count column only orders
                 // the rows; the mask keeps the low three bits before the cast.
-                videoFormat = (byte)(Convert.ToByte(obj) & 7);
+                videoFormat = (byte)(Convert.ToByte(videoFormatResult) & 7);
             }
             if (sqlDataReader != null)
             {
