@@ -105,7 +105,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     public override byte[] ToByte()
     {
-      string s = string.Empty;
+      string fieldText = string.Empty;
 
       List<byte> bytes = new List<byte>();
 
@@ -119,22 +119,22 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         // never restores null or surrounding spaces.
         if (!m_VarID.IsNull && m_VarID.Value != null)
         {
-          s = m_VarID.Value.Trim();
+          fieldText = m_VarID.Value.Trim();
         }
         else
         {
-          s = string.Empty;
+          fieldText = string.Empty;
         }
-        bytes.AddRange(s.IPD_ToByteArray());
+        bytes.AddRange(fieldText.IPD_ToByteArray());
         if (!m_ClipLouthID.IsNull && m_ClipLouthID.Value != null)
         {
-          s = m_ClipLouthID.Value.Trim();
+          fieldText = m_ClipLouthID.Value.Trim();
         }
         else
         {
-          s = string.Empty;
+          fieldText = string.Empty;
         }
-        bytes.AddRange(s.IPD_ToByteArray());
+        bytes.AddRange(fieldText.IPD_ToByteArray());
         bytes.AddRange(m_Index.Value.IPD_ToByteArray());
       }
       catch (Exception e)
@@ -156,7 +156,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     public override int FromByte(int _StartCounterSource, byte[] _ByteData)
     {
       int iCount = _StartCounterSource;
-      string s = null;
+      string fieldText = null;
 
       try
       {        
@@ -170,11 +170,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                  _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++],
                                                });
 
-        iCount = _ByteData.IPD_ToString(iCount, out s);
-        m_VarID.ForceValue = s;
+        iCount = _ByteData.IPD_ToString(iCount, out fieldText);
+        m_VarID.ForceValue = fieldText;
 
-        iCount = _ByteData.IPD_ToString(iCount, out s);
-        m_ClipLouthID.ForceValue = s;
+        iCount = _ByteData.IPD_ToString(iCount, out fieldText);
+        m_ClipLouthID.ForceValue = fieldText;
 
         m_Index.ForceValue = m_Index.ForceValue.IPD_FromByteArray(new byte[] { _ByteData[iCount], _ByteData[iCount+1], _ByteData[iCount+2], _ByteData[iCount+3] });
         iCount += 4;
