@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicAutoComplete;
 using TORBETOR.IPDirector.Logic.LogicData;
 
-// Bug 40268
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     /// <summary>
@@ -28,7 +27,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             LogicItemType logicItemType = 0;
             try
             {
-                //bug 31016 09/10/2012
                 if (_enum.HasFlag(CtrlItemType.Clips)) logicItemType |= LogicItemType.Clips;
                 // Each flag is tested and copied by name, so the two enums need not share numeric
                 // values; a flag added to one enum is dropped until a line is added here and in
@@ -50,9 +48,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 if (_enum.HasFlag(CtrlItemType.Archives)) logicItemType |= LogicItemType.Archives;
                 if (_enum.HasFlag(CtrlItemType.LRArchives)) logicItemType |= LogicItemType.LRArchives;
                 if (_enum.HasFlag(CtrlItemType.Machines)) logicItemType |= LogicItemType.Machines;
-                //bug 34509 : 03/11/2014
                 if (_enum.HasFlag(CtrlItemType.Cameras)) logicItemType |= LogicItemType.Cameras;
-                //bug 35740 : 01/07/2015
                 if (_enum.HasFlag(CtrlItemType.Devices)) logicItemType |= LogicItemType.Devices;
             }
             catch (Exception _e)
@@ -72,7 +68,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             CtrlItemType ctrlItemType = 0;
             try
             {
-                //bug 31016 09/10/2012
                 if (_enum.HasFlag(LogicItemType.Clips)) ctrlItemType |= CtrlItemType.Clips;
                 if (_enum.HasFlag(LogicItemType.LoClips)) ctrlItemType |= CtrlItemType.LoClips;
                 if (_enum.HasFlag(LogicItemType.HiClips)) ctrlItemType |= CtrlItemType.HiClips;
@@ -88,9 +83,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 if (_enum.HasFlag(LogicItemType.Archives)) ctrlItemType |= CtrlItemType.Archives;
                 if (_enum.HasFlag(LogicItemType.LRArchives)) ctrlItemType |= CtrlItemType.LRArchives;
                 if (_enum.HasFlag(LogicItemType.Machines)) ctrlItemType |= CtrlItemType.Machines;
-                //bug 34509 : 03/11/2014
                 if (_enum.HasFlag(LogicItemType.Cameras)) ctrlItemType |= CtrlItemType.Cameras;
-                //bug 35740 : 01/07/2015
                 if (_enum.HasFlag(LogicItemType.Devices)) ctrlItemType |= CtrlItemType.Devices;
             }
             catch (Exception _e)
@@ -106,7 +99,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             LogicField logicField = 0;
             try
             {
-                //bug 23999 (9/04/2012) + bug 31016 09/10/2012
                 if (_enum.HasFlag(CtrlField.TitleClip)) logicField |= LogicField.TitleClip;
                 if (_enum.HasFlag(CtrlField.TitleMedia)) logicField |= LogicField.TitleMedia;
                 if (_enum.HasFlag(CtrlField.TitleFilesToDelete)) logicField |= LogicField.TitleFilesToDelete;
@@ -155,7 +147,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             CtrlField ctrlField = 0;
             try
             {
-                //bug 23999 (9/04/2012)
                 if (_enum.HasFlag(LogicField.TitleClip)) ctrlField |= CtrlField.TitleClip;
                 if (_enum.HasFlag(LogicField.TitleMedia)) ctrlField |= CtrlField.TitleMedia;
                 if (_enum.HasFlag(LogicField.TitleFilesToDelete)) ctrlField |= CtrlField.TitleFilesToDelete;

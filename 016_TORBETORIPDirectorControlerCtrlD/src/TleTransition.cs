@@ -232,9 +232,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             m_BSlipSlide = null;
             // With no left block and a right block whose in point is empty, the mode is forced to
             // trim backward whatever _mode asked for.
-            if (m_BLeft == null && m_BRight != null && m_BRight.IRQIn == TimeCode.Empty) // Bug7045_SDIPP_Rush_Transition_In_2_frames: mode is left narrow
+            if (m_BLeft == null && m_BRight != null && m_BRight.IRQIn == TimeCode.Empty) // mode is left narrow
             {
-                m_TransitionMode = CtrlTleTransitionMode.TRANSITIONTRIMBACKWARD; // Bug7192: Transition Type - TRIM Forward / TRIM Backward
+                m_TransitionMode = CtrlTleTransitionMode.TRANSITIONTRIMBACKWARD; // Transition Type - TRIM Forward / TRIM Backward
             }
             else
             {

@@ -406,7 +406,7 @@ namespace TORBETOR.IPDirector.Controler
 
       try
       {
-        //Added for mantis:3894- to avoid multiple occurences of the status bar
+        //Added to avoid multiple occurences of the status bar
         if (s_IViewLayoutStatusBar == null)
         {
           s_IViewLayoutStatusBar = View.ViewFactoryPublic.Instance.CreateIViewLayoutStatusBar(_creator);

@@ -122,7 +122,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // Results are built only when the update succeeds. Otherwise an empty list comes back.
             if (l_returnCode.Code == ReturnCode.ReturnCodeEnum.Ok)
             {
-              #region bug 19353
+              #region
               //unscaped Logsheet Specials chars for *,',-
               PropertyBindingArray<string> property0 = (PropertyBindingArray<string>)(Keyword.PropertiesBinding["Keyword.Value"]);
 
@@ -163,7 +163,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                   l_result.Add(keyword);
                 }
               }
-              #endregion bug 19353
+              #endregion
             }
           }
           else

@@ -207,7 +207,7 @@ namespace IpdContextMenu
 							if (exob[0].Params != null && exob[0].Params != null)
 							{
 								object[] allParams = exob[0].Params;
-								//bug bug 0008246: Database Client : there is no more access to the "paste" option 
+								//Database Client : there is no more access to the "paste" option 
 								if (allParams.Length == 2)
 								{
 									// The second parameter carries the id of the group the items

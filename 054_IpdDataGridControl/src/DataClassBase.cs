@@ -265,7 +265,7 @@ namespace IpdDataGridControl
 
 						l_request += ")";
 
-						// Bug 7044 - Restriction sur les groupes
+						// Restriction sur les groupes
 						if (extendedColumnsPresent)
 						{
 							// Keeps rows whose bin lies inside group m_IDGroup's bin subtree,

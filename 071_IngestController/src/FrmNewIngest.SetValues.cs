@@ -108,7 +108,7 @@ namespace IngestController
                 // reflects the values set before loading.
                 CheckNewSchedule();
                 RestoreStaticInformations();
-               //ticket# 12254 ingest keyword key-buttons lost its functions after switching to another window
+               //ingest keyword key-buttons lost its functions after switching to another window
                 VerifyFillKeyButtons();
             }
 
@@ -799,7 +799,6 @@ namespace IngestController
             bool flagTC = false;
             try
             {
-                //ticket# 1393
                 if (!m_fromChannelExplorer)
                 {
                     if (tabScheduleConf.SelectedTab == pageOneShot)

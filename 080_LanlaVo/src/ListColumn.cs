@@ -164,8 +164,8 @@ namespace LanlaVo
 								_NewListColumn[_j].Order = this[_i].Order;
 								_NewListColumn[_j].OrderName = this[_i].OrderName;
 								_NewListColumn[_j].FilterData = this[_i].FilterData;
-								_NewListColumn[_j].IsMovable = this[_i].IsMovable; // mantis 10449
-								_NewListColumn[_j].IsSortableInternal = this[_i].IsSortableInternal; // mantis 10449
+								_NewListColumn[_j].IsMovable = this[_i].IsMovable;
+								_NewListColumn[_j].IsSortableInternal = this[_i].IsSortableInternal;
 								_NewListColumn[_j].IsSpecialThumbnailColumn = this[_i].IsSpecialThumbnailColumn;
 
 								found = true;

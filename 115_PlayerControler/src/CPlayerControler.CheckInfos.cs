@@ -40,7 +40,6 @@ namespace PlayerControler
 				// Lock state is checked on every tick, before anything is read from the player.
 				CheckLocks();
 							
-				// bug 30696
 				infoPlayer = GetCurrentInfoPlay();
 
 				// On fait une copie des info du player pour set les tous les delegate a la fois dans le thread l'initiateur de l'evenement 
@@ -353,7 +352,7 @@ namespace PlayerControler
 									// clip loaded outside it.
 									m_TcOut = (m_Player.CurrentAsset.PrimaryType.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD) ? m_Player.CurrentAssetItem.AssetItemTodTCOut.Value : m_Player.CurrentAssetItem.AssetItemUserTCOut.Value;
 
-									// bug 20080 : il faut mettre a jour le jogging si aussi si in et out sont a null
+									// il faut mettre a jour le jogging si aussi si in et out sont a null
 									if(m_TcIn.IsNull)
 									{
 										// A null in or out point still has to reset the jog range;

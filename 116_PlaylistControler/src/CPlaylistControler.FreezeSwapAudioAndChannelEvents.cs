@@ -209,7 +209,7 @@ namespace PlaylistControler
                 freezeElement.AudioBorneOut.Value = freezeElement.AudioBorneIn.Value + _duration;
                 freezeElement.VideoBorneOut.Value = freezeElement.VideoBorneIn.Value + _duration;
 
-                //mantis #6834 : the freeze element inserted in the second part (after bt the playout) must not have
+                //the freeze element inserted in the second part (after bt the playout) must not have
                 //command play   
                 freezeElement.StartMode.SetToNull();
                 // Start commands are cleared so the inserted freeze does not trigger play, GPI or
@@ -331,7 +331,6 @@ namespace PlaylistControler
                     m_PlaylistsXT.RemoveAssetItem(originalGuids, originalGuids, operationGUID);
                 }
 
-                // Bug Mantis #6253 
                 // playlxt remove le comment propagate 
                 // si un effet video a ete applique
                 // on assume le comportemnet des freeze :
@@ -422,7 +421,6 @@ namespace PlaylistControler
                 // The current player fields and timecode replace the clip's own values so the swap
                 // tag is placed where the player stands.
                 fields = GrabCurrentFields(m_PlayerControler, PlaylistItem.PlaylistElems[m_View.getClipListSelectedRow()].Value);
-                // Mantis #6096 
                 // Retrouver le timecode courant et le mettre a la place de celle de l'element
                 TimeCode primaryTC = (TimeCode)GrabCurrentTC(m_PlayerControler).PrimaryTc.Value.Clone();
 

@@ -328,7 +328,6 @@ namespace SourceControler
 
                             newAssetItem.Type.Value = RenlaNix.CIPRemoteConstants.AssetItemType.Stream;
 
-                            ////  BUG 0001585
                             newAssetItem.SourceLouthID.Value = GetFromStreamCorrespondingTrainLouthID(_sourceItem);
 
                             break;
@@ -380,7 +379,6 @@ namespace SourceControler
                                 newAssetItem.DirectoryID.Value = _sourceItem.SourceItemDirectoryID.Value;
                             }
 
-                            ////  BUG 0001585
                             newAssetItem.SourceLouthID.Value = GetFromStreamCorrespondingTrainLouthID(_sourceItem);
 
                             newAssetItem.Type.Value = RenlaNix.CIPRemoteConstants.AssetItemType.Nearline;

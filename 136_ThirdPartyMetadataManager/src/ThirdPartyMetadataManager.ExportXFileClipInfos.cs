@@ -160,7 +160,7 @@ namespace ThirdPartyMetadataManager
                     _clipNode = null;
                     // Without a storage record or name, XT_Name is removed rather than left with
                     // an old value.
-                    if (_storage != null && _storage.Name.IsNull == false) // Bug 796, si on n'a pas de storage, on reste par egal a l'id_loc du store de l'asset
+                    if (_storage != null && _storage.Name.IsNull == false) // si on n'a pas de storage, on reste par egal a l'id_loc du store de l'asset
                     {
                         _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Name", _namespaceURI, !_mergedSection);
                         RenlaNix.XmlTools.SetElementValue(_clipNode, _storage.Name.Value.Trim());
@@ -172,7 +172,7 @@ namespace ThirdPartyMetadataManager
 
                     _clipNode = null;
                     // XT_UserNb comes from the asset item's LsmNum, not from the storage record.
-                    if (!_assetItem.LsmNum.IsNull) // Bug 796, si on n'a pas de LSM_NUM, on reste par egal a l'id_loc du store de l'asset
+                    if (!_assetItem.LsmNum.IsNull) // si on n'a pas de LSM_NUM, on reste par egal a l'id_loc du store de l'asset
                     {
                         _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_UserNb", _namespaceURI, !_mergedSection);
                         RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.LsmNum.Value.ToString());
@@ -427,7 +427,7 @@ namespace ThirdPartyMetadataManager
                 // requested. With the flag off, they stay as they are, even on a new section.
                 if (_updateTCs)
                 {
-                    if (!_assetItem.BorneIn.IsNull) // Bug 796, si c'est null, on reste par egal a la durée du store de l'asset
+                    if (!_assetItem.BorneIn.IsNull) // si c'est null, on reste par egal a la durée du store de l'asset
                     {
                         _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Short_IN", _namespaceURI, !_mergedSection);
                         RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.BorneIn.Value.ToString());
@@ -436,11 +436,11 @@ namespace ThirdPartyMetadataManager
 
                 // The TC string is written on a new section, when the merged node is empty, or
                 // when timecode updates are requested.
-                if (!_assetItem.AssetItemTodTCIn.IsNull) // Bug 796, si c'est null, on reste par egal a la durée du store de l'asset
+                if (!_assetItem.AssetItemTodTCIn.IsNull) // si c'est null, on reste par egal a la durée du store de l'asset
                 {
                     _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Short_IN_TC_str", _namespaceURI,
                                                                             !_mergedSection, out _valueExist);
-                    if (!_mergedSection || _valueExist == false || _updateTCs == true) // BUG 1088
+                    if (!_mergedSection || _valueExist == false || _updateTCs == true)
                     {
                         RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.AssetItemTodTCIn.Value.ToString(false, false, false));
                     }
@@ -448,27 +448,27 @@ namespace ThirdPartyMetadataManager
 
                 if (_updateTCs)
                 {
-                    if (!_assetItem.BorneOut.IsNull) // Bug 796, si c'est null, on reste par egal a la durée du store de l'asset
+                    if (!_assetItem.BorneOut.IsNull) // si c'est null, on reste par egal a la durée du store de l'asset
                     {
                         _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Short_OUT", _namespaceURI, !_mergedSection);
                         RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.BorneOut.Value.ToString());
                     }
                 }
 
-                if (!_assetItem.AssetItemTodTCOut.IsNull) // Bug 796, si c'est null, on reste par egal a la durée du store de l'asset
+                if (!_assetItem.AssetItemTodTCOut.IsNull) // si c'est null, on reste par egal a la durée du store de l'asset
                 {
                     _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Short_OUT_TC_str", _namespaceURI,
                                                                             !_mergedSection, out _valueExist);
-                    if (!_mergedSection || _valueExist == false || _updateTCs == true) // BUG 1088
+                    if (!_mergedSection || _valueExist == false || _updateTCs == true)
                     {
                         RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.AssetItemTodTCOut.Value.ToString(false, false, false));
                     }
                 }
 
-                if (!_assetItem.BorneIn.IsNull && !_assetItem.BorneOut.IsNull) // Bug 796, si c'est null, on reste par egal a la durée du store de l'asset
+                if (!_assetItem.BorneIn.IsNull && !_assetItem.BorneOut.IsNull) // si c'est null, on reste par egal a la durée du store de l'asset
                 {
                     _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Clip_Duration", _namespaceURI, !_mergedSection, out _valueExist);
-                    if (!_mergedSection || _valueExist == false || _updateTCs == true) // BUG 1088
+                    if (!_mergedSection || _valueExist == false || _updateTCs == true)
                     {
                         // Duration in the BorneIn/BorneOut units, cast to unsigned. For example,
                         // BorneIn 100 and BorneOut 350 give 250.
@@ -481,7 +481,7 @@ namespace ThirdPartyMetadataManager
                 {
                     _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Clip_Duration_str", _namespaceURI,
                                                                             !_mergedSection, out _valueExist);
-                    if (!_mergedSection || _valueExist == false || _updateTCs == true) // BUG 1088
+                    if (!_mergedSection || _valueExist == false || _updateTCs == true)
                     {
                         // The string duration is built from the TC in/out values. The guard above
                         // only checks that the limit values are non-null.

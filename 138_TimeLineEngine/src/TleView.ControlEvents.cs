@@ -368,7 +368,6 @@ namespace TimeLine_Engine
                 lblTimeLineVarID.BackGroundColorTo = Color.Silver;
                 lblTimeLineVarID.LabelForeColor = Color.White;
 
-                // Bug #1228
                 ReinitGraphics();
 
                 RefreshAll();

@@ -453,7 +453,6 @@ namespace TimeLine_Engine
                                         m_ActionObject.Error = true;
                                 }
 
-                                // CORRECTION DU BUG 0000731
                                 if (bSameActionList) {
                                     // m_DownTC is a copy, so later moves of the block do not
                                     // change the stored origin.

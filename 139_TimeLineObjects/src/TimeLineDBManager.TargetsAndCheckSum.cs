@@ -50,7 +50,6 @@ namespace TimeLineObjects
                 if (TimeLineUtil.GetNumRoutageSynchroDBManagingThisLsm((int)_tl.LsmSerialNum, out rIpAddr))
                 {
 
-                    //Bug356681
                     if (rIpAddr >= 0)
                     {
                         IpdDataObject.LsmSerialNum lsmSerial = new IpdDataObject.LsmSerialNum(_tl.LsmSerialNum.Value);
@@ -728,7 +727,7 @@ namespace TimeLineObjects
                         }
                         // VideoFormat comes from TCIn after TCIn is loaded. The differenceType 1
                         // branch overrides it later.
-                        newElem.VideoFormat.Value = (Byte)newElem.TCIn.Value.VideoFormat; // Bug #455178
+                        newElem.VideoFormat.Value = (Byte)newElem.TCIn.Value.VideoFormat;
 
                         if (!reader.IsDBNull(5))
                         {

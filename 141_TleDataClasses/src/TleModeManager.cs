@@ -395,7 +395,6 @@ namespace TleDataClasses
 		{
 			try
 			{
-				/*Bug 3743*/
 				if (m_SelectedTransitions.Count > 0 && _t != null)
 				{
 					if (m_SelectedTransitions[0].TransitionMode != _t.TransitionMode)
@@ -513,7 +512,7 @@ namespace TleDataClasses
 		{
 			try
 			{
-				//special case IPD Bug 800, when current transition is the first one,
+				//special case, when current transition is the first one,
 				// force Trim Right / Fx Right mode
 				if (m_SelectedTransitions.Count > 0 && m_SelectedTransitions[0].BLeft == null && m_SelectedTransitions[0].BRight != null && m_SelectedTransitions[0].BRight.IRQIn == TimeCode.Empty)
 				{

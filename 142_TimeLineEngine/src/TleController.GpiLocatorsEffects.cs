@@ -524,7 +524,6 @@ namespace TimeLine_Engine
                                 TleTrackType prevBlockTrackType= m_model.TimeLine.TrackList[b.Track].Type;
                             }
                         }
-                        // Fix WO bug 5458
                         if (parametersToSend != null &&
                             parametersToSend.Effect.Type != (byte)TimeLineConstants.EffectVideo.CUT &&
                             parametersToSend.Effect.Type != (byte)TimeLineConstants.EffectVideo.NOEFFECT)

@@ -574,7 +574,6 @@ namespace VideoPanel
                     Filter l_inputAudio = null;
                     Filter l_recordAudio = null;
                     bool isNtsc = false;
-                    //IPD-435
                     VideoDisplaySettings vds = readVideoSettingsInConfigFile(Application.StartupPath + ChannelManagementConfig
                         , _VideoItem.Moniker);
                     Filters sysFilter = new Filters();
@@ -602,7 +601,6 @@ namespace VideoPanel
                             }
                         }
                         AJAAudioSelect lAjaAudioSelectform = new AJAAudioSelect(audioInput, audioRecord);
-                        //IPD-435
                         if (vds != null)
                         {
                             // Saved settings for this moniker, when present, preselect the
@@ -627,7 +625,6 @@ namespace VideoPanel
                             // names. If no saved name matches, the filter stays null and the
                             // capture is built with a null audio filter.
                             if (sysFilter.AudioInputDevices[i].Name.ToUpper().IndexOf("AJA", 0) >= 0
-                                    //IPD-435
                                     && vds != null && sysFilter.AudioInputDevices[i].Name == vds.AudioInput)
                             {
                                 l_inputAudio = sysFilter.AudioInputDevices[i];
@@ -638,7 +635,6 @@ namespace VideoPanel
                         {
                             if (sysFilter.AudioRecordDevices[i].Name.ToUpper().IndexOf("AJA", 0) >= 0
                                     && sysFilter.AudioRecordDevices[i].Name.ToUpper().IndexOf("AUDIO", 0) >= 0
-                                    //IPD-435
                                     && vds != null && sysFilter.AudioRecordDevices[i].Name == vds.AudioRecord)
                             {
                                 l_recordAudio = sysFilter.AudioRecordDevices[i];
@@ -918,7 +914,7 @@ namespace VideoPanel
                             {
                                 string moniker = l_Node.GetAttribute("VideoDisplayDeviceMoniker");
                                 // Moniker comparison is exact and case-sensitive.
-                                if (moniker == _VideoDeviceMonikerString)//IPD-435
+                                if (moniker == _VideoDeviceMonikerString)
                                 {
                                     VideoDisplaySettings vds = new VideoDisplaySettings();
                                     vds.VideoFormat = l_Node.GetAttribute("VideoFormat");

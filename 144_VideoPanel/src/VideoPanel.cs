@@ -1562,7 +1562,7 @@ namespace VideoPanel
         {
             try
             {
-                // Bug #39222 - Store configuraton in file 
+                // Store configuraton in file 
                 m_VideoDisplayManager.saveAvhConfigFile(Application.StartupPath + "\\ChannelManagement.config");
 
                 if (m_OcxAudioConf != null)
@@ -1612,7 +1612,7 @@ namespace VideoPanel
                         if (aplc.Count > 0)
                             m_VideoDisplayManager.ConnectToOtherPlayerControler(aplc[0]);
                         else
-                            m_OldVideoDisplayMode = CIPRemoteConstants.VideoDisplayMode.None; // bug #48123 - else clause didn't reset the old videomode and thus preventing other modes to reconnect
+                            m_OldVideoDisplayMode = CIPRemoteConstants.VideoDisplayMode.None; // else clause didn't reset the old videomode and thus preventing other modes to reconnect
                     }
                     else if (m_OldCVideoItem != null)
                         m_VideoDisplayManager.StartVideo(m_OldCVideoItem);

@@ -697,7 +697,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF
         ICommand LiveCommand { get; }
 
         /// <summary>
-        /// This command is used to move clip on-air (IPD-522)
+        /// This command is used to move clip on-air
         /// </summary>
         ICommand PlayCommand { get; }
 
