@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Remote_Installer
 {
     // The playlist live bit and XML history folders of the general page, and the grid of the XML units
-    // (backup units: gridXFile, loaded by LoadDataXMLUnit and saved by SaveXMLUnit, frmEditConfig.7.cs).
+    // (backup units: gridXFile, loaded by LoadDataXMLUnit and saved by SaveXMLUnit, frmEditConfig.ConnectionSerialNumbersAndXmlUnits.cs).
     public partial class frmEditConfig
     {
         /// <summary>The live bit folder is used only when the live bit is activated (as Initialize sets it).</summary>
