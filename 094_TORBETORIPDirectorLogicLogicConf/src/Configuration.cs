@@ -100,19 +100,19 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         public ReturnCodeGeneric<int> GetMaxClientDB()
         {
             // -1 is returned when the parameter cannot be read, and the code then stays NOT_OK.
-            ReturnCodeGeneric<int> obj = new ReturnCodeGeneric<int>(-1);
+            ReturnCodeGeneric<int> result = new ReturnCodeGeneric<int>(-1);
 
             try
             {
-                obj.ReturnValue = DAStatic.Instance.DbParamManager.MaxClientDB;
-                obj.ReturnCode = ReturnCode.OK;
+                result.ReturnValue = DAStatic.Instance.DbParamManager.MaxClientDB;
+                result.ReturnCode = ReturnCode.OK;
             }
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -123,19 +123,19 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<int> GetMaxIPLogger()
         {
-            ReturnCodeGeneric<int> obj = new ReturnCodeGeneric<int>(-1);
+            ReturnCodeGeneric<int> result = new ReturnCodeGeneric<int>(-1);
 
             try
             {
-                obj.ReturnValue = DAStatic.Instance.DbParamManager.MaxLogger;
-                obj.ReturnCode = ReturnCode.OK;
+                result.ReturnValue = DAStatic.Instance.DbParamManager.MaxLogger;
+                result.ReturnCode = ReturnCode.OK;
             }
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -927,7 +927,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<bool> GetUsersLayouts(List<ILogicUser> _users, List<ILogicLayout> _layouts)
         {
-            ReturnCodeGeneric<bool> obj = new ReturnCodeGeneric<bool>(ReturnCode.OK, true);
+            ReturnCodeGeneric<bool> result = new ReturnCodeGeneric<bool>(ReturnCode.OK, true);
 
             try
             {
@@ -956,11 +956,11 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
-                obj.ReturnCode = ReturnCode.NOT_OK;
-                obj.ReturnValue = false;
+                result.ReturnCode = ReturnCode.NOT_OK;
+                result.ReturnValue = false;
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -977,7 +977,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> LinkUsersLayouts(List<ILogicUser> _users, List<ILogicLayoutFolder> _layoutFolders)
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
             List<int> lstLayoutIDs = new List<int>();
             int layoutID = 0;
             ReturnCode enmRC = ReturnCode.OK;
@@ -1033,18 +1033,18 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     // not stop the others. Each failure adds a message to ReturnValue.
                     if (enmRC != ReturnCode.OK)
                     {
-                        obj.ReturnValue += "Failed to link layout to user '" + logicUser.Name.Value + "'. ";
-                        obj.ReturnCode = ReturnCode.NOT_OK;
+                        result.ReturnValue += "Failed to link layout to user '" + logicUser.Name.Value + "'. ";
+                        result.ReturnCode = ReturnCode.NOT_OK;
                     }
                 }
             }
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
-                obj.ReturnCode = ReturnCode.NOT_OK;
+                result.ReturnCode = ReturnCode.NOT_OK;
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1058,7 +1058,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> ImportLayouts(List<ILogicLayoutFolder> _layoutFolders)
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
 
             try
             {
@@ -1117,7 +1117,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                                                         rcIDALayout.ReturnValue.Icon.Value = new ObjectWrapper<Image>(iconImage);
                                                         if (rcIDALayout.ReturnValue.SaveIntoDB(true) != ReturnCode.OK)
                                                         {
-                                                            obj.ReturnCode = ReturnCode.NOT_OK;
+                                                            result.ReturnCode = ReturnCode.NOT_OK;
                                                             InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "Icon in file '" + logicLayout.IconPath + "' could not be saved in the database");
                                                         }
 
@@ -1125,27 +1125,27 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                                                     }
                                                     else
                                                     {
-                                                        obj.ReturnCode = ReturnCode.NOT_OK;
+                                                        result.ReturnCode = ReturnCode.NOT_OK;
                                                         InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "Icon in file '" + logicLayout.IconPath + "' could not be loaded");
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                obj.ReturnCode = ReturnCode.NOT_OK;
+                                                result.ReturnCode = ReturnCode.NOT_OK;
                                                 InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "Error during import of a layout");
                                             }
                                         }
                                         else
                                         {
-                                            obj.ReturnCode = ReturnCode.NOT_OK;
+                                            result.ReturnCode = ReturnCode.NOT_OK;
                                             InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "<Layouts> element must contain only <Layout> elements");
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    obj.ReturnCode = ReturnCode.NOT_OK;
+                                    result.ReturnCode = ReturnCode.NOT_OK;
                                     InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "Root element must be <Layouts>");
                                 }
                             }
@@ -1156,10 +1156,10 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
-                obj.ReturnCode = ReturnCode.NOT_OK;
+                result.ReturnCode = ReturnCode.NOT_OK;
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1173,7 +1173,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> SaveUsers(List<ILogicUser> _newList)
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
             ReturnCode enmRC = ReturnCode.OK;
             int id = 0;
             int layoutID = 0;
@@ -1198,8 +1198,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                         enmRC = LogicStaticInternal.Instance.UserManagerStatic.DAUserManager.DeleteUser(logicUser.ID.Value);
                         if (enmRC != ReturnCode.OK)
                         {
-                            obj.ReturnValue += "Failed to delete user '" + logicUser.Login.Value + "'. ";
-                            obj.ReturnCode = ReturnCode.NOT_OK;
+                            result.ReturnValue += "Failed to delete user '" + logicUser.Login.Value + "'. ";
+                            result.ReturnCode = ReturnCode.NOT_OK;
                         }
                     }
                 }
@@ -1237,8 +1237,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                             logicUser.ID.Value = id;
                             if (enmRC != ReturnCode.OK)
                             {
-                                obj.ReturnValue += "Failed to create user '" + idaUser.Login.Value + "'. ";
-                                obj.ReturnCode = ReturnCode.NOT_OK;
+                                result.ReturnValue += "Failed to create user '" + idaUser.Login.Value + "'. ";
+                                result.ReturnCode = ReturnCode.NOT_OK;
                                 continue;
                             }
 
@@ -1266,8 +1266,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                             enmRC = DAStatic.Instance.UserParamsStatic.UpdateLatestLayoutParams(layoutID, logicUser.ID.Value);
                             if (enmRC != ReturnCode.OK)
                             {
-                                obj.ReturnValue += "Failed to update user '" + logicUser.Login.Value + "' layout parameter. ";
-                                obj.ReturnCode = ReturnCode.NOT_OK;
+                                result.ReturnValue += "Failed to update user '" + logicUser.Login.Value + "' layout parameter. ";
+                                result.ReturnCode = ReturnCode.NOT_OK;
                             }
                         }
                         else
@@ -1291,8 +1291,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                             enmRC = DAStatic.Instance.UserParamsStatic.UpdateLatestLayoutParams(layoutID, logicUser.ID.Value);
                             if (enmRC != ReturnCode.OK)
                             {
-                                obj.ReturnValue += "Failed to update user '" + logicUser.Login.Value + "' layout parameter. ";
-                                obj.ReturnCode = ReturnCode.NOT_OK;
+                                result.ReturnValue += "Failed to update user '" + logicUser.Login.Value + "' layout parameter. ";
+                                result.ReturnCode = ReturnCode.NOT_OK;
                             }
                         }
                     }
@@ -1301,10 +1301,10 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
-                obj.ReturnCode = ReturnCode.NOT_OK;
+                result.ReturnCode = ReturnCode.NOT_OK;
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1315,7 +1315,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> DeleteThumbnails()
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
 
             try
             {
@@ -1336,7 +1336,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1347,7 +1347,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> DeleteLayouts()
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
 
             try
             {
@@ -1369,7 +1369,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1383,7 +1383,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> ConfigureThumbnails(string _databaseServerIP)
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
 
             try
             {
@@ -1423,8 +1423,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     idaObjToBeInsert.Path.Value = "\\\\" + _databaseServerIP + "\\Thumbnails\\Clips";
                     if (idaObjToBeInsert.InsertInDB(false) != ReturnCode.OK)
                     {
-                        obj.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
-                        obj.ReturnCode = ReturnCode.NOT_OK;
+                        result.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
+                        result.ReturnCode = ReturnCode.NOT_OK;
                     }
 
                     idaObjToBeInsert.Reset(true);
@@ -1433,8 +1433,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     idaObjToBeInsert.Path.Value = "\\\\" + _databaseServerIP + "\\Thumbnails\\Grabs";
                     if (idaObjToBeInsert.InsertInDB(false) != ReturnCode.OK)
                     {
-                        obj.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
-                        obj.ReturnCode = ReturnCode.NOT_OK;
+                        result.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
+                        result.ReturnCode = ReturnCode.NOT_OK;
                     }
 
                     idaObjToBeInsert.Reset(true);
@@ -1443,8 +1443,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     idaObjToBeInsert.Path.Value = "\\\\" + _databaseServerIP + "\\Thumbnails\\Logs";
                     if (idaObjToBeInsert.InsertInDB(false) != ReturnCode.OK)
                     {
-                        obj.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
-                        obj.ReturnCode = ReturnCode.NOT_OK;
+                        result.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
+                        result.ReturnCode = ReturnCode.NOT_OK;
                     }
 
                     idaObjToBeInsert.Reset(true);
@@ -1453,8 +1453,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     idaObjToBeInsert.Path.Value = "\\\\" + _databaseServerIP + "\\Thumbnails\\PlaylistElems";
                     if (idaObjToBeInsert.InsertInDB(false) != ReturnCode.OK)
                     {
-                        obj.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
-                        obj.ReturnCode = ReturnCode.NOT_OK;
+                        result.ReturnValue += "Failed to insert thumbnail '" + idaObjToBeInsert.Path.Value + "'. ";
+                        result.ReturnCode = ReturnCode.NOT_OK;
                     }
                 }
             }
@@ -1463,7 +1463,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1474,7 +1474,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> ClearLogExportPaths()
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
 
             try
             {
@@ -1482,7 +1482,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 // check the message.
                 if (!DAStatic.Instance.LogExportPathsStatic.DeleteAllExportPaths())
                 {
-                    obj.ReturnValue = "Failed to delete all export paths";
+                    result.ReturnValue = "Failed to delete all export paths";
                 }
             }
             catch (Exception e)
@@ -1490,7 +1490,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1504,14 +1504,14 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </returns>
         public ReturnCodeGeneric<string> UpdateXMLFileHistoryParameter(string _databaseServerIP)
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
 
             try
             {
                 if (DAStatic.Instance.DbParamManager.SaveParameter("XMLFileHistoryFolder", "\\\\" + _databaseServerIP + @"\XMLHistory") != ReturnCode.OK)
                 {
-                    obj.ReturnValue = "Failed to save parameter 'XMLFileHistoryFolder'";
-                    obj.ReturnCode = ReturnCode.NOT_OK;
+                    result.ReturnValue = "Failed to save parameter 'XMLFileHistoryFolder'";
+                    result.ReturnCode = ReturnCode.NOT_OK;
                 }
             }
             catch (Exception e)
@@ -1519,7 +1519,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
             }
 
-            return obj;
+            return result;
         }
 
         /// <summary>
@@ -1635,7 +1635,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             // GetXMLUnits lists first the "Default XML Unit" of ID 0, which is no row of the table.
             // A unit added in the configurator has a negative ID: the database gives it one, which the unit takes.
             List<KeyValuePair<ILogicXMLUnit, IDAXMLUnit>> rows = new List<KeyValuePair<ILogicXMLUnit, IDAXMLUnit>>();
-            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit =>
+            ReturnCodeGeneric<string> result = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit =>
             {
                 rows.Add(new KeyValuePair<ILogicXMLUnit, IDAXMLUnit>(unit, NewRowIfNegative(unit.To())));
                 return rows[rows.Count - 1].Value;
@@ -1647,12 +1647,12 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 {
                     if (unit != null && !CreateXSquareXMLUnit(unit.Name.Value, unit.BackupPath.Value))
                     {
-                        obj.ReturnValue += "Failed to configure XSquare for '" + unit.Name.Value + "'. ";
-                        obj.ReturnCode = ReturnCode.NOT_OK;
+                        result.ReturnValue += "Failed to configure XSquare for '" + unit.Name.Value + "'. ";
+                        result.ReturnCode = ReturnCode.NOT_OK;
                     }
                 }
             }
-            return obj;
+            return result;
         }
 
         private static IDAXMLUnit NewRowIfNegative(IDAXMLUnit _unit)
@@ -1675,7 +1675,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             where T : class
             where U : IDADataObjectBase<U>
         {
-            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            ReturnCodeGeneric<string> result = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
             try
             {
                 if (_oldList != null)
@@ -1684,8 +1684,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     {
                         if (oldItem != null && !_newList.Contains(oldItem) && !_toDA(oldItem).DeleteFromDB())
                         {
-                            obj.ReturnValue += "Failed to delete " + _kind + " '" + oldItem + "'. ";
-                            obj.ReturnCode = ReturnCode.NOT_OK;
+                            result.ReturnValue += "Failed to delete " + _kind + " '" + oldItem + "'. ";
+                            result.ReturnCode = ReturnCode.NOT_OK;
                         }
                     }
                 }
@@ -1695,8 +1695,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     {
                         if (newItem != null && _toDA(newItem).SaveIntoDB(false) != ReturnCode.OK)
                         {
-                            obj.ReturnValue += "Failed to save " + _kind + " '" + newItem + "'. ";
-                            obj.ReturnCode = ReturnCode.NOT_OK;
+                            result.ReturnValue += "Failed to save " + _kind + " '" + newItem + "'. ";
+                            result.ReturnCode = ReturnCode.NOT_OK;
                         }
                     }
                 }
@@ -1704,9 +1704,9 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
-                obj.ReturnCode = ReturnCode.NOT_OK;
+                result.ReturnCode = ReturnCode.NOT_OK;
             }
-            return obj;
+            return result;
         }
 
         #endregion

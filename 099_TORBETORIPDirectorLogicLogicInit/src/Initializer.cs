@@ -504,13 +504,13 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
         {
             ReturnCodeGeneric<object> ret;
             bool asyncInit = false;
-            ReturnCodeGeneric<Dictionary<LogicConfigSectionType, object>> ret2 = new ReturnCodeGeneric<Dictionary<LogicConfigSectionType, object>>(ReturnCode.NOT_OK, null);
+            ReturnCodeGeneric<Dictionary<LogicConfigSectionType, object>> result = new ReturnCodeGeneric<Dictionary<LogicConfigSectionType, object>>(ReturnCode.NOT_OK, null);
 
             try
             {
                 if (_configs != null)
                 {
-                    Dictionary<LogicConfigSectionType, object> ret3 = new Dictionary<LogicConfigSectionType, object>();
+                    Dictionary<LogicConfigSectionType, object> initializedValues = new Dictionary<LogicConfigSectionType, object>();
                     bool allSucceeded = true;
 
                     lock (m_RaiseEventObject)
@@ -532,7 +532,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
 
                                 if (ret == ReturnCode.OK)
                                 {
-                                    ret3.Add(config.Key, ret.ReturnValue);
+                                    initializedValues.Add(config.Key, ret.ReturnValue);
                                     // m_configs is read under its own lock by the background
                                     // thread and the monitoring calls. The lock here keeps them
                                     // from enumerating while it changes.
@@ -544,19 +544,19 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                                 else
                                 {
                                     Infrastructure.InfraStaticPublic.Instance.Log.AddError(m_LogType, String.Format("Initialize: Configuration {0} failed to initialize", config.Key));
-                                    ret2.ReturnCode = ReturnCode.NOT_OK;
+                                    result.ReturnCode = ReturnCode.NOT_OK;
                                     allSucceeded = false;
                                 }
                             }
                             else
                             {
-                                ret2.ReturnCode = ReturnCode.NOT_OK;
+                                result.ReturnCode = ReturnCode.NOT_OK;
                                 allSucceeded = false;
                             }
                         }
 
-                        ret2.ReturnValue = ret3;
-                        ret2.ReturnCode = allSucceeded ? ReturnCode.OK : ReturnCode.NOT_OK;
+                        result.ReturnValue = initializedValues;
+                        result.ReturnCode = allSucceeded ? ReturnCode.OK : ReturnCode.NOT_OK;
                         // Starting the thread is idempotent; it only starts when none is running
                         // yet. This makes repeated Initialize calls harmless in that respect.
                         StartNotGuiWorkingThread();
@@ -574,11 +574,11 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
             }
             catch (Exception ex)
             {
-                ret2.ReturnCode = ReturnCode.NOT_OK;
+                result.ReturnCode = ReturnCode.NOT_OK;
                 Infrastructure.InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
-            return ret2;
+            return result;
         }
 
         #region log infos
@@ -1617,13 +1617,13 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
         /// First of the two initialization phases; InitializeLogic is the second. It sets the
         /// application name, initializes logging on its own first so that later failures can be
         /// logged, writes machine diagnostics, and then initializes the infrastructure set for the
-        /// application. An unknown application leaves ret2 null, so NOT_OK is returned. The
+        /// application. An unknown application leaves configSet null, so NOT_OK is returned. The
         /// infrastructure-initialized event is requested for synchronous batches.
         /// </summary>
         public ReturnCode InitializeInfrastructure(LogicApplicationList _appName)
         {
             ReturnCode ret = ReturnCode.NOT_OK;
-            ReturnCodeGeneric<Dictionary<LogicConfigSectionType, ILogicConfig>> ret2 = null;
+            ReturnCodeGeneric<Dictionary<LogicConfigSectionType, ILogicConfig>> configSet = null;
 
             try
             {
@@ -1660,76 +1660,76 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                 {
                     case LogicApplicationList.IPCheckDB:
                         {
-                            ret2 = LoadInfraConfigurationForAppIPCheckDB();
+                            configSet = LoadInfraConfigurationForAppIPCheckDB();
                             break;
                         }
                     case LogicApplicationList.IPWS:
                         {
-                            ret2 = LoadInfraConfigurationForIPWS();
+                            configSet = LoadInfraConfigurationForIPWS();
                             break;
                         }
                     case LogicApplicationList.RoutingServer:
                         {
-                            ret2 = LoadInfraConfigurationForRouting();
+                            configSet = LoadInfraConfigurationForRouting();
                             break;
                         }
                     case LogicApplicationList.SynchroDBServer:
                         {
-                            ret2 = LoadInfraConfigurationForSynchroDB();
+                            configSet = LoadInfraConfigurationForSynchroDB();
                             break;
                         }
                     case LogicApplicationList.IPDirector:
                         {
-                            ret2 = LoadInfraConfigurationForIPDirector();
+                            configSet = LoadInfraConfigurationForIPDirector();
                             break;
                         }
                     case LogicApplicationList.IPDriveDetector:
                         {
-                            ret2 = LoadInfraConfigurationForDriveDetector();
+                            configSet = LoadInfraConfigurationForDriveDetector();
                             break;
                         }
                     case LogicApplicationList.IPScheduler:
                         {
-                            ret2 = LoadInfraConfigurationForIPScheduler();
+                            configSet = LoadInfraConfigurationForIPScheduler();
                             break;
                         }
                     case LogicApplicationList.VTRServer:
                         {
-                            ret2 = LoadInfraConfigurationForVTREngine();
+                            configSet = LoadInfraConfigurationForVTREngine();
                             break;
                         }						
                     case LogicApplicationList.InstallConfigurator:
                         {
-                            ret2 = LoadInfraConfigurationForSmallSetupConfigurator();
+                            configSet = LoadInfraConfigurationForSmallSetupConfigurator();
                             break;
                         }
                     case LogicApplicationList.IPBrowse:
                         {
-                            ret2 = LoadInfraConfigurationForIPBrowse();
+                            configSet = LoadInfraConfigurationForIPBrowse();
                             break;
                         }
                     case LogicApplicationList.IPBrowseConfigurator:
                         {
-                            ret2 = LoadInfraConfigurationForAppIPBrowseConfigurator();
+                            configSet = LoadInfraConfigurationForAppIPBrowseConfigurator();
                             break;
                         }
                     case LogicApplicationList.ClipLogging:
                         {
-                            ret2 = LoadInfraConfigurationForClipLogging();
+                            configSet = LoadInfraConfigurationForClipLogging();
                             break;
                         }
                     case LogicApplicationList.DBActiveX:
                         {
-                            ret2 = LoadInfraConfigurationForDBActiveX();
+                            configSet = LoadInfraConfigurationForDBActiveX();
                             break;
                         }
                     default:
                         break;
                 }
 
-                if (ret2 == ReturnCode.OK)
+                if (configSet == ReturnCode.OK)
                 {
-                    ret = Initialize(ret2.ReturnValue, true);
+                    ret = Initialize(configSet.ReturnValue, true);
                 }
             }
             catch (Exception ex)
@@ -2156,12 +2156,12 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
         /// Second initialization phase, normally called after InitializeInfrastructure. Several of
         /// the chosen sets pass m_NetConfigurationData to AVSP. That field is only filled when the
         /// asynchronous network configuration has completed, so calling this earlier hands AVSP
-        /// null. An unknown application leaves ret2 null and returns NOT_OK.
+        /// null. An unknown application leaves configSet null and returns NOT_OK.
         /// </summary>
         public ReturnCode InitializeLogic(LogicApplicationList _appName)
         {
             ReturnCode ret = ReturnCode.NOT_OK;
-            ReturnCodeGeneric<Dictionary<LogicConfigSectionType, ILogicConfig>> ret2 = null;
+            ReturnCodeGeneric<Dictionary<LogicConfigSectionType, ILogicConfig>> configSet = null;
 
             try
             {
@@ -2171,68 +2171,68 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                 {
                     case LogicApplicationList.IPCheckDB:
                         {
-                            ret2 = LoadLogicConfigurationForAppIPCheckDB();
+                            configSet = LoadLogicConfigurationForAppIPCheckDB();
                             break;
                         }
                     case LogicApplicationList.IPWS:
                         {
-                            ret2 = LoadLogicConfigurationForIPWS();
+                            configSet = LoadLogicConfigurationForIPWS();
                             break;
                         }
                     case LogicApplicationList.RoutingServer:
                         {
-                            ret2 = LoadLogicConfigurationForRouting();
+                            configSet = LoadLogicConfigurationForRouting();
                             break;
                         }
                     case LogicApplicationList.VTRServer:
                         {
-                             ret2 = LoadLogicConfigurationForVtrEngine();
+                             configSet = LoadLogicConfigurationForVtrEngine();
                              break;
                         }
                     case LogicApplicationList.SynchroDBServer:
                         {
-                            ret2 = LoadLogicConfigurationForSynchroDB();
+                            configSet = LoadLogicConfigurationForSynchroDB();
                             break;
                         }
                     case LogicApplicationList.IPDirector:
                         {
-                            ret2 = LoadLogicConfigurationForIPDirector();
+                            configSet = LoadLogicConfigurationForIPDirector();
                             break;
                         }
                     case LogicApplicationList.InstallConfigurator:
                         {
-                            ret2 = LoadLogicConfigurationForSmallSetupConfigurator();
+                            configSet = LoadLogicConfigurationForSmallSetupConfigurator();
                             break;
                         }
                     case LogicApplicationList.IPBrowse:
                         {
-                            ret2 = LoadLogicConfigurationForIPBrowse();
+                            configSet = LoadLogicConfigurationForIPBrowse();
                             break;
                         }
                     case LogicApplicationList.IPBrowseConfigurator:
                         {
-                            ret2 = LoadLogicConfigurationForAppIPBrowseConfigurator();
+                            configSet = LoadLogicConfigurationForAppIPBrowseConfigurator();
                             break;
                         }
                     case LogicApplicationList.ClipLogging:
                         {
-                            ret2 = LoadLogicConfigurationForClipLogging();
+                            configSet = LoadLogicConfigurationForClipLogging();
                             break;
                         }
                     case LogicApplicationList.DBActiveX:
                         {
-                            ret2 = LoadLogicConfigurationForDBActiveX();
+                            configSet = LoadLogicConfigurationForDBActiveX();
                             break;
                         }
                     default:
                         break;
                 }
 
-                if (ret2 == ReturnCode.OK)
+                if (configSet == ReturnCode.OK)
                 {
                     // No event flag is passed here. eInfrastructureInitialized belongs to the
                     // infrastructure phase only.
-                    ret = Initialize(ret2.ReturnValue);
+                    ret = Initialize(configSet.ReturnValue);
                 }
             }
             catch (Exception ex)
