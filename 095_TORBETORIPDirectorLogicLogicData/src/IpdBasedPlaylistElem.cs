@@ -1686,162 +1686,162 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             // The data object is created before the try, so a partly filled object is still
             // returned after a logged exception.
-            IDAIpdBasedPlaylistElem obj = DAFactory.Instance.CreateIDAIpdBasedPlaylistElem("To");
+            IDAIpdBasedPlaylistElem daElem = DAFactory.Instance.CreateIDAIpdBasedPlaylistElem("To");
             try
             {
-                obj.ID.CopyFrom(this.ID);
-                obj.Left.CopyFrom(this.Left);
-                obj.AssetItemID.CopyFrom(AssetItemID);
-                obj.AudioBorneIn.CopyFrom(AudioBorneIn);
-                obj.AudioBorneOut.CopyFrom(AudioBorneOut);
-                obj.AudioEffectDuration.CopyFrom(AudioEffectDuration);
-                obj.AudioEffectType.CopyFrom(AudioEffectType);
-                obj.BoundariesMode.CopyFrom(BoundariesMode);
-                obj.ClipLouthID.CopyFrom(ClipLouthID);
-                obj.ClipStatus.CopyFrom(ClipStatus);
-                obj.Comment.CopyFrom(Comment);
-                obj.CustomField1.CopyFrom(CustomField1);
-                obj.CustomField2.CopyFrom(CustomField2);
-                obj.CustomField3.CopyFrom(CustomField3);
-                obj.CustomField4.CopyFrom(CustomField4);
-                obj.CustomField5.CopyFrom(CustomField5);
-                obj.CustomField6.CopyFrom(CustomField6);
-                obj.ElemGuid.CopyFrom(ElemGuid);
-                obj.ElemType.CopyFrom(ElemType);
-                obj.FreezeMode.CopyFrom(FreezeMode);
-                obj.Guid.CopyFrom(Guid);
-                obj.ID.CopyFrom(ID);
+                daElem.ID.CopyFrom(this.ID);
+                daElem.Left.CopyFrom(this.Left);
+                daElem.AssetItemID.CopyFrom(AssetItemID);
+                daElem.AudioBorneIn.CopyFrom(AudioBorneIn);
+                daElem.AudioBorneOut.CopyFrom(AudioBorneOut);
+                daElem.AudioEffectDuration.CopyFrom(AudioEffectDuration);
+                daElem.AudioEffectType.CopyFrom(AudioEffectType);
+                daElem.BoundariesMode.CopyFrom(BoundariesMode);
+                daElem.ClipLouthID.CopyFrom(ClipLouthID);
+                daElem.ClipStatus.CopyFrom(ClipStatus);
+                daElem.Comment.CopyFrom(Comment);
+                daElem.CustomField1.CopyFrom(CustomField1);
+                daElem.CustomField2.CopyFrom(CustomField2);
+                daElem.CustomField3.CopyFrom(CustomField3);
+                daElem.CustomField4.CopyFrom(CustomField4);
+                daElem.CustomField5.CopyFrom(CustomField5);
+                daElem.CustomField6.CopyFrom(CustomField6);
+                daElem.ElemGuid.CopyFrom(ElemGuid);
+                daElem.ElemType.CopyFrom(ElemType);
+                daElem.FreezeMode.CopyFrom(FreezeMode);
+                daElem.Guid.CopyFrom(Guid);
+                daElem.ID.CopyFrom(ID);
                 // A null logic list leaves the data object's list as created by the factory. A
                 // null data list is created here before entries are added.
                 if (this.IdentifiantPlaylistElems != null)
                 {
-                    if (obj.IdentifiantPlaylistElems == null)
+                    if (daElem.IdentifiantPlaylistElems == null)
                     {
-                        obj.IdentifiantPlaylistElems = new List<IDAIdentifiantPlaylistElem>();
+                        daElem.IdentifiantPlaylistElems = new List<IDAIdentifiantPlaylistElem>();
                     }
                     foreach (ILogicIdentifiantPlaylistElem elem in this.IdentifiantPlaylistElems)
                     {
-                        obj.IdentifiantPlaylistElems.Add((elem as ILogicInternalIdentifiantPlaylistElem).To());
+                        daElem.IdentifiantPlaylistElems.Add((elem as ILogicInternalIdentifiantPlaylistElem).To());
                     }
                 }
-                obj.INVirtual.CopyFrom(INVirtual);
-                obj.NameVirtual.CopyFrom(NameVirtual);
-                obj.NbRunLoop.CopyFrom(NbRunLoop);
-                obj.OUTVirtual.CopyFrom(OUTVirtual);
-                obj.PlaylistElemNum.CopyFrom(PlaylistElemNum);
-                obj.IpdBasedPlaylistItemID.CopyFrom(PlaylistItemID);
-                obj.RecreateThumbnail.CopyFrom(RecreateThumbnail);
-                obj.SpeedD.CopyFrom(SpeedD);
-                obj.SpeedN.CopyFrom(SpeedN);
-                obj.SQLStatus.CopyFrom(SQLStatus);
-                obj.StartMode.CopyFrom(StartMode);
-                obj.StartModeGPI.CopyFrom(StartModeGPI);
-                obj.StartModeTime.CopyFrom(StartModeTime);
-                obj.StillMode.CopyFrom(StillMode);
-                obj.ThirdPartyID.CopyFrom(ThirdPartyID);
-                obj.ThumbnailLastQuery.CopyFrom(ThumbnailLastQuery);
-                obj.ThumbnailTCRefPath.CopyFrom(ThumbnailTCRefPath);
+                daElem.INVirtual.CopyFrom(INVirtual);
+                daElem.NameVirtual.CopyFrom(NameVirtual);
+                daElem.NbRunLoop.CopyFrom(NbRunLoop);
+                daElem.OUTVirtual.CopyFrom(OUTVirtual);
+                daElem.PlaylistElemNum.CopyFrom(PlaylistElemNum);
+                daElem.IpdBasedPlaylistItemID.CopyFrom(PlaylistItemID);
+                daElem.RecreateThumbnail.CopyFrom(RecreateThumbnail);
+                daElem.SpeedD.CopyFrom(SpeedD);
+                daElem.SpeedN.CopyFrom(SpeedN);
+                daElem.SQLStatus.CopyFrom(SQLStatus);
+                daElem.StartMode.CopyFrom(StartMode);
+                daElem.StartModeGPI.CopyFrom(StartModeGPI);
+                daElem.StartModeTime.CopyFrom(StartModeTime);
+                daElem.StillMode.CopyFrom(StillMode);
+                daElem.ThirdPartyID.CopyFrom(ThirdPartyID);
+                daElem.ThumbnailLastQuery.CopyFrom(ThumbnailLastQuery);
+                daElem.ThumbnailTCRefPath.CopyFrom(ThumbnailTCRefPath);
                 // check the date
-                if (obj.ThumbnailLastQuery.Value == default(DateTime))
+                if (daElem.ThumbnailLastQuery.Value == default(DateTime))
                 {
-                    obj.ThumbnailLastQuery.Value = (DateTime)new DataPrimitif<DateTime>(TimeCode.Empty.ToDateTime());
+                    daElem.ThumbnailLastQuery.Value = (DateTime)new DataPrimitif<DateTime>(TimeCode.Empty.ToDateTime());
                 }
-                obj.TrainAudioTCIN.CopyFrom(TrainAudioTCIN);
-                obj.TrainAudioTCOUT.CopyFrom(TrainAudioTCOUT);
-                obj.TrainDelay.CopyFrom(TrainDelay);
-                obj.TrainDelayDuration.CopyFrom(TrainDelayDuration);
-                obj.TrainVideoTCIN.CopyFrom(TrainVideoTCIN);
-                obj.TrainVideoTCOUT.CopyFrom(TrainVideoTCOUT);
-                obj.TransitionTimer.CopyFrom(TransitionTimer);
-                obj.TypeBorneIn.CopyFrom(TypeBorneIn);
-                obj.TypeBorneOut.CopyFrom(TypeBorneOut);
-                obj.VarID.CopyFrom(VarID);
-                obj.VideoBorneIn.CopyFrom(VideoBorneIn);
-                obj.VideoBorneOut.CopyFrom(VideoBorneOut);
-                obj.VideoEffectDuration.CopyFrom(VideoEffectDuration);
-                obj.VideoEffectType.CopyFrom(VideoEffectType);
-                obj.BackColor_B.CopyFrom(BackColor_B);
-                obj.BackColor_G.CopyFrom(BackColor_G);
-                obj.BackColor_R.CopyFrom(BackColor_R);
-                obj.ForeColor_B.CopyFrom(ForeColor_B);
-                obj.ForeColor_G.CopyFrom(ForeColor_G);
-                obj.ForeColor_R.CopyFrom(ForeColor_R);
-                obj.BackColor_B.CopyFrom(BackColor_B);
-                obj.BackColor_G.CopyFrom(BackColor_G);
-                obj.BackColor_R.CopyFrom(BackColor_R);
-                obj.ForeColor_B.CopyFrom(ForeColor_B);
-                obj.ForeColor_G.CopyFrom(ForeColor_G);
-                obj.ForeColor_R.CopyFrom(ForeColor_R);
-                obj.ProtectIn.CopyFrom(ProtectIn);
-                obj.ProtectOut.CopyFrom(ProtectOut);
-                obj.AssetItemPrimaryType.CopyFrom(AssetItemPrimaryType);
-                obj.LsmSerialNum.CopyFrom(LsmSerialNum);
-                obj.AudioTCDuration.CopyFrom(AudioTCDuration);
-                obj.AudioTCInLTC.CopyFrom(AudioTCInLTC);
-                obj.AudioTCInPrimary.CopyFrom(AudioTCInPrimary);
-                obj.AudioTCInUSR.CopyFrom(AudioTCInUSR);
-                obj.AudioTCOutLTC.CopyFrom(AudioTCOutLTC);
-                obj.AudioTCOutPrimary.CopyFrom(AudioTCOutPrimary);
-                obj.AudioTCOutUSR.CopyFrom(AudioTCOutUSR);
-                obj.VideoOffsetTCIn.CopyFrom(VideoOffsetTCIn);
-                obj.VideoTCDuration.CopyFrom(VideoTCDuration);
-                obj.UmID.CopyFrom(UmID);
-                obj.IsBlackClip.CopyFrom(IsBlackClip);
-                obj.VirtualVarID.CopyFrom(VirtualVarID);
-                obj.OnAirTime.CopyFrom(OnAirTime);
-                obj.IsVirtualClip.CopyFrom(IsVirtualClip);
-                obj.ClipName.CopyFrom(ClipName);
-                obj.Status.CopyFrom(Status);
-                obj.IsTrain.CopyFrom(IsTrain);
-                obj.VideoFormat.CopyFrom(VideoFormat);
-                obj.AssetItemCamera.CopyFrom(AssetItemCamera);
-                obj.AssetItemCameraName.CopyFrom(AssetItemCameraName);
-                obj.AssetItemDisplayLsmKey.CopyFrom(AssetItemDisplayLsmKey);
-                obj.FillKeyType.CopyFrom(FillKeyType);
-                obj.TrainVideoTCOUTUSR.CopyFrom(TrainVideoTCOUTUSR);
-                obj.TrainVideoTCINPrimary.CopyFrom(TrainVideoTCINPrimary);
-                obj.TrainVideoTCINUSR.CopyFrom(TrainVideoTCINUSR);
-                obj.TrainVideoTCOUTPrimary.CopyFrom(TrainVideoTCOUTPrimary);
-                obj.VideoTCInLTC.CopyFrom(VideoTCInLTC);
-                obj.VideoTCInPrimary.CopyFrom(VideoTCInPrimary);
-                obj.VideoTCInUSR.CopyFrom(VideoTCInUSR);
-                obj.VideoTCOutLTC.CopyFrom(VideoTCOutLTC);
-                obj.VideoTCOutUSR.CopyFrom(VideoTCOutUSR);
-                obj.VideoTCOutPrimary.CopyFrom(VideoTCOutPrimary);
-                obj.LimitINPrimary.CopyFrom(LimitINPrimary);
-                obj.LimitOUTPrimary.CopyFrom(LimitOUTPrimary);
-                obj.AssetID.CopyFrom(AssetID);
-                obj.LimitInLTC.CopyFrom(LimitInLTC);
-                obj.LimitOutLTC.CopyFrom(LimitOutLTC);
-                obj.AssetItemIsTrain.CopyFrom(AssetItemIsTrain);
-                obj.VideoOffsetTCOut.CopyFrom(VideoOffsetTCOut);
-                obj.AudioOffsetTCIn.CopyFrom(AudioOffsetTCIn);
-                obj.AudioOffsetTCOut.CopyFrom(AudioOffsetTCOut);
-                obj.TrainAudioTCOUTPrimary.CopyFrom(TrainAudioTCOUTPrimary);
-                obj.TrainAudioTCOUTUSR.CopyFrom(TrainAudioTCOUTUSR);
-                obj.TrainAudioTCINPrimary.CopyFrom(TrainAudioTCINPrimary);
-                obj.TrainAudioTCINUSR.CopyFrom(TrainAudioTCINUSR);
-                obj.NbFileHI.CopyFrom(NbFileHI);
-                obj.NbFileLO.CopyFrom(NbFileLO);
-                obj.NbXTHI.CopyFrom(NbXTHI);
-                obj.NbXTLO.CopyFrom(NbXTLO);
-                obj.NbFileLOOffline.CopyFrom(NbFileLOOffline);
-                obj.NbFileHiOffline.CopyFrom(NbFileHiOffline);
-                obj.AssetItemMode.CopyFrom(AssetItemMode);
-                obj.LimitInUSER.CopyFrom(LimitInUSR);
-                obj.LimitOutUSER.CopyFrom(LimitOutUSR);
-                obj.AssetItemLsmID.CopyFrom(AssetItemLsmID);
-                obj.AssetItemOnlineStatus.CopyFrom(AssetItemOnlineStatus);
+                daElem.TrainAudioTCIN.CopyFrom(TrainAudioTCIN);
+                daElem.TrainAudioTCOUT.CopyFrom(TrainAudioTCOUT);
+                daElem.TrainDelay.CopyFrom(TrainDelay);
+                daElem.TrainDelayDuration.CopyFrom(TrainDelayDuration);
+                daElem.TrainVideoTCIN.CopyFrom(TrainVideoTCIN);
+                daElem.TrainVideoTCOUT.CopyFrom(TrainVideoTCOUT);
+                daElem.TransitionTimer.CopyFrom(TransitionTimer);
+                daElem.TypeBorneIn.CopyFrom(TypeBorneIn);
+                daElem.TypeBorneOut.CopyFrom(TypeBorneOut);
+                daElem.VarID.CopyFrom(VarID);
+                daElem.VideoBorneIn.CopyFrom(VideoBorneIn);
+                daElem.VideoBorneOut.CopyFrom(VideoBorneOut);
+                daElem.VideoEffectDuration.CopyFrom(VideoEffectDuration);
+                daElem.VideoEffectType.CopyFrom(VideoEffectType);
+                daElem.BackColor_B.CopyFrom(BackColor_B);
+                daElem.BackColor_G.CopyFrom(BackColor_G);
+                daElem.BackColor_R.CopyFrom(BackColor_R);
+                daElem.ForeColor_B.CopyFrom(ForeColor_B);
+                daElem.ForeColor_G.CopyFrom(ForeColor_G);
+                daElem.ForeColor_R.CopyFrom(ForeColor_R);
+                daElem.BackColor_B.CopyFrom(BackColor_B);
+                daElem.BackColor_G.CopyFrom(BackColor_G);
+                daElem.BackColor_R.CopyFrom(BackColor_R);
+                daElem.ForeColor_B.CopyFrom(ForeColor_B);
+                daElem.ForeColor_G.CopyFrom(ForeColor_G);
+                daElem.ForeColor_R.CopyFrom(ForeColor_R);
+                daElem.ProtectIn.CopyFrom(ProtectIn);
+                daElem.ProtectOut.CopyFrom(ProtectOut);
+                daElem.AssetItemPrimaryType.CopyFrom(AssetItemPrimaryType);
+                daElem.LsmSerialNum.CopyFrom(LsmSerialNum);
+                daElem.AudioTCDuration.CopyFrom(AudioTCDuration);
+                daElem.AudioTCInLTC.CopyFrom(AudioTCInLTC);
+                daElem.AudioTCInPrimary.CopyFrom(AudioTCInPrimary);
+                daElem.AudioTCInUSR.CopyFrom(AudioTCInUSR);
+                daElem.AudioTCOutLTC.CopyFrom(AudioTCOutLTC);
+                daElem.AudioTCOutPrimary.CopyFrom(AudioTCOutPrimary);
+                daElem.AudioTCOutUSR.CopyFrom(AudioTCOutUSR);
+                daElem.VideoOffsetTCIn.CopyFrom(VideoOffsetTCIn);
+                daElem.VideoTCDuration.CopyFrom(VideoTCDuration);
+                daElem.UmID.CopyFrom(UmID);
+                daElem.IsBlackClip.CopyFrom(IsBlackClip);
+                daElem.VirtualVarID.CopyFrom(VirtualVarID);
+                daElem.OnAirTime.CopyFrom(OnAirTime);
+                daElem.IsVirtualClip.CopyFrom(IsVirtualClip);
+                daElem.ClipName.CopyFrom(ClipName);
+                daElem.Status.CopyFrom(Status);
+                daElem.IsTrain.CopyFrom(IsTrain);
+                daElem.VideoFormat.CopyFrom(VideoFormat);
+                daElem.AssetItemCamera.CopyFrom(AssetItemCamera);
+                daElem.AssetItemCameraName.CopyFrom(AssetItemCameraName);
+                daElem.AssetItemDisplayLsmKey.CopyFrom(AssetItemDisplayLsmKey);
+                daElem.FillKeyType.CopyFrom(FillKeyType);
+                daElem.TrainVideoTCOUTUSR.CopyFrom(TrainVideoTCOUTUSR);
+                daElem.TrainVideoTCINPrimary.CopyFrom(TrainVideoTCINPrimary);
+                daElem.TrainVideoTCINUSR.CopyFrom(TrainVideoTCINUSR);
+                daElem.TrainVideoTCOUTPrimary.CopyFrom(TrainVideoTCOUTPrimary);
+                daElem.VideoTCInLTC.CopyFrom(VideoTCInLTC);
+                daElem.VideoTCInPrimary.CopyFrom(VideoTCInPrimary);
+                daElem.VideoTCInUSR.CopyFrom(VideoTCInUSR);
+                daElem.VideoTCOutLTC.CopyFrom(VideoTCOutLTC);
+                daElem.VideoTCOutUSR.CopyFrom(VideoTCOutUSR);
+                daElem.VideoTCOutPrimary.CopyFrom(VideoTCOutPrimary);
+                daElem.LimitINPrimary.CopyFrom(LimitINPrimary);
+                daElem.LimitOUTPrimary.CopyFrom(LimitOUTPrimary);
+                daElem.AssetID.CopyFrom(AssetID);
+                daElem.LimitInLTC.CopyFrom(LimitInLTC);
+                daElem.LimitOutLTC.CopyFrom(LimitOutLTC);
+                daElem.AssetItemIsTrain.CopyFrom(AssetItemIsTrain);
+                daElem.VideoOffsetTCOut.CopyFrom(VideoOffsetTCOut);
+                daElem.AudioOffsetTCIn.CopyFrom(AudioOffsetTCIn);
+                daElem.AudioOffsetTCOut.CopyFrom(AudioOffsetTCOut);
+                daElem.TrainAudioTCOUTPrimary.CopyFrom(TrainAudioTCOUTPrimary);
+                daElem.TrainAudioTCOUTUSR.CopyFrom(TrainAudioTCOUTUSR);
+                daElem.TrainAudioTCINPrimary.CopyFrom(TrainAudioTCINPrimary);
+                daElem.TrainAudioTCINUSR.CopyFrom(TrainAudioTCINUSR);
+                daElem.NbFileHI.CopyFrom(NbFileHI);
+                daElem.NbFileLO.CopyFrom(NbFileLO);
+                daElem.NbXTHI.CopyFrom(NbXTHI);
+                daElem.NbXTLO.CopyFrom(NbXTLO);
+                daElem.NbFileLOOffline.CopyFrom(NbFileLOOffline);
+                daElem.NbFileHiOffline.CopyFrom(NbFileHiOffline);
+                daElem.AssetItemMode.CopyFrom(AssetItemMode);
+                daElem.LimitInUSER.CopyFrom(LimitInUSR);
+                daElem.LimitOutUSER.CopyFrom(LimitOutUSR);
+                daElem.AssetItemLsmID.CopyFrom(AssetItemLsmID);
+                daElem.AssetItemOnlineStatus.CopyFrom(AssetItemOnlineStatus);
                 // Tags are converted last, after all scalar fields.
                 if (this.Tags != null)
                 {
-                    if (obj.Tags == null)
+                    if (daElem.Tags == null)
                     {
-                        obj.Tags = new List<IDAIpdBasedPlaylistTag>();
+                        daElem.Tags = new List<IDAIpdBasedPlaylistTag>();
                     }
                     foreach (ILogicIpdBasedPlaylistTag elem in this.Tags)
                     {
-                        obj.Tags.Add((elem as ILogicInternalIpdBasedPlaylistTag).To());
+                        daElem.Tags.Add((elem as ILogicInternalIpdBasedPlaylistTag).To());
                     }
                 }
             }
@@ -1849,7 +1849,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
-            return obj;
+            return daElem;
         }
         
         /// <summary>

@@ -580,31 +580,31 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                     // Bytes 2 and 3 of a GPI tag's Param make a 16-bit value read
                                     // by IPD_ToInt16. Byte 0 and byte 1 go to the factory as the
                                     // number and the LogicGPIType.
-                                    byte[] param0 = { _elem.TagsEffectGPI[0].Param[2], _elem.TagsEffectGPI[0].Param[3] };
-                                    byte[] param1 = { _elem.TagsEffectGPI[1].Param[2], _elem.TagsEffectGPI[1].Param[3] };
+                                    byte[] startValueBytes = { _elem.TagsEffectGPI[0].Param[2], _elem.TagsEffectGPI[0].Param[3] };
+                                    byte[] endValueBytes = { _elem.TagsEffectGPI[1].Param[2], _elem.TagsEffectGPI[1].Param[3] };
                                     m_Effect.GpiStart = (ILogicTleEffectGPI)LogicFactory.Instance.CreateITleEffectGPI("TleBlock",
                                             (int)_elem.TagsEffectGPI[0].Param[0],
                                             (LogicGPIType)_elem.TagsEffectGPI[0].Param[1],
-                                            (int)ByteArray4Extend.IPD_ToInt16(param0));
+                                            (int)ByteArray4Extend.IPD_ToInt16(startValueBytes));
 
                                     m_Effect.GpiEnd = (ILogicTleEffectGPI)LogicFactory.Instance.CreateITleEffectGPI("TleBlock",
                                             (int)_elem.TagsEffectGPI[1].Param[0],
                                             (LogicGPIType)_elem.TagsEffectGPI[1].Param[1],
-                                            (int)ByteArray4Extend.IPD_ToInt16(param1));
+                                            (int)ByteArray4Extend.IPD_ToInt16(endValueBytes));
                                 }
                                 else
                                 {
-                                    byte[] param0 = { _elem.TagsEffectGPI[1].Param[2], _elem.TagsEffectGPI[1].Param[3] };
-                                    byte[] param1 = { _elem.TagsEffectGPI[0].Param[2], _elem.TagsEffectGPI[0].Param[3] };
+                                    byte[] startValueBytes = { _elem.TagsEffectGPI[1].Param[2], _elem.TagsEffectGPI[1].Param[3] };
+                                    byte[] endValueBytes = { _elem.TagsEffectGPI[0].Param[2], _elem.TagsEffectGPI[0].Param[3] };
                                     m_Effect.GpiStart = (ILogicTleEffectGPI)LogicFactory.Instance.CreateITleEffectGPI("TleBlock",
                                             (int)_elem.TagsEffectGPI[1].Param[0],
                                             (LogicGPIType)_elem.TagsEffectGPI[1].Param[1],
-                                            (int)ByteArray4Extend.IPD_ToInt16(param0));
+                                            (int)ByteArray4Extend.IPD_ToInt16(startValueBytes));
 
                                     m_Effect.GpiEnd = (ILogicTleEffectGPI)LogicFactory.Instance.CreateITleEffectGPI("TleBlock",
                                             (int)_elem.TagsEffectGPI[0].Param[0],
                                             (LogicGPIType)_elem.TagsEffectGPI[0].Param[1],
-                                            (int)ByteArray4Extend.IPD_ToInt16(param1));
+                                            (int)ByteArray4Extend.IPD_ToInt16(endValueBytes));
                                 
                                 }
                             }

@@ -222,9 +222,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         _result[a] = 0;
                 }
                 //copy ushort 
-                byte[] b2 = ((ushort)0).IPD_ToByteArray();
-                _result[(int)LogicTimelineConstants.TAG_MAX_PARAM_SIZE - 3] = b2[0];
-                _result[(int)LogicTimelineConstants.TAG_MAX_PARAM_SIZE - 2] = b2[1];
+                byte[] zeroBytes = ((ushort)0).IPD_ToByteArray();
+                _result[(int)LogicTimelineConstants.TAG_MAX_PARAM_SIZE - 3] = zeroBytes[0];
+                _result[(int)LogicTimelineConstants.TAG_MAX_PARAM_SIZE - 2] = zeroBytes[1];
                 _result[(int)LogicTimelineConstants.TAG_MAX_PARAM_SIZE - 1] = 0;
                 return _result;
             }
