@@ -376,16 +376,16 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // characters. Longer text is cut, and shorter text is padded with '\0', so the field
             // length stays fixed.
             char[] data = _error.ToCharArray();
-            char[] data2 = new char[CIPRemoteConstants.Cdm2MaxEncoderErrorLength];
+            char[] fixedLengthError = new char[CIPRemoteConstants.Cdm2MaxEncoderErrorLength];
 
             // The copy length is the smaller of the text length and the maximum. For example, with
             // a maximum of 10, "abc" fills 3 slots and leaves 7 nulls.
-            Array.Copy(data, data2, _error.Length > CIPRemoteConstants.Cdm2MaxEncoderErrorLength ? CIPRemoteConstants.Cdm2MaxEncoderErrorLength : _error.Length);
+            Array.Copy(data, fixedLengthError, _error.Length > CIPRemoteConstants.Cdm2MaxEncoderErrorLength ? CIPRemoteConstants.Cdm2MaxEncoderErrorLength : _error.Length);
 
             _rParam[0] = (byte)0xA0;
             _rParam[1] = (byte)3;
             _rParam[2] = _sourceItemID;
-            _rParam[3] = data2;
+            _rParam[3] = fixedLengthError;
         }
         #endregion
     }

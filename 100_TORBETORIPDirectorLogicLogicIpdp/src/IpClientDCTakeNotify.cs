@@ -35,8 +35,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
       // The low seven bits select the notice kind, so a command byte with its top bit set (0x81 to
       // 0x84) decodes the same as 1 to 4. The unmasked value is still what is passed on to
       // listeners.
-      int num = _CDataBufferIn.Commande & 0x7f;
-      switch (num)
+      int noticeKind = _CDataBufferIn.Commande & 0x7f;
+      switch (noticeKind)
       {
         case 1:
           // Kind 1 carries one status info object. The byte pair 0xa7, 1 in

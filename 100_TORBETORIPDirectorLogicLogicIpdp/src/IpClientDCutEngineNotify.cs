@@ -255,11 +255,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 _rParam[1] = (byte)1;                                       // Command
                 _rParam[2] = _id;                                           // id
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
                 // The exception is logged and not rethrown, so the caller goes on to encode
                 // whatever array was left.
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, e1);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
         /// <summary>
@@ -274,9 +274,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 _rParam[1] = (byte)2;                                       // Command
                 _rParam[2] = _id;                                           // _id = production id
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, e1);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -292,9 +292,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 _rParam[1] = (byte)3;                                       // Command
                 _rParam[2] = _id;                                           // _id = production id
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, e1);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
     }

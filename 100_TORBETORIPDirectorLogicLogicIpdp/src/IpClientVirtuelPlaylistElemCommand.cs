@@ -165,12 +165,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // The ticket is taken from the parent while the frame is built, before encoding. A
                 // failed encoding therefore still uses up a ticket number.
                 MakeFrame_CMD_CHECK_FOR_BEST_V1(out rParam, _playlistElem, _playlistLsmSerialNum, _dueToARetrimOfTheClip, _sendCheckPlaylistModification);
-                ReturnCodeGeneric<byte[]> ret1 = Encode(false, rParam);
-                ret = ret1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+                ret = encodeResult;
 
                 if (ret == ReturnCode.OK)
                 {
-                    aFrame = ret1.ReturnValue;
+                    aFrame = encodeResult.ReturnValue;
 
                     // The frame is only queued on the parent here; sending happens elsewhere.
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
@@ -233,12 +233,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_CHECK_FOR_BEST_V1(out rParam, _playlistElems, _playlistLsmSerialNum, _dueToARetrimOfTheClip, _sendCheckPlaylistModification);
-                ReturnCodeGeneric<byte[]> ret1 = Encode(false, rParam);
-                ret = ret1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+                ret = encodeResult;
 
                 if (ret == ReturnCode.OK)
                 {
-                    aFrame = ret1.ReturnValue;
+                    aFrame = encodeResult.ReturnValue;
 
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                               _MachineID,
@@ -294,12 +294,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_CHECK_FOR_BEST_IDELEM_V1(out rParam, _playlistElemIDs, _playlistLsmSerialNum, _dueToARetrimOfTheClip, _sendCheckPlaylistModification);
-                ReturnCodeGeneric<byte[]> ret1 = Encode(false, rParam);
-                ret = ret1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+                ret = encodeResult;
 
                 if (ret == ReturnCode.OK)
                 {
-                    aFrame = ret1.ReturnValue;
+                    aFrame = encodeResult.ReturnValue;
 
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                               _MachineID,
@@ -364,12 +364,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_CHECK_FOR_BEST_BY_CLIP_ID_V1(out rParam, _assetItemID, _playlistLsmSerialNum, _dueToARetrimOfTheClip, _sendCheckPlaylistModification, _dueToDeleteClip, _assetID);
-                ReturnCodeGeneric<byte[]> ret1 = Encode(false, rParam);
-                ret = ret1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+                ret = encodeResult;
 
                 if (ret == ReturnCode.OK)
                 {
-                    aFrame = ret1.ReturnValue;
+                    aFrame = encodeResult.ReturnValue;
 
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                               _MachineID,
@@ -429,12 +429,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_CHECK_FOR_BEST_BY_STORAGE_V1(out rParam, _Storage);
-                ReturnCodeGeneric<byte[]> ret1 = Encode(false, rParam);
-                ret = ret1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+                ret = encodeResult;
 
                 if (ret == ReturnCode.OK)
                 {
-                    aFrame = ret1.ReturnValue;
+                    aFrame = encodeResult.ReturnValue;
 
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                               _MachineID,
