@@ -241,9 +241,9 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
                                 foreach (ILogicQuery dquery in deleteRet.ReturnValue.QueryList)
                                 {
-                                    foreach (ILogicQueryItem item2 in dquery.QueryList)
+                                    foreach (ILogicQueryItem deleteQueryItem in dquery.QueryList)
                                     {
-                                        item2.ListParams.Add(answerGuid);
+                                        deleteQueryItem.ListParams.Add(answerGuid);
                                     }
                                 }
                                 foreach (KeyValuePair<int, Guid> param in deleteRet.ReturnValue.ParamsGuid)

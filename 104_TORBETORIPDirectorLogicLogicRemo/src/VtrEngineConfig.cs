@@ -634,15 +634,15 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         {
             if (obj is VtrEngineConfig)
             {
-                VtrEngineConfig obj2 = (VtrEngineConfig)obj;
+                VtrEngineConfig other = (VtrEngineConfig)obj;
                 // Compares IsInstalled, not the table or the AVH flag. Entries are matched with
                 // Contains, so order does not matter, but duplicate entries are not counted.
-                if (obj2.Status == Status && obj2.Version == Version && obj2.VtrEntries.Count == VtrEntries.Count && obj2.IsInstalled == IsInstalled)
+                if (other.Status == Status && other.Version == Version && other.VtrEntries.Count == VtrEntries.Count && other.IsInstalled == IsInstalled)
                 {
                     //Check vtr entries
                     for (int i = 0; i < VtrEntries.Count; i++)
                     {
-                        if (!obj2.VtrEntries.Contains(VtrEntries[i]))
+                        if (!other.VtrEntries.Contains(VtrEntries[i]))
                         {
                             return false;
                         }

@@ -62,8 +62,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         {
             if (obj is VtrEntryConfig)
             {
-                VtrEntryConfig obj2 = (VtrEntryConfig)obj;
-                if (obj2.ComPort == ComPort && obj2.Name == Name && obj2.ID == ID && obj2.BaudRate == BaudRate && obj2.RecorderSerialNumber == RecorderSerialNumber && obj2.RecorderNumber == RecorderNumber && obj2.DataBits ==  DataBits && obj2.StopBits == StopBits && obj2.Parity == Parity)
+                VtrEntryConfig other = (VtrEntryConfig)obj;
+                if (other.ComPort == ComPort && other.Name == Name && other.ID == ID && other.BaudRate == BaudRate && other.RecorderSerialNumber == RecorderSerialNumber && other.RecorderNumber == RecorderNumber && other.DataBits ==  DataBits && other.StopBits == StopBits && other.Parity == Parity)
                 {
                     return true;
                 }

@@ -381,9 +381,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                     // another entry still uses the item.
                     foreach (var item in _Configuration.Values)
                     {
-                        foreach (var item2 in item.aCdm)
+                        foreach (var cdm in item.aCdm)
                         {
-                            if (_SourceItem == item2.SourceItemId)
+                            if (_SourceItem == cdm.SourceItemId)
                             {
                                 blnDelete = true;
                                 break;

@@ -154,13 +154,13 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                             if (PasserelleMachineID <= 0)
                             {
                                 MsgInfo = new List<ILogicInfoApplication>(LogicStaticInternal.Instance.IpdpStatic.InfoApplicationList).ToArray();
-                                foreach (ILogicInfoApplication obj in MsgInfo)
+                                foreach (ILogicInfoApplication appInfo in MsgInfo)
                                 {
-                                    if (obj.IdSocketStatic == LogicSocketStaticType.IPDP_TCP)
+                                    if (appInfo.IdSocketStatic == LogicSocketStaticType.IPDP_TCP)
                                     {
-                                        if (LogicStaticInternal.Instance.NetworkClient.IsOnSamePhysicalNetwork(_IdLsmEx.LsmSerialNum.Value, obj.IdMachine))
+                                        if (LogicStaticInternal.Instance.NetworkClient.IsOnSamePhysicalNetwork(_IdLsmEx.LsmSerialNum.Value, appInfo.IdMachine))
                                         {
-                                            PasserelleMachineID = obj.IdMachine;
+                                            PasserelleMachineID = appInfo.IdMachine;
                                             break;
                                         }
                                     }
@@ -345,11 +345,11 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 if (PasserelleMachineID <= 0)
                 {
                     ILogicInfoApplication[] MsgInfo = new List<ILogicInfoApplication>(LogicStaticInternal.Instance.IpdpStatic.InfoApplicationList).ToArray();
-                    foreach (ILogicInfoApplication obj in MsgInfo)
+                    foreach (ILogicInfoApplication appInfo in MsgInfo)
                     {
-                        if (obj.IdSocketStatic == LogicSocketStaticType.IPDP_TCP)
+                        if (appInfo.IdSocketStatic == LogicSocketStaticType.IPDP_TCP)
                         {
-                            PasserelleMachineID = obj.IdMachine;
+                            PasserelleMachineID = appInfo.IdMachine;
                             break;
                         }
                     }

@@ -867,71 +867,71 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 				XmlNode splitRootNode = doc.CreateElement("TimeStampedCommandsSettings");
 				rootNode.AppendChild(splitRootNode);
 
-				XmlNode node0;
+				XmlNode settingNode;
 
-				node0 = doc.CreateElement("Sync_TS_CHAIN");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stChain, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_CHAIN");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stChain, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_JUMP");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stJump, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_JUMP");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stJump, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_LIVE");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stLive, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_LIVE");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stLive, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_LOOP");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stLoop, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_LOOP");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stLoop, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_PLAY");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPlay, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_PLAY");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPlay, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_PRELOAD_CLIP");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPreloadClip, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_PRELOAD_CLIP");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPreloadClip, true);
+				splitRootNode.AppendChild(settingNode);
                 
-                node0 = doc.CreateElement("Sync_TS_PRELOAD_CLIP_BY_TC");
-                node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPreloadClipByTC, true);
-                splitRootNode.AppendChild(node0);
+                settingNode = doc.CreateElement("Sync_TS_PRELOAD_CLIP_BY_TC");
+                settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPreloadClipByTC, true);
+                splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_RESYNC");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stReSynchronize, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_RESYNC");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stReSynchronize, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_SET_LIMIT");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stSetLimit, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_SET_LIMIT");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stSetLimit, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_START_REC");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stStartRec, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_START_REC");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stStartRec, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_STEP");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stStep, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_STEP");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stStep, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_STOP_REC");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stStopRec, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_STOP_REC");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stStopRec, true);
+				splitRootNode.AppendChild(settingNode);
 
-				node0 = doc.CreateElement("Sync_TS_PRELOAD_PLAYLIST");
-				node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPreloadPlaylist, true);
-				splitRootNode.AppendChild(node0);
+				settingNode = doc.CreateElement("Sync_TS_PRELOAD_PLAYLIST");
+				settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stPreloadPlaylist, true);
+				splitRootNode.AppendChild(settingNode);
 
-                node0 = doc.CreateElement("Sync_TS_TAKE");
-                node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stTake, true);
-                splitRootNode.AppendChild(node0);
+                settingNode = doc.CreateElement("Sync_TS_TAKE");
+                settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stTake, true);
+                splitRootNode.AppendChild(settingNode);
 
-                node0 = doc.CreateElement("Sync_TS_NEXT");
-                node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stNext, true);
-                splitRootNode.AppendChild(node0);
+                settingNode = doc.CreateElement("Sync_TS_NEXT");
+                settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stNext, true);
+                splitRootNode.AppendChild(settingNode);
 
-                node0 = doc.CreateElement("Sync_TS_SKIP");
-                node0.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stSkip, true);
-                splitRootNode.AppendChild(node0);
+                settingNode = doc.CreateElement("Sync_TS_SKIP");
+                settingNode.InnerText = GetParameterToString(LogicTimeStampCommandSettingsType.stSkip, true);
+                splitRootNode.AppendChild(settingNode);
 
 				// This overwrites the application's own config file in the startup folder. That
 				// fails, and is only logged, if the process may not write there.
@@ -982,95 +982,95 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 				foreach (XmlNode node in nodes)
 				{
                     object value = node.InnerText;
-					string str = "";
+					string valueText = "";
 					switch (node.Name.ToLower())
 					{
 						case "timestampedcommandssettings":
-							foreach (XmlNode node2 in node.ChildNodes)
+							foreach (XmlNode childNode in node.ChildNodes)
 							{
-								value = node2.InnerText;
+								value = childNode.InnerText;
 								// Names are compared in lower case, so any capitalization written
 								// by hand in the file is accepted.
-								switch (node2.Name.ToLower())
+								switch (childNode.Name.ToLower())
 								{
 									case "sync_ts_chain":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stChain, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stChain, valueText);
 										break;
 
 									case "sync_ts_jump":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stJump, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stJump, valueText);
 										break;
 
 									case "sync_ts_live":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stLive, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stLive, valueText);
 										break;
 
 									case "sync_ts_loop":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stLoop, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stLoop, valueText);
 										break;
 
 									case "sync_ts_play":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stPlay, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stPlay, valueText);
 										break;
 
                                     case "sync_ts_preload_clip":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stPreloadClip, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stPreloadClip, valueText);
                                         break;
 
                                     case "sync_ts_preload_clip_by_tc":
-                                        str = Convert.ToString(value);
-                                        SetParameter(LogicTimeStampCommandSettingsType.stPreloadClipByTC, str);
+                                        valueText = Convert.ToString(value);
+                                        SetParameter(LogicTimeStampCommandSettingsType.stPreloadClipByTC, valueText);
                                         break;
 
                                     case "sync_ts_resync":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stReSynchronize, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stReSynchronize, valueText);
 										break;
 
 									case "sync_ts_set_limit":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stSetLimit, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stSetLimit, valueText);
 										break;
 
                                     case "sync_ts_start_rec":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stStartRec, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stStartRec, valueText);
                                         break;
 
 									case "sync_ts_step":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stStep, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stStep, valueText);
 										break;
 
                                     case "sync_ts_stop_rec":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stStopRec, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stStopRec, valueText);
                                         break;
 
 									case "sync_ts_preload_playlist":
-										str = Convert.ToString(value);
-										SetParameter(LogicTimeStampCommandSettingsType.stPreloadPlaylist, str);
+										valueText = Convert.ToString(value);
+										SetParameter(LogicTimeStampCommandSettingsType.stPreloadPlaylist, valueText);
 										break;
 
                                     case "sync_ts_take":
-                                        str = Convert.ToString(value);
-                                        SetParameter(LogicTimeStampCommandSettingsType.stTake, str);
+                                        valueText = Convert.ToString(value);
+                                        SetParameter(LogicTimeStampCommandSettingsType.stTake, valueText);
                                         break;
 
                                     case "sync_ts_next":
-                                        str = Convert.ToString(value);
-                                        SetParameter(LogicTimeStampCommandSettingsType.stNext, str);
+                                        valueText = Convert.ToString(value);
+                                        SetParameter(LogicTimeStampCommandSettingsType.stNext, valueText);
                                         break;
 
                                     case "sync_ts_skip":
-                                        str = Convert.ToString(value);
-                                        SetParameter(LogicTimeStampCommandSettingsType.stSkip, str);
+                                        valueText = Convert.ToString(value);
+                                        SetParameter(LogicTimeStampCommandSettingsType.stSkip, valueText);
                                         break;
 								}
 							}
