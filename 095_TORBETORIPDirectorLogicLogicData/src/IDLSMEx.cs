@@ -134,8 +134,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             // Pads the id to three digits, for example serial 12, id 7 and camera 'A' give
             // "12.007/A".
-            string idlsm = LsmSerialNum.ToString() + "." + LsmID.Value.ToString("000") + "/" + Camera;
-            return idlsm;
+            return LsmSerialNum.ToString() + "." + LsmID.Value.ToString("000") + "/" + Camera;
         }
     }
 }

@@ -333,7 +333,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     // Insert at the end by default, or at index 0 when _InsertInFirstPosition is
                     // set, so static columns stay together in either place.
                     if (!_InsertInFirstPosition)
-                        _InsertPosition = (int)this.Count;
+                        _InsertPosition = this.Count;
                    
                     // Insert columns in right place
                     this.InsertRange(_InsertPosition, _ColumnsToUse);

@@ -308,7 +308,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam[i + 0] = (byte)34;                                              // Command
             _rParam[i + 1] = m_LogicIpdp_Parent.GetNextTicket();									// Ticket
             _rParam[i + 2] = (byte)2;                                               // Sub command
-            _rParam[i + 3] = (int)1;                                                // LSM id
+            _rParam[i + 3] = 1;                                                     // LSM id
             // Sent as a 32-bit int. The reply case 2 decodes its own layout independently of this.
             _rParam[i + 4] = (int)_PLNbr;                                           // Playlist number
         }

@@ -101,8 +101,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
         public Object Clone()
         {
-            DurationSetting p_setting = new DurationSetting(this.m_value);
-            return p_setting;
+            return new DurationSetting(this.m_value);
         }
     }
 }

@@ -42,8 +42,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         public object Clone()
         {
             // Strings are immutable, so sharing the reference gives an independent copy.
-            TimeSetting DVSS = new TimeSetting(this.m_Value);
-            return DVSS;
+            return new TimeSetting(this.m_Value);
         }
         //---------------------------
         public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode ToTimeCode()
