@@ -281,14 +281,14 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                                     s_DateChanged.RaiseEvent(this, _TimeCode);
                                 }
 
-                                #region Bug 36675: Problems with manual automation after crossing the midnight
+                                #region Problems with manual automation after crossing the midnight
 
                                 // _LastDate is updated even when no one is listening, so a change
                                 // of date is reported at most once and is not re-raised once a
                                 // listener subscribes.
                                 _LastDate = _SDTIDateTime;
 
-                                #endregion Bug 36675: Problems with manual automation after crossing the midnight
+                                #endregion Problems with manual automation after crossing the midnight
                             }
                         }
                     }
