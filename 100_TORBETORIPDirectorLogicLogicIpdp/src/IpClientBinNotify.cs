@@ -193,12 +193,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             {
                 MakeFrame_CMD_BIN_CREATED_V1(out objparam, _ID, _ParentID, _Bin);
                 // The implicit conversion on the next line keeps only the status. The encoded
-                // bytes are read from rc2.
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                // bytes are read from encodeResult.
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     // Frames are queued only after a successful encode, so a failed encode never
                     // reaches the parent. OK means the frame was handed to the queue.
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
@@ -244,11 +244,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BIN_UPDATED_V1(out objparam, _ID, _Bin);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                  out_buffer));
                     return ReturnCode.OK;
@@ -286,11 +286,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BIN_DELETED_V1(out objparam, _ID, _Guid, _Name, _DateTime, _Type, _ParentID);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                  out_buffer));
                     return ReturnCode.OK;
@@ -334,11 +334,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BIN_MOVED_V1(out objparam, _ID, _NewParentID);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return ReturnCode.OK;
                 }
@@ -379,11 +379,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_ELEMBIN_INSERTED_V1(out objparam, _ID, _ElemType, _BinID, _SubID, _BinGuid, _ElemGuid);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return (ReturnCode.OK);
                 }
@@ -439,11 +439,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_ELEMBIN_REMOVED_V1(out objparam, _ID, _ElemType, _BinID, _SubID, _BinGuid, _ElemGuid);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return (ReturnCode.OK);
                 }
@@ -493,11 +493,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BINRULES_CREATED_V1(out objparam, _BinID, _BinFilter, _PostProcess, _ValidityFrom, _ValidityTo);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return (ReturnCode.OK);
                 }
@@ -547,11 +547,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BINRULES_UPDATED_V1(out objparam, _BinID, _BinFilter, _PostProcess, _ValidityFrom, _ValidityTo);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return (ReturnCode.OK);
                 }
@@ -596,11 +596,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BINRULES_DELETED_V1(out objparam, _BinID);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return (ReturnCode.OK);
                 }
@@ -636,11 +636,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_BIN_PUBLISHED_V1(out objparam);
-                ReturnCodeGeneric<byte[]> rc2 = base.Encode(true, objparam);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = base.Encode(true, objparam);
+                rc = encodeResult;
                 if (rc == ReturnCode.OK)
                 {
-                    out_buffer = rc2.ReturnValue;
+                    out_buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", out_buffer));
                     return (ReturnCode.OK);
                 }

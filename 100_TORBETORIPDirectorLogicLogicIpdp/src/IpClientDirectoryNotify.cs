@@ -147,12 +147,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 MakeFrame_CMD_DIRECTORY_CREATED_V1(out param, _ID, _ParentID, _NewDirectory);
                 // Only an OK encode is queued; any other code is returned as is and nothing is
                 // sent.
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     // No machine or application is given, so the frame is queued for all clients.
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
@@ -192,12 +192,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_DIRECTORY_UPDATED_V1( out param, _ID, _UpdatedDirectory );
-                ReturnCodeGeneric<Byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<Byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
                     return ReturnCode.OK;
@@ -230,12 +230,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_DIRECTORY_DELETED_V1( out param, _ID );
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
                     return ReturnCode.OK;
@@ -267,12 +267,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_CHANGED_MADE_BY_REMOTE_INSTALLER_V1(out param);
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
                     return ReturnCode.OK;
@@ -307,12 +307,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_FILE_CREATED_V1(out param, _mediaItemID);
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
                     return ReturnCode.OK;
@@ -344,12 +344,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_FILE_UPDATED_V1(out param, _mediaItemID);
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
                     return ReturnCode.OK;
@@ -388,12 +388,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // The ticket goes in the payload so the requester can match this reply to its
                 // delete request.
                 MakeFrame_CMD_FILE_DELETED_FAILED_V1(out param, _mediaItemID, _ticket);
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     // This overload addresses the frame to the given machine and application
                     // instead of broadcasting it.
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
@@ -436,12 +436,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
                 MakeFrame_CMD_FILE_DELETED_V1(out param, _mediaItemID, _ticket);
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     // The frame is addressed to the requesting machine and application only.
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     _MachineID, ConvertSocketStaticType(_ApplicationID),
@@ -472,12 +472,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // Ticket 0 is used because a broadcast answers no particular request; the frame
                 // layout stays the same as the addressed one.
                 MakeFrame_CMD_FILE_DELETED_V1(out param, _mediaItemID, 0);
-                ReturnCodeGeneric<byte[]> rc2 = Encode(true, param);
-                rc = rc2;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(true, param);
+                rc = encodeResult;
 
                 if (rc == ReturnCode.OK)
                 {
-                    buffer = rc2.ReturnValue;
+                    buffer = encodeResult.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",
                                                                                                     buffer)); // no timestamp here
                     return ReturnCode.OK;

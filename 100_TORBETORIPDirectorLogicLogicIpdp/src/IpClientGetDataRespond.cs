@@ -145,12 +145,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				MakeFrame_CMD_REPLY_GET_INFO_PLAY_V1 ( out rParam , _Ticket ,_InfoPlayers) ;
 				// The false flag is passed the same way to every Encode and Decode call in this
 				// class.
-				ReturnCodeGeneric<byte[]> rc1 = Encode (false , rParam);
-				rc= rc1;
+				ReturnCodeGeneric<byte[]> encodeResult = Encode (false , rParam);
+				rc= encodeResult;
 				// A failed encode returns its own code and queues nothing.
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					
 					// The frame is addressed by machine ID and by the socket type converted from
 					// the application ID, while the ticket travels inside the frame.
@@ -190,11 +190,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
 				MakeFrame_CMD_REPLY_GET_INFO_REC_V1 (out rParam, _Ticket , _InfoRecorders);
-				ReturnCodeGeneric<byte[]> rc1 = Encode (false , rParam);
-				rc= rc1;
+				ReturnCodeGeneric<byte[]> encodeResult = Encode (false , rParam);
+				rc= encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData ( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType (_ApplicationID), Frame ));
 					return ReturnCode.OK;
 				}
@@ -223,11 +223,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			try
 			{
 				MakeFrame_CMD_REPLY_GET_TC_IN_V1 (out rParam , _Ticket , _TcIn);
-                ReturnCodeGeneric<byte[]> rc1 = Encode(false, rParam);
-				rc= rc1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+				rc= encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData (InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType ( _ApplicationID), Frame ));
 					return ReturnCode.OK;
 				}
@@ -259,11 +259,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
 				MakeFrame_CMD_REPLY_GET_CAPACITY_V1 (out rParam , _Ticket , _IDAMulticamCapacity);
-                ReturnCodeGeneric<byte[]> rc1 = Encode(false, rParam);
-				rc= rc1;
+                ReturnCodeGeneric<byte[]> encodeResult = Encode(false, rParam);
+				rc= encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData (InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType ( _ApplicationID), Frame ));
 					return ReturnCode.OK;
 				}
@@ -292,11 +292,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			try
 			{
 				MakeFrame_CMD_REPLY_GET_INFO_TIME_LINE_V1 (out rParam , _Ticket , _InfoTimeLine);
-				ReturnCodeGeneric<byte[]> rc1 = Encode (false , rParam);
-				rc= rc1;
+				ReturnCodeGeneric<byte[]> encodeResult = Encode (false , rParam);
+				rc= encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData ( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType (_ApplicationID) , Frame ));
 					return ReturnCode.OK;
 				}
@@ -324,11 +324,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			try
 			{
 				MakeFrame_CMD_REPLY_GET_IPDIRECTOR_ZALNEVEL_V1 (out rParam , _Ticket , _IPDirectorZalneVels);
-				ReturnCodeGeneric<byte[]> rc1 = Encode (false , rParam);
-				rc= rc1;
+				ReturnCodeGeneric<byte[]> encodeResult = Encode (false , rParam);
+				rc= encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData ( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType(_ApplicationID), Frame));
 					return ReturnCode.OK;
 				}
@@ -357,11 +357,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             try
             {
 				MakeFrame_CMD_REPLY_GET_GPI_IN_INFO_V1 (out rParam , _Ticket , _InfoGPIIns);
-				ReturnCodeGeneric<byte[]> rc1 = Encode (false , rParam);
-				rc = rc1;
+				ReturnCodeGeneric<byte[]> encodeResult = Encode (false , rParam);
+				rc = encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData ( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType(_ApplicationID), Frame ));
 					return ReturnCode.OK;
 				}
@@ -390,11 +390,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			try
 			{
 				MakeFrame_CMD_REPLY_GET_GPI_OUT_INFO_V1 (out rParam , _Ticket , _InfoGPIOuts);
-				ReturnCodeGeneric<byte[]> rc1 = Encode (false , rParam);
-				rc= rc1;
+				ReturnCodeGeneric<byte[]> encodeResult = Encode (false , rParam);
+				rc= encodeResult;
 				if (rc == ReturnCode.OK)
 				{
-					Frame = rc1.ReturnValue;
+					Frame = encodeResult.ReturnValue;
 					m_LogicIpdp_Parent.EnqueueData (InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut ("LogicIpdp", _MachineID , ConvertSocketStaticType (_ApplicationID), Frame ));
 					return ReturnCode.OK;
 				}

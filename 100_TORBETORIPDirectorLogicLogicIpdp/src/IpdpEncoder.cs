@@ -654,14 +654,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         }
                         else if (l_objetData is IDAConfigTag)
                         {
-                            ReturnCodeGeneric<byte[]> r00 = (l_objetData as IDAConfigTag).ToByte();
-                            if (r00)
+                            ReturnCodeGeneric<byte[]> encodedTag = (l_objetData as IDAConfigTag).ToByte();
+                            if (encodedTag)
                             {
-                                l_aObjectByte = r00.ReturnValue;
+                                l_aObjectByte = encodedTag.ReturnValue;
                                 l_listByte.AddRange(l_aObjectByte);
                             }
                             else
-                                InfraStaticPublic.Instance.Log.AddError(m_LogType, "Error encoding in SET_CONFIG: " + r00.ToString());
+                                InfraStaticPublic.Instance.Log.AddError(m_LogType, "Error encoding in SET_CONFIG: " + encodedTag.ToString());
                         }
                         else if (l_objetData is IDANetInfoMachine)
                         {
