@@ -283,10 +283,10 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                                 // transac restores them. An exception here is logged and sets
                                 // bCancel, so the later steps do not run.
                                 tsm = DAFactory.Instance.CreateIDADBTransaction("DeleteBin");
-                                ReturnCodeGeneric<int> rvalue_3 = DAStatic.Instance.BinElemStatic.DeleteBinElems(transac, rindexes.ReturnValue);
-                                if (rvalue_3 != ReturnCode.OK)
+                                ReturnCodeGeneric<int> deleteElemsResult = DAStatic.Instance.BinElemStatic.DeleteBinElems(transac, rindexes.ReturnValue);
+                                if (deleteElemsResult != ReturnCode.OK)
                                 {
-                                    result.ReturnCode = rvalue_3;
+                                    result.ReturnCode = deleteElemsResult;
                                     bCancel = true;
                                 }
                             }

@@ -259,10 +259,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 {
                     ILogicDataTimelineTag tmpTag = tag.Tag;
                     ILogicDataLocatorsLocator loc = (ILogicDataLocatorsLocator)tmpTag.ExtendedType;
-                    ILogicDataLocatorsLocator loc2 = (ILogicDataLocatorsLocator)_tag.ExtendedType;
+                    ILogicDataLocatorsLocator argLocator = (ILogicDataLocatorsLocator)_tag.ExtendedType;
 
-                    if (tmpTag.IRQIn.Value == _tag.IRQIn.Value && tmpTag.Offset.Value == _tag.Offset.Value && loc.ElementType.Value == loc2.ElementType.Value &&
-                        loc.Color.Value == loc2.Color.Value && loc.ElementId.Value == loc2.ElementId.Value)
+                    if (tmpTag.IRQIn.Value == _tag.IRQIn.Value && tmpTag.Offset.Value == _tag.Offset.Value && loc.ElementType.Value == argLocator.ElementType.Value &&
+                        loc.Color.Value == argLocator.Color.Value && loc.ElementId.Value == argLocator.ElementId.Value)
                         return true;
                 }
             }
