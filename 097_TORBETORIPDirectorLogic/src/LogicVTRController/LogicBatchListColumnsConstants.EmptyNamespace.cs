@@ -1,3 +1,0 @@
-namespace TORBETOR.IPDirector.Logic.LogicVTRController
-{
-}
