@@ -931,7 +931,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             
             if (_duration != null)
             {
-                // _duration can arrive as odd from AS : MantisID-66391 : sometimes the half frame is half a frame off from the odd value
+                // _duration can arrive as odd from AS: sometimes the half frame is half a frame off from the odd value
                 frames = _duration.ToIRQWithDate() / 2;
             }
             

@@ -15,11 +15,11 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 		internal static readonly int StartRange = 1310720;	// No value should be less than this...
 
 		public static readonly ILogicErrorCode IPSchedulerNotRunning =
-			new ErrorCode(1310721, LogicUserMessageType.Error, false, true, true);	// Cf. bug#8904
+			new ErrorCode(1310721, LogicUserMessageType.Error, false, true, true);
 
 
 		public static readonly ILogicErrorCode ErrorInIniFile =
-			new ErrorCode(1310722, LogicUserMessageType.Error, false, true, true);	// Cf. bug#8904
+			new ErrorCode(1310722, LogicUserMessageType.Error, false, true, true);
 
 
 		public static readonly ILogicErrorCode NoClipAssociated =

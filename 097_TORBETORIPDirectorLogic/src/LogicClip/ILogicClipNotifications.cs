@@ -52,7 +52,7 @@ namespace TORBETOR.IPDirector.Logic.LogicClip
     /// <summary>
     /// Covers a delete of every clip on the storage named by LsmSN.
     /// </summary>
-    interface ILogicClipAllDeletedData //IPD-3707
+    interface ILogicClipAllDeletedData
     {
         ILogicLsmSerialNum LsmSN { get; }
         uint NumRequestOperation { get; }

@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.Logic.LogicPlayer
     internal interface ILogicUnLinkParams : ILogicActionParamsBase
     {
         /// <summary>
-        ///  MantisBug 8793: Unlink crash when unlinking TimelineController where the two channels are clips (least likely) 
+        ///  Unlink crash when unlinking TimelineController where the two channels are clips (least likely) 
         ///  or one channel is a clip and the other is live (most likely)
         /// </summary>
         bool UnlinkBeforeLink { get; set; }
