@@ -496,9 +496,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         sql += "   WHERE Log.ID = @1 ";
         sql += "   AND LogsheetRelevantMedia.LogsheetID = Log.LogsheetID ";
         sql += "   AND Media.ID = LogsheetRelevantMedia.MediaID ";
-        sql += "   AND MediaItem.MediaID = Media.ID ";		// PS 465 Bug in report
-        sql += "   AND MediaItem.LouthID = AssetItem.SourceLouthID ";	// PS 465 Bug in report
-        sql += "   AND AssetItem.IsTrain = 1 ";				// PS 465 Bug in report
+        sql += "   AND MediaItem.MediaID = Media.ID ";
+        sql += "   AND MediaItem.LouthID = AssetItem.SourceLouthID ";
+        sql += "   AND AssetItem.IsTrain = 1 ";
         sql += "   AND AssetItem.OnLine = 1 ";	 
         sql += "   AND AssetItem.Status = 1 ";
         sql += "   AND AssetItem.Mode = @2 ";        // Added to filter on the mode

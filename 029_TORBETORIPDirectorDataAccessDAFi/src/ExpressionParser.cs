@@ -501,7 +501,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 				if (_token.Type == DADetectFormatType.Date)
 				{
 					constExpr = new CstExpr { Value = (DateTime)_token.Value };
-					op = eCompareOperator.Equal; //FT2010-11B
+					op = eCompareOperator.Equal;
 					parsable = new compareExpr { Left = colExpr, Operator = op, Right = constExpr };
 				}
 				else if (_token.Type == DADetectFormatType.TC)

@@ -27,7 +27,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 
 
 		public static readonly ILogicErrorCode CantDeleteMedia =
-			new ErrorCode(1310724, LogicUserMessageType.Error, false, true, true);	// Cf. CR 2007-08-22
+			new ErrorCode(1310724, LogicUserMessageType.Error, false, true, true);
 
 
 	}
