@@ -6,7 +6,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     /// <summary>
     /// Wraps a logic autocomplete result. It keeps a clone of the logic result so that equality
-    /// against logic objects and To() can reuse it.
+    /// against logic objects can reuse it.
     /// </summary>
     internal class AutoCompleteResult 
         : DataBase<ICtrlAutoCompleteResultInternal, ILogicAutoCompleteResult>
@@ -39,8 +39,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         #region Constructor
 
         /// <summary>
-        /// SourceResult stays null here, so To() and Equals(ILogicAutoCompleteResult) only work
-        /// after From has run.
+        /// SourceResult stays null here, so Equals(ILogicAutoCompleteResult) only works after From
+        /// or To has run.
         /// </summary>
         public AutoCompleteResult(CtrlResultType _type, string _value)
         {
@@ -135,16 +135,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         }
 
         /// <summary>
-        /// The return value is the stored SourceResult, which is null unless From ran first. Any
-        /// write-back only happens when SourceResult is itself an AutoCompleteResult.
+        /// The logic result is rebuilt from the current Type and Value, as the logic side has no
+        /// setters, and kept as SourceResult.
         /// </summary>
         public override ILogicAutoCompleteResult To()
         {
             try
             {
-                AutoCompleteResult tempObj = SourceResult as AutoCompleteResult;
-                tempObj.Type = Type;
-                tempObj.Value = Value;
+                SourceResult = Logic.LogicFactory.Instance.CreateILogicResult(m_LogType, CtrlStaticInternal.Instance.AutoCompleteSLConversionInternalStatic.ConvertLogicResultType(Type), Value);
             }
             catch(Exception exc)
             {

@@ -121,5 +121,18 @@ namespace IPDirector.Tests
             Assert.Equal(100, copy.NormalLocX);
             Assert.Equal(50, copy.NormalLocY);
         }
+
+        // Autocomplete (AutoCompleteResult.To): a result loaded from the Logic and then set from another result
+        // hands the Logic the value it holds now.
+        [Fact]
+        public void AutoCompleteResultGivesBackItsCurrentValue()
+        {
+            ICtrlAutoCompleteResultInternal result = (ICtrlAutoCompleteResultInternal)CtrlFactoryInternal.Instance.CreateICtrlResult("ControlerDataTests", CtrlResultType.Update, "news");
+            result.From(LogicFactory.Instance.CreateILogicResult("ControlerDataTests", LogicResultType.Update, "news"));
+
+            result.Set((ICtrlAutoCompleteResultInternal)CtrlFactoryInternal.Instance.CreateICtrlResult("ControlerDataTests", CtrlResultType.Update, "sport"));
+
+            Assert.Equal("sport", result.To().Value);
+        }
     }
 }
