@@ -129,8 +129,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_FilterToken = value;
                 OnPropertyChanged("FilterToken");
                 OnPropertyChanged("FilterDisplayString");
-                // The notification is raised before the flag is reset; a binding that reads the
-                // property during the notification still sees the typed text.
+                // The flag is reset before the notification, so a binding that reads the property
+                // during the notification already sees the new token's text.
                 RaisePropertyChangedOnFilterDisplayStringFilter();
             }
         }
@@ -143,8 +143,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             try
             {
-                OnPropertyChanged("FilterDisplayStringFilter");
                 m_refreshFilterDisplayStringFilter = true;
+                OnPropertyChanged("FilterDisplayStringFilter");
             }
             catch (Exception ex)
             {

@@ -134,5 +134,22 @@ namespace IPDirector.Tests
 
             Assert.Equal("sport", result.To().Value);
         }
+
+        // Filter field (FilterData.FilterToken): after the user typed a filter, a new token is assigned; the binding
+        // that reads the field on the change notification shows the new token's filter, not the typed text.
+        [Fact]
+        public void FilterFieldShowsTheNewTokenWhenNotified()
+        {
+            TORBETOR.IPDirector.Controler.CtrlData.FilterData filter = (TORBETOR.IPDirector.Controler.CtrlData.FilterData)CtrlFactoryInternal.Instance.CreateICtrlFilterDataInternal("ControlerDataTests");
+            ICtrlTokenInternal token = CtrlFactoryInternal.Instance.CreateICtrlToken("ControlerDataTests");
+            token.Sons.Add(CtrlFactoryInternal.Instance.CreateICtrlToken("ControlerDataTests", "sport", "sport", "sport", token));
+            filter.FilterDisplayStringFilter = "news";
+            string shown = null;
+            filter.PropertyChanged += (_sender, _e) => { if (_e.PropertyName == "FilterDisplayStringFilter") shown = filter.FilterDisplayStringFilter; };
+
+            filter.FilterToken = token;
+
+            Assert.Equal("sport", shown);
+        }
     }
 }
