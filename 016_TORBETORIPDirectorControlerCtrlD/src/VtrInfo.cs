@@ -417,7 +417,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 SourceVtrInfo.IsAlive = IsAlive;
                 SourceVtrInfo.IsVitcLtcValid = IsVitcLtcValid;
                 SourceVtrInfo.JobItemID = JobItemID;
-                ((VtrInfo)SourceVtrInfo).LockState = LockState;
+                ((Logic.LogicData.VtrInfo)SourceVtrInfo).LockState = LockState;
                 SourceVtrInfo.LtcDelta = LtcDelta;
                 SourceVtrInfo.OutPreset = (TimeCode)OutPreset.PrimaryTc.Clone();
                 SourceVtrInfo.PreRoll = (uint)PreRoll;

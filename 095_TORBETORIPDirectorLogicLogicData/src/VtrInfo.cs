@@ -46,7 +46,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         public CIPRemoteConstants.SourceControlerLockType LockState
         {
             get { return m_LockState; }
-            private set { m_LockState = value; }
+            internal set { m_LockState = value; }
         }
 
         #endregion attributes of ILogicInternalVtrInfo

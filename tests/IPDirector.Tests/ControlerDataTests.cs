@@ -151,5 +151,20 @@ namespace IPDirector.Tests
 
             Assert.Equal("sport", shown);
         }
+
+        // Deck state (VtrInfo.To): a deck loaded from the Logic whose VITC delta then changes on the controller hands
+        // the Logic the new delta.
+        [Fact]
+        public void VtrInfoGivesBackFieldsAfterTheLockState()
+        {
+            ILogicVtrInfo logic = LogicFactory.Instance.CreateILogicVtrInfo("ControlerDataTests");
+            logic.VitcDelta = "00:00:00:01";
+            ICtrlVtrInfoInternal vtr = (ICtrlVtrInfoInternal)CtrlFactory.Instance.CreateICtrlVTRInfo("ControlerDataTests");
+            vtr.From(logic);
+
+            vtr.VitcDelta = "00:00:00:02";
+
+            Assert.Equal("00:00:00:02", vtr.To().VitcDelta);
+        }
     }
 }
