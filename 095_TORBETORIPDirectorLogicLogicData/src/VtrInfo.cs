@@ -236,6 +236,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 _obj.Timecode = (TimeCode)Timecode.Clone();
 
+                _obj.VitcDelta = VitcDelta;
+
             }
 
             catch (Exception ex)

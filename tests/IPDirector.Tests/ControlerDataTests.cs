@@ -152,8 +152,8 @@ namespace IPDirector.Tests
             Assert.Equal("sport", shown);
         }
 
-        // Deck state (VtrInfo.To): a deck loaded from the Logic whose VITC delta then changes on the controller hands
-        // the Logic the new delta.
+        // Deck state (VtrInfo.From, To): a deck loaded from the Logic shows its VITC delta, and when the delta then
+        // changes on the controller it hands the Logic the new delta.
         [Fact]
         public void VtrInfoGivesBackFieldsAfterTheLockState()
         {
@@ -161,6 +161,7 @@ namespace IPDirector.Tests
             logic.VitcDelta = "00:00:00:01";
             ICtrlVtrInfoInternal vtr = (ICtrlVtrInfoInternal)CtrlFactory.Instance.CreateICtrlVTRInfo("ControlerDataTests");
             vtr.From(logic);
+            Assert.Equal("00:00:00:01", vtr.VitcDelta);
 
             vtr.VitcDelta = "00:00:00:02";
 
