@@ -121,5 +121,51 @@ namespace IPDirector.Tests
             Assert.Equal(100, copy.NormalLocX);
             Assert.Equal(50, copy.NormalLocY);
         }
+
+        // Autocomplete (AutoCompleteResult.To): a result loaded from the Logic and then set from another result
+        // hands the Logic the value it holds now.
+        [Fact]
+        public void AutoCompleteResultGivesBackItsCurrentValue()
+        {
+            ICtrlAutoCompleteResultInternal result = (ICtrlAutoCompleteResultInternal)CtrlFactoryInternal.Instance.CreateICtrlResult("ControlerDataTests", CtrlResultType.Update, "news");
+            result.From(LogicFactory.Instance.CreateILogicResult("ControlerDataTests", LogicResultType.Update, "news"));
+
+            result.Set((ICtrlAutoCompleteResultInternal)CtrlFactoryInternal.Instance.CreateICtrlResult("ControlerDataTests", CtrlResultType.Update, "sport"));
+
+            Assert.Equal("sport", result.To().Value);
+        }
+
+        // Filter field (FilterData.FilterToken): after the user typed a filter, a new token is assigned; the binding
+        // that reads the field on the change notification shows the new token's filter, not the typed text.
+        [Fact]
+        public void FilterFieldShowsTheNewTokenWhenNotified()
+        {
+            TORBETOR.IPDirector.Controler.CtrlData.FilterData filter = (TORBETOR.IPDirector.Controler.CtrlData.FilterData)CtrlFactoryInternal.Instance.CreateICtrlFilterDataInternal("ControlerDataTests");
+            ICtrlTokenInternal token = CtrlFactoryInternal.Instance.CreateICtrlToken("ControlerDataTests");
+            token.Sons.Add(CtrlFactoryInternal.Instance.CreateICtrlToken("ControlerDataTests", "sport", "sport", "sport", token));
+            filter.FilterDisplayStringFilter = "news";
+            string shown = null;
+            filter.PropertyChanged += (_sender, _e) => { if (_e.PropertyName == "FilterDisplayStringFilter") shown = filter.FilterDisplayStringFilter; };
+
+            filter.FilterToken = token;
+
+            Assert.Equal("sport", shown);
+        }
+
+        // Deck state (VtrInfo.From, To): a deck loaded from the Logic shows its VITC delta, and when the delta then
+        // changes on the controller it hands the Logic the new delta.
+        [Fact]
+        public void VtrInfoGivesBackFieldsAfterTheLockState()
+        {
+            ILogicVtrInfo logic = LogicFactory.Instance.CreateILogicVtrInfo("ControlerDataTests");
+            logic.VitcDelta = "00:00:00:01";
+            ICtrlVtrInfoInternal vtr = (ICtrlVtrInfoInternal)CtrlFactory.Instance.CreateICtrlVTRInfo("ControlerDataTests");
+            vtr.From(logic);
+            Assert.Equal("00:00:00:01", vtr.VitcDelta);
+
+            vtr.VitcDelta = "00:00:00:02";
+
+            Assert.Equal("00:00:00:02", vtr.To().VitcDelta);
+        }
     }
 }
