@@ -837,7 +837,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         + "ID=@2";
 
                     // The new state and the ID are bound as parameters @1 and @2.
-                    if (((ReturnCode)l_InfraRemoteDB.Update(l_strSQLQuery, _StorageState, ID.Value) == ReturnCode.OK) && l_RecordCount > 0)
+                    ReturnCodeGeneric<int> l_Result = l_InfraRemoteDB.Update(l_strSQLQuery, _StorageState, ID.Value);
+                    l_RecordCount = l_Result.ReturnValue;
+                    if ((l_Result.ReturnCode == ReturnCode.OK) && l_RecordCount > 0)
                         l_bRet = true;
                 }
             }

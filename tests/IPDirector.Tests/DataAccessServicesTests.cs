@@ -547,6 +547,29 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 Storage.UpdateStorageState: the state of a stored storage is written and reported as done.
+        [Fact]
+        public void StorageStateUpdateReportsTheWrittenRow()
+        {
+            string name = Name("MENDDA2_STATE_");
+            try
+            {
+                int storage = Convert.ToInt32(Sql("INSERT INTO Storage(Name, State) VALUES (@1, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", name));
+                WithLayeredDatabase(() =>
+                {
+                    IDAStorage loaded = DAFactory.Instance.CreateIDAStorage("DataAccessServicesTests");
+                    loaded.ID.Value = storage;
+
+                    Assert.True(loaded.UpdateStorageState(CIPRemoteConstants.StorageState.Active));
+                    Assert.Equal((int)CIPRemoteConstants.StorageState.Active, Convert.ToInt32(Sql("SELECT State FROM Storage WHERE ID = @1", storage)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
         // The items of every asset of the source item's list come back, in list order.
         [Fact]
         public void FillNextIdLsmExToPreloadReturnsEveryItemOfTheList()
