@@ -1084,9 +1084,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           IPRemoteDB.Delete("DELETE FROM MediaItemHistory WHERE MediaItemID IN (SELECT ID FROM MediaItem WHERE Status>=@1 AND NOT EXISTS(SELECT 0 FROM AssetItem WHERE MediaItemID=MediaItem.ID))", (byte)CIPRemoteConstants.SQLStatus.DELETE);
           // Only media items at DELETE status or above that no AssetItem row references are
           // removed. Referenced ones stay until their asset items are gone.
-          IPRemoteDB.Delete("DELETE FROM MediaItem WHERE Status>=@1 AND NOT EXISTS(SELECT 0 FROM AssetItem WHERE MediaItemID=MediaItem.ID)", (byte)CIPRemoteConstants.SQLStatus.DELETE);
-
-          return ReturnCode.NOT_OK;
+          return IPRemoteDB.Delete("DELETE FROM MediaItem WHERE Status>=@1 AND NOT EXISTS(SELECT 0 FROM AssetItem WHERE MediaItemID=MediaItem.ID)", (byte)CIPRemoteConstants.SQLStatus.DELETE);
         }
         else
         {

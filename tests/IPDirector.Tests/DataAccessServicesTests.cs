@@ -570,6 +570,26 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 MediaItemStatic.Delete: the media items marked deleted are removed, and the cleanup says OK.
+        [Fact]
+        public void MediaItemCleanupRemovesTheDeletedItemsAndSaysOk()
+        {
+            string name = Name("MENDDA2_DEL_");
+            try
+            {
+                Sql("INSERT INTO MediaItem(Name, Status) VALUES (@1, @2)", name, (byte)CIPRemoteConstants.SQLStatus.DELETE);
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.MediaItemStatic.Delete() == ReturnCode.OK);
+                    Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM MediaItem WHERE Name = @1", name)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM MediaItem WHERE Name = @1", name);
+            }
+        }
+
         // The items of every asset of the source item's list come back, in list order.
         [Fact]
         public void FillNextIdLsmExToPreloadReturnsEveryItemOfTheList()
