@@ -2984,7 +2984,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 FROM SourceItem, Storage 
                 WHERE SourceItem.LsmSerialNum=Storage.SerialNumber 
                   AND State=@2 
-                  AND Online=@1 AND SourceItem.Type =@2 
+                  AND Online=@1 AND SourceItem.Type =@3 
                   AND " + DAStatic.Instance.UserManager.SourceItemClause + @"
                 UNION SELECT PlayerItem.Mode 
                 FROM PlayerItem, Storage 
@@ -2993,8 +2993,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                   AND Online=@1 
                   AND " + DAStatic.Instance.UserManager.PlayerClause;
 
-          // @2 appears both as the storage State and as SourceItem.Type, so both receive
-          // StorageStateOnline. The third argument (RECORDER) has no @3 in the SQL.
           oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, (byte)CIPRemoteConstants.StorageState.StorageStateOnline, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
           if (oDBResult == ReturnCode.OK)
           {

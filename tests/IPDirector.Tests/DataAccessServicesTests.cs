@@ -590,6 +590,32 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 SourceItemStatic.GetIsSomeLsmHiAndOtherLo: an online recorder in another mode than an online player
+        // of an online storage makes two modes.
+        [Fact]
+        public void RecorderAndPlayerInTwoModesAreSeen()
+        {
+            string name = Name("MENDDA2_MODE_");
+            int serial = 790000 + new Random().Next(9999);
+            try
+            {
+                Sql("INSERT INTO Storage(Name, SerialNumber, State) VALUES (@1, @2, @3)", name, serial, (byte)CIPRemoteConstants.StorageState.StorageStateOnline);
+                Sql("INSERT INTO SourceItem(Name, LsmSerialNum, Num, Type, Online, Mode) VALUES (@1, @2, 1, @3, @4, 1)", name, serial, (byte)CIPRemoteConstants.SourceItemType.RECORDER, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+                Sql("INSERT INTO PlayerItem(Name, LsmSerialNum, Num, Online, Mode) VALUES (@1, @2, 1, @3, 0)", name, serial, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.UserManager.Authentify(".", "admin", "admin").ReturnValue);
+                    ReturnCodeGeneric<bool> twoModes = DAStatic.Instance.SourceItemStatic.GetIsSomeLsmHiAndOtherLo();
+                    Assert.True(twoModes.ReturnCode == ReturnCode.OK);
+                    Assert.True(twoModes.ReturnValue);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM PlayerItem WHERE Name = @1; DELETE FROM SourceItem WHERE Name = @1; DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
         // The items of every asset of the source item's list come back, in list order.
         [Fact]
         public void FillNextIdLsmExToPreloadReturnsEveryItemOfTheList()
