@@ -547,6 +547,75 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 Storage.UpdateStorageState: the state of a stored storage is written and reported as done.
+        [Fact]
+        public void StorageStateUpdateReportsTheWrittenRow()
+        {
+            string name = Name("MENDDA2_STATE_");
+            try
+            {
+                int storage = Convert.ToInt32(Sql("INSERT INTO Storage(Name, State) VALUES (@1, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", name));
+                WithLayeredDatabase(() =>
+                {
+                    IDAStorage loaded = DAFactory.Instance.CreateIDAStorage("DataAccessServicesTests");
+                    loaded.ID.Value = storage;
+
+                    Assert.True(loaded.UpdateStorageState(CIPRemoteConstants.StorageState.Active));
+                    Assert.Equal((int)CIPRemoteConstants.StorageState.Active, Convert.ToInt32(Sql("SELECT State FROM Storage WHERE ID = @1", storage)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
+        // 025 MediaItemStatic.Delete: the media items marked deleted are removed, and the cleanup says OK.
+        [Fact]
+        public void MediaItemCleanupRemovesTheDeletedItemsAndSaysOk()
+        {
+            string name = Name("MENDDA2_DEL_");
+            try
+            {
+                Sql("INSERT INTO MediaItem(Name, Status) VALUES (@1, @2)", name, (byte)CIPRemoteConstants.SQLStatus.DELETE);
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.MediaItemStatic.Delete() == ReturnCode.OK);
+                    Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM MediaItem WHERE Name = @1", name)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM MediaItem WHERE Name = @1", name);
+            }
+        }
+
+        // 025 SourceItemStatic.GetIsSomeLsmHiAndOtherLo: an online recorder in another mode than an online player
+        // of an online storage makes two modes.
+        [Fact]
+        public void RecorderAndPlayerInTwoModesAreSeen()
+        {
+            string name = Name("MENDDA2_MODE_");
+            int serial = 790000 + new Random().Next(9999);
+            try
+            {
+                Sql("INSERT INTO Storage(Name, SerialNumber, State) VALUES (@1, @2, @3)", name, serial, (byte)CIPRemoteConstants.StorageState.StorageStateOnline);
+                Sql("INSERT INTO SourceItem(Name, LsmSerialNum, Num, Type, Online, Mode) VALUES (@1, @2, 1, @3, @4, 1)", name, serial, (byte)CIPRemoteConstants.SourceItemType.RECORDER, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+                Sql("INSERT INTO PlayerItem(Name, LsmSerialNum, Num, Online, Mode) VALUES (@1, @2, 1, @3, 0)", name, serial, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.UserManager.Authentify(".", "admin", "admin").ReturnValue);
+                    ReturnCodeGeneric<bool> twoModes = DAStatic.Instance.SourceItemStatic.GetIsSomeLsmHiAndOtherLo();
+                    Assert.True(twoModes.ReturnCode == ReturnCode.OK);
+                    Assert.True(twoModes.ReturnValue);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM PlayerItem WHERE Name = @1; DELETE FROM SourceItem WHERE Name = @1; DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
         // The items of every asset of the source item's list come back, in list order.
         [Fact]
         public void FillNextIdLsmExToPreloadReturnsEveryItemOfTheList()
