@@ -477,19 +477,18 @@ namespace CAVSP
                             case AVSPEncoderType.AVSP_achar:
                                 // A Length of -1 means the character count was sent just before,
                                 // as the previous decoded value, which Convert.ToInt32 turns into
-                                // a count. The AVSPType object is shared and static, so this
-                                // assignment stays after the call. A later decode that uses the
-                                // same field then keeps this count instead of reading the new one.
-                                if (avspTypeData.Length == -1)
-                                {
-                                    avspTypeData.Length = Convert.ToInt32(aDecodeObjectData[itd - 1]);
-                                }
+                                // a count. The AVSPType object can be shared and static, so the
+                                // count is kept for this decode only and the descriptor stays -1.
                                 iRet = avspTypeData.Length;
+                                if (iRet == -1)
+                                {
+                                    iRet = Convert.ToInt32(aDecodeObjectData[itd - 1]);
+                                }
                                 // In Unicode mode each character takes 2 bytes. For example, 10
                                 // characters read 20 bytes. In the other mode they read 10 bytes.
                                 if (UsedUnicode)
                                 {
-                                    iRet = avspTypeData.Length * 2;
+                                    iRet = iRet * 2;
                                 }
                                 
                                 // The byte count is checked against the bytes left before anything

@@ -89,6 +89,20 @@ namespace IPDirector.Tests
         }
 
         [Fact]
+        public void TextFieldCountedByThePreviousFieldIsReadAtEachFramesCount()
+        {
+            AVSPEncoder encoder = new AVSPEncoder(null);
+            foreach (string text in new[] { "abc", "hello" })
+            {
+                byte[] frame;
+                Assert.True(encoder.Encode(true, new object[] { (byte)0x10, 1u, (byte)0x05, (byte)text.Length, text.ToCharArray() }, out frame) == TorvoLinReturnCode.General.Default.OK);
+                object[] decoded;
+                Assert.True(encoder.Decode(0, 0, 0, true, new CDataBufferIn(frame, true), out decoded, AVSP_byte, AVSP_achar) == TorvoLinReturnCode.General.Default.OK);
+                Assert.Equal(text, decoded[1]);
+            }
+        }
+
+        [Fact]
         public void EncodeRefusesAFieldItHasNoLayoutFor()
         {
             byte[] frame;
