@@ -1710,7 +1710,7 @@ namespace BinManager
 					//update MediaItemHistory table
 					if (_Type == BinElemType.TYPE_BINELEM_ASSET)
 					{
-						List<MediaItemHistory> listOperation = MediaItemHistory.GetOperationForAsset(tabSuccessElem, RenlaNix.CIPRemoteConstants.XmlUpdateOperationType.TYPE_MATERIALREMOVED, UserManager.UserLogin, _AssetItemIDFromImportXML);
+						List<MediaItemHistory> listOperation = MediaItemHistory.GetOperationForAsset(tabSuccessElem, RenlaNix.CIPRemoteConstants.XmlUpdateOperationType.AddAssetToBin, UserManager.UserLogin, _AssetItemIDFromImportXML);
 						MediaItemHistory.AddOperation(listOperation, false);
 					}
 				}

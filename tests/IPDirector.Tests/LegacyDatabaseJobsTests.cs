@@ -236,6 +236,36 @@ namespace IPDirector.Tests
             }
         }
 
+        // 007 BinManager: an asset put in a bin goes into the history of its media file (an essence item on a local-file
+        // storage) as added to the bin.
+        [Fact]
+        public void AssetPutInABinIsAddedToItsMediaHistory()
+        {
+            ProgramRunner.RunInProgramDomain(BinInsertHistoryJob);
+        }
+
+        private static void BinInsertHistoryJob()
+        {
+            string name = Unique("J97 ");
+            try
+            {
+                OpenDatabase();
+                Sql("INSERT INTO Storage (Name, UncPath, ManagingMode) VALUES (@1, 'x', 8); INSERT INTO MediaItem (Name, StorageID, FileName) SELECT @1, ID, 'a.mxf' FROM Storage WHERE Name = @1; "
+                    + "INSERT INTO Asset (Name) VALUES (@1); INSERT INTO AssetItem (Name, AssetID, MediaItemID, Type) SELECT @1, a.ID, m.ID, 1 FROM Asset a, MediaItem m WHERE a.Name = @1 AND m.Name = @1; SELECT 0", name);
+                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                int bin;
+                Assert.True(BinManager.BinManager.Instance.NewBin(root, name, "", out bin, (byte)RenlaNix.CIPRemoteConstants.BinType.BIN, true, Guid.Empty, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
+                Assert.True(BinManager.BinManager.Instance.InsertElemInBin(bin, Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name)), RenlaNix.CIPRemoteConstants.BinElemType.TYPE_BINELEM_ASSET, true) == TorvoLinReturnCode.General.Default.OK, "insert");
+                Assert.Equal((byte)RenlaNix.CIPRemoteConstants.XmlUpdateOperationType.AddAssetToBin, Convert.ToByte(Sql("SELECT Operation FROM MediaItemHistory WHERE MediaItemID IN (SELECT ID FROM MediaItem WHERE Name = @1)", name)));
+            }
+            finally
+            {
+                Sql("DELETE FROM MediaItemHistory WHERE MediaItemID IN (SELECT ID FROM MediaItem WHERE Name = @1); DELETE FROM BinElem WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); "
+                    + "DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; "
+                    + "DELETE FROM MediaItem WHERE Name = @1; DELETE FROM Storage WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         // 045 BinTreeView: the Database Explorer's bin tree menu, as a right click on a node opens it (075's tree
         // controller fills it for the node; Mono does not deliver the tree's right-button click, so the test raises it):
         // New bin asks for the name (OK stays off while it is empty) and makes the bin under the clicked directory;
