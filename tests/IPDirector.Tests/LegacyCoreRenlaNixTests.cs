@@ -113,6 +113,19 @@ namespace IPDirector.Tests
         }
 
         [Fact]
+        public void GridColumnHeadersTakeTheThemeColours()
+        {
+            using (System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel())
+            {
+                System.Windows.Forms.DataGridView grid = new System.Windows.Forms.DataGridView();
+                panel.Controls.Add(grid);
+                new TorvoLinSystemColors().ControlsInit(panel.Controls, false);
+                Assert.Equal(LorviDor.TORBETORColors.DataGridViewBackColor, grid.ColumnHeadersDefaultCellStyle.BackColor);
+                Assert.Equal(LorviDor.TORBETORColors.DataGridViewForeColor, grid.ColumnHeadersDefaultCellStyle.ForeColor);
+            }
+        }
+
+        [Fact]
         public void JoinedStringsAreSplitBackIntoTheSameEntries()
         {
             string joined = CConvert.Converter.StringArrayToString(new string[] { "clip", "XT\\|1", null });

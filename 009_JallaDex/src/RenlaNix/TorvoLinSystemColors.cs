@@ -549,11 +549,11 @@ namespace RenlaNix
                     (FormItem as DataGridView).RowsDefaultCellStyle.ForeColor = IpdColors.DataGridViewRowsDefaultCellForeColor;
                     (FormItem as DataGridView).RowsDefaultCellStyle.BackColor = IpdColors.DataGridViewRowsDefaultCellBackColor;
 
-                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.BackColor = System.Drawing.Color.Red;
-                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.ForeColor = System.Drawing.Color.Yellow;
+                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.BackColor = IpdColors.DataGridViewBackColor;
+                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.ForeColor = IpdColors.DataGridViewForeColor;
 
-                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.SelectionBackColor = System.Drawing.Color.Green;
-                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
+                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.SelectionBackColor = IpdColors.DataGridViewDefaultCellSelectionBackColor;
+                    (FormItem as DataGridView).ColumnHeadersDefaultCellStyle.SelectionForeColor = IpdColors.DataGridViewDefaultCellSelectionForeColor;
                 }
                 else if (FormItem is LorviDor.TimeCodeEdit.IpdTimeCode)
                     continue;
