@@ -397,10 +397,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Nested-set containment: a production counts when its [Left]..[Right] range
-                    // lies inside the father's range. The bounds are inclusive, so the father
-                    // counts itself. For example, a father with 1..10 and children with 2..5 and
-                    // 6..9 gives 3.
-                    string sqlGetProduc = "SELECT COUNT(DC_Production.ID) AS Nb FROM  DC_Production, DC_Production FatherProduction WHERE FatherProduction.ID = @1 AND DC_Production.[Left] >= FatherProduction.[Left] AND DC_Production.[Right] <= FatherProduction.[Right] ";
+                    // lies inside the father's range and the user may delete it. The bounds are
+                    // inclusive, so the father counts itself. For example, a father with 1..10 and
+                    // children with 2..5 and 6..9, all deletable, gives 3.
+                    string sqlGetProduc = "SELECT COUNT(DC_Production.ID) AS Nb FROM  DC_Production, DC_Production FatherProduction WHERE FatherProduction.ID = @1 AND DC_Production.[Left] >= FatherProduction.[Left] AND DC_Production.[Right] <= FatherProduction.[Right] AND " + _userManager.ProductionWithDeleteRight;
                     resultGetChield = m_infraDB.Scalar<int?>(sqlGetProduc, _ProductionID);
                 }
                 else

@@ -32,6 +32,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         string AssetItemClauseWithPublishRight { get; }
         string AssetItemClauseWithUpdateRight { get; }
 		string ProductionClause { get; }
+		string ProductionWithDeleteRight { get; }
         /// <summary>
         /// Checks the login and password and reports the result in a generic return code carrying a
         /// bool.

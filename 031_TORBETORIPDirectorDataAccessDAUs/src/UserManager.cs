@@ -1154,6 +1154,22 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             }
         }
 
+        public string ProductionWithDeleteRight
+        {
+            get
+            {
+                try
+                {
+                    return m_CurrentUser.ProductionWithDeleteRight;
+                }
+                catch (Exception l_Exeption)
+                {
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, l_Exeption);
+                }
+                return " 0=1 ";
+            }
+        }
+
         public string BinClauseWithDeleteRight
         {
             get

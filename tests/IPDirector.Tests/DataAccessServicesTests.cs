@@ -837,6 +837,41 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 DC_ProductionStatic.GetChildProductionsCountWithDeleteRights: a user without delete rights on productions
+        // counts none of the production and its child.
+        [Fact]
+        public void ProductionsTheUserMayNotDeleteAreNotCounted()
+        {
+            string name = Name("m97prod");
+            int left = 970000 + new Random().Next(9999) * 4;
+            string password = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("secret"))).Replace("-", "");
+            Sql("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0)", name, password);
+            int father = Convert.ToInt32(Sql("INSERT INTO DC_Production(Name, [Left], [Right], Level) VALUES (@1, @2, @2 + 3, 1), (@1, @2 + 1, @2 + 2, 2); SELECT MIN(ID) FROM DC_Production WHERE Name = @1", name, left));
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.UserManager.Authentify(".", name, "secret").ReturnValue);
+                    IDADBTransaction transaction = DAFactory.Instance.CreateIDADBTransaction("DataAccessServicesTests");
+                    try
+                    {
+                        ReturnCodeGeneric<int?> count = DAStatic.Instance.DCProductionStatic.GetChildProductionsCountWithDeleteRights(transaction, father, DAStatic.Instance.UserManager);
+                        Assert.True(count.ReturnCode == ReturnCode.OK);
+                        Assert.Equal(0, count.ReturnValue);
+                    }
+                    finally
+                    {
+                        transaction.Dispose();
+                        DAStatic.Instance.UserManager.DisconnectUser();
+                    }
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM DC_Production WHERE Name = @1; DELETE FROM Users WHERE Login = @1", name);
+            }
+        }
+
         internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))

@@ -159,6 +159,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
         string ProductionClause { get; }
 
+        string ProductionWithDeleteRight { get; }
+
         string BinClauseWithDeleteRight { get; }
 
         string BinClipPlaylistClause { get; }
