@@ -194,9 +194,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         " , AssetItem.VarID, AssetItem.ClipMaterialID, AssetItem.[Type]" +
                                     "FROM AssetItem " +
                                     "JOIN Asset ON Asset.ID = AssetItem.AssetID " +
-                                    "WHERE AssetItem.ID = @1";
-                    // Even with this method's name, the argument is matched against AssetItem.ID
-                    // and not AssetID, so at most one row is expected.
+                                    "WHERE AssetItem.AssetID = @1";
+                    // One row per item of the asset.
                     returnValue.ReturnCode = tmpDB.Select(out sqlReadertmp, queryString, _assetID);
                     if (returnValue.ReturnCode == ReturnCode.OK)
                     {

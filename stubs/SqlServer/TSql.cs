@@ -671,9 +671,10 @@ namespace SqlServerStandIn
             for (int i = from; i < to; i++)
             {
                 Tok k = t[i];
-                // T-SQL ends a number at a letter ("<0ORDER BY", 084's job query); PostgreSQL wants a space between them
+                // T-SQL ends a number at a letter ("<0ORDER BY", 084's job query), and a bracketed name too ("[Type]FROM",
+                // 025's asset item lookups); PostgreSQL wants a space between them
                 // likewise a sign after an operator ("SynchroManaging!=-1", 132 and 025): PostgreSQL would read "!=-" as one
-                bool sp = k.Space || i == from || (k.Kind == K.Word && t[i - 1].Kind == K.Num) || (k.Kind == K.Op && (k.Text == "-" || k.Text == "+") && t[i - 1].Kind == K.Op && t[i - 1].Text != ")");
+                bool sp = k.Space || i == from || (k.Kind == K.Word && (t[i - 1].Kind == K.Num || t[i - 1].Kind == K.Ident)) || (k.Kind == K.Op && (k.Text == "-" || k.Text == "+") && t[i - 1].Kind == K.Op && t[i - 1].Text != ")");
                 switch (k.Kind)
                 {
                     case K.Var:

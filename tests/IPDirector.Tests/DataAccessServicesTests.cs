@@ -872,6 +872,28 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 AssetItemStatic.GetIDAAssetItemIDGuidAssetIDFromAssetID: the items of the asset come back.
+        [Fact]
+        public void AssetIdLookupListsTheItemsOfTheAsset()
+        {
+            string name = Name("M97AID_");
+            try
+            {
+                int asset = NewAsset(name);
+                Sql("INSERT INTO AssetItem(AssetID, Name) VALUES (@1, @2), (@1, @2)", asset, name);
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<List<IDAAssetItemIDGuidAssetIDGuid>> items = DAStatic.Instance.AssetItemStatic.GetIDAAssetItemIDGuidAssetIDFromAssetID(asset);
+                    Assert.True(items.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(new[] { asset, asset }, items.ReturnValue.ConvertAll(i => i.AssetID).ToArray());
+                });
+            }
+            finally
+            {
+                DropAssets(name);
+            }
+        }
+
         internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
