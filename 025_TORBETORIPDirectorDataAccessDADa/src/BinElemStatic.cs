@@ -683,8 +683,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             reader.Dispose();
             reader = null;
           }
-          // Destroy is also applied here to the connection taken from the transaction.
-          if (remoteDB != null)
+          // The connection taken from the transaction stays with it.
+          if (remoteDB != null && remoteDB != ((PrivateDBTransaction)_transaction).IPRemoteDB)
           {
             InfraFactoryDataAccess.Instance.Destroy(remoteDB);
             remoteDB = null;

@@ -894,6 +894,36 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 BinElemStatic.DeleteBinElems in the caller's transaction: the transaction still commits, and the elements are gone.
+        [Fact]
+        public void BinElemsDeletedInATransactionGoWithItsCommit()
+        {
+            int bin = 970000 + new Random().Next(9999);
+            Sql("INSERT INTO BinElem(BinID, ElemID, ElemType) VALUES (@1, 1, 3)", bin);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDADBTransaction transaction = DAFactory.Instance.CreateIDADBTransaction("DataAccessServicesTests");
+                    try
+                    {
+                        Assert.True(transaction.BeginTransaction(System.Data.IsolationLevel.ReadCommitted) == ReturnCode.OK);
+                        Assert.True(DAStatic.Instance.BinElemStatic.DeleteBinElems(transaction, new List<int> { bin }) == ReturnCode.OK);
+                        Assert.True(transaction.CommitTransaction() == ReturnCode.OK);
+                    }
+                    finally
+                    {
+                        transaction.Dispose();
+                    }
+                    Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM BinElem WHERE BinID = @1", bin)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM BinElem WHERE BinID = @1", bin);
+            }
+        }
+
         internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
