@@ -36,12 +36,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       // If ID column exists then propagate it to DataObjectBase for all returned instanciated Objects
       l_ID = TryGetInt64(ID.DBName);
       // When the column is missing or unreadable, the IDs are left exactly as the base fill set
-      // them.
+      // them; an ID the base fill read from its own row is kept.
       if (l_ID.ReturnCode.IsOk)
       {
         foreach (T l_instance in l_objects)
         {
-          l_instance.ID.Value = l_ID.Value;
+          if (l_instance.ID.IsNull)
+            l_instance.ID.Value = l_ID.Value;
         }
       }
       #endregion IMPLEMENTATION
