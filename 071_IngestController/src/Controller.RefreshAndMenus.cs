@@ -463,10 +463,9 @@ namespace IngestController
                     else
                         m_view.EnableBlockContextMenuItem("Edit", false);
 
-                    // _blocks[0] needs a non-empty selection. With an empty one this throws and is
-                    // logged. Only the first block's delete right is checked.
+                    // Every selected block's delete right is checked.
                     if ((!statusIsNotNormal || withoutErrors) && (!blockInGroup || _blocks.Count == 1)
-                        && UserManager.CUserManager.UserManager.CanI(UserManager.ASSET_ITEM.DELETE, _blocks[0].IngestBlock.AssetItem.Value.ID.Value))
+                        && _blocks.TrueForAll(b => UserManager.CUserManager.UserManager.CanI(UserManager.ASSET_ITEM.DELETE, b.IngestBlock.AssetItem.Value.ID.Value)))
                     {
                         m_view.EnableBlockContextMenuItem("Delete", !blockIsDeleted);
                     }

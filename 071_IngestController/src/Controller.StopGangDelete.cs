@@ -522,9 +522,9 @@ namespace IngestController
 						}
 					}
 					
-					// Permission is checked only against the first block's asset item.
+					// Permission is checked against every selected block's asset item.
 					if( (!containGroupBlock || hasError) && (!partialDelete || blocks.Count == 1 ) && 
-						UserManager.CUserManager.UserManager.CanI(ASSET_ITEM.DELETE, blocks[0].IngestBlock.AssetItem.Value.ID.Value) )
+						blocks.TrueForAll(b => UserManager.CUserManager.UserManager.CanI(ASSET_ITEM.DELETE, b.IngestBlock.AssetItem.Value.ID.Value)) )
 					{
 					    // The actual delete is posted through DoBeginInvoke with the last selected
 					    // track rather than run inline.

@@ -196,6 +196,7 @@ namespace IPDirector.Tests
 
         // A schedule's Delete (the block's context menu) asks, and on Yes 134's DeleteClip deletes it in the database
         // (the logical delete of a live asset item: its status becomes the to-delete one) and its block leaves the track.
+        // With a second block selected that the user may not delete (a train, which no one may), it asks nothing.
         [Fact]
         public void IngestEngineProgram_DeletesASchedule()
         {
@@ -210,14 +211,48 @@ namespace IPDirector.Tests
             CIpRemoteDb.CIpRemoteDb db = null;
             try
             {
-                FrmIngestScheduler scheduler = NewSchedule(name, out db);
+                FrmIngestScheduler scheduler = NewSchedule(name, out db, name + "b");
                 if (scheduler == null)
                     return;
-                IngestObject.CBlock block = null;
-                scheduler.Invoke(new MethodInvoker(delegate { block = scheduler.IngestList[0].BlockList.SelectMany(sub => sub).First(b => b.IngestBlock.Asset.Value.Name.Value == name); }));
-                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.DeleteBlock(new List<IngestObject.CBlock> { block }, 0); }));
-                result = "not asked";
+                int rows;
+                db.Update(out rows, "UPDATE AssetItem SET LsmID = 0, Type = @1 WHERE Name = @2", (byte)RenlaNix.CIPRemoteConstants.AssetItemType.ptRecorder, name + "b");
+                // the user selects the blocks (a click and a control-click on the track) and clicks Delete
+                object view = typeof(IngestEngine.Controller).GetField("m_view", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(scheduler.EngineController);
+                System.Collections.IList selected = (System.Collections.IList)view.GetType().GetProperty("SelectedClips", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view, null);
+                Dictionary<string, object> clips = new Dictionary<string, object>();
+                scheduler.Invoke(new MethodInvoker(delegate
+                {
+                    for (int i = 0; i < 50 && clips.Count < 2; i++)
+                    {
+                        scheduler.EngineController.SelectNextBlock();
+                        object clip = selected[0];
+                        string clipName = ((IngestObject.CBlock)clip.GetType().GetProperty("Block").GetValue(clip, null)).IngestBlock.Asset.Value.Name.Value;
+                        if (clipName.StartsWith(name))
+                            clips[clipName] = clip;
+                    }
+                    typeof(Controller).GetField("m_lastSelectedTrack", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(scheduler.m_controller, 0);
+                    selected.Clear();
+                    selected.Add(clips[name]);
+                    selected.Add(clips[name + "b"]);
+                }));
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.DeleteBlock(); }));
                 TORVOLINMessageBox.ZensaRo question = null;
+                result = "asked to delete a train";
+                if (SpinWait.SpinUntil(() => (question = Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) != null, 5000))
+                    return;
+                // nor does the blocks' context menu offer Delete
+                bool offered = true;
+                scheduler.Invoke(new MethodInvoker(delegate
+                {
+                    typeof(Controller).GetMethod("InitBlockMenuItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(scheduler.m_controller, new object[] { 0, 0, scheduler.EngineController.GetSelectedBlocks() });
+                    offered = ((ToolStripMenuItem)typeof(FrmIngestScheduler).GetField("menuItemDeleteSchedule", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(scheduler)).Enabled;
+                }));
+                result = "Delete offered for a train";
+                if (offered)
+                    return;
+                scheduler.Invoke(new MethodInvoker(delegate { selected.Remove(clips[name + "b"]); }));
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.DeleteBlock(); }));
+                result = "not asked";
                 if (!SpinWait.SpinUntil(() => (question = Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) != null, 30000))
                     return;
                 question.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)question.Controls.Find("pYesNobYes", true)[0]).PerformClick(); }));
@@ -244,9 +279,9 @@ namespace IPDirector.Tests
                 if (db != null)
                 {
                     int removed;
-                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
-                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
-                    db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name LIKE @1)", name + "%");
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name LIKE @1", name + "%");
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name LIKE @1", name + "%");
                 }
                 AppDomain.CurrentDomain.SetData("result", result);
             }
