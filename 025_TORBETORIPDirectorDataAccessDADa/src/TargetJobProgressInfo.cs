@@ -229,6 +229,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // length is written and the flag byte is left out.
                     bool bIsUnicode;
                     byte[] strConvert = m_ErrorMsg.Value.IPD_ToByteArray(m_ErrorMsg.Value.Length, out bIsUnicode);
+                    // Unicode text takes two bytes a character, so it is converted again at twice
+                    // the width to keep all of it.
+                    if (bIsUnicode)
+                        strConvert = m_ErrorMsg.Value.IPD_ToByteArray(m_ErrorMsg.Value.Length * 2, out bIsUnicode);
                     // The length is the byte count after conversion, not the character count,
                     // which is why FromByte compares it with the remaining bytes.
                     byteData.AddRange(strConvert.Length.IPD_ToByteArray());

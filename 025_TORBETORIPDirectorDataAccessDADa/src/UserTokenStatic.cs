@@ -55,7 +55,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         /// <summary>
         /// Returns null for Guid.Empty, an unknown token, or a token whose expiry is not strictly
-        /// after the database time. The result carries ID, Token and expiry but not UserID.
+        /// after the database time. The result carries ID, UserID, Token and expiry.
         /// </summary>
         public IDAUserToken GetByToken(Guid _token)
         {
@@ -73,6 +73,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             IDAUserToken _result = DAFactory.Instance.CreateIDAUserToken(System.Reflection.MethodBase.GetCurrentMethod().Name);
                             _result.ExpiryDate.Value = userToken.ExpiryDate;
                             _result.ID.Value = userToken.ID;
+                            _result.UserID.Value = userToken.UserID;
                             _result.Token.Value = userToken.Token;
                             return _result;
                         }

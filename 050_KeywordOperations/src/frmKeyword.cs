@@ -137,9 +137,10 @@ namespace KeywordOperations
 		{
 			if (action == ACTION.CREATE_KEYWORD)
 			{
-				// The text goes to AddKeyword untrimmed. KeywordID is whatever AddKeyword puts in
-				// its out parameter.
-				rcfct = kwop.AddKeyword(txtValue.Text, out KeywordID);
+				// The text goes to AddKeyword untrimmed, with the type chosen on the form. KeywordID
+				// is whatever AddKeyword puts in its out parameter.
+				int existingKeywordID;
+				rcfct = kwop.AddKeyword(txtValue.Text, GetKWType(), out KeywordID, out existingKeywordID);
 			}
 			else if (action == ACTION.RENAME_KEYWORD)
 			{

@@ -1,6 +1,7 @@
 namespace TORBETOR.IPDirector.Infrastructure
 {
 	using System;
+	using System.Collections.Concurrent;
 	using System.Collections.Generic;
 
 	using TORBETOR.IPDirector.Infrastructure.InfraLog;
@@ -13,7 +14,7 @@ namespace TORBETOR.IPDirector.Infrastructure
 		/// <summary>
 		/// Dictionnaire contenant les objets statiques
 		/// </summary>
-		private volatile IDictionary<Type, Object> m_DicoStatic = new Dictionary<Type, Object>();
+		private volatile IDictionary<Type, Object> m_DicoStatic = new ConcurrentDictionary<Type, Object>();
 
 		/// <summary>
 		/// Dictionnaire contenant les objets provenant des Unit Tests

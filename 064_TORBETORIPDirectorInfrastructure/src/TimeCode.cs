@@ -1596,9 +1596,9 @@ using System.Xml;
                 }
                 else
                 {
-                    Int32 cintLocalHour = Hour + (Day * 24);
+                    Int32 cintLocalHour = LongHour;
 
-                    if ((_twoDigits) && (cintLocalHour > 100))
+                    if ((_twoDigits) && (cintLocalHour > 99))
                     {
                         cintLocalHour = 99;
                     }
@@ -1626,14 +1626,14 @@ using System.Xml;
                 }
                 else
                 {
-                    Int32 cintLocalHour = Hour + (Day * 24);
+                    Int32 cintLocalHour = LongHour;
 
-                    if ((_twoDigits) && (cintLocalHour > 100))
+                    if ((_twoDigits) && (cintLocalHour > 99))
                     {
                         cintLocalHour = 99;
                     }
 
-                    result = Hour.ToString("00") + ":" +
+                    result = cintLocalHour.ToString("00") + ":" +
                              Minute.ToString("00") + ":" +
                              Second.ToString("00") + (IsDrop() ? ";" : ":") +
                              Frame.ToString("00") + (m_Parity ? "." : "");

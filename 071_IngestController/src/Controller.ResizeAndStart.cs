@@ -484,12 +484,14 @@ namespace IngestController
                     }
 
                     // Only clips that start after the current SDTI TC IN, and would still start
-                    // after it once moved, are shifted. Clips already recording keep their times.
-                    // The changes are made in memory only.
+                    // after it once moved, are shifted and saved. Clips already recording keep
+                    // their times.
                     if (curClip.TCInTOD.Value > playerTC && nNewTCIn > playerTC)
                     {
                         curClip.TCInTOD.Value = nNewTCIn;
                         curClip.TCOutTOD.Value = nNewTCout;
+                        curClip.TCDuration.Value = (int)(nNewTCout.ToIRQ() - nNewTCIn.ToIRQ());
+                        _sourceController.ModifyClip(new List<Clip> { curClip }, null, null, null, null, null, -1, -1);
                     }
                 }
             }

@@ -147,8 +147,8 @@ namespace IngestController
                             strQuery = "INSERT INTO Category(Name) Values(@1)";
                             if (db.Insert(out ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value }) == TorvoLinReturnCode.General.Default.OK)
                             {
-                                // Only rows that saved successfully enter the keep-list. A row
-                                // whose update fails counts as removed in the delete step below.
+                                // A new row enters the keep-list only once inserted. An existing
+                                // row is kept even when its update fails, so the delete step spares it.
                                 arrCategoryId.Add(ID);
                             }
                         }
@@ -157,10 +157,8 @@ namespace IngestController
                             if (dgvCategory.Rows[i].Tag != null && dgvCategory.Rows[i].Tag is int)
                             {
                                 strQuery = "Update Category set Name =@1 WHERE ID=@2";
-                                if (db.Update(out ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value, (int)dgvCategory.Rows[i].Tag }) == TorvoLinReturnCode.General.Default.OK)
-                                {
-                                    arrCategoryId.Add((int)dgvCategory.Rows[i].Tag);
-                                }
+                                db.Update(out ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value, (int)dgvCategory.Rows[i].Tag });
+                                arrCategoryId.Add((int)dgvCategory.Rows[i].Tag);
                             }
                         }
                     }

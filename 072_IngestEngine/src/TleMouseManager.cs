@@ -284,9 +284,8 @@ namespace IngestEngine
 
                     m_Args.buttons = Control.MouseButtons;
 
-                    // Hover-stop is only raised when a move handler is attached. Without one,
-                    // m_Hovering stays true and no further hovers fire.
-                    if (eMouseMove != null)
+                    // A move ends the hover whether or not a move handler is attached.
+                    if (eMouseMove != null || m_Hovering)
                     {
                         if (m_Hovering)
                         {
@@ -299,7 +298,8 @@ namespace IngestEngine
                             }
                         }
                         
-                        eMouseMove( this , m_Args.Clone() );
+                        if (eMouseMove != null)
+                            eMouseMove( this , m_Args.Clone() );
                     }
                 }
 

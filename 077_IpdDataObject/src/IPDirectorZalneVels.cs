@@ -103,11 +103,10 @@ namespace IpdDataObject
                 {
                     if (ManageBitmap.isBitRised(i, fieldSelectorchildren))
                     {
-                        // The same 4-byte array is assigned to every selected channel. Reading a
-                        // channel's FieldSelector raises bits for its changed fields directly in
-                        // that shared array, so those bits carry over to the channels that follow
-                        // in the loop.
-                        m_IPDirectorZalneVelList[i].Value.FieldSelector = fieldSelectorUnderChildren;
+                        // Each selected channel gets its own copy of the 4-byte selector, so the
+                        // bits a channel raises for its changed fields do not carry over to the
+                        // channels that follow in the loop.
+                        m_IPDirectorZalneVelList[i].Value.FieldSelector = (byte[])fieldSelectorUnderChildren.Clone();
                         listToReturn.AddRange(m_IPDirectorZalneVelList[i].Value.ToByte());
                     }
                 }

@@ -63,11 +63,19 @@ namespace IpdDataObject
             private Int32 m_LogType = 98;
 
             /// <summary>
-            /// The array length is fixed at NB_RESOURCES. Creating it does not create the
-            /// DataPrimitif elements.
+            /// Sized NB_RESOURCES + 1 so that slot numbers can index directly, from 1 to
+            /// NB_RESOURCES. The constructor creates each DataPrimitif element, including the
+            /// unused index 0.
             /// </summary>
-            protected DataPrimitif<Int16>[] m_Resources = new DataPrimitif<Int16>[NB_RESOURCES];
+            protected DataPrimitif<Int16>[] m_Resources = new DataPrimitif<Int16>[NB_RESOURCES + 1];
             #endregion
+            public ArrayResources()
+            {
+                for (int i = 0; i < m_Resources.Length; i++)
+                {
+                    m_Resources[i] = new DataPrimitif<Int16>();
+                }
+            }
             #region accesseurs
             public DataPrimitif<Int16>[] Resources { get { return m_Resources; } }
             #endregion

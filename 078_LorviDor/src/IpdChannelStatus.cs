@@ -337,6 +337,8 @@ namespace LorviDor
                 Blend blend = new Blend();
                 blend.Factors = new float[] { 0.0F, 0.1F, 0.2F, 0.3F, 0.4F, 1.0F };
                 blend.Positions = new float[] { 0.0F, 0.2F, 0.49F, 0.65F, 0.98F, 1.0F };
+                brush.Blend = blend;
+                e.Graphics.FillPath(brush, dr.ToGraphicsPath());
 
                 if (!m_AutoPaintButton)
                 {

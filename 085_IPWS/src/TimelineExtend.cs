@@ -367,7 +367,7 @@ namespace IPWS
                                         Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;
                                         break;
                                     case UFType.Password:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Text;
                                         break;
                                     case UFType.RadioList:
                                         Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;

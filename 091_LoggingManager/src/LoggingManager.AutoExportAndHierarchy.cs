@@ -1051,7 +1051,8 @@ namespace LoggingManager
 
                 string msgCaption = JallaDex.JallaDex.RsxMgr.GetString("LOGGING_INFOMSG_ASSOCIATE_CLIPS_MESSAGE", _logsheet.Name.Value);
                 DialogResult dResult = TORVOLINMessageBox.ZensaRo.MessageBox.Show(_parent, msgCaption, JallaDex.JallaDex.RsxMgr.GetString("LOGGING_INFOMSG_ASSOCIATE_CLIPS_TITLE"), MessageBoxButtons.YesNo);
-                if (dResult == DialogResult.Yes)
+                // The answer says whether the clips are associated as protected media (Yes) or not (No).
+                if (dResult == DialogResult.Yes || dResult == DialogResult.No)
                 {
                     // bOK is never set to false here, so every asset is handled and true is always
                     // returned, even after an exception.
@@ -1077,7 +1078,7 @@ namespace LoggingManager
 
                             // The relevant-media count is updated before each clip association.
                             UpdateLogsheetNbRelevantMedia(_logsheet);
-                            AssociateAssetToLogsheet(_listAssetID[i], true, mediaTmp, assetTmp, _parent, _logsheet, false, false);
+                            AssociateAssetToLogsheet(_listAssetID[i], dResult == DialogResult.Yes, mediaTmp, assetTmp, _parent, _logsheet, false, false);
                         }
                     }
 

@@ -128,15 +128,15 @@ namespace LoggingManager
                     MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     doAssociatePreview = true;
-                    if (bOk)
-                    {
-                        // The relevant media count is refreshed before the asset is associated,
-                        // then the association for the whole logsheet is recreated.
-                        UpdateLogsheetNbRelevantMedia(_logsheet);
-                        bOk = AssociateAssetToLogsheet(_AssetID, doAssociatePreview, lMedia, lAsset, _parent,
-                            _logsheet, false /*_doRefreshLogHierarchy*/, false /*_yieldXMLSave*/);
-                        CreateAssociation(AssociationType.LOGSHEET, _logsheet.ID.Value);
-                    }
+                }
+                if (bOk)
+                {
+                    // The relevant media count is refreshed before the asset is associated,
+                    // then the association for the whole logsheet is recreated.
+                    UpdateLogsheetNbRelevantMedia(_logsheet);
+                    bOk = AssociateAssetToLogsheet(_AssetID, doAssociatePreview, lMedia, lAsset, _parent,
+                        _logsheet, false /*_doRefreshLogHierarchy*/, false /*_yieldXMLSave*/);
+                    CreateAssociation(AssociationType.LOGSHEET, _logsheet.ID.Value);
                 }
             }
             catch (System.Exception e)

@@ -74,7 +74,6 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                         else
                         {
                             userOrder = _checkParams.Params.UserOrder;
-                            _manager.DecalPosition(binID, elementType, _checkParams.Params.UserOrder, _checkParams.Params.Elems.Length);
                         }
                         if ((_manager.UserManager.CanI(DABIN.BIN_READ, new int[] { binID })) || (_checkParams.Params.IgnoreUserRights) || (_manager.UserManager.DAUserManager.IsUserAuthentified == false))
                         {
@@ -95,6 +94,9 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                                     ReturnCodeGeneric<bool> existInDB = binElement.ExistInDB(false);
                                     if ((existInDB.ReturnCode == ReturnCode.OK) && (!existInDB.ReturnValue))
                                     {
+                                        // At a given position, room is made for each element only as it is inserted.
+                                        if (_checkParams.Params.UserOrder != -1)
+                                            _manager.DecalPosition(binID, elementType, userOrder, 1);
                                         binElement.UserOrder.Value = userOrder;
                                         returnExecute.ReturnCode = binElement.InsertInDB(false);
                                         if (returnExecute.ReturnCode == ReturnCode.OK)

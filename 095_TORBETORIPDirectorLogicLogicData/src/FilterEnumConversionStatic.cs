@@ -2075,7 +2075,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         returnValue = CIPRemoteConstants.ColumnSavedType.Event;
                         break;
                     case LogicFilter.LogicColumnOrigin.LogicLocator:
-                        returnValue = CIPRemoteConstants.ColumnSavedType.Event;
+                        returnValue = CIPRemoteConstants.ColumnSavedType.Locator;
                         break;
                     case LogicFilter.LogicColumnOrigin.LogicMedia:
                         returnValue = CIPRemoteConstants.ColumnSavedType.Media;

@@ -8,7 +8,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
     /// <summary>
-    /// Fixed table of eight GPI inputs; the default constructor leaves every slot null.
+    /// Fixed table of eight GPI inputs; the default constructor fills every slot with a new input.
     /// </summary>
     internal class InfoGPIIns : ILogicInfoGPIInsInternal
     {
@@ -23,11 +23,15 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         #region Constructors
         public InfoGPIIns()
         {
+            for (int l_iIndex = 0; l_iIndex < m_InfoGPIInList.Length; ++l_iIndex)
+            {
+                m_InfoGPIInList[l_iIndex] = LogicFactory.Instance.CreateILogicInfoGPIIn("LogicData");
+            }
         }
-        public InfoGPIIns(IDAInfoGPIIns _daInfoGPIIns)
+        public InfoGPIIns(IDAInfoGPIIns _daInfoGPIIns) : this()
         {
             // Loops over the source length, so a source longer than eight throws
-            // IndexOutOfRangeException, and a shorter one leaves the trailing slots null.
+            // IndexOutOfRangeException, and a shorter one leaves the trailing slots as new inputs.
             for (int l_iIndex = 0; l_iIndex < _daInfoGPIIns.InfoGPIInList.Length; ++l_iIndex)
             {
                 m_InfoGPIInList[l_iIndex] = LogicFactoryInternal.Instance.CreateILogicInfoGPIIn("LogicData", _daInfoGPIIns.InfoGPIInList[l_iIndex].Value);
@@ -43,8 +47,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         public IDAInfoGPIIns To()
         {
             IDAInfoGPIIns l_object = DAFactory.Instance.CreateIDAInfoGPIIns("LogicData");
-            // Walks all eight slots; a null slot gives a null from the cast and To() then throws,
-            // so every slot must be filled before saving.
+            // Walks all eight slots.
             for (int l_iIndex = 0; l_iIndex < m_InfoGPIInList.Length; ++l_iIndex)
             {
                 l_object.InfoGPIInList[l_iIndex] = new DataObject<IDAInfoGPIIn>();

@@ -8,8 +8,8 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
     /// <summary>
-    /// Fixed table of eight GPI outputs; slots stay null until From or the loading constructor
-    /// fills them.
+    /// Fixed table of eight GPI outputs; every slot starts as a new output until From or the
+    /// loading constructor fills it.
     /// </summary>
     internal class InfoGPIOuts : ILogicInfoGPIOutsInternal
     {
@@ -24,10 +24,14 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         #region Constructors
         public InfoGPIOuts()
         {
+            for (int l_iIndex = 0; l_iIndex < m_InfoGPIOutList.Length; ++l_iIndex)
+            {
+                m_InfoGPIOutList[l_iIndex] = LogicFactory.Instance.CreateILogicInfoGPIOut("LogicData");
+            }
         }
-        public InfoGPIOuts(IDAInfoGPIOuts _daInfoGPIOuts)
+        public InfoGPIOuts(IDAInfoGPIOuts _daInfoGPIOuts) : this()
         {
-            // A source longer than eight throws; a shorter one leaves the later slots null.
+            // A source longer than eight throws; a shorter one leaves the later slots as new outputs.
             for (int l_iIndex = 0; l_iIndex < _daInfoGPIOuts.InfoGPIOutList.Length; ++l_iIndex)
             {
                 m_InfoGPIOutList[l_iIndex] = LogicFactoryInternal.Instance.CreateILogicInfoGPIOut("LogicData", _daInfoGPIOuts.InfoGPIOutList[l_iIndex].Value);
@@ -43,7 +47,6 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         public IDAInfoGPIOuts To()
         {
             IDAInfoGPIOuts l_object = DAFactory.Instance.CreateIDAInfoGPIOuts("LogicData");
-            // Every slot must be non-null here, otherwise the To() call on the cast throws.
             for (int l_iIndex = 0; l_iIndex < m_InfoGPIOutList.Length; ++l_iIndex)
             {
                 l_object.InfoGPIOutList[l_iIndex] = new DataObject<IDAInfoGPIOut>();

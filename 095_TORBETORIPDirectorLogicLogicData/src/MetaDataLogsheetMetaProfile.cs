@@ -150,8 +150,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         /// <summary>
         /// Equality rests on AKProfileID, LogsheetProfileID and Name only, so ID, Guid and the
-        /// other fields do not take part. The == here compares the DataPrimitif wrappers, not their
-        /// values.
+        /// other fields do not take part. The == here is the DataPrimitif operator, which compares
+        /// the held values.
         /// </summary>
         public override bool Equals(object _obj)
         {

@@ -172,11 +172,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// </summary>
         public IDAPlayerItem To()
         {
-            // item is never assigned before use, so the first CopyFrom throws, the error is logged
-            // and null is returned.
             IDAPlayerItem item = null;
             try
             {
+                item = DataAccess.DAFactory.Instance.CreateIDAPlayerItem(m_LogType);
                 item.AsWillRunLog.CopyFrom(AsWillRunLog);
                 item.CanControl.CopyFrom(CanControl);
                 item.DefaultName.CopyFrom(DefaultName);

@@ -420,6 +420,14 @@ namespace IPDirector.Tests
             Assert.Equal("(RTRIM(AssetItem.ClipMaterialID) = N'tape')", exact.SQL);
         }
 
+        // 029 EditColumnToProperty: a filter or sort on the edits' initial time code column reads the edit's initial
+        // time code.
+        [Fact]
+        public void EditInitialTimeCodeColumnReadsTheInitialTimeCode()
+        {
+            Assert.Equal("Edit.InitialTC", new EditColumnToProperty().GetByName("InitialTC").Name);
+        }
+
         // 029 DetectFormat.Parse: "not" with the Not operator allowed is the negation, not a word to search.
         [Fact]
         public void QuickSearchNotWordIsTheNegation()

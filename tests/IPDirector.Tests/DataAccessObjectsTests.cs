@@ -202,6 +202,30 @@ namespace IPDirector.Tests
             Assert.Equal("КЛИП", decoded.ClipLouthID.Value.TrimEnd('\0', ' '));
         }
 
+        // 025 TargetJobProgressInfo.ToByte: a Cyrillic error text is written whole, two bytes a character, so the
+        // reader gets all of it back.
+        [Fact]
+        public void ProgressRecordKeepsTheWholeUnicodeErrorText()
+        {
+            IDATargetJobProgressInfo info = DAFactory.Instance.CreateIDATargetJobProgressInfo("test");
+            info.ID.Value = 11;
+            info.ErrorMsg.Value = "Ошибка копирования";
+
+            byte[] bytes = info.ToByte();
+            IDATargetJobProgressInfo decoded = DAFactory.Instance.CreateIDATargetJobProgressInfo("Decode");
+            Assert.Equal(bytes.Length, decoded.FromByte(bytes));
+
+            Assert.Equal("Ошибка копирования", decoded.ErrorMsg.Value);
+        }
+
+        // 027 DACONFIGPARAM: each HD LTC group (time code, user bits) ends at its own marker, just after its sixth slot.
+        [Fact]
+        public void HdLtcGroupsEndAtTheirOwnMarkers()
+        {
+            Assert.Equal(DACONFIGPARAM.CFG_PARAM_HD_LTC_TC_PGM_6 + 1, DACONFIGPARAM.CFG_PARAM_HD_LTC_TC_PGM_MAX);
+            Assert.Equal(DACONFIGPARAM.CFG_PARAM_HD_LTC_UB_PGM_6 + 1, DACONFIGPARAM.CFG_PARAM_HD_LTC_UB_PGM_MAX);
+        }
+
         [Fact]
         public void UpdateSetsOnlyChangedFieldsKeyedByThePrimaryKey()
         {

@@ -169,6 +169,39 @@ namespace IPDirector.Tests
             Assert.Equal((byte)3, received.LoggingMode.Value);
         }
 
+        // Channels sent together with the user number selected: the lock user changed on the first channel travels
+        // with that channel only, so the second channel sends its user number alone.
+        [Fact]
+        public void ChannelsSentTogetherSendOnlyTheirOwnChangedFields()
+        {
+            IPDirectorZalneVels channels = new IPDirectorZalneVels();
+            channels.FieldSelector = new byte[] { 0, 0x03, 0, 0, 0, 1 << IPDirectorZalneVel.FIELD_SELECTOR_POS_V1.NumUser };   // channels 0 and 1
+            channels.IPDirecorZalneVelList[0].Value.LockUserID.Value = 7;
+            channels.IPDirecorZalneVelList[0].Value.NumUser.Value = 1;
+            channels.IPDirecorZalneVelList[1].Value.NumUser.Value = 2;
+
+            Assert.Equal(new byte[] { 7, 0, 0, 0, 1, 2 }, channels.ToByte());
+        }
+
+        // An XT resource setup with the tenth primary resource and the tenth GPI command selected carries both,
+        // and a fresh setup reads them back from the frame.
+        [Fact]
+        public void TenthResourceSlotsCrossTheByteForm()
+        {
+            SetupLSMResources sent = new SetupLSMResources();
+            sent.FieldSelector = new byte[] { 0, 0, 0, 0, 0x40, 0, 0, 0x01 };   // bits 30 (resDefPrim10) and 0 (gpiDefCmd10)
+            sent.ResDef[SetupLSMResources.PRIMARY].Value.Resources[10].Value = 12;
+            sent.GpiDef[SetupLSMResources.SECONDARY].Value.Resources[10].Value = 34;
+            List<byte> bytes = new List<byte> { 0x01, 0, 0, 0x40, 0, 0, 0, 0 };   // the selector, which the reader takes first
+            bytes.AddRange(sent.ToByte());
+            Assert.Equal(12, bytes.Count);
+
+            SetupLSMResources received = new SetupLSMResources();
+            Assert.Equal(bytes.Count, received.FromByte(bytes.ToArray()));
+            Assert.Equal((short)12, received.ResDef[SetupLSMResources.PRIMARY].Value.Resources[10].Value);
+            Assert.Equal((short)34, received.GpiDef[SetupLSMResources.SECONDARY].Value.Resources[10].Value);
+        }
+
         [Fact]
         public void TimeCodesOfAPlayerMoveTogetherAndShowThePrimaryOne()
         {

@@ -30,6 +30,25 @@ namespace IPDirector.Tests
             Assert.True(start < end);
         }
 
+        // 064 TimeCode: a capacity counts the hours elapsed since the base date, so one hour reads 01 and 25 hours
+        // read 25, with and without frames; two digits stop at 99.
+        [Fact]
+        public void TimeCodeCapacityCountsTheElapsedHours()
+        {
+            TimeCode hour = new TimeCode();
+            Assert.True(hour.FromString("01:00:00:00"));
+            TimeCode day = new TimeCode();
+            Assert.True(day.FromString("25:00:00:00"));
+            TimeCode half = new TimeCode();
+            Assert.True(half.FromString("50:00:00:00"));
+
+            Assert.Equal("01:00:00", hour.ToCapacityWithoutFrame(true));
+            Assert.Equal("01:00:00:00", hour.ToCapacity(true));
+            Assert.Equal("25:00:00", day.ToCapacityWithoutFrame(false));
+            Assert.Equal("25:00:00:00", day.ToCapacity(false));
+            Assert.Equal("99:00:00", (half + half).ToCapacityWithoutFrame(true));
+        }
+
         [Fact]
         public void DataPrimitifTracksChangesThroughItsBytes()
         {

@@ -177,6 +177,37 @@ namespace IPDirector.Tests
             }
         }
 
+        // 050: a keyword created in the keyword dialog (frmKeyword) with its Participant option and OK is stored as a
+        // participant.
+        [Fact]
+        public void KeywordDialogStoresTheParticipantType()
+        {
+            ProgramRunner.RunInProgramDomain(KeywordDialogJob);
+        }
+
+        private static void KeywordDialogJob()
+        {
+            LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyClipsMetadataTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            string value = "K " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                using (KeywordOperations.frmKeyword dialog = new KeywordOperations.frmKeyword())
+                {
+                    dialog.txtValue.Text = value;
+                    ((System.Windows.Forms.RadioButton)dialog.Controls.Find("radioButton1", true)[0]).Checked = true;
+                    ((LorviDor.IpdButton)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                }
+                Assert.Equal((byte)RenlaNix.CIPRemoteConstants.KeywordType.Participant, Convert.ToByte(LegacyDatabaseJobsTests.Sql("SELECT Type FROM Keyword WHERE Value = @1", value)));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", value);
+            }
+        }
+
         // 080: a saved filter keeps its operators as the numbers the layered search (DATokenOperator) reads.
         [Fact]
         public void FilterTokenOperatorSavedAndReadBack()

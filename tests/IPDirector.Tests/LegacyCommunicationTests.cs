@@ -17,7 +17,8 @@ using static CAVSP.AVSPEncoder;
 namespace IPDirector.Tests
 {
     // 008 AVSP frames, 076 IpdComm2 and 130 RoutingProtocol through the routing service and XT stand-ins (AvspHosts
-    // below), 128 RemoteProtocol packets, 041/042 CloseApp remoting. Needs the SQL Server stand-in's database.
+    // below), 128 RemoteProtocol packets, 041/042 CloseApp remoting, 085 web service timeline details. Needs the SQL
+    // Server stand-in's database.
     public class LegacyCommunicationTests
     {
         // The program's start sets the resource manager before any panel runs; the return codes
@@ -484,6 +485,48 @@ namespace IPDirector.Tests
             finally
             {
                 System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        // 085 TimelineExtend: a timeline whose profile has a password field reports that field to the web service's
+        // client as a text field, not a drop-down.
+        [Fact]
+        public void TimelinePasswordFieldIsReportedAsText()
+        {
+            ProgramRunner.RunInProgramDomain(TimelinePasswordFieldJob);
+        }
+
+        private static void TimelinePasswordFieldJob()
+        {
+            string name = "J99 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            LegacyDatabaseJobsTests.Sql("INSERT INTO Profile(Name, Type) VALUES (@1, " + (byte)RenlaNix.CIPRemoteConstants.ProfileType.Timeline + "); "
+                + "INSERT INTO UFProfileDefinition(TimeLineTableName, FieldName, ColumnName, FieldType) VALUES ('UFTimeline_0', @1, 'UF1', "
+                + (byte)RenlaNix.CIPRemoteConstants.UFType.Password + "); "
+                + "INSERT INTO ProfileUFs(ProfileID, UFProfileDefinitionID, DisplayOrder) SELECT Profile.ID, UFProfileDefinition.ID, 1 "
+                + "FROM Profile, UFProfileDefinition WHERE Profile.Name = @1 AND UFProfileDefinition.FieldName = @1; SELECT 0", name);
+            try
+            {
+                LegacyDatabaseJobsTests.OpenDatabase();
+                IPWSInterface.Timeline.wsTimelineDetails_V01 timeline = new IPWSInterface.Timeline.wsTimelineDetails_V01();
+                using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+                {
+                    connection.Open();
+                    System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand("SELECT -1 AS ID, ID AS ProfileID FROM Profile WHERE Name = @1", connection);
+                    command.Parameters.AddWithValue("@1", name);
+                    using (System.Data.SqlClient.SqlDataReader reader = command.ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        IPWS.TimelineExtend.LoadTimeLineDetailsFromReader(timeline, reader);
+                    }
+                }
+
+                Assert.Equal(name, timeline.Metadata.ListUserFieldValue.Single().Header);
+                Assert.Equal(IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Text, timeline.Metadata.ListUserFieldValue.Single().Type);
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM ProfileUFs WHERE ProfileID IN (SELECT ID FROM Profile WHERE Name = @1); DELETE FROM Profile WHERE Name = @1; "
+                    + "DELETE FROM UFProfileDefinition WHERE FieldName = @1; SELECT 0", name);
             }
         }
 

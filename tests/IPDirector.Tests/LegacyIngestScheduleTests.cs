@@ -644,6 +644,107 @@ namespace IPDirector.Tests
             Assert.Equal(1, timeLine.TrackList[1].Num);
         }
 
+        // 071 Controller.MoveGroup: a group of schedules moved by an offset, its stop by another, is saved there: each
+        // schedule starts and stops that much later, and is as much longer as the offsets differ.
+        [Fact]
+        public void IngestEngineProgram_MovesAGroupOfSchedulesAndSavesIt()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("moved", (string)ProgramRunner.RunInDomain(exe, MoveAGroup));
+        }
+
+        private static void MoveAGroup()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string result = "no schedules";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
+            {
+                FrmIngestScheduler scheduler = NewSchedule(name, out db, name + "b");
+                if (scheduler == null)
+                    return;
+                // the two schedules as one group, each edited once (134's ModifyClip leaves an edited schedule NotLocked;
+                // 071 reads a group's schedules of any status but the new schedule's)
+                string group = Guid.NewGuid().ToString();
+                int rows;
+                db.Update(out rows, "UPDATE AssetItem SET GroupGuid = @1, Status = @2 WHERE Name LIKE @3", group, (byte)RenlaNix.CIPRemoteConstants.SQLStatus.NotLocked, name + "%");
+                CIpRemoteDb.CIpRemoteDb reading = db;
+                Func<string, long> stored = delegate (string column)
+                {
+                    object units = null;
+                    reading.Scalar(ref units, "SELECT SUM(" + column + ") FROM AssetItem JOIN Asset ON Asset.ID = AssetItem.AssetID WHERE AssetItem.Name LIKE @1", name + "%");
+                    return Convert.ToInt64(units);
+                };
+                long tcIn = stored("AssetItemTodTCIn"), tcOut = stored("AssetItemTodTCOut"), duration = stored("Asset.TCDuration");
+                // starts 500 fields later and stops 1000 fields later: the units of a field (as the stored start of the
+                // first schedule reads)
+                object first = null;
+                db.Scalar(ref first, "SELECT MIN(AssetItemTodTCIn) FROM AssetItem WHERE Name = @1", name);
+                TimeCode start = new TimeCode();
+                start.FromDB(Convert.ToUInt64(first));
+                long moved = stored("1") * (long)((start + 500).ToDB() - start.ToDB());
+                long stopMoved = stored("1") * (long)((start + 1000).ToDB() - start.ToDB());
+                scheduler.Invoke(new MethodInvoker(delegate
+                {
+                    typeof(Controller).GetMethod("MoveGroup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(scheduler.m_controller, new object[] { 500L, 1000L, group, scheduler.IngestList[0].SourceController });
+                }));
+                result = "moved by " + (stored("AssetItemTodTCIn") - tcIn) + " and " + (stored("AssetItemTodTCOut") - tcOut) + ", not " + moved + " and " + stopMoved
+                    + "; longer by " + (stored("Asset.TCDuration") - duration);
+                if (stored("AssetItemTodTCIn") - tcIn == moved && stored("AssetItemTodTCOut") - tcOut == stopMoved && stored("Asset.TCDuration") - duration == stored("1") * 500)
+                    result = "moved";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name LIKE @1)", name + "%");
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name LIKE @1", name + "%");
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name LIKE @1", name + "%");
+                }
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
+        // 072 TleMouseManager: a user of its hover and hover-stop events only (no move handler) gets the hover
+        // stopped when the pointer moves, and a hover again at the pointer's next rest.
+        [Fact]
+        public void MouseManager_WithoutAMoveHandler_StopsTheHoverOnAMoveAndHoversAgain()
+        {
+            ProgramRunner.RunInProgramDomain(HoverWithoutAMoveHandler);
+        }
+
+        private static void HoverWithoutAMoveHandler()
+        {
+            Form form = new Form();
+            form.Show();
+            IngestEngine.TleMouseManager mouse = new IngestEngine.TleMouseManager(form);
+            try
+            {
+                int hovers = 0, stops = 0;
+                mouse.eMouseHover += delegate { hovers++; };
+                mouse.eMouseHoverStop += delegate { stops++; };
+                // its poll of the pointer (which its thread runs on the main window's thread), at rest longer than
+                // the hover delay (1 s), after a move, and at rest again
+                System.Reflection.MethodInfo poll = typeof(IngestEngine.TleMouseManager).GetMethod("DoMouseMoveThread", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Xdotool("mousemove", "100", "100");
+                poll.Invoke(mouse, null);
+                Thread.Sleep(1500);
+                poll.Invoke(mouse, null);
+                Xdotool("mousemove", "200", "200");
+                poll.Invoke(mouse, null);
+                Thread.Sleep(1500);
+                poll.Invoke(mouse, null);
+                Assert.Equal("2 hovers, 1 stop", hovers + " hovers, " + stops + " stop");
+            }
+            finally
+            {
+                mouse.Dispose();
+                form.Dispose();
+            }
+        }
+
         /// <summary>
         /// The block's Edit (the context menu's, on the block) opens the request dialog on it; the user types a stop
         /// time five minutes later in its box and presses Tab: the duration follows; saved, the schedule stops then.

@@ -392,6 +392,14 @@ namespace IPDirector.Tests
             ProgramRunner.RunInProgramDomain(ProtectMediaJob);
         }
 
+        // A clip dropped on a logsheet (LoggingManager.DoDropAssetInLogSheet) whose multi-clip question is answered No:
+        // the clip is still linked to the logsheet, as unprotected media; so is a list of clips dropped (the logging screen's drop).
+        [Fact]
+        public void ClipDroppedOnALogsheetAndAnsweredNoIsAssociated()
+        {
+            ProgramRunner.RunInProgramDomain(DropClipJob);
+        }
+
         private static void AssociateClipJob()
         {
             AssociateClip(false);
@@ -402,7 +410,12 @@ namespace IPDirector.Tests
             AssociateClip(true);
         }
 
-        private static void AssociateClip(bool _ByGuid)
+        private static void DropClipJob()
+        {
+            AssociateClip(false, true);
+        }
+
+        private static void AssociateClip(bool _ByGuid, bool _Dropped = false)
         {
             ConnectAsTheProgram("LegacyLoggingScreenTests");
             JallaDex.JallaDex.RessourceManager.Initialize();
@@ -427,7 +440,18 @@ namespace IPDirector.Tests
                 logsheet.Offset.Value = 0;
                 logging.DoUpdateLogSheet(logsheet, null, null, true);
 
-                if (_ByGuid)
+                if (_Dropped)
+                {
+                    Answer<TORVOLINMessageBox.ZensaRo>(box => box.Visible, box => ((LorviDor.IpdButton)box.Controls.Find("pYesNobNo", true)[0]).PerformClick());
+                    Assert.True(logging.DoDropAssetInLogSheet(asset, null, logsheet), "dropped");
+                    Assert.False(Convert.ToBoolean(LegacyDatabaseJobsTests.Sql("SELECT ProtectedMedia FROM LogsheetAsset WHERE LogsheetID = @1", logsheet.ID.Value)));
+                    // the logging screen's drop of a list of clips (CLogsheetControler), answered No the same way
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM LogsheetAsset WHERE LogsheetID = @1; SELECT 0", logsheet.ID.Value);
+                    Answer<TORVOLINMessageBox.ZensaRo>(box => box.Visible, box => ((LorviDor.IpdButton)box.Controls.Find("pYesNobNo", true)[0]).PerformClick());
+                    Assert.True(logging.DoDropAssetInLogSheet(new System.Collections.Generic.List<int> { asset }, null, logsheet), "list dropped");
+                    Assert.False(Convert.ToBoolean(LegacyDatabaseJobsTests.Sql("SELECT ProtectedMedia FROM LogsheetAsset WHERE LogsheetID = @1", logsheet.ID.Value)));
+                }
+                else if (_ByGuid)
                     Assert.True(logging.DoAddProtectMedia(logsheet, new System.Collections.Generic.List<Guid> { Guid.NewGuid(), clipGuid }, true), "added");
                 else
                     Assert.True(logging.AssociateAssetToLogsheet(asset, false, logsheet), "associated");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
@@ -537,6 +538,75 @@ namespace IPDirector.Tests
             {
                 Count("DELETE FROM BinRules WHERE BinID = @2; DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name, binID);
             }
+        }
+
+        // 093 BinManager, the administrator logged in: inserting at a given position an element the bin already holds
+        // leaves the positions as they were; a new element inserted there takes the position and those after it move
+        // up by one. Needs the SQL Server stand-in.
+        [Fact]
+        public void ElementInsertedAtAPositionMovesUpOnlyTheElementsAfterIt()
+        {
+            LogicIpdpTests.Ipdp();
+            string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+                    ILogicBin bin = manager.Execute(manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    Count("INSERT INTO BinElem(BinID, ElemID, ElemType, UserOrder) VALUES (@1, 1, @2, 0), (@1, 2, @2, 1), (@1, 3, @2, 2); SELECT 0", bin.ID.Value, (byte)CIPRemoteConstants.BinElemType.CLIP);
+                    Func<string> orders = () => string.Join(",", new[] { 1, 2, 3, 4 }.Select(_id => Count("SELECT COALESCE(MAX(UserOrder), -1) FROM BinElem WHERE BinID = @1 AND ElemID = @2", bin.ID.Value, _id)));
+
+                    manager.Execute(manager.CreateInsertElemInBinAction(bin, new[] { LogicFactoryInternal.Instance.CreateILogicBinElem("LogicTests", CIPRemoteConstants.BinElemType.CLIP, 2) }, 1, false).ReturnValue);
+                    Assert.Equal("0,1,2,-1", orders());
+
+                    manager.Execute(manager.CreateInsertElemInBinAction(bin, new[] { LogicFactoryInternal.Instance.CreateILogicBinElem("LogicTests", CIPRemoteConstants.BinElemType.CLIP, 4) }, 1, false).ReturnValue);
+                    Assert.Equal("0,2,3,1", orders());
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinElem WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        // 095 FilterEnumConversionStatic: the saved type of a locator column reads back as a locator column.
+        [Fact]
+        public void LocatorColumnSavedTypeReadsBackAsALocator()
+        {
+            ILogicFilterEnumConversionStatic conversion = LogicStaticInternal.Instance.FilterEnumConversion;
+            Assert.Equal(TORBETOR.IPDirector.Logic.LogicFilter.LogicColumnOrigin.LogicLocator,
+                conversion.ConvertLogicColumnTypeToSave(conversion.ConvertSaveColumnTypeToLogic(TORBETOR.IPDirector.Logic.LogicFilter.LogicColumnOrigin.LogicLocator)));
+        }
+
+        // 095 InfoGPIOuts and InfoGPIIns: a table of GPI outputs or inputs made new gives the data layer its eight
+        // entries, each with the values of a new output or input.
+        [Fact]
+        public void NewGpiTablesGiveTheDataLayerTheirEightEntries()
+        {
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAInfoGPIOuts outs = ((ILogicInfoGPIOutsInternal)LogicFactory.Instance.CreateILogicInfoGPIOuts("LogicTests")).To();
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAInfoGPIIns ins = ((ILogicInfoGPIInsInternal)LogicFactory.Instance.CreateILogicInfoGPIIns("LogicTests")).To();
+
+            Assert.Equal(8, outs.InfoGPIOutList.Length);
+            Assert.All(outs.InfoGPIOutList, _slot => Assert.Equal(0, _slot.Value.Enabled.Value));
+            Assert.Equal(8, ins.InfoGPIInList.Length);
+            Assert.All(ins.InfoGPIInList, _slot => Assert.Equal(0, _slot.Value.Enabled.Value));
+        }
+
+        // 095 PlayerItem: a player item gives the data layer an item with its values.
+        [Fact]
+        public void PlayerItemGivesTheDataLayerItsValues()
+        {
+            ILogicPlayerItemInternal player = (ILogicPlayerItemInternal)LogicFactory.Instance.CreateILogicPlayerItem("LogicTests");
+            player.Name.Value = "Player A";
+            player.Num.Value = 3;
+
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAPlayerItem item = player.To();
+
+            Assert.NotNull(item);
+            Assert.Equal("Player A", item.Name.Value);
+            Assert.Equal(3, item.Num.Value);
         }
 
         // 093 BinManager and 106 UserManager over 031's rights: a user who is not an administrator, whose group

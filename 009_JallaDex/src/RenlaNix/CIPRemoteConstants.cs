@@ -1450,6 +1450,7 @@ namespace RenlaNix
             USERFIELD = 16,
             USER_FIELD = 16,
             UserField = 16,
+            Locator = 17,
         }
 
         public enum ColumnType

@@ -852,7 +852,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         CFG_PARAM_HD_LTC_TC_PGM_4,
         CFG_PARAM_HD_LTC_TC_PGM_5,
         CFG_PARAM_HD_LTC_TC_PGM_6,
-        CFG_PARAM_HD_LTC_UB_PGM_MAX,
+        CFG_PARAM_HD_LTC_TC_PGM_MAX,
         /// <summary>
         /// From 6811 to 8311, each timecode or ancillary attribute gets its own hundred at an
         /// offset of 11, with six slots each. For example, CFG_PARAM_SD_VITC_LINE_PGM_2 = 7311 + 1
@@ -864,7 +864,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         CFG_PARAM_HD_LTC_UB_PGM_4,
         CFG_PARAM_HD_LTC_UB_PGM_5,
         CFG_PARAM_HD_LTC_UB_PGM_6,
-        CFG_PARAM_HD_LTC_TC_PGM_MAX,
+        CFG_PARAM_HD_LTC_UB_PGM_MAX,
         CFG_PARAM_HD_VITC_TC_PGM_1 = 6911,
         CFG_PARAM_HD_VITC_TC_PGM_2,
         CFG_PARAM_HD_VITC_TC_PGM_3,

@@ -98,7 +98,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
             Dic.Add("interestlevel", new ColumnProperty("Edit.InterestLevel", parameterExpression));
             Dic.Add("numberoftracks", new ColumnProperty("Edit.NumberOfTracks", parameterExpression));
             Dic.Add("audiooutputtype", new EnumColumnProperty("Edit.AudioOutputType", parameterExpression,typeof(CIPRemoteConstants.AudioOutputType)));
-            Dic.Add("initialtc", new TCColumnProperty("Edit.AudioOutputType", parameterExpression));
+            Dic.Add("initialtc", new TCColumnProperty("Edit.InitialTC", parameterExpression));
             Dic.Add("duration", new ColumnProperty("Edit.Duration", parameterExpression));
             Dic.Add("videostandard", new EnumColumnProperty("Edit.VideoStandard", parameterExpression, typeof(CIPRemoteConstants.VideoStandard)));
             Dic.Add("aspectratio", new EnumColumnProperty("Edit.AspectRatio", parameterExpression, typeof(DACodecManager.DAIpDirectorAspectRatio)));

@@ -315,8 +315,6 @@ namespace LorviDor.TimeCodeEdit
 			{
 			try
 				{
-				base.OnPaint( e );
-
 				Pen rectPen = new Pen( m_ForeColor );
 
 				SizeF textSize = e.Graphics.MeasureString( m_DisplayValue , m_FontTC );
