@@ -503,12 +503,11 @@ namespace CAVSP
                                 decodedText = CConvert.Converter.ByteArrayToString(UsedUnicode, d_temptToDecode);
 
                                 // The field has a fixed width, so the text is cut at the first
-                                // NUL. When the NUL is at index 0, i is 0 and nothing is cut, so
-                                // the full decoded string is kept, padding included.
+                                // NUL. A NUL at index 0 (an empty field) leaves an empty string.
                                 if (iRet > 0)
                                 {
                                     int i = decodedText.IndexOf('\0');
-                                    if (i > 0)
+                                    if (i >= 0)
                                     {
                                         decodedText = decodedText.Substring(0, i);
                                     }

@@ -266,14 +266,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 if (ReturnedLogicOperation != null)
                 {
                     ReturnedLogicOperation.EndTime = EndTime;
-                    // The errors are first copied into the factory's list, and then the next line
-                    // replaces that list with this object's own list, so both objects end up
-                    // sharing one list instance.
+                    // The errors are copied into the factory's list, so the two objects keep
+                    // lists of their own.
                     foreach (var tmp in Errors)
                     {
                         ReturnedLogicOperation.Errors.Add(tmp);
                     }
-                    ReturnedLogicOperation.Errors = Errors;
                     ReturnedLogicOperation.Guid = Guid;
                     ReturnedLogicOperation.ProgressPct = ProgressPct;
                     ReturnedLogicOperation.RequestedTime = RequestedTime;

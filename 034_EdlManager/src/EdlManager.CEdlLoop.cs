@@ -25,8 +25,8 @@ namespace EdlManager
             ///
             public static bool TryParse(XmlElement _xmlElem, out CEdlLoop _loop, out List<XMLReturnCode> _errors)
             {
-                // Always true: a parse problem never makes this method return false, so callers
-                // must inspect _errors and the returned loop rather than the result.
+                // True unless an exception stops the parse, which is then reported in _errors too;
+                // other parse problems are only reported in _errors.
                 bool rtnVal = true;
                 // Never filled or read; child errors are gathered straight into _errors instead.
                 List<XMLReturnCode> tmpErrors = new List<XMLReturnCode>();
@@ -390,9 +390,11 @@ namespace EdlManager
                 }
                 catch (Exception ex)
                 {
-                    // Exceptions are logged and swallowed, so the caller gets a loop that may be
-                    // only partly filled along with the errors collected so far.
+                    // Exceptions are logged and reported as an error with a false result; the
+                    // caller still gets the loop as far as it was filled.
                     Log.CLog.Log.AddException(m_LogType, ex);
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, ex.Message, XML_TORBETOR_EDL_LOOP, string.Empty));
+                    rtnVal = false;
                 }
 
                 return rtnVal;

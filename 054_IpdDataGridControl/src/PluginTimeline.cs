@@ -69,7 +69,7 @@ namespace IpdDataGridControl
                 m_FilterRequestCondition = "(TimeLine.SQLStatus = 1 )";
 
                 // Subscribes to the static timeline notify event; this instance stays referenced
-                // by it for as long as the subscription is held.
+                // by it until Dispose releases the subscription.
                 CAVSP.IpClientTimeLineNotify.Event_DataReceived += this.EventNACKRespond;
             }
 			catch(Exception _e)
@@ -627,6 +627,19 @@ namespace IpdDataGridControl
             catch (Exception exc)
             {
                 Log.CLog.Log.AddException(m_LogType, exc);
+            }
+        }
+
+        public override void Dispose()
+        {
+            try
+            {
+                base.Dispose();
+                CAVSP.IpClientTimeLineNotify.Event_DataReceived -= this.EventNACKRespond;
+            }
+            catch (Exception e)
+            {
+                Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 	}

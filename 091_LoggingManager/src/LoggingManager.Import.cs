@@ -590,10 +590,10 @@ namespace LoggingManager
                     }
 
                 }
-                // Unlike the logsheet import, this check runs even when _result is false;
-                // _parentLogsheet is only the empty instance passed to the V1/V2 import, so its
-                // AutomaticExport is whatever that import filled in.
-                if (_parentLogsheet.AutomaticExport.Value)
+                // As in the logsheet import, only an imported log is exported; _parentLogsheet is
+                // only the empty instance passed to the V1/V2 import, so its AutomaticExport is
+                // whatever that import filled in.
+                if (_result && _parentLogsheet.AutomaticExport.Value)
                 {
                     if (_autoExportMode == CIPRemoteConstants.AutoExportMode.always ||
                         (_autoExportMode == CIPRemoteConstants.AutoExportMode.ifNewVersion && _isNewVersion != false ))
@@ -662,6 +662,7 @@ namespace LoggingManager
             catch (Exception q)
             {
                 CLog.Log.AddException(this.m_LogType, q);
+                _result = false;
             }
             return _result;
         }
@@ -711,6 +712,7 @@ namespace LoggingManager
             catch (Exception q)
             {
                 CLog.Log.AddException(this.m_LogType, q);
+                _result = false;
             }
             return _result;
         }

@@ -383,7 +383,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             objects[0] = (byte)0x51;		// 0x51
 
             objects[1] = m_Parent.GetNextTicket();		// Ticketnumber			
-            objects[2] = (byte)2;
+            objects[2] = (byte)4;
         }
 
 

@@ -332,16 +332,17 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         }
 
         /// <summary>
-        /// Encodes command 0x01 as [0x80, 0x01, numOpDB, ticket, clip] and queues it for the given
-        /// machine and application. Encoder failures are returned unchanged. Any exception,
-        /// including a null clip, becomes NOT_OK, and nothing is queued in either case.
+        /// Encodes command 0x01 as [0x80, 0x01, numOpDB, ticket, clip, 0, fromRestore], the layout
+        /// the 0x01 case of DataReceived reads, and queues it for the given machine and
+        /// application. Encoder failures are returned unchanged. Any exception, including a null
+        /// clip, becomes NOT_OK, and nothing is queued in either case.
         /// </summary>
         public ReturnCode makeClipFinished(uint _MachineID, LogicSocketStaticType _ApplicationID, uint _numOpDB, ushort _Ticket, IDAClip _clipToNotify, byte _fromRestore)
         {
             ReturnCode result = ReturnCode.OK;
             // The array length must equal the number of values written below. An unset slot would
             // be passed to Encode as null.
-            object[] data = new object[5];
+            object[] data = new object[7];
             byte[] toSendByte = null;
 
             try
@@ -357,6 +358,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 data[2] = _numOpDB;
                 data[3] = _Ticket;
                 data[4] = _clipToNotify;
+                data[5] = (uint)0;
+                data[6] = _fromRestore;
 
                 // The first argument to Encode is true for every clip notice here and false only
                 // in PlstElemRemovedDueToDeleteClipNotify. Copy the flag from a method with a
@@ -423,13 +426,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         }
 
         /// <summary>
-        /// Encodes command 0x03 as [0x80, 0x03, numOpDB, clip]. This frame has no ticket, unlike
-        /// the 0x01 and 0x02 frames.
+        /// Encodes command 0x03 as [0x80, 0x03, numOpDB, clip, 0, 0 (not from a restore)], the
+        /// layout the 0x03 case of DataReceived reads. This frame has no ticket, unlike the 0x01
+        /// and 0x02 frames.
         /// </summary>
         public ReturnCode makeClipNotify(uint _MachineID, LogicSocketStaticType _ApplicationID, uint _numOpDB, IDAClip _clipToNotify)
         {
             ReturnCode result = ReturnCode.OK;
-            object[] data = new object[4];
+            object[] data = new object[6];
             byte[] toSendByte = null;
 
             try
@@ -441,6 +445,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 data[2] = _numOpDB;
                 data[3] = _clipToNotify;
+                data[4] = (uint)0;
+                data[5] = (byte)0;
 
                 ReturnCodeGeneric<byte[]> resultE = Encode(true, data);
                 result = resultE;

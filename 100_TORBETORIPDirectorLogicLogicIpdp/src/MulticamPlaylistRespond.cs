@@ -106,9 +106,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         #endregion
 
         /// <summary>
-        /// Builds the parameter list for a version 1 create-playlist reply: command byte, ticket,
-        /// then a type tag followed by its value. The type tag says UInt16, so a count of created
-        /// playlists goes on the wire.
+        /// Builds the parameter list for a create-playlist reply: family byte, ticket, then the
+        /// command whose reply the decoder reads as a UInt16 (4), and the count of created
+        /// playlists.
         /// </summary>
         private void MakeFrame_CMD_REPLY_CREATE_PLAYLIST_V1(out Object[] _rParam, 
                                                              UInt32 _Ticket,
@@ -119,7 +119,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[0] = (Byte)LogicIpdpFamily.MulticamPlaylistRespond;
             _rParam[1] = (UInt32)_Ticket;
-            _rParam[2] = (Byte)IpdpCmdSetType.CMD_REPLY_CREATE_PLAYLIST_V1;
+            _rParam[2] = (Byte)IpdpCmdSetType.CMD_REPLY_CREATE_PLAYLIST_V2;
             _rParam[3] = (UInt16)_numPlaylistCreated;
          }
     }

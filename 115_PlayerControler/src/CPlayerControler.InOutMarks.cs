@@ -79,13 +79,13 @@ namespace PlayerControler
 				{
 					if (_TimeCode < m_Player.CurrentAsset.LimitIn.Value)
 					{
-						_TimeCode.SetDate((uint)_TimeCode.Year, (uint)_TimeCode.Month, (uint)(_TimeCode.Day + 1));
+						_TimeCode.AddDay(1);
 					}
 					// A null LimitOut is skipped so that an open-ended asset never shifts the mark
 					// back a day.
 					if (_TimeCode > m_Player.CurrentAsset.LimitOut.Value && !m_Player.CurrentAsset.LimitOut.Value.IsNull)
 					{
-						_TimeCode.SetDate((uint)_TimeCode.Year, (uint)_TimeCode.Month, (uint)(_TimeCode.Day - 1));
+						_TimeCode.SubDay(1);
 					}
 				}
 
@@ -318,7 +318,7 @@ namespace PlayerControler
 						if (dlTc > dlLimit)  
 						{
 							
-							_TimeCode.SetDate((uint)_TimeCode.Year, (uint)_TimeCode.Month, (uint)(_TimeCode.Day - 1));
+							_TimeCode.SubDay(1);
 						}
 					}
 					if (!m_Player.CurrentAsset.LimitIn.IsNull)
@@ -332,7 +332,7 @@ namespace PlayerControler
                             _TimeCode < m_Player.CurrentAsset.LimitIn.Value)
 						{
 							
-							_TimeCode.SetDate((uint)_TimeCode.Year, (uint)_TimeCode.Month, (uint)(_TimeCode.Day + 1));
+							_TimeCode.AddDay(1);
 						}
 					}
 				}

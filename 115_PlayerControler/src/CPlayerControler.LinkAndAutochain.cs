@@ -485,6 +485,7 @@ namespace PlayerControler
 
                     m_Player.IpDirectorZalneVelChanged_IsPGMOrPRV -= new Player.IpDirectorZalneVelChanged_IsPGMOrPRVHandler(m_Player_IpDirectorZalneVelChanged_IsPGMOrPRV);
                     m_Player.StatePlayerChanged -= new Player.StatePlayerChangedHandler(m_Player_StatePlayerChanged);
+                    m_Player.DiffModePlayerChanged -= new Player.DiffModePlayerChangedHandler(m_Player_DiffModePlayerChanged);
                     m_Player.NextClipChanged -= new Player.NextClipChangedHandler(m_Player_NextClipChanged);
                     m_Player.CurrentElemPlUpdated -= new Player.CurrentElemPlUpdatedHandler(m_Player_CurrentPlUpdated);
                     m_Player.CurrentElemPlABRollUpdated -= new Player.CurrentElemPlUpdateABRolldHandler(m_Player_CurrentPlABRollUpdated);

@@ -63,11 +63,11 @@ namespace PlaylistControler
                     //--  condition ou la taille de la listbox depasse la taille de l'ecran
                     if (largeurLB > ScreenManager.ScreenManager.ScreenWidth - 60)
                     {
-                        // Caps the width at screen width minus 60 and adds 20 px of height for the
-                        // horizontal scrollbar.
-                        largeurLB = ScreenManager.ScreenManager.ScreenWidth - 60;
+                        // Caps the width at screen width minus 60, after the scroll extent takes the
+                        // longest entry's width, and adds 20 px of height for the horizontal scrollbar.
                         lboxPl.HorizontalScrollbar = true;
                         lboxPl.HorizontalExtent = largeurLB;
+                        largeurLB = ScreenManager.ScreenManager.ScreenWidth - 60;
                         hauteurF += 20;
                         lboxPl.Height += 20;
                     }

@@ -668,6 +668,8 @@ namespace Remote_Installer
                                             while (v_itotalBytesRead < v_BufferSize)
                                             {
                                                 v_itrueBytesRead = n.Read(v_itmpCount, v_itotalBytesRead, v_BufferSize - v_itotalBytesRead);
+                                                if (v_itrueBytesRead == 0)
+                                                    throw new IOException("Connection closed before the Remote Installer version was fully received");
                                                 v_itotalBytesRead += v_itrueBytesRead;
 
                                                 m_LastMulticastReceivedPackage = DateTime.Now;
@@ -684,6 +686,8 @@ namespace Remote_Installer
                                         {
                                             v_itmpCount = new byte[v_packageLength - v_bytesReceived];
                                             v_itotalBytesRead = n.Read(v_itmpCount, 0, (int)(v_packageLength - v_bytesReceived));
+                                            if (v_itotalBytesRead == 0)
+                                                throw new IOException("Connection closed before the Remote Installer version was fully received");
                                             v_fileStream.Write(v_itmpCount, 0, v_itotalBytesRead);
                                             v_bytesReceived += v_itotalBytesRead;
                                         }

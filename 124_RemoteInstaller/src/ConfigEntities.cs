@@ -112,7 +112,8 @@ namespace Remote_Installer
     public class LoResProfile : IdentityDataStructure
     {
         public string Name;
-        public string Description;
+        // A property: the profile's description label is bound to it (frmEditConfig.LoadDataLoResProfile).
+        public string Description { get; set; }
         public DateTime Date;
         public string Profile;
 

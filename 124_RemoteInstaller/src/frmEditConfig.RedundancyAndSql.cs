@@ -552,6 +552,14 @@ namespace Remote_Installer
                 cbProfiles.DataSource = null;
                 cbProfiles.Tag = null;
                 m_lLoResProfiles = new FilterBindingList<LoResProfile>();
+                if (FreeSelect(ref rReader, "SELECT ID, Name, Description, Date, Profile FROM CdmProfile") == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                {
+                    while (rReader.Read())
+                    {
+                        m_lLoResProfiles.Add(new LoResProfile(rReader.GetInt32(0), rReader.IsDBNull(1) ? "" : rReader.GetString(1), rReader.IsDBNull(2) ? "" : rReader.GetString(2),
+                            rReader.IsDBNull(3) ? DateTime.Now : rReader.GetDateTime(3), rReader.IsDBNull(4) ? "" : rReader.GetString(4)));
+                    }
+                }
                 // Profiles marked Deleted stay in the list until saved but are hidden from every
                 // bound control.
                 m_lLoResProfiles.Filter(LoResProfile.IsNotDeleted);

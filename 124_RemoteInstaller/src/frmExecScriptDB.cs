@@ -148,6 +148,12 @@ namespace Remote_Installer
 					e.Cancel = true;
 
 				}
+				else if(m_ThreadUpdatePb != null && m_ThreadUpdatePb.IsAlive)
+				{
+					// A close asked while the script runs (the window's close box) keeps the form open: the
+					// progress thread lives until EndProcess, which closes the form once the worker is done.
+					e.Cancel = true;
+				}
 			}
 			catch(Exception exc)
 			{

@@ -697,7 +697,7 @@ namespace SourceControler
 			{
 				l_dbAccess = new CIpRemoteDb.CIpRemoteDb("GetNbOfAssetItemInAsset", m_LogType);
 				object value = new object();
-				if (l_dbAccess.Scalar(ref value, "SELECT count(0) FROM AssetItem WHERE AssetId = %1", _assetId) == TorvoLinReturnCode.General.Default.OK)
+				if (l_dbAccess.Scalar(ref value, "SELECT count(0) FROM AssetItem WHERE AssetId = @1", _assetId) == TorvoLinReturnCode.General.Default.OK)
 				{
 					if ((value != null) && (value != DBNull.Value) && (value is int))
 					{

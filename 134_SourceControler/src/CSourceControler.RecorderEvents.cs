@@ -381,10 +381,10 @@ namespace SourceControler
                             // and does not store OCRecStatus on the item.
                             if ((int)((object[])_CEventData.objParameters)[0] == ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value)
                             {
-                                if (this.m_CydaRiaRecStatusProgressChanged != null)
+                                if (this.m_CydaRiaRecStatusChanged != null)
                                 {
                                     this.doBeginInvoke(
-                                        this.m_CydaRiaRecStatusProgressChanged,
+                                        this.m_CydaRiaRecStatusChanged,
                                         new object[] { 
                                             ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value,
                                             (IpdDataObject.Classes.CydaRiaRecStatus)((object[])_CEventData.objParameters)[2] 
@@ -421,9 +421,9 @@ namespace SourceControler
                                 // raised.
                                 m_CurrentSourceItems[i].OCRecStatus.Value = (IpdDataObject.Classes.CydaRiaRecStatus)((object[])_CEventData.objParameters)[2];
 
-                                if (this.m_CydaRiaRecStatusChanged != null)
+                                if (this.m_CydaRiaRecStatusProgressChanged != null)
                                     this.doBeginInvoke(
-                                        this.m_CydaRiaRecStatusChanged, 
+                                        this.m_CydaRiaRecStatusProgressChanged, 
                                         new object[] { 
                                             ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value, 
                                             (IpdDataObject.Classes.CydaRiaRecStatus)((object[])_CEventData.objParameters)[2] 

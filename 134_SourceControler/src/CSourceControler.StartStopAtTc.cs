@@ -74,9 +74,7 @@ namespace SourceControler
                         UInt32 nLstrDifferenceBetweenInToAndIn = l_AssetItem.AssetItemTodTCIn.Value.ToIRQ() - l_AssetItem.AssetItemTodLimitIn.Value.ToIRQ();
 
                         l_AssetItem.AssetItemTodLimitIn.Value = (TimeCode)_ltc.Clone();
-                        // Both fields end up holding the same TimeCode object, so SetIRQ on the
-                        // next line also changes the in limit itself.
-                        l_AssetItem.AssetItemTodTCIn.Value = l_AssetItem.AssetItemTodLimitIn.Value;
+                        l_AssetItem.AssetItemTodTCIn.Value = (TimeCode)l_AssetItem.AssetItemTodLimitIn.Value.Clone();
                         l_AssetItem.AssetItemTodTCIn.Value.SetIRQ(l_AssetItem.AssetItemTodLimitIn.Value.ToIRQ() + nLstrDifferenceBetweenInToAndIn);
 
                         // Clearing the group guid takes the clip out of its group once its timing

@@ -990,8 +990,8 @@ namespace SourceControler
 					// which keeps one subscription per process.
 					if (s_Instances.Count == 1)
 					{
-						s_StatusPollingClient = new StatusPollingClient(s_AVSP, true);
                         s_AVSP = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)3, new int[] { 4 });
+						s_StatusPollingClient = new StatusPollingClient(s_AVSP, true);
                         IpClientAssetItemNotify.Event_DataReceived += new EventHandler(Event_IpClientAssetItemNotify);
                         IpClientChannelNotify.Event_DataReceived += new EventHandler(Event_IpClientChannelNotify);
 					}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Xml;
 using IpdDataObject;
@@ -413,6 +414,30 @@ namespace IPDirector.Tests
             Assert.Equal(1, index.Find(item, 1, 11));
             Assert.Equal(-1, index.Find(item, 0, 11));
             Assert.Equal(20, index.Get(2, 0).ID);
+        }
+
+        // 054 PluginTimeLine: a grid that shows timelines and then clips (as the explorer's Timelines and Clips buttons
+        // switch it) no longer hands timeline notifications to the timeline view it closed.
+        [Fact]
+        public void ClosedTimelineViewNoLongerTakesTimelineNotifications()
+        {
+            ProgramRunner.RunInProgramDomain(ClosedTimelineViewJob);
+        }
+
+        private static void ClosedTimelineViewJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            System.Reflection.FieldInfo handlers = typeof(CAVSP.IpClientTimeLineNotify).GetField("eEvent_DataReceived", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            Func<int> timelineViews = () => ((Delegate)handlers.GetValue(null) ?? (Action)delegate { }).GetInvocationList().Count(d => d.Target is IpdDataGridControl.PluginTimeLine);
+            using (IpdDataGridControl.IpdGridView grid = new IpdDataGridControl.IpdGridView())
+            {
+                grid.SelectPlugin(RenlaNix.CIPRemoteConstants.PluginGridType.TimeLine, new System.Collections.Hashtable(), RenlaNix.CIPRemoteConstants.ClientDBTreeNodeType.NONE);
+                Assert.Equal(1, timelineViews());
+                grid.SelectPlugin(RenlaNix.CIPRemoteConstants.PluginGridType.Clip, new System.Collections.Hashtable(), RenlaNix.CIPRemoteConstants.ClientDBTreeNodeType.NONE);
+                Assert.Equal(0, timelineViews());
+            }
         }
 
         // 045: a click on an entry of the saved-search menu reaches the panel that listens to it (075 SaveFilters)

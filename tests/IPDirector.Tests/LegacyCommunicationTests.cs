@@ -103,6 +103,20 @@ namespace IPDirector.Tests
             }
         }
 
+        // A fixed-width text field ends at its first NUL, also when it is empty (its first character a NUL) and the
+        // peer left other characters after it.
+        [Fact]
+        public void FixedWidthTextFieldEndsAtItsFirstNul()
+        {
+            AVSPEncoder encoder = new AVSPEncoder(null);
+            byte[] frame;
+            Assert.True(encoder.Encode(true, new object[] { (byte)0x10, 1u, (byte)0x05, "XT\0     ".ToCharArray(), "\0       ".ToCharArray() }, out frame) == TorvoLinReturnCode.General.Default.OK);
+            object[] decoded;
+            Assert.True(encoder.Decode(0, 0, 0, true, new CDataBufferIn(frame, true), out decoded,
+                new AVSPType(AVSPEncoderType.AVSP_achar, 8), new AVSPType(AVSPEncoderType.AVSP_achar, 8)) == TorvoLinReturnCode.General.Default.OK);
+            Assert.Equal(new object[] { "XT", "" }, decoded);
+        }
+
         [Fact]
         public void EncodeRefusesAFieldItHasNoLayoutFor()
         {

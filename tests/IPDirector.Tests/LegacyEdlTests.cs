@@ -110,5 +110,18 @@ namespace IPDirector.Tests
             Assert.Equal(12, copy.Id);
             Assert.Equal(3, copy.Interest);
         }
+
+        // 034 CEdlLoop: a loop whose guid is not a Guid's text is not read: TryParse says so and gives the error.
+        [Fact]
+        public void EdlLoop_WithABadGuidIsReportedAsNotRead()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<loop iteration=\"2\"><guid>loop-1</guid></loop>");
+
+            EdlManager.EdlManager.CEdlLoop loop;
+            List<XMLReturnCode> errors;
+            Assert.False(EdlManager.EdlManager.CEdlLoop.TryParse(doc.DocumentElement, out loop, out errors));
+            Assert.NotEmpty(errors);
+        }
     }
 }

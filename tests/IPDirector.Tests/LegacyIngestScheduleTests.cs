@@ -644,6 +644,100 @@ namespace IPDirector.Tests
             Assert.Equal(1, timeLine.TrackList[1].Num);
         }
 
+        // 134 StartAtTc (Start Ingest Now's, through StartNow): a schedule whose TC in lies a margin after its in limit
+        // starts at the time given: its in limit there, and its TC in the same margin after it.
+        [Fact]
+        public void SourceControler_StartAtTcKeepsTheMarginAfterTheNewInLimit()
+        {
+            ProgramRunner.RunInProgramDomain(StartWithAMargin);
+        }
+
+        private static void StartWithAMargin()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // tomorrow: the in limit at 12:10, the TC in 500 fields later, the out limit at 12:20; the new start at 12:05
+            DateTime day = DateTime.Today.AddDays(1);
+            TimeCode limitIn = new TimeCode(), limitOut = new TimeCode(), start = new TimeCode();
+            limitIn.SetDateTime(day.AddHours(12).AddMinutes(10), 0, false);
+            limitOut.SetDateTime(day.AddHours(12).AddMinutes(20), 0, false);
+            start.SetDateTime(day.AddHours(12).AddMinutes(5), 0, false);
+            TimeCode tcIn = limitIn + 500;
+            int inserted;
+            object item = null, storedLimit = null, storedIn = null;
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                db.Insert(out inserted, "INSERT INTO Asset(Name, FillAndKeyType, InterestLevel, PrimaryType, TCIn, TCOut) VALUES (@1, 0, 0, 0, @2, @3)", name, (long)tcIn.ToDB(), (long)limitOut.ToDB());
+                db.Insert(out inserted, "INSERT INTO AssetItem(AssetID, Name, Type, Status, AssetItemTodLimitIn, AssetItemTodTCIn, AssetItemTodLimitOut, AssetItemTodTCOut) SELECT ID, @1, 0, 0, @2, @3, @4, @4 FROM Asset WHERE Name = @1",
+                    name, (long)limitIn.ToDB(), (long)tcIn.ToDB(), (long)limitOut.ToDB());
+                db.Scalar(ref item, "SELECT ID FROM AssetItem WHERE Name = @1", name);
+
+                Assert.True(controler.StartAtTc(Convert.ToInt32(item), start), "started");
+
+                db.Scalar(ref storedLimit, "SELECT AssetItemTodLimitIn FROM AssetItem WHERE ID = @1", item);
+                db.Scalar(ref storedIn, "SELECT AssetItemTodTCIn FROM AssetItem WHERE ID = @1", item);
+                Assert.Equal((long)start.ToDB(), Convert.ToInt64(storedLimit));
+                Assert.Equal((long)(start + 500).ToDB(), Convert.ToInt64(storedIn));
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                controler.Dispose();
+            }
+        }
+
+        // 134 KillStream: a stream whose asset holds another asset item too, its transfer job cancelled (refused here,
+        // as for a job that has ended meanwhile), leaves the asset: it goes on in a copy of the asset (its name with
+        // "~"), and the other item stays in the asset.
+        [Fact]
+        public void SourceControler_KilledStreamLeavesItsAssetOfSeveralItems()
+        {
+            ProgramRunner.RunInProgramDomain(KillAStream);
+        }
+
+        private static void KillAStream()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int inserted;
+            object asset = null, stream = null, moved = null, stays = null;
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                db.Insert(out inserted, "INSERT INTO Asset(Name, FillAndKeyType, InterestLevel, PrimaryType) VALUES (@1, 0, 0, 0)", name);
+                db.Scalar(ref asset, "SELECT ID FROM Asset WHERE Name = @1", name);
+                db.Insert(out inserted, "INSERT INTO AssetItem(AssetID, Name, Type, Status) VALUES (@1, @2, 0, 0)", asset, name);
+                db.Insert(out inserted, "INSERT INTO AssetItem(AssetID, Name, Type, Status) VALUES (@1, @2, 0, 0)", asset, name + "b");
+                db.Scalar(ref stream, "SELECT ID FROM AssetItem WHERE Name = @1", name);
+                db.Insert(out inserted, "INSERT INTO TargetHistoryJob(ElementID, ElementType, ElementName, Status) VALUES (@1, @2, @3, @4)",
+                    stream, (byte)RenlaNix.CIPRemoteConstants.DragDropItemType.StreamItem, name, (byte)RenlaNix.CIPRemoteConstants.TargetJobHistoryStatus.COMPLETED);
+                IpdDataObject.AssetItem item = new IpdDataObject.AssetItem();
+                item.ID.Value = Convert.ToInt32(stream);
+                item.LoadFromDB();
+
+                controler.KillStream(item);
+
+                db.Scalar(ref moved, "SELECT Asset.Name FROM AssetItem JOIN Asset ON Asset.ID = AssetItem.AssetID WHERE AssetItem.ID = @1", stream);
+                db.Scalar(ref stays, "SELECT AssetID FROM AssetItem WHERE Name = @1", name + "b");
+                Assert.Equal(name + "~", moved);
+                Assert.Equal(Convert.ToInt32(asset), Convert.ToInt32(stays));
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM TargetHistoryJob WHERE ElementName = @1", name);
+                db.Delete(out removed, "DELETE FROM AssetItemErrors WHERE AssetItemID = @1", stream);
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name LIKE @1", name + "%");
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name LIKE @1", name + "%");
+                controler.Dispose();
+            }
+        }
+
         // 071 Controller.MoveGroup: a group of schedules moved by an offset, its stop by another, is saved there: each
         // schedule starts and stops that much later, and is as much longer as the offsets differ.
         [Fact]

@@ -243,8 +243,9 @@ namespace IPDirector.Tests
 
         /// <summary>A clip of the XT _Serial saved in the database as the SynchroDB saves one, its asset's virtual clip with it (recorded from field 250 to 3000
         /// of the day, marked from 300 to 2800, in the database's asset profile), under the first free LSM ID from _LsmID,
-        /// which it returns.</summary>
-        internal static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
+        /// which it returns; with _Day, recorded across the midnight that ends that day (from 20 s before it to 40 s after,
+        /// marked 2 s within).</summary>
+        internal static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID, DateTime? _Day = null)
         {
             object used = null, profile = null;
             while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", _Serial, _LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
@@ -265,6 +266,15 @@ namespace IPDirector.Tests
             clip.TCOut.Value = Tc(2800);
             clip.LimitOut.Value = Tc(3000);
             clip.TCDuration.Value = 2500;
+            if (_Day != null)
+            {
+                uint fieldsPerDay = 24 * 3600 * 50;
+                clip.LimitIn.Value = Tc(fieldsPerDay - 1000, _Day.Value);
+                clip.TCIn.Value = Tc(fieldsPerDay - 900, _Day.Value);
+                clip.TCOut.Value = Tc(1900, _Day.Value.AddDays(1));
+                clip.LimitOut.Value = Tc(2000, _Day.Value.AddDays(1));
+                clip.TCDuration.Value = 2800;
+            }
             db.Scalar(ref profile, "SELECT ID FROM Profile WHERE Name = @1 AND Type = @2", "Asset", (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset);
             clip.ProfileID.Value = Convert.ToInt32(profile);
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
@@ -427,6 +437,42 @@ namespace IPDirector.Tests
                     dialog.AcceptButton.PerformClick();
                 }));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && Math.Abs((int)onXT.SpeedN.Value) == 300 && onXT.SpeedD.Value == 600, 10000), "plays at the custom speed: " + (onXT == null ? "" : onXT.SpeedN.Value + "/" + onXT.SpeedD.Value));
+            });
+        }
+
+        // An in mark typed in the linked Control Panel's in box (TCInBox_GotoTC) on a clip recorded across the midnight
+        // that ends a month (31 January to 1 February): a time of day before the clip's LimitIn belongs to the next day
+        // (115 SetIn), so the XT is given the mark on 1 February.
+        [Fact]
+        public void LinkedControlPanelMarksAnInAfterTheMidnightThatEndsAMonthOnTheNextDay()
+        {
+            ProgramRunner.RunInProgramDomain(InMarkAcrossMonthEndJob);
+        }
+
+        private static void InMarkAcrossMonthEndJob()
+        {
+            OnLinkedPanel(p =>
+            {
+                int item, asset;
+                DateTime day = new DateTime(2023, 1, 31);
+                short lsmID = SaveClip(p.Db, p.Serial, p.NumUser, (short)(p.LsmID + 1), out item, out asset, day);
+                try
+                {
+                    Assert.True(WaitFor(() => p.Load(lsmID) && p.Player.CurrentAssetItem != null && p.Player.CurrentAssetItem.ID.Value == item, 20000), "loaded");
+                    TimeCodeGlobalInfo typed = new TimeCodeGlobalInfo();
+                    typed.TOD.ForceValue = Tc(700, day);
+                    typed.PrimaryTcType.ForceValue = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
+                    p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.TCInBox_GotoTC(null, new LorviDor.TimeCodeEdit.IpdTimeCode.GotoTCEventArgs(typed))));
+                    InfoPlayer onXT = null;
+                    Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.InSetByUser.Value != null && !onXT.InSetByUser.Value.IsNull && onXT.InSetByUser.Value.ToIRQ() == 700, 10000), "in mark");
+                    Assert.Equal(new DateTime(2023, 2, 1), onXT.InSetByUser.Value.ToDateTime().Date);
+                }
+                finally
+                {
+                    int rows;
+                    p.Db.Delete(out rows, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                    p.Db.Delete(out rows, "DELETE FROM Asset WHERE ID = @1", asset);
+                }
             });
         }
 
@@ -728,6 +774,13 @@ namespace IPDirector.Tests
         {
             TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(1);
             tc.SetIRQ(_Field);
+            return tc;
+        }
+
+        private static TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode Tc(uint _Field, DateTime _Day)
+        {
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = Tc(_Field);
+            tc.SetDate(_Day);
             return tc;
         }
 

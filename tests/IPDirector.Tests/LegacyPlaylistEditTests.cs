@@ -1244,6 +1244,46 @@ namespace IPDirector.Tests
             return _Condition();
         }
 
+        // The list of the playlists that a restore concerns (116 frmPlaylistConcernedByRestore, which the controller's
+        // restore of elements and 150's restore show) keeps within the screen's width and scrolls an entry wider than
+        // that to its end: its scroll extent holds the whole entry.
+        [Fact]
+        public void PlaylistsConcernedByARestoreScrollToTheEndOfAnEntryWiderThanTheScreen()
+        {
+            ProgramRunner.RunInProgramDomain(ConcernedByRestoreJob);
+        }
+
+        private static void ConcernedByRestoreJob()
+        {
+            string key = "PLAYLIST_PL_CONCERNED_BY_RESTORE_TEXT";
+            LegacyDatabaseJobsTests.Sql("INSERT INTO RessourcesStrings([Key], English) VALUES (@1, 'Clip %1 (%2) is in the playlist %3 (%4)')", key);
+            try
+            {
+                LegacyDatabaseJobsTests.OpenDatabase();
+                RessourceManager.RessourceManager strings = new RessourceManager.RessourceManager();
+                strings.Initialize();
+                JallaDex.JallaDex.RessourceManager = strings;
+                Assert.True(LegacyPlayerControlTests.WaitFor(() => strings.GetString(key) != key, 10000), "strings loaded");
+                List<VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.CDisplayPaylistConcernedByRestore> concerned = new List<VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.CDisplayPaylistConcernedByRestore>
+                {
+                    new VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.CDisplayPaylistConcernedByRestore("Evening news", "12", string.Join(" ", Enumerable.Repeat("Interview of the minister", 20)), "101A/01")
+                };
+                using (frmPlaylistConcernedByRestore dialog = new frmPlaylistConcernedByRestore(concerned))
+                {
+                    System.Windows.Forms.ListBox list = (System.Windows.Forms.ListBox)typeof(frmPlaylistConcernedByRestore).GetField("lboxPl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    int entry;
+                    using (Graphics graphics = list.CreateGraphics())
+                        entry = (int)graphics.MeasureString((string)list.Items[0], list.Font).Width;
+                    Assert.True(list.Width < entry && list.HorizontalScrollbar, "scrolled: " + list.Width + " " + entry);
+                    Assert.True(list.HorizontalExtent >= entry, "extent " + list.HorizontalExtent + " of an entry " + entry + " wide");
+                }
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM RessourcesStrings WHERE [Key] = @1", key);
+            }
+        }
+
         // A name typed in the panel that no playlist has, whose creation the user declines in the panel's question,
         // loads nothing: the controller answers false, so the panel does not take the name as loaded.
         [Fact]

@@ -162,7 +162,8 @@ namespace IPDirector.Tests
 
         // 114's CydaRia/OC recorder controller (nothing in the programs creates one: run from its entry), linked to the
         // database's OC recorder, saves the recording's clip and starts and stops its job through the SynchroDB stand-in
-        // that manages the OC storage; it reads the job's status through 135's status polling.
+        // that manages the OC storage; it reads the job's status through 135's status polling, and tells its listeners
+        // the recording's progress (134's progress event) as the SynchroDB reports it, each second.
         [Fact]
         public void OCRecorderRecordsThroughItsManagingSynchroDB()
         {
@@ -179,6 +180,8 @@ namespace IPDirector.Tests
             db.Scalar(ref source, "SELECT SourceID FROM SourceItem WHERE Name = @1", "OC1 REC1");
             CydaRiaController.OCController oc = new CydaRiaController.OCController();
             string name = "J69 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int progress = 0;
+            oc.ProgressRecStatusChanged += (tc, status) => { if (status == CIPRemoteConstants.CydaRiaRecorderJobStatus.Recording) Interlocked.Increment(ref progress); };
             try
             {
                 // the process's AVSP connection reaches the SynchroDB (machine 12, data.sql)
@@ -192,6 +195,7 @@ namespace IPDirector.Tests
                 db.Scalar(ref items, "SELECT COUNT(*) FROM AssetItem WHERE Name = @1", name);
                 Assert.Equal(1, Convert.ToInt32(items));
                 Assert.True(WaitFor(() => oc.IsRecording, 30000), "recording");
+                Assert.True(WaitFor(() => progress >= 3, 10000), "progress told " + progress + " times");
                 oc.StopRecord();
                 Assert.True(WaitFor(() => !oc.IsRecording, 30000), "stopped");
             }
@@ -256,6 +260,39 @@ namespace IPDirector.Tests
                 db.Delete(out removed, "DELETE FROM Target WHERE Name = @1", name);
                 db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
                 db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                controler.Dispose();
+            }
+        }
+
+        // 134's first source controller in the process gives the shared status polling its AVSP connection, through
+        // which the status polling asks an XT whether a channel is on air (as 116's playlist controller asks): channel 8
+        // of the XT (none of the XT stand-in's players), set on air.
+        [Fact]
+        public void FirstSourceControlerLetsTheStatusPollingAskTheXTWhatIsOnAir()
+        {
+            ProgramRunner.RunInProgramDomain(OnAirJob);
+        }
+
+        private static void OnAirJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID, ticket;
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
+            try
+            {
+                Assert.True(WaitFor(() => avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                IPDirectorZalneVel onAir = new IPDirectorZalneVel();
+                onAir.OnAir.Value = true;
+                avsp.MulticamSystemCommand.SetIPDirectorZalneVel(xt, 1, (ushort)(1 << 7), onAir, out ticket);
+
+                Assert.True(WaitFor(() => StatusPollingII.StatusPollingClient.IsPlayerOnAir(xt, 7), 20000), "on air");
+            }
+            finally
+            {
+                IPDirectorZalneVel offAir = new IPDirectorZalneVel();
+                offAir.OnAir.Value = false;
+                avsp.MulticamSystemCommand.SetIPDirectorZalneVel(xt, 1, (ushort)(1 << 7), offAir, out ticket);
                 controler.Dispose();
             }
         }

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Threading;
+using TORBETOR.IPDirector.DataAccess;
+using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 using TORBETOR.IPDirector.Logic;
@@ -75,6 +79,70 @@ namespace IPDirector.Tests
             InfoFieldSelectorCommandSend sent = ((ILogicIpdpStaticPrivate)LogicStaticInternal.Instance.IpdpStatic).FindfieldSelectorCommandSend(77u, InfraSocketStaticType.ClientIP, ticket);
             Assert.NotNull(sent);
             Assert.Equal(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(UInt16Extend.IPD_ToByteArray(0x0102), UInt32Extend.IPD_ToByteArray(0x03040506u))), sent.FieldSelector);
+        }
+
+        // An encoder status request (GetStatus) reaches the encoder, here an XT's link to the routing service, as the
+        // CydaRia family's get-status command (4) under the ticket it gives, not as stop record (2).
+        [Fact]
+        public void EncoderStatusRequestCarriesTheGetStatusCommand()
+        {
+            int port = Ipdp();
+            IpdComm2.IpdComm2 encoder = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, port);
+            List<byte[]> received = new List<byte[]>();
+            encoder.OnData += data => { lock (received) received.Add(data); };
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => encoder.MachineIDLong != 0, 20000));
+                uint ticket;
+                Assert.True(LogicStaticInternal.Instance.IpdpStatic.IpClientCydaRiaCommand.GetStatus(encoder.MachineIDLong, LogicSocketStaticType.Multicam, 3, 4, out ticket) == ReturnCode.OK);
+
+                byte[] frame = null;
+                Assert.True(SpinWait.SpinUntil(() => { lock (received) return (frame = received.FirstOrDefault(r => r.Length > 15 && r[10] == 0x51)) != null; }, 10000));
+                Assert.Equal(ticket, System.BitConverter.ToUInt32(frame, 11));
+                Assert.Equal(4, frame[15]);
+            }
+            finally
+            {
+                encoder.Dispose();
+            }
+        }
+
+        // The make-clip notices reach the XT they are sent to in the layout the clip-database decoder reads (0x01:
+        // numOpDB, ticket, clip, a number and the restore flag; 0x03: numOpDB, clip, a number and the flag, 0).
+        [Fact]
+        public void MakeClipNoticesEndWithTheRestoreFlagTheirDecoderReads()
+        {
+            int port = Ipdp();
+            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, port);
+            List<byte[]> received = new List<byte[]>();
+            xt.OnData += data => { lock (received) received.Add(data); };
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => xt.MachineIDLong != 0, 20000));
+                IDAClip clip = DAFactory.Instance.CreateIDAClip("LogicIpdpTests");
+                clip.ClipLouthID.Value = "00012A/B";
+                ILogicMulticamDBClipNotify notify = LogicStaticInternal.Instance.IpdpStatic.MulticamDBClipNotify;
+                Assert.True(notify.makeClipFinished(xt.MachineIDLong, LogicSocketStaticType.Multicam, 11u, (ushort)7, clip, 1) == ReturnCode.OK);
+                Assert.True(notify.makeClipNotify(xt.MachineIDLong, LogicSocketStaticType.Multicam, 12u, clip) == ReturnCode.OK);
+                byte[] clipBytes = clip.ToByte();   // in the coding style the notices gave it
+
+                byte[] finished = null, made = null;
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    lock (received)
+                    {
+                        finished = received.FirstOrDefault(r => r.Length > 11 && r[10] == 0x80 && r[11] == 1);
+                        made = received.FirstOrDefault(r => r.Length > 11 && r[10] == 0x80 && r[11] == 3);
+                    }
+                    return finished != null && made != null;
+                }, 10000));
+                Assert.Equal(new byte[] { 0x80, 1, 11, 0, 0, 0, 7, 0 }.Concat(clipBytes).Concat(new byte[] { 0, 0, 0, 0, 1 }), finished.Skip(10));
+                Assert.Equal(new byte[] { 0x80, 3, 12, 0, 0, 0 }.Concat(clipBytes).Concat(new byte[] { 0, 0, 0, 0, 0 }), made.Skip(10));
+            }
+            finally
+            {
+                xt.Dispose();
+            }
         }
 
         // The roles the Initializer registers (A is the IPDirector client) keep their value on the wire, both ways.

@@ -1,7 +1,15 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using RemoteProtocol;
 using Xunit;
 
 namespace IPDirector.Tests
@@ -91,23 +99,7 @@ namespace IPDirector.Tests
             Process program = StartServer(ri, out window);
             try
             {
-                // the label stands at the right of the workgroup's header: the window, widened to xvfb-run's screen, shows
-                // it once its panel is scrolled to the right (Choose)
-                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600");
-                Choose(window, 5, "^Execute Script$", "50", "10", "^Database : ");
-                // the script's path typed into its box enables Execute, which asks first (the dialog raised over the windows
-                // that other tests of the run may have left)
-                string dialog = WaitForWindow("^Execute Script$"), execute = WaitForWindow("^Execute$"), yes = "";
-                for (int i = 0; i < 5 && yes == ""; i++)
-                {
-                    Run("xdotool", "windowraise", dialog, "windowfocus", "--sync", dialog, "mousemove", "--window", dialog, "391", "351", "click", "1");
-                    Run("xdotool", "key", "End", "shift+Home", "BackSpace");
-                    Run("xdotool", "type", script);
-                    Run("xdotool", "mousemove", "--window", execute, "10", "10", "click", "1");
-                    for (int j = 0; j < 10 && yes == ""; j++, Thread.Sleep(500))
-                        yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Trim();
-                }
-                ClickYes();
+                ExecuteScript(window, script);
                 WaitForWindow("^Script Successfully Executed$");
                 Assert.Equal("two", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
             }
@@ -115,6 +107,166 @@ namespace IPDirector.Tests
             {
                 LegacyProtocolsTests.Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
                 Stop(program, root);
+            }
+        }
+
+        // The dialog's close box while its script still runs (its first batch sleeping on the SQL Server stand-in's
+        // PostgreSQL) leaves the dialog open: the script runs to its end, and its success shows.
+        [Fact]
+        public void CloseBoxOfTheScriptDialogWhileTheScriptRunsLetsItEnd()
+        {
+            string root, ri = Install(out root);
+            string window, key = "j61" + Guid.NewGuid().ToString("N");
+            string script = Path.Combine(root, "script.sql");
+            File.WriteAllText(script, "SELECT COUNT(*) FROM pg_sleep(8)\nGO\nINSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', 'done')\nGO\n");
+            Process program = StartServer(ri, out window);
+            try
+            {
+                string dialog = ExecuteScript(window, script);
+                Thread.Sleep(1000);
+                CloseBox(dialog);
+                WaitForWindow("^Script Successfully Executed$");
+                Assert.Equal("done", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                LegacyProtocolsTests.Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+                Stop(program, root);
+            }
+        }
+
+        /// <summary>Opens Execute script from the workgroup's database label, gives it the script and answers its question Yes;
+        /// returns the dialog, which runs the script.</summary>
+        private static string ExecuteScript(string _Window, string _Script)
+        {
+            // the label stands at the right of the workgroup's header: the window, widened to xvfb-run's screen, shows
+            // it once its panel is scrolled to the right (Choose)
+            Run("xdotool", "windowraise", _Window, "windowsize", "--sync", _Window, "1270", "600");
+            Choose(_Window, 5, "^Execute Script$", "50", "10", "^Database : ");
+            // the script's path typed into its box enables Execute, which asks first (the dialog raised over the windows
+            // that other tests of the run may have left)
+            string dialog = WaitForWindow("^Execute Script$"), execute = WaitForWindow("^Execute$"), yes = "";
+            for (int i = 0; i < 5 && yes == ""; i++)
+            {
+                Run("xdotool", "windowraise", dialog, "windowfocus", "--sync", dialog, "mousemove", "--window", dialog, "391", "351", "click", "1");
+                Run("xdotool", "key", "End", "shift+Home", "BackSpace");
+                Run("xdotool", "type", _Script);
+                Run("xdotool", "mousemove", "--window", execute, "10", "10", "click", "1");
+                for (int j = 0; j < 10 && yes == ""; j++, Thread.Sleep(500))
+                    yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Trim();
+            }
+            ClickYes();
+            return dialog;
+        }
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr _Name);
+        [DllImport("libX11")]
+        private static extern IntPtr XInternAtom(IntPtr _Display, string _Name, bool _OnlyIfExists);
+        [DllImport("libX11")]
+        private static extern int XSendEvent(IntPtr _Display, IntPtr _Window, bool _Propagate, IntPtr _EventMask, long[] _Event);
+        [DllImport("libX11")]
+        private static extern int XCloseDisplay(IntPtr _Display);
+
+        /// <summary>Clicks a window's close box, as a window manager passes the click on (xvfb-run has none): the message
+        /// WM_DELETE_WINDOW, an XClientMessageEvent (type ClientMessage 33, sent, display, window, WM_PROTOCOLS, format 32, data).</summary>
+        private static void CloseBox(string _Window)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            long[] message = new long[24];
+            message[0] = 33;
+            message[2] = 1;
+            message[3] = (long)display;
+            message[4] = long.Parse(_Window);
+            message[5] = (long)XInternAtom(display, "WM_PROTOCOLS", false);
+            message[6] = 32;
+            message[7] = (long)XInternAtom(display, "WM_DELETE_WINDOW", false);
+            XSendEvent(display, new IntPtr(message[4]), false, IntPtr.Zero, message);
+            XCloseDisplay(display);
+        }
+
+        // The workgroup's Configure opens the config editor on the workgroup's database (frmServer: General mode, with the
+        // database of the workgroup's machines): the lo-res profiles of the database fill its profile lists, and with two
+        // of them its Delete and Export are enabled.
+        [Fact]
+        public void ConfigEditorListsTheLoResProfilesOfTheDatabase()
+        {
+            LegacyProtocolsTests.Sql("INSERT INTO CdmProfile(Name, Description, Date, Profile) VALUES (@1, 'first', GETDATE(), '<Profile />'); " +
+                "INSERT INTO CdmProfile(Name, Description, Date, Profile) VALUES (@2, 'second', GETDATE(), '<Profile />')", c_ProfileA, c_ProfileB);
+            try
+            {
+                ProgramRunner.RunInProgramDomain(LoResProfilesJob);
+            }
+            finally
+            {
+                LegacyProtocolsTests.Sql("DELETE FROM CdmProfile WHERE Name IN (@1, @2)", c_ProfileA, c_ProfileB);
+            }
+        }
+
+        private const string c_ProfileA = "j60 profile A", c_ProfileB = "j60 profile B";
+
+        private static void LoResProfilesJob()
+        {
+            Remote_Installer.frmEditConfig editor = new Remote_Installer.frmEditConfig(Remote_Installer.frmEditConfig.EditMode.General, "", "", false);
+            editor.DataBase = new RemoteProtocol.DataBase { Server = Environment.MachineName, DataBaseName = "IPDirector", UserName = "sa", Password = "" };
+            editor.Show();
+            Func<string, Control> control = _Name => (Control)typeof(Remote_Installer.frmEditConfig).GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+            foreach (string list in new[] { "cbProfiles", "cbLoResDefaultProfile", "cbLoResAutoGenProfile" })
+                Assert.Equal(new[] { c_ProfileA, c_ProfileB }, ((ComboBox)control(list)).Items.Cast<object>().Select(p => p.ToString()).Where(p => p.StartsWith("j60 ")));
+            Assert.True(control("bDelProfile").Enabled && control("bExportProfile").Enabled, "Delete and Export are not enabled");
+        }
+
+        // A Remote Installer version whose sender closes the connection before the length it announced has come: the
+        // agent gives the download up (its StopRunningOp to the server) instead of reading the closed connection for ever.
+        // The test is the server: it announces itself to the agent (frmServer.doBroadCast) and sends the version (ucClient).
+        [Fact]
+        public void AgentGivesUpARemoteInstallerVersionThatIsCutShort()
+        {
+            int port = int.Parse((string)LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'Net_RemoteInstallerClientPort'"));
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0), version = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            version.Start();
+            try
+            {
+                using (new LogicTests.Agent())
+                using (UdpClient announce = new UdpClient())
+                {
+                    Task<Socket> connected = server.AcceptSocketAsync();
+                    byte[] broadCast = new Packet(Protocol.Request.Connection.BroadCast, "127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port).ToBytes();
+                    for (int i = 0; i < 60 && !connected.Wait(1000); i++)
+                        announce.Send(broadCast, broadCast.Length, "127.0.0.1", port);
+                    Assert.True(connected.IsCompleted, "the agent did not connect");
+                    using (Socket agent = connected.Result)
+                    {
+                        // 1000 bytes of the 2 MB announced, then the sender closes
+                        Task<Socket> sending = version.AcceptSocketAsync();
+                        agent.Send(new Packet(Protocol.Request.Action.BeginSendRIVersion, "Remote Installer.zip", ((IPEndPoint)version.LocalEndpoint).Port, (ulong)2000000).ToBytes());
+                        Assert.True(sending.Wait(30000), "the agent did not fetch the version");
+                        using (Socket sender = sending.Result)
+                            sender.Send(new byte[1000]);
+                        bool stopped = false;
+                        byte[] received = new byte[10240];
+                        agent.ReceiveTimeout = 1000;
+                        for (DateTime end = DateTime.Now.AddSeconds(30); !stopped && DateTime.Now < end; )
+                        {
+                            int count;
+                            try { count = agent.Receive(received); }
+                            catch (SocketException) { continue; }
+                            for (ushort offset = 0; offset < count && !stopped; )
+                            {
+                                Packet reply = new Packet();
+                                offset = reply.FromBytes(agent.RemoteEndPoint, received, offset, count);
+                                stopped = reply.Command == Protocol.Reply.Info.StopRunningOp;
+                            }
+                        }
+                        Assert.True(stopped, "the agent is still downloading");
+                    }
+                }
+            }
+            finally
+            {
+                server.Stop();
+                version.Stop();
             }
         }
 

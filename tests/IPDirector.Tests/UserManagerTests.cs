@@ -713,5 +713,111 @@ namespace IPDirector.Tests
             change.BeginInvoke(new MethodInvoker(delegate { change.DialogResult = DialogResult.Cancel; }));
             AppDomain.CurrentDomain.SetData("result", "answered while the dialog is open " + answered);
         }
+
+        // The playlist import right of the rights editor (its Import box, a right of its own beside the playlist bits):
+        // ticked on a user who may only create playlists and saved, the user's record opened again shows it ticked,
+        // and the user, read again, may import playlists.
+        [Fact]
+        public void UserManagerProgram_PlaylistImportRightIsKeptAndLetsTheUserImport()
+        {
+            Environment.SetEnvironmentVariable(c_LoginVariable, "j08i" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("ticked again True, may import True", (string)ProgramRunner.RunInDomain(exe, GiveTheImportRight));
+        }
+
+        private static void GiveTheImportRight()
+        {
+            string name = Environment.GetEnvironmentVariable(c_LoginVariable);
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            CUser user = new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name };
+            user.Rights.SetCanDo(Elements.PLAYLIST, (byte)PLAYLIST.CREATE_PLAYLIST, RightLevel.User);
+            user.Save("pw", db);
+            try
+            {
+                bool ticked = false;
+                foreach (bool tick in new[] { true, false })
+                {
+                    ListView groups = (ListView)main.Controls.Find("listViewGroups", true)[0];
+                    ListView users = (ListView)main.Controls.Find("listViewUser", true)[0];
+                    MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+                    main.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        groups.Items[0].Selected = true;
+                        users.Items.Cast<ListViewItem>().Single(item => item.Text == name).Selected = true;
+                        ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemModifyUser"].PerformClick();
+                    }));
+                    IP_Director_User_Manager.frmUser form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+                    form.Invoke(new MethodInvoker(delegate
+                    {
+                        CheckBox import = (CheckBox)form.Controls.Find("cbPLImport", true)[0];
+                        ticked = import.Checked;
+                        if (tick)
+                            import.Checked = true;
+                    }));
+                    form.BeginInvoke(new MethodInvoker(delegate { (tick ? (IButtonControl)form.Controls.Find("bSave", true)[0] : form.CancelButton).PerformClick(); }));
+                    SpinWait.SpinUntil(() => form.IsDisposed, 20000);
+                }
+                CUser read = new CUser { ID = user.ID };
+                read.LoadUserInfo(db);
+                AppDomain.CurrentDomain.SetData("result", "ticked again " + ticked + ", may import " + read.CanI(PLAYLIST.IMPORT_PLAYLIST, db, -1));
+            }
+            finally
+            {
+                int rows;
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM UserParams WHERE UserID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", user.ID);
+            }
+        }
+
+        // 143 CreateNewUser from a profile the database does not hold: the creation fails, and no user is saved.
+        [Fact]
+        public void NewUserFromAProfileThatCannotBeLoadedIsNotCreated()
+        {
+            ProgramRunner.RunInProgramDomain(NewUserFromAMissingProfileJob);
+        }
+
+        private static void NewUserFromAMissingProfileJob()
+        {
+            string name = "j08m" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Users user = new Users();
+            user.Login.Value = name; user.Password.Value = "pw"; user.IsAdmin.Value = false; user.Name.Value = name; user.Surname.Value = "";
+            user.Job.Value = ""; user.Email.Value = ""; user.OfficePhone.Value = ""; user.OfficeExt.Value = ""; user.OfficeLocation.Value = "";
+            user.PrivatePhone.Value = ""; user.PrivateMobile.Value = ""; user.PrivateAddress.Value = ""; user.AdditionnalInfo.Value = "";
+            LegacyDatabaseJobsTests.OpenDatabase();
+            int id = -1;
+            try
+            {
+                Assert.False(new CUserManager().CreateNewUser(ref id, user, new[] { int.MaxValue }) == TorvoLinReturnCode.General.Default.OK);
+                Assert.Equal(-1, id);
+                Assert.True(Users.GetIDByLoginForUser(name) <= 0);
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM UserParams WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Users WHERE Login = @1", name);
+            }
+        }
+
+        // 143's clip creation settings convert guardbands in the video standard they are given: NTSC guardbands count as
+        // many fields as an NTSC default clip duration of the same seconds and frames.
+        [Fact]
+        public void GuardbandsConvertInTheVideoStandardTheyAreGiven()
+        {
+            ProgramRunner.RunInProgramDomain(GuardbandsInNtscJob);
+        }
+
+        private static void GuardbandsInNtscJob()
+        {
+            byte ntsc = (byte)CIPRemoteConstants.LSM_Video.NTSC;
+            Settings.ClipCreationSettings clip = new Settings.ClipCreationSettings();
+            clip.SetGuardbands("02:10");
+            clip.SetDefClipDuration("02:10");
+            Assert.Equal(clip.DefClipDuration(ntsc), clip.GuardBands(ntsc));
+        }
     }
 }

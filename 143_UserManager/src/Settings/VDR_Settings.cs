@@ -388,10 +388,8 @@ namespace Settings
         }
         /// <summary>
         /// Converts to a timecode count. When _LSM_Video is 1, frames above 24 are clamped to 24,
-        /// so 29 becomes 24; other values pass unchanged. Unlike the sibling methods, this one
-        /// builds the TimeCode with its parameterless constructor, so _LSM_Video only affects the
-        /// clamp here. Any exception yields 0, which callers cannot tell apart from a zero
-        /// duration.
+        /// so 29 becomes 24; other values pass unchanged. Any exception yields 0, which callers
+        /// cannot tell apart from a zero duration.
         /// </summary>
         public uint GuardBands(byte _LSM_Video)
         {
@@ -404,7 +402,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                TimeCode TCGuardbands = new TimeCode();
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)GuardbandsSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -448,8 +446,8 @@ namespace Settings
         }
 
         /// <summary>
-        /// Same clamp as GuardBands, but the TimeCode is built from _LSM_Video and SMPTE_LTC.
-        /// Returns 0 on any exception.
+        /// Same clamp and TimeCode (_LSM_Video and SMPTE_LTC) as GuardBands. Returns 0 on any
+        /// exception.
         /// </summary>
         public uint DefClipDuration(byte _LSM_Video)
         {

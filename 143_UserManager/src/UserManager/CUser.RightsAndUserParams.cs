@@ -49,6 +49,8 @@ namespace UserManager
         }
         public bool CanI(PLAYLIST _Action, CIpRemoteDb.CIpRemoteDb _IpRemoteDb, params int[] _IDs)
         {
+            if (_Action == PLAYLIST.IMPORT_PLAYLIST)
+                return Rights.CanImportPlaylist;
             return CanI(Elements.Playlist, (byte)_Action, _Action == PLAYLIST.CREATE_PLAYLIST, _Action == PLAYLIST.VIEW_PLAYLIST, _IpRemoteDb, _IDs);
         }
         public bool CanI(TIMELINE _Action, CIpRemoteDb.CIpRemoteDb _IpRemoteDb, params int[] _IDs)
@@ -296,8 +298,9 @@ namespace UserManager
             + "EditAll, EditGroup, EditUser, ProductionAll, ProductionGroup, ProductionUser";
 
         /// <summary>
-        /// The record's own rights go to its [Group] row (same ID), and the groups of ListID become its UserTree
-        /// parents: what the rights editor and the group membership tab of the User Manager set.
+        /// The record's own rights go to its [Group] row (same ID), its import rights to its UserParams row, and the
+        /// groups of ListID become its UserTree parents: what the rights editor and the group membership tab of the
+        /// User Manager set.
         /// </summary>
         private bool SaveRightsAndGroups(CIpRemoteDb.CIpRemoteDb _IpRemoteDb)
         {
@@ -316,6 +319,8 @@ namespace UserManager
                     + string.Join(", ", Enumerable.Range(1, values.Length).Select(i => "@" + i)) + ")", values) != TorvoLinReturnCode.General.Default.OK
                 || _IpRemoteDb.Delete(out rows, "DELETE FROM UserTree WHERE ChildID = @1", m_ID) != TorvoLinReturnCode.General.Default.OK)
                 return false;
+            SetUserParam(_IpRemoteDb, "CanImportPlaylist", r.CanImportPlaylist);
+            SetUserParam(_IpRemoteDb, "CanImportEdit", r.CanImportEdit);
             foreach (object group in m_ListID)
             {
                 if (!group.Equals(m_ID) && _IpRemoteDb.Insert(out rows, "INSERT INTO UserTree (ParentID, ChildID) VALUES (@1, @2)", group, m_ID) != TorvoLinReturnCode.General.Default.OK)
@@ -325,7 +330,8 @@ namespace UserManager
         }
 
         /// <summary>
-        /// The rights of the [Group] rows that the query selects (its @1 is the user's ID), merged; none without a row.
+        /// The rights of the [Group] rows that the query selects (its @1 is the user's ID), with the import rights of
+        /// their UserParams rows, merged; none without a row.
         /// </summary>
         private CRights LoadRights(CIpRemoteDb.CIpRemoteDb _IpRemoteDb, string _Where)
         {
@@ -333,7 +339,8 @@ namespace UserManager
             SqlDataReader d = null;
             try
             {
-                if (_IpRemoteDb.Select(ref d, "SELECT " + c_RightsColumns + " FROM [Group] WHERE " + _Where, m_ID) == TorvoLinReturnCode.General.Default.OK)
+                if (_IpRemoteDb.Select(ref d, "SELECT " + c_RightsColumns + ", (SELECT CanImportPlaylist FROM UserParams WHERE UserID = [Group].ID), "
+                    + "(SELECT CanImportEdit FROM UserParams WHERE UserID = [Group].ID) FROM [Group] WHERE " + _Where, m_ID) == TorvoLinReturnCode.General.Default.OK)
                 {
                     Func<int, byte> b = i => d.IsDBNull(i) ? (byte)0 : Convert.ToByte(d.GetValue(i));
                     Func<int, bool> f = i => !d.IsDBNull(i) && d.GetBoolean(i);
@@ -341,8 +348,8 @@ namespace UserManager
                     while (d.Read())
                         result = result | new CRights(b(0), b(1), b(2), b(3), b(4), b(5), b(6), b(7), b(8), b(9), b(10), b(11), b(12), b(13), b(14), b(15), f(16), f(17), f(18), f(19),
                             b(20), b(21), b(22), b(23), b(24), b(25), b(26), b(27), b(28), b(29), b(30), b(31), b(32), b(33), b(34), b(35), b(36), n(37), n(38), n(39), f(40),
-                            b(41), b(42), b(43), b(44), b(45), b(46), false, f(47), f(48), f(49), (CIPRemoteConstants.Mode)b(50), (CIPRemoteConstants.Mode)b(51),
-                            b(52), b(53), b(54), b(55), b(56), f(57), f(58), f(59), f(60), f(61), f(62), f(63), b(64), f(65), b(66), b(67), b(68), false, b(69), b(70), b(71));
+                            b(41), b(42), b(43), b(44), b(45), b(46), f(72), f(47), f(48), f(49), (CIPRemoteConstants.Mode)b(50), (CIPRemoteConstants.Mode)b(51),
+                            b(52), b(53), b(54), b(55), b(56), f(57), f(58), f(59), f(60), f(61), f(62), f(63), b(64), f(65), b(66), b(67), b(68), f(73), b(69), b(70), b(71));
                 }
             }
             catch (Exception e) { CLog.Log.AddException(m_LogType, e); }

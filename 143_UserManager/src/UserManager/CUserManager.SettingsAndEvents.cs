@@ -1136,14 +1136,16 @@ namespace UserManager
                         // The base profile is loaded under its own ID, which is replaced by -1
                         // before saving.
                         _NewUser.ID = _ListUserProfileID[0];
-                        _NewUser.LoadUserInfo(_m_IpRemoteDb);
+                        if (!_NewUser.LoadUserInfo(_m_IpRemoteDb))
+                            throw new ApplicationException("Profile " + _ListUserProfileID[0] + " could not be loaded");
                         for (int i = 1; i < _ListUserProfileID.Length; i++)
                         {
                             _tmpUser = new CUser();
                             _tmpUser.ID = _ListUserProfileID[i];
                             // The extra profiles load through the m_IpRemoteDb field, not the
                             // local connection opened above.
-                            _tmpUser.LoadUserInfo(m_IpRemoteDb);
+                            if (!_tmpUser.LoadUserInfo(m_IpRemoteDb))
+                                throw new ApplicationException("Profile " + _ListUserProfileID[i] + " could not be loaded");
                             // The profiles are merged with the + operator on CUser, left to right
                             // in array order.
                             _NewUser = _NewUser + _tmpUser;

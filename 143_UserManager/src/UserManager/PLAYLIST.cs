@@ -14,6 +14,7 @@ namespace UserManager
         VIEW_PLAYLIST = 32,
         SEND_TO = 64,
         EXPORT_PLAYLIST = 128,
+        // not a bit of the byte (all eight are taken): CUser.CanI answers it with CRights.CanImportPlaylist
         IMPORT_PLAYLIST = 129,
         // the names other parts use
         CREATE = CREATE_PLAYLIST, CREATEONLY = CREATE_PLAYLIST, INSERT_CLIP = CREATE_PLAYLIST, INSERT_INTO = CREATE_PLAYLIST, PLAYLIST_ADD = CREATE_PLAYLIST, PLAYLIST_CREATE = CREATE_PLAYLIST, ePLAYLIST_CREATE = CREATE_PLAYLIST,
