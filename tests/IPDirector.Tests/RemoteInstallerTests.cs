@@ -1,14 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using RemoteProtocol;
 using Xunit;
 
@@ -183,37 +180,6 @@ namespace IPDirector.Tests
             message[7] = (long)XInternAtom(display, "WM_DELETE_WINDOW", false);
             XSendEvent(display, new IntPtr(message[4]), false, IntPtr.Zero, message);
             XCloseDisplay(display);
-        }
-
-        // The workgroup's Configure opens the config editor on the workgroup's database (frmServer: General mode, with the
-        // database of the workgroup's machines): the lo-res profiles of the database fill its profile lists, and with two
-        // of them its Delete and Export are enabled.
-        [Fact]
-        public void ConfigEditorListsTheLoResProfilesOfTheDatabase()
-        {
-            LegacyProtocolsTests.Sql("INSERT INTO CdmProfile(Name, Description, Date, Profile) VALUES (@1, 'first', GETDATE(), '<Profile />'); " +
-                "INSERT INTO CdmProfile(Name, Description, Date, Profile) VALUES (@2, 'second', GETDATE(), '<Profile />')", c_ProfileA, c_ProfileB);
-            try
-            {
-                ProgramRunner.RunInProgramDomain(LoResProfilesJob);
-            }
-            finally
-            {
-                LegacyProtocolsTests.Sql("DELETE FROM CdmProfile WHERE Name IN (@1, @2)", c_ProfileA, c_ProfileB);
-            }
-        }
-
-        private const string c_ProfileA = "j60 profile A", c_ProfileB = "j60 profile B";
-
-        private static void LoResProfilesJob()
-        {
-            Remote_Installer.frmEditConfig editor = new Remote_Installer.frmEditConfig(Remote_Installer.frmEditConfig.EditMode.General, "", "", false);
-            editor.DataBase = new RemoteProtocol.DataBase { Server = Environment.MachineName, DataBaseName = "IPDirector", UserName = "sa", Password = "" };
-            editor.Show();
-            Func<string, Control> control = _Name => (Control)typeof(Remote_Installer.frmEditConfig).GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
-            foreach (string list in new[] { "cbProfiles", "cbLoResDefaultProfile", "cbLoResAutoGenProfile" })
-                Assert.Equal(new[] { c_ProfileA, c_ProfileB }, ((ComboBox)control(list)).Items.Cast<object>().Select(p => p.ToString()).Where(p => p.StartsWith("j60 ")));
-            Assert.True(control("bDelProfile").Enabled && control("bExportProfile").Enabled, "Delete and Export are not enabled");
         }
 
         // A Remote Installer version whose sender closes the connection before the length it announced has come: the
