@@ -526,9 +526,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             if (l_Rdb.Status == InfraEnumStatus.CONNECTED)
             {
-               // @1 is compared with AssetItem.ID. The asset used is the one owning that item, so
-               // every eligible item of the asset is listed. IsLight and SourceAssetItemID are not
-               // selected, so they keep whatever PreloadClipInfo starts with.
+               // @1 is compared with Asset.ID, so every eligible item of the asset is listed.
+               // IsLight and SourceAssetItemID are not selected, so they keep whatever
+               // PreloadClipInfo starts with.
                String l_SqlCmd =
                   "SELECT MediaItem.FullPath, AssetItem.AssetItemTodTCIn, AssetItem.AssetItemTodTCOut, AssetItem.AssetItemTodLimitIn, " +
                   "AssetItem.AssetItemTodLimitOut, AssetItem.AssetItemUserTCIn, AssetItem.AssetItemUserTCOut, AssetItem.AssetItemUserLimitIn, " +
@@ -539,7 +539,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                   "WHERE Asset.ID = AssetItem.AssetID " +
                   "AND MediaItem.ID = AssetItem.MediaItemID " +
                   "AND Storage.ID = AssetItem.StorageID " +
-                  "AND Asset.ID IN (SELECT AssetID FROM AssetItem WHERE ID=@1) " +
+                  "AND Asset.ID = @1 " +
                   "AND (AssetItem.Type=@2 " +
                   "OR (AssetItem.Type=@3 AND EXISTS(SELECT 0 FROM Storage WHERE State=@4 AND IpAddress is not null AND SerialNumber=AssetItem.LsmSerialNum))) " +
                   "ORDER BY AssetItem.Mode DESC, AssetItem.Type DESC ";

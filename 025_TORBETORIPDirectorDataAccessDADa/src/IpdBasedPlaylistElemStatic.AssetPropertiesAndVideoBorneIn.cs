@@ -388,9 +388,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// Returns true when at least one pairing of elements from the two playlist items differs
+        /// Returns false when at least one pairing of elements from the two playlist items differs
         /// in video or audio in-point or in either cut type. So a true result means the items are
-        /// not equal in those fields.
+        /// equal in those fields.
         /// </summary>
         public ReturnCodeGeneric<bool> AreEqual(int _elem1id, int _elem2id)
         {
@@ -414,9 +414,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (res != null && res != DBNull.Value)
                         ret = (int)res;
                 }
-                // A failed scalar call leaves ret at -1, so the result is still OK with false.
-                // Only an exception leaves the initial NOT_OK.
-                l_myValue = new ReturnCodeGeneric<bool>(ReturnCode.OK, ret > 0);
+                // A failed scalar call leaves ret at -1, so the result is NOT_OK with false.
+                l_myValue = new ReturnCodeGeneric<bool>(ret < 0 ? ReturnCode.NOT_OK : ReturnCode.OK, ret == 0);
             }
             catch (System.Exception e)
             {

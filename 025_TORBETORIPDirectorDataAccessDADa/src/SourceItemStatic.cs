@@ -3272,7 +3272,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (_StorageID > 0)
         {
           oInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbOfOnlineSourceItemFromStorage", m_LogType);
-          if (oInfraRemoteDB.Scalar(ref oResult, "SELECT COUNT(ID) FROM SourceItem WHERE StorageID=@1 AND Online=@2 AND [Type]=@3", _StorageID, CIPRemoteConstants.OnlineStatus.ONLINE, (CIPRemoteConstants.SourceItemType)6))
+          if (oInfraRemoteDB.Scalar(ref oResult, "SELECT COUNT(ID) FROM SourceItem WHERE StorageID=@1 AND Online=@2 AND [Type]=@3", _StorageID, CIPRemoteConstants.OnlineStatus.ONLINE, _SourceItemType))
           {
             if (oResult != null && oResult != DBNull.Value)
             {

@@ -346,8 +346,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             _resultFrom.Add(sJoinTypeLeft + " TargetHistoryJob ON AssetItem.ID = TargetHistoryJob.ElementID ");
                             Return = true;
                             break;
-                        case "assetitem#storageDirectoryNestedView":
-                            _resultFrom.Add("join storageDirectoryNestedView on (storageDirectoryNestedView.id = ai.directoryId and storageDirectoryNestedView.rowType=2) or (storageDirectoryNestedViewv.id = ai.storageid and storageDirectoryNestedView.rowType=1)");
+                        case "assetitem#storagedirectorynestedview":
+                            _resultFrom.Add("join storageDirectoryNestedView on (storageDirectoryNestedView.id = AssetItem.directoryId and storageDirectoryNestedView.rowType=2) or (storageDirectoryNestedView.id = AssetItem.storageid and storageDirectoryNestedView.rowType=1)");
                             Return = true;
                             break;
 

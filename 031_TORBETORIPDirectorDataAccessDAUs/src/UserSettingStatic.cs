@@ -367,7 +367,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             // The four lists are filled in parallel, so index i in each describes the same
             // ConfigSwapAudio row. They are cleared in place when they exist, so the manager's
-            // existing instances receive the new rows.
+            // existing instances receive the new rows; missing ones are created on the manager.
             List<string> swopAudioConfiguration = _userManager.SwopAudioConfiguration;
             List<string> swopAudioName = _userManager.SwopAudioName;
             List<int> swopMixDurations = _userManager.SwopMixDurations;
@@ -377,7 +377,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             if (swopAudioConfiguration == null)
             {
-                swopAudioConfiguration = new List<string>();
+                swopAudioConfiguration = ((UserManager)_userManager).m_SwopAudioConfiguration = new List<string>();
             }
             else
             {
@@ -386,7 +386,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             if (swopAudioName == null)
             {
-                swopAudioName = new List<string>();
+                swopAudioName = ((UserManager)_userManager).m_SwopAudioName = new List<string>();
             }
             else
             {
@@ -395,7 +395,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             if (swopMixDurations == null)
             {
-                swopMixDurations = new List<int>();
+                swopMixDurations = ((UserManager)_userManager).m_SwopMixDurations = new List<int>();
             }
             else
             {
@@ -404,7 +404,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             if (swopConfigID == null)
             {
-                swopConfigID = new List<int>();
+                swopConfigID = ((UserManager)_userManager).m_SwopConfigID = new List<int>();
             }
             else
             {

@@ -217,8 +217,8 @@ namespace KeywordOperations
 
 		#region Save object (save form in object) (End)
 		/// <summary>
-		/// Returns null on success, or an error message with detail in _errInfo. It never returns
-		/// anything else here, so the close path never cancels because of it.
+		/// Returns null on success, or an error message with detail in _errInfo. A grid that cannot
+		/// be updated returns the exception's message, so the close path cancels.
 		/// </summary>
 		private string SaveControls( out string _errInfo )
 		{
@@ -236,6 +236,7 @@ namespace KeywordOperations
 			catch(System.Exception e )
 			{
 				CLog.Log.AddException(m_LogType, e ); 
+				rslt = e.Message;
 			}
 			return rslt;
 		}

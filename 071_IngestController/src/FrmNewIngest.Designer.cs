@@ -1321,7 +1321,7 @@ namespace IngestController
             this.txtLsmID.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.txtLsmID.Leave += new System.EventHandler(this.txtLsmID_Leave);
             this.txtLsmID.Enter += new System.EventHandler(this.txtLsmID_Enter);
-            this.txtLsmID.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.txtLsmID_PreviewKeyDown);
+            this.txtLsmID.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtLsmID_KeyDown);
             this.txtLsmID.TextChanged += new System.EventHandler(this.txtLsmID_TextChanged);
             // 
             // lblLsmID

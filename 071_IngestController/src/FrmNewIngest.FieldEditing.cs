@@ -212,10 +212,10 @@ namespace IngestController
 		}
 
         /// <summary>
-        /// Handles Backspace before the text box does. The text box still applies its own Backspace
-        /// afterwards.
+        /// Handles Backspace before the text box does. When it blanks a character, the text box's own
+        /// Backspace is suppressed.
         /// </summary>
-        private void txtLsmID_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void txtLsmID_KeyDown(object sender, KeyEventArgs e)
         {
             try
             {
@@ -238,6 +238,7 @@ namespace IngestController
                         // restored afterwards.
                         txtLsmID.Text = strLsmID.ToString();
                         txtLsmID.SelectionStart = previousPos;
+                        e.SuppressKeyPress = true;
                     }
                 }
             }

@@ -340,9 +340,9 @@ namespace IngestEngine
                     Args.tc.SetUnits(TleZoom.instance.ScreenXToWorldX(Args.mousePtInTracks.X));
                 }
 
-                // Control.MouseButtons gives the button state at the moment of handling. For a
-                // mouse-up this usually no longer includes the button that was released.
-                Args.buttons = Control.MouseButtons;
+                // Control.MouseButtons gives the button state at the moment of handling, which for a
+                // mouse-up no longer includes the button that was released, so that one is added.
+                Args.buttons = Control.MouseButtons | e.Button;
                 
                 if (eMouseUp != null)
                 {

@@ -339,19 +339,19 @@ namespace IngestEngine
         {
             try
             {
-                // Only searches within _track. A clip on another track is not found and nothing
-                // changes. _subtrack is ignored, and the clip stays in whichever subtrack it is
-                // found in.
-                for (int sub = 0; sub < m_TrackList[_track].SubTracks; sub++)
+                // Searches every track and subtrack for the clip, which then goes to _track and
+                // _subtrack.
+                foreach (TleTrack track in m_TrackList)
+                for (int sub = 0; sub < track.SubTracks; sub++)
                 {
-                    foreach (TleClip clip in m_TrackList[_track].Clips[sub])
+                    foreach (TleClip clip in track.Clips[sub])
                     {
                         if (clip.ID == _clip.ID)
                         {
-                            // Removing during a foreach would break the enumerator, so the break
+                            // Removing during a foreach would break the enumerator, so the return
                             // after the clip is re-added is needed. The list being changed is the
                             // one being iterated.
-                            m_TrackList[_track].Clips[sub].Remove(_clip);
+                            track.Clips[sub].Remove(_clip);
                             
                             // The clip's length is kept while it moves. For example, a 250-unit
                             // clip moved to 1000 ends at 1250.
@@ -365,11 +365,11 @@ namespace IngestEngine
                             _clip.TCOut = tcEnd;
                             _clip.TCIn = _tc;
                             _clip.Track = _track;
-                            _clip.SubTrack = sub;
+                            _clip.SubTrack = _subtrack;
 
-                            AddClip(_track, sub, _clip);
-                            m_TrackList[_track].SortClipList(sub);
-                            break;
+                            AddClip(_track, _subtrack, _clip);
+                            m_TrackList[_track].SortClipList(_subtrack);
+                            return;
                         }
                     }
                 }

@@ -594,7 +594,7 @@ namespace IpdDataObject
                 {
                     TargetHistoryJob _targetHistoryJob = new TargetHistoryJob();
                     _targetHistoryJob.ID.Value = _jobId;
-                    _targetHistoryJob.XMLFileReceived.Value = _directory + _folder + _returnFileName;
+                    _targetHistoryJob.XMLFileReceived.Value = _directory + _folder + _fileInfo.Name;
                     _targetHistoryJob.UpdateInDB(true);
                 }
             }
@@ -633,7 +633,7 @@ namespace IpdDataObject
                 {
                     TargetHistoryJob _targetHistoryJob = new TargetHistoryJob();
                     _targetHistoryJob.ID.Value = _jobId;
-                    _targetHistoryJob.XMLFileReceived.Value = _directory + _folder + _returnFileName;
+                    _targetHistoryJob.XMLFileReceived.Value = _directory + _folder + _fileInfo.Name;
                     _targetHistoryJob.UpdateInDB(true);
                 }
             }

@@ -269,9 +269,9 @@ namespace IpdDataObject
                                 // later lookup with the same input finds it.
                                 keyword.Type.Value = _Type;
                                 keyword.Value.Value = _Keyword;
-                                // The result of SaveIntoDB is not checked. The returned object may
-                                // not be stored.
-                                keyword.SaveIntoDB();
+                                // A keyword that could not be stored is not returned.
+                                if (!keyword.SaveIntoDB())
+                                    keyword = null;
                             }
                         }
                     }

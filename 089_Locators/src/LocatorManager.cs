@@ -219,9 +219,9 @@ namespace Locators
             {
                 foreach (var l in LocatorList)
                 {
-                    // With the one-argument overload the element id to match is -1, so only
-                    // locators stored with that id are removed.
-                    if (_elemID == l.ElementId.Value && l.VirtualTimecode == _Timecode)
+                    // With the one-argument overload the element id is -1, which matches the
+                    // locator at that time whatever its element.
+                    if ((_elemID == -1 || _elemID == l.ElementId.Value) && l.VirtualTimecode == _Timecode)
                     {
                         l.Id.WasChanged = true;
                         // Removing from the list and then breaking out of the foreach is required,

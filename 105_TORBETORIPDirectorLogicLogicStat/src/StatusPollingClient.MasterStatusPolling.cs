@@ -959,9 +959,8 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 for (int _i = 0; _i < _LogicXtCConfigurationStatusPoolings.aMachine.Count; _i++)
                 {
                     ILogicXtConfigurationStatusPooling _LogicXtConfigurationStatusPooling = _LogicXtCConfigurationStatusPoolings.aMachine[_i];
-                    // The same 0xFF "all channels" value is used here, widened to ushort for
-                    // recorder channels.
-                    _ret = _LogicXtConfigurationStatusPooling.UnregisterRecChannel((ushort)0xFF);
+                    // 0xFFFF is "all channels" for the 16-bit recorder mask.
+                    _ret = _LogicXtConfigurationStatusPooling.UnregisterRecChannel((ushort)0xFFFF);
                     if (_ret == ReturnCode.OK)
                         _blnAnyOk = true;
                 }

@@ -944,7 +944,7 @@ namespace PlayerControler
         {
             try
             {
-                Play(_Speed, _HiPriority, !_HiPriority, false);
+                Play(_Speed, _HiPriority, _EditMode, false);
             }
             catch (System.Exception e)
             {

@@ -125,9 +125,8 @@ namespace PlayerControler
         {
             try
             {
-                // The _EditMode argument is ignored here. !_HiPriority is passed instead, together
-                // with _IsPlayVar = false.
-                Play(_SpeedN, _SpeedD, _HiPriority, !_HiPriority, false);
+                // _EditMode is passed on, together with _IsPlayVar = false.
+                Play(_SpeedN, _SpeedD, _HiPriority, _EditMode, false);
             }
             catch (Exception _e)
             {

@@ -791,9 +791,9 @@ namespace PlaylistControler
                                                                 // anchors on an element that still exists.
                                                                 if ((index > 0) && (index < this.PlaylistElem.Count) && plI.ElemGuid.Value == (this.PlaylistElem[(index)]).Value.ElemGuid.Value)
                                                                 {
-                                                                    idToLinkElem = (this.PlaylistElem[index--]).Value.ID.Value;
-                                                                    newPlaylistElemGuid = GangManager.GetCorrespondingGUIDForAllPlaylist(this.m_PlaylistItem, index--,
-                                                                                                                                        (this.PlaylistElem[index--]).Value.ElemGuid.Value);
+                                                                    idToLinkElem = (this.PlaylistElem[--index]).Value.ID.Value;
+                                                                    newPlaylistElemGuid = GangManager.GetCorrespondingGUIDForAllPlaylist(this.m_PlaylistItem, index,
+                                                                                                                                        (this.PlaylistElem[index]).Value.ElemGuid.Value);
 
                                                                 }
                                                                 elemTreatedInGrp.Add(plI.ID.Value);

@@ -252,7 +252,7 @@ namespace Remote_Installer
                             if (v_De != null)
                                 _DestinationElement.AppendChild(v_De);
                         }
-                        else
+                        else if (!(v_Node is XmlComment))
                         {
                             _DestinationElement.InnerText = _SourceElement.InnerText;
                             break;

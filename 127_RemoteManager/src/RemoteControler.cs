@@ -293,7 +293,10 @@ namespace RemoteManager
                 {                                     
                     if (m_Commands.Count > 0)
                     {
-                       dataValue = m_Commands.Dequeue();
+                       lock (((System.Collections.ICollection)m_Commands).SyncRoot)
+                       {
+                           dataValue = m_Commands.Dequeue();
+                       }
                        // Clears the panel's answer event before writing, so a reply already
                        // signalled is not taken as the answer to this command.
                        GetDevice(dataValue, false).WaitAnswer().Reset();

@@ -316,10 +316,7 @@ namespace SourceControler
                                 sourceitem.GrowingAssetNameInError.Value = l_Asset.Name.Value.Trim();
                             }
                             sourceitem.AssetItemIDGrowingInError.Value = l_AssetItem.ID.Value;
-                            // l_AssetItem was never loaded from the database, so its AssetID here
-                            // is whatever value a new AssetItem starts with, not a value read from
-                            // the row.
-                            sourceitem.AssetItemIDGrowing.Value = l_AssetItem.AssetID.Value;
+                            sourceitem.AssetIDGrowing.Value = l_Asset.ID.Value;
                         }
                     }
                     l_CubeDiffDataReader.Close();

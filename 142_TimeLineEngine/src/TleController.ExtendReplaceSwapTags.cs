@@ -1214,6 +1214,7 @@ namespace TimeLine_Engine
                 {
                     TleBlock b = _blocks[i];
                     PerformInsertTagSwap(b, b.IRQIn, b.Track, _param, false, first, multipleCmd);
+                    first = false;
                 }
 
                 if (multipleCmd)

@@ -509,9 +509,7 @@ namespace XFileManager
                                                     }
                                                 }
 
-                                                // Bank 255 here: only a page is set for a clip that
-                                                // is not yet online.
-                                                XTClipLocation Destination = new XTClipLocation(_DestinationSerialNum, byDefaultPage, 255);
+                                                XTClipLocation Destination = new XTClipLocation(_DestinationSerialNum, byDefaultPage, _DestinationBank);
 
                                                 // Restores only this item, under the current user,
                                                 // and linked to no playlist element.

@@ -350,7 +350,7 @@ namespace XFileManager
 
         private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID, string _VarID)
         {
-            ShortRestore(_AssetID, _AssetItemID, _LsmSerialNum, _PageNum, _tcIN, _tcOut, _Filter, _ElemPlaylisID, _UserID, string.Empty, false);
+            ShortRestore(_AssetID, _AssetItemID, _LsmSerialNum, _PageNum, _tcIN, _tcOut, _Filter, _ElemPlaylisID, _UserID, _VarID, false);
         }
 
         /// <summary>

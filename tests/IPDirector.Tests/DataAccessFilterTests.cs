@@ -385,6 +385,49 @@ namespace IPDirector.Tests
             DataAccessServicesTests.Sql("SELECT COUNT(MediaItem.ID) FROM Directory " + string.Join(" ", directoryJoin));
         }
 
+        // 029: the join from an asset item to the storage directory nested view, as the nearline node of a search asks it,
+        // reaches the item's directory. Needs the SQL Server stand-in.
+        [Fact]
+        public void JoinFromAssetItemToTheNearlineViewReachesTheItemsDirectory()
+        {
+            string name = "m103j" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int directory = 1030000 + new Random().Next(9999);
+            DataAccessServicesTests.Sql("INSERT INTO StorageDirectoryNestedView(ID, Guid, Name, [Left], [Right], RowType) VALUES (@1, NEWID(), @2, 1030001, 1030002, 2); INSERT INTO AssetItem(Name, DirectoryID) VALUES (@2, @1)", directory, name);
+            try
+            {
+                List<string> join = new List<string>();
+                Assert.True(FilterFactory.Instance.ColumnFactory.GetJointureColumnField("assetitem", "storageDirectoryNestedView", join));
+                Assert.Equal(1, Convert.ToInt32(DataAccessServicesTests.Sql("SELECT COUNT(AssetItem.ID) FROM AssetItem " + string.Join(" ", join) +
+                    " WHERE storageDirectoryNestedView.[Left] >= 1030001 AND storageDirectoryNestedView.[Right] <= 1030002 AND AssetItem.Name = @1", name)));
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM StorageDirectoryNestedView WHERE Name = @1", name);
+            }
+        }
+
+        // 031 UserSettingStatic.GetSwopAudioConfiguration: the audio swap configurations (saved as 116's SwapAudio saves them)
+        // are loaded into the user manager's lists, which were not made yet. Needs the SQL Server stand-in.
+        [Fact]
+        public void SwapAudioConfigurationsLoadedAreKeptByTheUserManager()
+        {
+            string name = "s103" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DataAccessServicesTests.Sql("Insert into ConfigSwapAudio(ConfigSwapAudio,ConfigName, MixDuration,UserId) values(@1,@2,@3,@4)", "1-2", name, 5, 1);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    DAStatic.Instance.UserSettingStatic.GetSwopAudioConfiguration(DAStatic.Instance.UserManager);
+
+                    Assert.Contains(name, DAStatic.Instance.UserManager.SwopAudioName);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM ConfigSwapAudio WHERE ConfigName = @1", name);
+            }
+        }
+
         // 029's search on a user-defined time code field: equality is one row's range from the time code up to the next
         // step, both bounds inside one EXISTS, so two rows on either side of it do not make a match.
         [Fact]

@@ -993,6 +993,80 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 AssetItemStatic.GetPreloadClipInfoFromAsset: an asset's ID gives the preload data of that asset's item.
+        [Fact]
+        public void PreloadClipInfoOfAnAssetIsThatOfItsItem()
+        {
+            string name = Name("M103PRE_");
+            try
+            {
+                int storage = Convert.ToInt32(Sql("INSERT INTO Storage(Name) VALUES (@1); SELECT CAST(SCOPE_IDENTITY() AS int)", name));
+                int mediaItem = Convert.ToInt32(Sql("INSERT INTO MediaItem(Name, FullPath) VALUES (@1, @1); SELECT CAST(SCOPE_IDENTITY() AS int)", name));
+                int asset = NewAsset(name);
+                Sql("UPDATE Asset SET PrimaryType = 0 WHERE ID = @1", asset);
+                int assetItem = Convert.ToInt32(Sql("INSERT INTO AssetItem(AssetID, MediaItemID, StorageID, Name, Type, Mode) VALUES (@1, @2, @3, @4, @5, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", asset, mediaItem, storage, name, CIPRemoteConstants.ASSETITEM_CUT));
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<IDAPreloadClipInfo> info = DAStatic.Instance.AssetItemStatic.GetPreloadClipInfoFromAsset(asset);
+                    Assert.True(info.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(assetItem, info.ReturnValue.ID);
+                });
+            }
+            finally
+            {
+                DropAssets(name);
+                Sql("DELETE FROM MediaItem WHERE Name = @1; DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
+        // 025 IpdBasedPlaylistElemStatic.AreEqual: two playlist items whose elements have the same bounds are equal.
+        [Fact]
+        public void PlaylistItemsWithTheSameElementsAreEqual()
+        {
+            string name = Name("M103EQ_");
+            string item = "INSERT INTO IpdBasedPlaylistItem(Name) VALUES (@1); SELECT MAX(ID) FROM IpdBasedPlaylistItem WHERE Name = @1";
+            int first = Convert.ToInt32(Sql(item, name));
+            int second = Convert.ToInt32(Sql(item, name));
+            string elem = "INSERT INTO IpdBasedPlaylistElem(IpdBasedPlaylistItemID, Guid, VideoBorneIn, AudioBorneIn, TypeBorneIn, TypeBorneOut) VALUES (@1, @2, 100, 100, 0, 0)";
+            Sql(elem, first, Guid.NewGuid());
+            Sql(elem, second, Guid.NewGuid());
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<bool> equal = DAStatic.Instance.IpdBasedPlaylistElemStatic.AreEqual(first, second);
+                    Assert.True(equal.ReturnCode == ReturnCode.OK);
+                    Assert.True(equal.ReturnValue);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID IN (@1, @2); DELETE FROM IpdBasedPlaylistItem WHERE Name = @3", first, second, name);
+            }
+        }
+
+        // 025 SourceItemStatic.GetNbOfOnlineSourceItemFromStorage: the online items counted are those of the type asked for.
+        [Fact]
+        public void OnlineSourceItemsOfAStorageAreCountedByTheTypeAsked()
+        {
+            string name = Name("M103NB_");
+            int storage = Convert.ToInt32(Sql("INSERT INTO Storage(Name) VALUES (@1); SELECT CAST(SCOPE_IDENTITY() AS int)", name));
+            Sql("INSERT INTO SourceItem(Name, StorageID, Type, Online) VALUES (@1, @2, @3, @4)", name, storage, (byte)CIPRemoteConstants.SourceItemType.RECORDER, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<int> count = DAStatic.Instance.SourceItemStatic.GetNbOfOnlineSourceItemFromStorage(storage, CIPRemoteConstants.SourceItemType.RECORDER);
+                    Assert.True(count.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, count.ReturnValue);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM SourceItem WHERE Name = @1; DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
         internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))

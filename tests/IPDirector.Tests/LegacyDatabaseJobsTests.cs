@@ -1857,6 +1857,44 @@ namespace IPDirector.Tests
             }
         }
 
+        // 077 JobHistory.CopyToDirectory, as the scheduler's IDF job archives the file it made: the job's history
+        // records the path of the archived copy.
+        [Fact]
+        public void ArchivedFileRecordedInTheJobHistory()
+        {
+            ProgramRunner.RunInProgramDomain(ArchivedFileJob);
+        }
+
+        private static void ArchivedFileJob()
+        {
+            string name = Unique("J77_");
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+            string file = System.IO.Path.Combine(folder, "KG_" + name + ".xml");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(file, "<Job/>");
+            object before = Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "SaveHistory");
+            Sql("DELETE FROM Parameter WHERE ParameterKey = @1; INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES (@1, 'True')", "SaveHistory");
+            try
+            {
+                OpenDatabase();
+                CIpDbParamManager.CIpDbParamManager.DbParamManager.Init();
+                WaitFor(() => CIpDbParamManager.CIpDbParamManager.DbParamManager.IsDbParametersLoaded);
+                int job = Convert.ToInt32(Sql("INSERT INTO TargetHistoryJob(ElementName) VALUES (@1); SELECT CAST(SCOPE_IDENTITY() AS int)", name));
+                Assert.True(JobHistory.CopyToDirectory(file, folder + System.IO.Path.DirectorySeparatorChar, file, RenlaNix.CIPRemoteConstants.operationType.Transformation_of_a_xml_file,
+                    RenlaNix.CIPRemoteConstants.JobHistoryStatus.OK, "", job));
+                string recorded = Convert.ToString(Sql("SELECT XMLFileReceived FROM TargetHistoryJob WHERE ID = @1", job));
+                Assert.True(System.IO.File.Exists(recorded), recorded);
+            }
+            finally
+            {
+                Sql("DELETE FROM TargetHistoryJob WHERE ElementName = @1", name);
+                Sql("DELETE FROM Parameter WHERE ParameterKey = @1", "SaveHistory");
+                if (before != null)
+                    Sql("INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('SaveHistory', @1)", before);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         private static UFProfileDefinition NewField(string _Name, RenlaNix.CIPRemoteConstants.UFType _Type)
         {
             UFProfileDefinition field = new UFProfileDefinition();

@@ -644,6 +644,115 @@ namespace IPDirector.Tests
             Assert.Equal(1, timeLine.TrackList[1].Num);
         }
 
+        // 072 TleTimeLine.MoveClip: a clip moved to another track and sub-track leaves its place and lands on that
+        // track's sub-track, its length kept.
+        [Fact]
+        public void IngestEngineProgram_ClipMovedToAnotherTrackLandsOnItsSubTrack()
+        {
+            ProgramRunner.RunInProgramDomain(MoveAClipToAnotherTrack);
+        }
+
+        private static void MoveAClipToAnotherTrack()
+        {
+            SourceControler.CSourceControler first = new SourceControler.CSourceControler(null, false, false);
+            SourceControler.CSourceControler second = new SourceControler.CSourceControler(null, false, false);
+            List<IpdDataObject.SourceCtrlSourceItem> items = new List<IpdDataObject.SourceCtrlSourceItem> { new IpdDataObject.SourceCtrlSourceItem(), new IpdDataObject.SourceCtrlSourceItem() };
+            IngestEngine.TleTimeLine timeLine = new IngestEngine.TleTimeLine();
+            timeLine.UpdateTrackList(new List<IngestEngine.TleTrack> { new IngestEngine.TleTrack(0, 2, first, items), new IngestEngine.TleTrack(1, 2, second, items) });
+            TimeCode tcIn = new TimeCode(), tcOut = new TimeCode(), to = new TimeCode();
+            tcIn.SetDateTime(DateTime.Today.AddHours(10), 0, false);
+            tcOut.SetDateTime(DateTime.Today.AddHours(11), 0, false);
+            to.SetDateTime(DateTime.Today.AddHours(12), 0, false);
+            IngestEngine.TleClip clip = new IngestEngine.TleClip(7, "J25", tcIn, tcOut, 0, 0, new IngestObject.CBlock.SDisplayElement(), null);
+            timeLine.AddClip(0, 0, clip);
+
+            timeLine.MoveClip(clip, 1, 1, to);
+
+            Assert.Empty(timeLine.TrackList[0].Clips[0]);
+            Assert.Same(clip, Assert.Single(timeLine.TrackList[1].Clips[1]));
+            Assert.Equal("1/1", clip.Track + "/" + clip.SubTrack);
+            Assert.Equal(DateTime.Today.AddHours(13), clip.TCOut.ToDateTime());
+        }
+
+        // 072 TleMouseManager: the mouse-up it reports for a click of the left button names the left button.
+        [Fact]
+        public void MouseManager_MouseUpOfTheLeftButtonReportsIt()
+        {
+            ProgramRunner.RunInProgramDomain(ClickWithTheLeftButton);
+        }
+
+        private static void ClickWithTheLeftButton()
+        {
+            Form form = new Form();
+            form.Show();
+            IngestEngine.TleMouseManager mouse = new IngestEngine.TleMouseManager(form);
+            try
+            {
+                MouseButtons? released = null;
+                mouse.eMouseUp += delegate (object sender, IngestEngine.MouseMoveEventArgs e) { released = e.buttons; };
+                System.Drawing.Point click = form.PointToScreen(new System.Drawing.Point(form.ClientSize.Width / 2, form.ClientSize.Height / 2));
+                Application.DoEvents();
+                Xdotool("mousemove", click.X.ToString(), click.Y.ToString(), "click", "1");
+                SpinWait.SpinUntil(delegate { Application.DoEvents(); return released != null; }, 10000);
+                Assert.Equal(MouseButtons.Left, released);
+            }
+            finally
+            {
+                mouse.Dispose();
+                form.Dispose();
+            }
+        }
+
+        // 071 FrmNewIngest: Backspace in the request dialog's LSM ID box, the caret after its four characters, blanks the
+        // last of them and no more (an ID whose clip number starts blank, so that the box's own Backspace could move it).
+        [Fact]
+        public void IngestEngineProgram_BackspaceInTheLsmIdBlanksOneCharacter()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("123 / 1", (string)ProgramRunner.RunInDomain(exe, BackspaceInTheLsmId));
+        }
+
+        private static void BackspaceInTheLsmId()
+        {
+            string result = "XT1 REC2 not shown";
+            try
+            {
+                ProgramRunner.LogInAsAdministrator();
+                CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+                object recorder = null;
+                db.Scalar(ref recorder, "SELECT ID FROM SourceItem WHERE Name = @1", "XT1 REC2");
+                FrmIngestScheduler scheduler = null;
+                if (!SpinWait.SpinUntil(() => (scheduler = Scheduler()) != null && scheduler.EngineController.IsVisibleTrack((int)recorder), 60000))
+                    return;
+                result = "no request dialog";
+                scheduler.BeginInvoke(new MethodInvoker(delegate
+                {
+                    scheduler.EngineController.SetSelectedTracks(scheduler.EngineController.GetTracks().FindAll(t => t.track == 0));
+                    scheduler.Controls.Find("IpdMainMenu", true).OfType<ToolStrip>().Single().Items["tsbtnNewSchedule"].PerformClick();
+                }));
+                FrmNewIngest request = ProgramRunner.WaitForForm<FrmNewIngest>();
+                if (request == null)
+                    return;
+                MaskedTextBox box = null;
+                System.Drawing.Point click = System.Drawing.Point.Empty;
+                request.Invoke(new MethodInvoker(delegate
+                {
+                    request.Location = new System.Drawing.Point(0, 0);
+                    box = (MaskedTextBox)request.Controls.Find("txtLsmID", true).Single();
+                    box.Text = "123A/ 1";
+                    click = box.PointToScreen(new System.Drawing.Point(box.Width / 2, box.Height / 2));
+                }));
+                Thread.Sleep(1000);
+                Xdotool("mousemove", click.X.ToString(), click.Y.ToString(), "click", "1", "sleep", "0.5", "key", "End", "Left", "Left", "Left", "BackSpace");
+                Thread.Sleep(1000);
+                request.Invoke(new MethodInvoker(delegate { result = box.Text; request.Close(); }));
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
         // 134 StartAtTc (Start Ingest Now's, through StartNow): a schedule whose TC in lies a margin after its in limit
         // starts at the time given: its in limit there, and its TC in the same margin after it.
         [Fact]

@@ -64,6 +64,43 @@ namespace IPDirector.Tests
             Assert.Null(monitor.GetMessageWaiting(session));
         }
 
+        // The monitoring server's side of a machine (MonitoringClient on the accepted socket) takes a reply that
+        // reaches it in two reads: the machine's name from its Remote Installer infos.
+        [Fact]
+        public void MonitoringClientTakesAReplyThatArrivesInTwoReads()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                using (Socket machine = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    machine.Connect(listener.LocalEndpoint);
+                    MonitoringConnection.MonitoringClient client = new MonitoringConnection.MonitoringClient(null, listener.AcceptSocket());
+                    try
+                    {
+                        RemoteProtocol.RemoteInstallerInfos infos = new RemoteProtocol.RemoteInstallerInfos();
+                        infos.Version = "1.0";
+                        infos.MachineName = "split-machine";
+                        infos.TorbetorSerialNumberParameters = "";
+                        byte[] reply = new RemoteProtocol.Packet(RemoteProtocol.Protocol.Reply.Info.RemoteInstallerInfo, infos).ToBytes();
+                        machine.Send(reply, 0, reply.Length / 2, SocketFlags.None);
+                        System.Threading.Thread.Sleep(1500);
+                        machine.Send(reply, reply.Length / 2, reply.Length - reply.Length / 2, SocketFlags.None);
+                        Assert.True(System.Threading.SpinWait.SpinUntil(() => client.MachineName == "split-machine", 5000), client.MachineName);
+                    }
+                    finally
+                    {
+                        client.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         // A program publishes its monitor (MonitorManager.Init: the object "MonitorManager" over TCP
         // remoting on its monitoring port), and the monitoring console's page for that host and port (ucMonitoring, as
         // the console builds it) pulls the list of the components registered there.

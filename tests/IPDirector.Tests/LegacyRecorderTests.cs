@@ -264,6 +264,47 @@ namespace IPDirector.Tests
             }
         }
 
+        // 134's source controller, linking the ingest source, gives a recorder channel whose clip failed its creation (a clip
+        // the application asked for, in creation error, with no OUT yet) that clip as its growing clip in error, with its asset.
+        [Fact]
+        public void SourceControlerGivesTheGrowingClipInErrorItsAsset()
+        {
+            ProgramRunner.RunInProgramDomain(GrowingInErrorJob);
+        }
+
+        private static void GrowingInErrorJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "SRC " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int inserted;
+            object asset = null, inError = null, source = null;
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                db.Insert(out inserted, "INSERT INTO Asset(Name, FillAndKeyType, InterestLevel, PrimaryType) VALUES (@1, 0, 0, 0)", name);
+                db.Insert(out inserted, "INSERT INTO AssetItem(AssetID, MediaItemID, Name, Type, Status, LsmSerialNum, LsmID, AssetItemTodLimitIn, OperationAskedFrom) SELECT Asset.ID, MediaItem.ID, @1, 1, @3, 1010, 999, 0, @4 FROM Asset, MediaItem, SourceItem WHERE Asset.Name = @1 AND MediaItem.SourceItemID = SourceItem.ID AND SourceItem.Name = @2",
+                    name, "XT1 REC2", (byte)CIPRemoteConstants.AssetItemStatus.CreatingError, (byte)CIPRemoteConstants.OperationAskedFrom.APPLICATION);
+                db.Scalar(ref asset, "SELECT ID FROM Asset WHERE Name = @1", name);
+                db.Scalar(ref inError, "SELECT ID FROM AssetItem WHERE Name = @1", name);
+                db.Scalar(ref source, "SELECT ID FROM Source WHERE Name = @1", "ENC1 IN1");
+                Assert.True(WaitFor(() => StatusPollingII.StatusPollingClient.GetSDTITcIn() != null, 30000), "SDTI time");
+                controler.LinkToSource(Convert.ToInt32(source), false, false);
+                SourceCtrlSourceItem recorder = controler.CurrentSourceItems.Find(x => x.Name.Value.Trim() == "XT1 REC2");
+                Assert.Equal(Convert.ToInt32(inError), recorder.AssetItemIDGrowingInError.Value);
+                Assert.Equal(Convert.ToInt32(asset), recorder.AssetIDGrowing.Value);
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                controler.Dispose();
+            }
+        }
+
         // 134's first source controller in the process gives the shared status polling its AVSP connection, through
         // which the status polling asks an XT whether a channel is on air (as 116's playlist controller asks): channel 8
         // of the XT (none of the XT stand-in's players), set on air.

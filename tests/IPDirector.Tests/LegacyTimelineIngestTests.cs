@@ -604,6 +604,31 @@ namespace IPDirector.Tests
             }
         }
 
+        // 089 LocatorManager.DeleteLocator: the delete by time code alone deletes the locator at that time, whatever its
+        // element.
+        [Fact]
+        public void TimelineLocatorDeletedByItsTimeCodeAlone()
+        {
+            ProgramRunner.RunInProgramDomain(LocatorDeleteByTimeCodeJob);
+        }
+
+        private static void LocatorDeleteByTimeCodeJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            int timeline = -(300000 + System.Environment.TickCount % 100000);
+            try
+            {
+                LocatorManager locators = new LocatorManager(timeline, LocatorManager.ElementType.ELEMENT_TIMELINE);
+                Assert.True(locators.AddLocator(NewLocator(11, 1000)));
+                Assert.True(locators.DeleteLocator(Fields(1000)));
+                Assert.Empty(new LocatorManager(timeline, LocatorManager.ElementType.ELEMENT_TIMELINE).LocatorList);
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Locator WHERE ParentId = @1", timeline);
+            }
+        }
+
         // 089 LocatorManager: a locator moved past a later one keeps the list in time order, so the next locator after a
         // time between them is the one that was not moved.
         [Fact]
@@ -1133,6 +1158,27 @@ namespace IPDirector.Tests
             TleEffect copy = (TleEffect)effect.Clone();
 
             Assert.Equal(12, copy.GPIAdvance);
+        }
+
+        // 142 TleController.PerformUpdateTagSwapGlobal: a global swap set on two clips without swaps opens one undo step,
+        // the second clip's swap joining it.
+        [Fact]
+        public void UpdateTagSwapGlobal_OnClipsWithoutSwaps_OpensOneUndoStep()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }, new uint[] { 3000, 4000 }));
+            IpEditTLEController controller = new IpEditTLEController(null, engine);
+            engine.SetController(controller);
+            TimeLineControllerCalls calls = new TimeLineControllerCalls();
+            controller.ITimeLineController = calls.Controller;
+            TleBlock[] blocks = engine.TimeLine.TrackList[1].BlockList.Take(2).ToArray();
+            foreach (TleBlock block in blocks)
+                block.Elem.TagsSwap = new List<TimelineTag>();
+            byte[] param = TleModel.GetSwapDefault(1);
+            param[0] = 9;
+
+            controller.PerformUpdateTagSwapGlobal(blocks, param);
+
+            Assert.Equal(new object[] { true, false }, calls.ArgsOf("AddCommand").Where(a => a[0] is TimeLineObjects.Commands.InsertTagCommand).Select(a => a[1]).ToArray());
         }
 
         // 141 TleBlockList.Remove: removing a block from a list that does not hold it leaves the block's parent alone.

@@ -944,6 +944,39 @@ namespace IPDirector.Tests
             }
         }
 
+        // 105 StatusPollingClient: unregistering all recorder channels also clears a channel on the upper byte of the
+        // 16-bit recorder mask, so the XT is no longer asked for. Needs the SQL Server stand-in.
+        [Fact]
+        public void UnregisteringAllRecorderChannelsClearsAChannelOfTheUpperByte()
+        {
+            LogicIpdpTests.Ipdp();
+            string me = LogicStaticInternal.Instance.IpdpStatic.MachineID.ToString();
+            System.Guid application = System.Guid.NewGuid();
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    TORBETOR.IPDirector.Logic.LogicStatusPollingClient.ILogicStatusPollingClientInternal polling = LogicStaticInternal.Instance.StatusPollingClient;
+                    polling.Register(application, true);
+                    try
+                    {
+                        polling.RegisterRecChannel(application, 0x0100, 1010);
+                        Assert.True(polling.GetRegistrationRecChannel(application, 0x0100, 1010));
+                        Assert.True(polling.UnregisterAllRecChannel(application) == ReturnCode.OK);
+                        Assert.False(polling.GetRegistrationRecChannel(application, 0x0100, 1010));
+                    }
+                    finally
+                    {
+                        polling.UnRegister(application, false);
+                    }
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
+            }
+        }
+
         // 105 InfoPlayerCalculcated: between polls, the calculated timecode of a player playing at normal speed on a
         // PAL channel moves at 50 fields a second (the refresh thread steps it about every 50 ms).
         [Fact]

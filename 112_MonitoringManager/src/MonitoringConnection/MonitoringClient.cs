@@ -22,6 +22,7 @@ namespace MonitoringConnection
         private string m_MachineName;
 
         private Queue<RemoteProtocol.Packet> m_CommandToSend;
+        private byte[] m_ReceivedRest = new byte[0];
 
         private ushort m_LastNumUser;
         private string m_LastWorkGroup;
@@ -517,17 +518,18 @@ namespace MonitoringConnection
                     return false;
 
                 
-                // A single Receive reads at most 10240 bytes. A packet that spans two reads is
-                // handed to FromBytes in two separate pieces, because nothing is carried over
-                // between calls.
-                byte[] aBuffer = new byte[10240];
+                // A single Receive reads at most 10240 bytes. The bytes of a packet cut at the end
+                // of a read are kept and put in front of the next read.
+                byte[] aBuffer = new byte[m_ReceivedRest.Length + 10240];
                 int iRx=0;
                 ushort iStartIndex=0;
+                ushort iNextIndex;
                 aBuffer.Initialize();
+                m_ReceivedRest.CopyTo(aBuffer, 0);
 
 
-
-                iRx =  m_ClientSocket.Receive(aBuffer);
+                iRx = m_ReceivedRest.Length + m_ClientSocket.Receive(aBuffer, m_ReceivedRest.Length, 10240, SocketFlags.None);
+                m_ReceivedRest = new byte[0];
                 CLog.Log.AddLog(this.m_LogType, "Received " + iRx + " bytes");
                 RemoteProtocol.Packet Command;
                 // Packets are taken from the buffer one after another. FromBytes returns the index
@@ -539,7 +541,15 @@ namespace MonitoringConnection
                     //
                     //Get all the commands in the received buffer, ONLY IF THE COMMAND IS KNOWN
                     //
-                    iStartIndex = Command.FromBytes(m_ClientSocket.RemoteEndPoint, aBuffer, iStartIndex, iRx);
+                    iNextIndex = Command.FromBytes(m_ClientSocket.RemoteEndPoint, aBuffer, iStartIndex, iRx);
+                    // A packet that runs past the bytes received waits for the rest of it.
+                    if (iNextIndex > iRx)
+                    {
+                        m_ReceivedRest = new byte[iRx - iStartIndex];
+                        Array.Copy(aBuffer, iStartIndex, m_ReceivedRest, 0, m_ReceivedRest.Length);
+                        break;
+                    }
+                    iStartIndex = iNextIndex;
                     CLog.Log.AddLog(this.m_LogType, "Treatment Command 0x" + string.Format("{0:X8} ",Command.Command));
 
                     // On Bye the rest of the buffer is dropped. The socket itself is not closed
